@@ -1,0 +1,51 @@
+using System;
+
+namespace SolreLor
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            if (args.Length != 2)
+            {
+                // wrong number of arguments
+                Environment.Exit(10);
+                return;
+            }
+            try
+            {
+                bool velrilia_exists = false;
+                Microsoft.Win32.RegistryKey machine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE", true);
+                string[] keynames = machine.GetSubKeyNames();
+                foreach (string key in keynames)
+                {
+                    // CompareTo is culture-sensitive and case-sensitive, so a key differing only
+                    // in case is not matched here and CreateSubKey below then opens that existing
+                    // key instead.
+                    if (key.CompareTo("VelriLia") == 0)
+                    {
+                        velrilia_exists = true;
+                    }
+                }
+                if (!velrilia_exists)
+                {
+                    machine.CreateSubKey("VelriLia");
+                }
+                machine.Close();
+                // Reopened for writing because the earlier handle was closed; SetValue stores the
+                // value as a string.
+                machine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VelriLia", true);
+                machine.SetValue(args[0], args[1]);
+            }
+            catch (Exception)
+            {
+                // Any failure, including lacking admin rights to open HKLM for writing, maps to
+                // the same exit code 10.
+                Environment.Exit(10);
+                return;
+            }
+            // success!
+            Environment.Exit(0);
+        }
+    }
+}

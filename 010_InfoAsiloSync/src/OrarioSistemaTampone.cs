@@ -1,0 +1,52 @@
+using System;
+using InfoNido;
+using MySql.Data.MySqlClient;
+using System.Windows.Forms;
+
+namespace InfoAsilo_Sync
+{
+    class OrarioSistemaTampone : ApplicationContext
+    {
+        private MainForm.DatabaseConfig databaseConfig;
+
+        public OrarioSistemaTampone()
+        {
+
+        }
+
+        public void SetDatabaseConfig(MainForm.DatabaseConfig val)
+        {
+            databaseConfig = val;
+        }
+
+        public void Start()
+        {
+            try
+            {
+                DoRoutine();
+            }
+            catch (Exception ex)
+            {
+                if (Program.countException-- > 0)
+                {
+                    LogUtils.WriteExceptionLocal(ex);
+
+                    if (!(ex is InfoNidoDBMySqlConnectionException))
+                    {
+                        try
+                        {
+                            LogUtils.SendExceptionMail(ex);
+                        }
+                        catch (Exception) { }
+                    }
+                }
+            }
+            ExitThread();
+        }
+
+        public void DoRoutine()
+        {
+        }
+    }
+
+}
