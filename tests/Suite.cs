@@ -1,0 +1,46 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>Where the suite's programs are built, and how a test runs one under Mono.</summary>
+    public static class Suite
+    {
+        public static readonly string Root = FindRoot();
+        public static readonly string Bin = Path.Combine(Root, "bin");
+
+        static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, "Directory.Build.props")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        /// <summary>Runs a program of bin/ as a process under Mono and returns its exit code.</summary>
+        public static int Run(string exe, string arguments, string workDir = null, string registry = null, int timeoutMs = 60000)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, exe) + "\" " + arguments)
+            {
+                UseShellExecute = false,
+                WorkingDirectory = workDir ?? Bin,
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (registry != null)
+                psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
+            using (var p = Process.Start(psi))
+            {
+                if (!p.WaitForExit(timeoutMs)) { p.Kill(); throw new TimeoutException(exe); }
+                return p.ExitCode;
+            }
+        }
+
+        public static string TempDir()
+        {
+            string d = Path.Combine(Path.GetTempPath(), "infoasilo-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(d);
+            return d;
+        }
+    }
+}
