@@ -199,7 +199,7 @@ namespace InfoMaterna_Edu
 			{
 				// A failed connect with any other status falls through and the query still runs on
 				// this db object.
-				if (db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERROR || db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERROR_DB)
+				if (db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR)
 				{
 					//Errore durante la connessione
 					this.changeLog.Text = "Informazioni non disponibili";

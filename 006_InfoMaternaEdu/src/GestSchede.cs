@@ -168,7 +168,7 @@ namespace InfoMaterna_Edu
                 riposiTSButton.Visible = Convert.ToBoolean(str);
 
             // scariche
-            if (MainForm.tipoAsilo == InfoNido.TipoInfo.Nido)
+            if (MainForm.tipoAsilo == TipoAsilo.Nido)
                 scaricheTSButton.Visible = true;
             else scaricheTSButton.Visible = false;
 

@@ -321,7 +321,7 @@ namespace InfoMaterna_Edu
             // with no stored row and an empty card.
             if (partialSave)
             {
-                if (database.saveResult(res) != InfoNido.InfoNidoDB.SaveResultStatus.SaveSuccess)
+                if (database.saveResult(res) != InfoNido.InfoNidoDB.SaveResultStatus.OK)
                 {
                     System.Windows.Forms.MessageBox.Show("Errore durante la memorizzazione nel database", "Errore nel database", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     attesaDW.Close();
@@ -389,7 +389,7 @@ namespace InfoMaterna_Edu
             {
                 if (partialSave)
                 {
-                    if (database.saveResult(res) != InfoNido.InfoNidoDB.SaveResultStatus.SaveSuccess)
+                    if (database.saveResult(res) != InfoNido.InfoNidoDB.SaveResultStatus.OK)
                     {
                         System.Windows.Forms.MessageBox.Show("Errore durante la memorizzazione nel database", "Errore nel database", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                         attesaDW.Close();

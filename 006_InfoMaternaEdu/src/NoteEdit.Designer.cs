@@ -37,7 +37,7 @@ namespace InfoMaterna_Edu
             this.modificaRButton = new System.Windows.Forms.RadioButton();
             this.nuovoRButton = new System.Windows.Forms.RadioButton();
             this.stampaButton = new System.Windows.Forms.Button();
-            this.headerUC = new HeaderSchedeUC();
+            this.headerUC = new InfoAsiloComponents.HeaderSchedeUC();
             ((System.ComponentModel.ISupportInitialize)(this.noteDGView)).BeginInit();
             this.groupBox5.SuspendLayout();
             this.SuspendLayout();
@@ -342,7 +342,7 @@ namespace InfoMaterna_Edu
             this.PerformLayout();
         }
 
-        private HeaderSchedeUC headerUC;
+        private InfoAsiloComponents.HeaderSchedeUC headerUC;
         private System.Windows.Forms.DataGridView noteDGView;
         private System.Windows.Forms.RadioButton weekRButton;
         private System.Windows.Forms.RadioButton monthRButton;

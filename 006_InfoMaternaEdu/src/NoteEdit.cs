@@ -341,7 +341,7 @@ namespace InfoMaterna_Edu
                     noteDGView.Rows.RemoveAt(noteDGView.SelectedRows[i].Index);
                 }
             }
-            if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.Success)
+            if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.OK)
             {
                 MessageBox.Show(ResourceNote.saveResultError, "Note", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -443,7 +443,7 @@ namespace InfoMaterna_Edu
                 // period. updateNoteList then reloads from the database, and the row drops out of
                 // view if it is older than the window.
                 listaResult.dataTable.Rows.Add(newRow);
-                if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.Success)
+                if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.OK)
                     MessageBox.Show(ResourceNote.saveResultError, "Note", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {
@@ -480,7 +480,7 @@ namespace InfoMaterna_Edu
                 noteResult = database.getResult(listaCommand);
                 noteResult.dataTable.Rows[0]["testo"] = editTBox.Text;
                 noteResult.dataTable.Rows[0]["dataOra"] = data;
-                if (database.saveResult(noteResult) != InfoNidoDB.SaveResultStatus.Success)
+                if (database.saveResult(noteResult) != InfoNidoDB.SaveResultStatus.OK)
                     MessageBox.Show(ResourceNote.saveResultError, "Note", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {

@@ -38,7 +38,7 @@ namespace InfoMaterna_Edu
             formDbOk = new OpzioniResult();
             formDbOk.databaseOk = false;
 
-            if (MainForm.tipoAsilo == MainForm.asilo.Materna) // Materna
+            if (MainForm.tipoAsilo == TipoAsilo.Materna) // Materna
             {
                 integrazCucinaCBox.Text = integrazCucinaCBox.Text.Replace("#", "InfoMaterna");
                 schedaSezioneLabel.Text = "Scheda gruppo";
@@ -218,7 +218,7 @@ namespace InfoMaterna_Edu
                 if (val == null)
                     loadOk = true;
                 scaricheCBox.Checked = Convert.ToBoolean(val);
-                if (MainForm.tipoAsilo == MainForm.asilo.Materna)
+                if (MainForm.tipoAsilo == TipoAsilo.Materna)
                     scaricheCBox.Visible = false;
 
                 val = OpzioniUtils.getValue("avvisi", "popupRegistrazioni");
@@ -309,8 +309,7 @@ namespace InfoMaterna_Edu
                                     dbDatabase.Text))
                 {
                     // Any other failure status still falls through and closes the dialog.
-                    if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERR_CONNECT ||
-                        database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERR_USE)
+                    if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR)
                     {
                         attesa.Close();
                         MessageBox.Show(

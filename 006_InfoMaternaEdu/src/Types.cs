@@ -37,12 +37,9 @@ namespace InfoMaterna_Edu
     }
     
     /// <summary>
-    /// Same shape as AttivazioneLicenzaResult, a single success flag defaulting to false.
+    /// Tipo di asilo del programma (da SoftwareUtils.checkVersion).
     /// </summary>
-    public class LicenseRegModeResult
-    {
-        public bool regOk;
-    }
+    public enum TipoAsilo { Nido, Materna }
 
     /// <summary>
     /// Elenco dei tipi di editing che possono essere eseguiti.

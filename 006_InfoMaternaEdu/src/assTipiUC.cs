@@ -231,6 +231,10 @@ namespace InfoMaterna_Edu
             // Reapplies the layout so that a changed autocomplete option takes effect immediately.
             setTipo(tipoEdit);
         }
+        public void aggListaBambiniESchede()
+        {
+            aggListaBambiniESchede(false);
+        }
         public void aggListaBambiniESchede(Boolean schedaComunicazioni)
         {
             listaBimbi.aggListaBambiniESchede(schedaComunicazioni);
@@ -294,7 +298,7 @@ namespace InfoMaterna_Edu
             {
                 DialogResult d;
                 // Only the wording differs between the two nursery types.
-                if(MainForm.tipoAsilo == MainForm.TipoAsilo.Nido)
+                if(MainForm.tipoAsilo == TipoAsilo.Nido)
                     d = MessageBox.Show("Attenzione: tutte le assegnazioni della scheda del bambino corrente andranno perse.\n\nCopiare comunque il contenuto dalla scheda del gruppo?", 
                         MainForm.nomeSuite, MessageBoxButtons.YesNo);
                 else
