@@ -374,6 +374,16 @@ namespace InfoMaterna_Edu.Properties {
         }
         
         /// <summary>
+        ///   Cerca una risorsa di tipo System.Drawing.Bitmap localizzata.
+        /// </summary>
+        internal static System.Drawing.Bitmap calendario_256x {
+            get {
+                object obj = ResourceManager.GetObject("calendario_256x", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Cerca una risorsa di tipo System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap calendario_43x {
