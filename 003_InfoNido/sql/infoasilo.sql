@@ -41,7 +41,9 @@ CREATE TABLE programUsers (
   PRIMARY KEY (id)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
--- Una riga per licenza: seriale e i dati della licenza (DataSet XML scritto da CodLicenzeUtils).
+-- Una riga per licenza: seriale e i dati della licenza (DataSet XML con le tabelle codici, stato,
+-- contatori, versione, letto e scritto da CodLicenzeUtils). DBUtils.restore la ricopia dal tampone
+-- con REPLACE INTO licenze VALUES(...): stesso ordine di colonne nei due database.
 CREATE TABLE licenze (
   seriale VARCHAR(20) NOT NULL,
   datiXML LONGTEXT NULL,
