@@ -16,7 +16,7 @@ namespace InfoNido
     /// Seriale "AAAA-BBPP-TNNC": cliente = [1..3]+[5..6] ("XX002" = cliente demo), PP = prodotto,
     /// T = tipo ('0' = demo), C = carattere di controllo. Il programma genera soltanto il codice di
     /// attivazione di un seriale demo; quello di una licenza completa arriva dal servizio on-line.
-    /// Ogni riga di licenze (seriale, licenzaXML) e' un DataSet XML con le tabelle codici, stato,
+    /// Ogni riga di licenze (seriale, datiXML) e' un DataSet XML con le tabelle codici, stato,
     /// contatori e versione.
     /// </summary>
     public static class CodLicenzeUtils
@@ -331,12 +331,12 @@ namespace InfoNido
 
         private static DataSet getDatabaseSerial(InfoNidoDB db, string seriale)
         {
-            MySqlCommand cmd = new MySqlCommand("SELECT l.licenzaXML FROM licenze AS l WHERE l.seriale=?seriale");
+            MySqlCommand cmd = new MySqlCommand("SELECT l.datiXML FROM licenze AS l WHERE l.seriale=?seriale");
             cmd.Parameters.AddWithValue("?seriale", seriale);
             InfoNidoResult result = db.getResult(cmd);
-            if (result.dataTable.Rows.Count != 1 || result.dataTable.Rows[0].IsNull("licenzaXML"))
+            if (result.dataTable.Rows.Count != 1 || result.dataTable.Rows[0].IsNull("datiXML"))
                 return null;
-            return leggiLicenza(result.dataTable.Rows[0]["licenzaXML"].ToString());
+            return leggiLicenza(result.dataTable.Rows[0]["datiXML"].ToString());
         }
 
         // Inserisce o sostituisce la riga del seriale
@@ -345,7 +345,7 @@ namespace InfoNido
             MySqlCommand cmd = new MySqlCommand("SELECT COUNT(*) AS n FROM licenze AS l WHERE l.seriale=?seriale");
             cmd.Parameters.AddWithValue("?seriale", seriale);
             bool esiste = Convert.ToInt32(db.getResult(cmd).dataTable.Rows[0]["n"]) > 0;
-            cmd = new MySqlCommand(esiste ? "UPDATE licenze SET licenzaXML=?xml WHERE seriale=?seriale" : "INSERT INTO licenze (seriale, licenzaXML) VALUES (?seriale, ?xml)");
+            cmd = new MySqlCommand(esiste ? "UPDATE licenze SET datiXML=?xml WHERE seriale=?seriale" : "INSERT INTO licenze (seriale, datiXML) VALUES (?seriale, ?xml)");
             cmd.Parameters.AddWithValue("?seriale", seriale);
             cmd.Parameters.AddWithValue("?xml", scriviLicenza(ds));
             return esiste ? db.update(cmd) : db.insert(cmd);
@@ -372,11 +372,11 @@ namespace InfoNido
         {
             try
             {
-                MySqlCommand cmd = new MySqlCommand("SELECT l.seriale, l.licenzaXML FROM licenze AS l ORDER BY l.seriale");
+                MySqlCommand cmd = new MySqlCommand("SELECT l.seriale, l.datiXML FROM licenze AS l ORDER BY l.seriale");
                 InfoNidoResult result = db.getResult(cmd);
                 DataSet[] lista = new DataSet[result.dataTable.Rows.Count];
                 for (int i = 0; i < lista.Length; i++)
-                    lista[i] = leggiLicenza(result.dataTable.Rows[i]["licenzaXML"].ToString());
+                    lista[i] = leggiLicenza(result.dataTable.Rows[i]["datiXML"].ToString());
                 return lista;
             }
             catch (Exception)
