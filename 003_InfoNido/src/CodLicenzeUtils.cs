@@ -10,9 +10,9 @@ using MySql.Data.MySqlClient;
 namespace InfoNido
 {
     /// <summary>
-    /// Licenze del programma: seriale, codice macchina e codice di attivazione, file locale della
-    /// licenza, chiave di registro HKLM\SOFTWARE\InfoAsilo (nome valore = seriale, dato = cartella di
-    /// installazione; la scrittura passa da SolreLor.exe) e righe della tabella licenze.
+    /// Licenze del programma: seriale, codice macchina e codice di attivazione, chiave di registro
+    /// HKLM\SOFTWARE\InfoAsilo (nome valore = seriale, dato = cartella di installazione; la scrittura
+    /// passa da SolreLor.exe), file locale "<programma>.lic" e righe della tabella licenze.
     /// Seriale "AAAA-BBPP-TNNC": cliente = [1..3]+[5..6] ("XX002" = cliente demo), PP = prodotto,
     /// T = tipo ('0' = demo), C = carattere di controllo. Il programma genera soltanto il codice di
     /// attivazione di un seriale demo; quello di una licenza completa arriva dal servizio on-line.
@@ -30,7 +30,6 @@ namespace InfoNido
 
         public const string COD_CLIENTE_DEMO = "XX002";
         private const string REG_KEY = "SOFTWARE\\InfoAsilo";
-        private const string FILE_LICENZA = "lic.ias";
         private const string ALFABETO = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
         private static readonly string[] PRODOTTI = { "NA", "MA", "NE", "ME", "NV", "MV", "NW", "MW" };
         private static string processorID = null;
@@ -217,9 +216,10 @@ namespace InfoNido
         // ********************************************************************************
         // File locale della licenza
         // ********************************************************************************
+        // Un file per programma ("<nome exe>.lic"): i programmi possono stare nella stessa cartella
         private static string getLocalFile()
         {
-            return Path.Combine(Application.StartupPath, FILE_LICENZA);
+            return Path.Combine(Application.StartupPath, Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".lic");
         }
 
         // Tabella (seriale, cpu) con una riga, null se il file manca o non e' leggibile
