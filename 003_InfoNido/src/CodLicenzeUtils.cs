@@ -166,13 +166,13 @@ namespace InfoNido
             return getCodCliente(locale.Rows[0]["seriale"].ToString());
         }
 
-        // Seriale demo del programma in uso: cliente XX002, prodotto dall'AssemblyProduct
+        // Seriale demo del programma in uso: cliente XX002, prodotto dall'AssemblyProduct (null se non e' un prodotto)
         public static string getDemoSerial()
         {
             string prodotto = SoftwareUtils.getMajorVersionNumber();
-            if (prodotto == null || prodotto.Length < 2)
+            if (prodotto == null || prodotto.Length < 2 || Array.IndexOf(PRODOTTI, prodotto.Substring(0, 2)) < 0)
                 return null;
-            string corpo = "D" + COD_CLIENTE_DEMO.Substring(0, 3) + COD_CLIENTE_DEMO.Substring(3, 2) + prodotto.Substring(0, 2).ToUpper() + "001";
+            string corpo = "D" + COD_CLIENTE_DEMO.Substring(0, 3) + COD_CLIENTE_DEMO.Substring(3, 2) + prodotto.Substring(0, 2) + "001";
             corpo += carattereControllo(corpo);
             return corpo.Substring(0, 4) + "-" + corpo.Substring(4, 4) + "-" + corpo.Substring(8, 4);
         }
