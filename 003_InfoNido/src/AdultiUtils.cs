@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using InfoAsiloComponents;
-using InfoAsiloComponents.Sql;
 using MySql.Data.MySqlClient;
 
 namespace InfoNido

@@ -657,7 +657,7 @@ namespace InfoNido
             String[] tabelleDaSalvare;
 
             // Tabelle da salvare
-            if (databaseType == InfoNidoDB.DatabaseType.DEFINITIVO_LOCALE)
+            if (databaseType == InfoNidoDB.DatabaseType.PRINCIPALE)
                 tabelleDaSalvare = new String[] { "licenze", "softwareInfo", "dbUser", "preferenze", "programUsers", "stampe", "sedi", "ragSociali", "ragSocialiSedi", "tipi", "menu" };
             else
                 tabelleDaSalvare = new String[] { "softwareInfo", "syncInfo", "dbUser", "preferenze" };
@@ -670,7 +670,7 @@ namespace InfoNido
             cmd = new MySqlCommand("SHOW TABLES");
             InfoNidoResult result = database.getResult(cmd);
 
-            if (result.esito != InfoNidoResult.EsitoMySqlQuery.EXEC_SUCCESS)
+            if (result.esito != InfoNidoResult.Esito.OK)
                 return false;
 
             foreach (DataRow dr in result.dataTable.Rows)
@@ -1195,7 +1195,7 @@ namespace InfoNido
                 cmd = new MySqlCommand("SELECT * FROM presenzeBimbi AS p WHERE DATE(p.inData)>=DATE(?giornoPartenza)");
                 cmd.Parameters.AddWithValue("?giornoPartenza", giornoPartenza);
                 InfoNidoResult resultPrincipale = dbPrincipale.getResult(cmd);
-                if (resultPrincipale.esito != InfoNidoResult.EsitoMySqlQuery.EXEC_SUCCESS)
+                if (resultPrincipale.esito != InfoNidoResult.Esito.OK)
                 {
                     LogUtils.WriteLocal(msgStart + "Errore durante l'estrazione delle registrazioni dei bambini (DB principale).");
                     return false;
@@ -1374,7 +1374,7 @@ namespace InfoNido
 
                 // Salvataggio sul principale
                 InfoNidoDB.SaveResultStatus saveResultStatus = dbPrincipale.saveResult(resultPrincipale);
-                if (saveResultStatus != InfoNidoDB.SaveResultStatus.SUCCESS && saveResultStatus != InfoNidoDB.SaveResultStatus.NO_MODIFY)
+                if (saveResultStatus != InfoNidoDB.SaveResultStatus.OK && saveResultStatus != InfoNidoDB.SaveResultStatus.NO_MODIFY)
                 {
                     LogUtils.WriteLocal(msgStart + "Errore nell'aggiornamento della tabella \"presenzeBimbi\" nel DB principale.");
                     return false;
@@ -1447,7 +1447,7 @@ namespace InfoNido
                 cmd = new MySqlCommand("SELECT * FROM presenzeDipendenti AS p WHERE DATE(p.inData)>=DATE(?giornoPartenza)");
                 cmd.Parameters.AddWithValue("?giornoPartenza", giornoPartenza);
                 InfoNidoResult resultPrincipale = dbPrincipale.getResult(cmd);
-                if (resultPrincipale.esito != InfoNidoResult.EsitoMySqlQuery.EXEC_SUCCESS)
+                if (resultPrincipale.esito != InfoNidoResult.Esito.OK)
                 {
                     LogUtils.WriteLocal(msgStart + "Errore durante l'estrazione delle registrazioni dei dipendenti (DB principale).");
                     return false;
@@ -1553,7 +1553,7 @@ namespace InfoNido
 
                 // Salvataggio sul principale
                 InfoNidoDB.SaveResultStatus saveResultStatus = dbPrincipale.saveResult(resultPrincipale);
-                if (saveResultStatus != InfoNidoDB.SaveResultStatus.SUCCESS && saveResultStatus != InfoNidoDB.SaveResultStatus.NO_MODIFY)
+                if (saveResultStatus != InfoNidoDB.SaveResultStatus.OK && saveResultStatus != InfoNidoDB.SaveResultStatus.NO_MODIFY)
                 {
                     LogUtils.WriteLocal(msgStart + "Errore nell'aggiornamento della tabella \"presenzeDipendenti\" nel DB principale.");
                     return false;

@@ -220,6 +220,23 @@ namespace InfoNido
             return ivaDT;
         }
 
+        /// <summary>
+        /// Legge l'XML del contenuto (come scritto da getContenutoDataSet) in un DataSet "contenuto";
+        /// una stringa vuota dà un DataSet vuoto.
+        /// </summary>
+        public static DataSet contenutoToDataSet(string contenutoXML)
+        {
+            DataSet dataSet = new DataSet();
+            if (contenutoXML != null && contenutoXML.Length > 0)
+            {
+                StringReader sr = new StringReader(contenutoXML);
+                dataSet.ReadXml(XmlReader.Create(sr, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }), XmlReadMode.InferSchema);
+                sr.Close();
+            }
+            dataSet.DataSetName = "contenuto";
+            return dataSet;
+        }
+
         public static DataSet getContenutoDataSet(string docID, InfoNidoDB database)
         {
             DataSet dataSet = new DataSet();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using InfoAsiloComponents.Sql;
 using InfoAsiloStamp;
 using MySql.Data.MySqlClient;
 

@@ -12,8 +12,10 @@ namespace InfoNido
 {
 	public static class HTTPUtils
 	{
-	    const string URL_SYNC = "http://sync.velrilia.example/";
-        const string URL_SMS = "http://www.velrilia.example/connector/sms.php";
+	    // The environment variables INFOASILO_URL_SYNC and INFOASILO_URL_SMS, when set, point the
+	    // requests at another server (e.g. the local stand-ins of stubs/).
+	    static readonly string URL_SYNC = Environment.GetEnvironmentVariable("INFOASILO_URL_SYNC") ?? "http://sync.velrilia.example/";
+        static readonly string URL_SMS = Environment.GetEnvironmentVariable("INFOASILO_URL_SMS") ?? "http://www.velrilia.example/connector/sms.php";
         const string USER_AGENT = "VelriLia Sync";
         
 		public struct CODE_ATTIVAZIONE {
@@ -220,7 +222,7 @@ namespace InfoNido
     		ds.Tables["codici"].Columns.Add("cliente");
     		ds.Tables["codici"].Columns.Add("cpu");
     		ds.Tables["codici"].Columns.Add("ver");
-    		ds.Tables["codici"].Rows.Add(new string[] {CODE_PING.REQ, codCliente, CodLicenzeUtils.getProcessorID(), InfoNidoComponents.SoftwareUtils.getVersionNumber()});
+    		ds.Tables["codici"].Rows.Add(new string[] {CODE_PING.REQ, codCliente, CodLicenzeUtils.getProcessorID(), SoftwareUtils.getVersionNumber()});
 
             StringWriter sw = new StringWriter();
     		ds.WriteXml(sw);
@@ -347,7 +349,7 @@ namespace InfoNido
     		ds.Tables["codici"].Columns.Add("macchina");
     		ds.Tables["codici"].Columns.Add("cpu");
     		ds.Tables["codici"].Columns.Add("ver");
-    		ds.Tables["codici"].Rows.Add(new string[] {CODE_ATTIVAZIONE.REQ, seriale, macchina, CodLicenzeUtils.getProcessorID(), InfoNidoComponents.SoftwareUtils.getVersionNumber()});
+    		ds.Tables["codici"].Rows.Add(new string[] {CODE_ATTIVAZIONE.REQ, seriale, macchina, CodLicenzeUtils.getProcessorID(), SoftwareUtils.getVersionNumber()});
 
             StringWriter sw = new StringWriter();
     		ds.WriteXml(sw);
@@ -508,7 +510,7 @@ namespace InfoNido
 
             string reqXmlString = 
                 "<richiesta>\r\n<codici>\r\n<reqType>" + CODE_CONVLICENZE.REQ + "</reqType>\r\n<cliente>" + codCliente
-                + "</cliente>\r\n<ver>" + InfoNidoComponents.SoftwareUtils.getVersionNumber()+ "</ver>\r\n</codici>\r\n" + licenseList + otherInfo + "</richiesta>";
+                + "</cliente>\r\n<ver>" + SoftwareUtils.getVersionNumber()+ "</ver>\r\n</codici>\r\n" + licenseList + otherInfo + "</richiesta>";
 
             client.Headers.Add("x-hash", CodLicenzeUtils.getMD5(reqXmlString, Encoding.UTF8));
             
@@ -683,7 +685,7 @@ namespace InfoNido
     		ds.Tables["codici"].Columns.Add("baseRulesAnagrafiche");
     		ds.Tables["codici"].Columns.Add("baseStringSchede");
     		ds.Tables["codici"].Columns.Add("baseRulesSchede");
-    		ds.Tables["codici"].Rows.Add(new string[] {CODE_SCHEDESYNC.REQ, cliente, webSerial, CodLicenzeUtils.getProcessorID(), InfoNidoComponents.SoftwareUtils.getVersionNumber(),
+    		ds.Tables["codici"].Rows.Add(new string[] {CODE_SCHEDESYNC.REQ, cliente, webSerial, CodLicenzeUtils.getProcessorID(), SoftwareUtils.getVersionNumber(),
 		                                               keyIVAnag[0], keyIVAnag[1]+keyIVAnag[2],
 		                                               keyIVSchede[0], keyIVSchede[1]+keyIVSchede[2]});
             StringWriter sw = new StringWriter();
@@ -911,7 +913,7 @@ namespace InfoNido
 
 			string reqXmlString = 
                 "<richiesta>\r\n<codici>\r\n<reqType>" + CODE_RICHIESTAAGG.REQ + "</reqType>\r\n<cliente>" + codCliente
-                + "</cliente>\r\n<ver>" + InfoNidoComponents.SoftwareUtils.getVersionNumber()+ "</ver>\r\n<lastAggID>" + lastAggID
+                + "</cliente>\r\n<ver>" + SoftwareUtils.getVersionNumber()+ "</ver>\r\n<lastAggID>" + lastAggID
                 + "</lastAggID>\r\n<licenzaAssistenza>"+licenzaAssistenza+"</licenzaAssistenza>\r\n</codici>\r\n</richiesta>";
 
             client.Headers.Add("x-hash", CodLicenzeUtils.getMD5(reqXmlString, Encoding.UTF8));
@@ -1059,7 +1061,7 @@ namespace InfoNido
     		ds.Tables["codici"].Columns.Add("ver");
     		ds.Tables["codici"].Columns.Add("ticketCode");
     		ds.Tables["codici"].Rows.Add(new string[] {CODE_ASSISTENZAREMOTA.REQ, seriale, CodLicenzeUtils.getProcessorID(),
-    		                                           InfoNidoComponents.SoftwareUtils.getVersionNumber(), ticketCode});
+    		                                           SoftwareUtils.getVersionNumber(), ticketCode});
 
             StringWriter sw = new StringWriter();
     		ds.WriteXml(sw);
@@ -1276,7 +1278,7 @@ namespace InfoNido
     		ds.Tables["codici"].Columns.Add("seriale");
     		ds.Tables["codici"].Columns.Add("cpu");
     		ds.Tables["codici"].Columns.Add("ver");
-    		ds.Tables["codici"].Rows.Add(new string[] {req, cliente, seriale, CodLicenzeUtils.getProcessorID(), InfoNidoComponents.SoftwareUtils.getVersionNumber()});
+    		ds.Tables["codici"].Rows.Add(new string[] {req, cliente, seriale, CodLicenzeUtils.getProcessorID(), SoftwareUtils.getVersionNumber()});
 
             StringWriter sw = new StringWriter();
     		ds.WriteXml(sw);
@@ -1450,7 +1452,7 @@ namespace InfoNido
 		}
 		public static string genAuthorization(string codCliente)
 		{
-		    return "Basic "+ Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(codCliente+":"+InfoNidoComponents.CodLicenzeUtils.getMD5(codCliente, Encoding.ASCII).Substring(0, 8)));
+		    return "Basic "+ Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(codCliente+":"+CodLicenzeUtils.getMD5(codCliente, Encoding.ASCII).Substring(0, 8)));
 		}
 	}
 }

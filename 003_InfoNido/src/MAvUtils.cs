@@ -40,7 +40,7 @@ namespace InfoNido {
 			// 2 country letters, 2 check digits, 1 CIN, 5 ABI, 5 CAB and 12 account characters.
 			// ABI and CAB are stored as int, so leading zeros are restored later by the records'
 			// fixed-width formatting.
-			if(ControlUtils.validateIBAN(iban) == tipoErroreIBAN.nessunErrore) {
+			if(ControlUtils.validateIBAN(iban) == resultIBAN.Corretto) {
 				paese = iban.Substring(0, 2);
 				checkDigit = int.Parse(iban.Substring(2, 2));
 				cin = iban.Substring(4, 1);
@@ -63,7 +63,7 @@ namespace InfoNido {
 			
 			// Leggo il versione dell'applicazione per generare il campo a disposizione nel record IM.
 			string tipoAsilo;
-			if(SoftwareUtils.checkVersion() == tipoSoftware.Nido) {
+			if(SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN) {
 				tipoAsilo = "Nido";
 			}
 			else {

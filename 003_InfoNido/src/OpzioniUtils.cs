@@ -7,7 +7,6 @@ using System.Data;
 using System.Xml;
 using System.Security.Cryptography;
 
-using InfoAsilo;
 
 namespace InfoNido
 {
@@ -28,14 +27,14 @@ namespace InfoNido
 
             public _CRYPTO_KEY(bool empty)
             {
-                cript_key = new Byte[16] { 0x00, 0x00, 0x00, 0x00,
-                                           0x00, 0x00, 0x00, 0x00,
-                                           0x00, 0x00, 0x00, 0x00,
-                                           0x00, 0x00, 0x00, 0x00 };
-                cript_iv = new Byte[16] { 0x00, 0x00, 0x00, 0x00,
-                                          0x00, 0x00, 0x00, 0x00,
-                                          0x00, 0x00, 0x00, 0x00,
-                                          0x00, 0x00, 0x00, 0x00 };
+                cript_key = new Byte[16] { 0xC9, 0xAC, 0xC6, 0x2E,
+                                           0x44, 0xDE, 0x2A, 0x5C,
+                                           0x33, 0xC2, 0xAC, 0xDA,
+                                           0x37, 0xB4, 0xFE, 0xF3 };
+                cript_iv = new Byte[16] { 0x0E, 0x9A, 0x94, 0x53,
+                                          0x5C, 0x41, 0x40, 0xE7,
+                                          0xDC, 0x68, 0x45, 0xA1,
+                                          0xEB, 0xD3, 0x86, 0x68 };
             }
         }
 

@@ -5,7 +5,6 @@ using System.Data;
 using MySql.Data.MySqlClient;
 
 using InfoAsiloComponents;
-using InfoAsiloUtils;
 
 namespace InfoNido
 {
@@ -1412,9 +1411,9 @@ namespace InfoNido
                                                     "ORDER BY c.dataInizio DESC LIMIT 1");
                 cmd.Parameters.AddWithValue("?bimboID", bimboID);
                 cmd.Parameters.AddWithValue("?data", data);
-                InfoNidoResult result = database.getResult(cmd);
-                if (result.dataTable.Rows.Count == 1)
-                    moduloID = result.dataTable.Rows[0]["moduloID"].ToString();
+                InfoNidoResult resultModulo = database.getResult(cmd);
+                if (resultModulo.dataTable.Rows.Count == 1)
+                    moduloID = resultModulo.dataTable.Rows[0]["moduloID"].ToString();
                 else //devo per forza avere moduloID di riferimento o servizioID
                     return true;
             }

@@ -210,7 +210,7 @@ namespace InfoNido
 
             #region dataDt non nullo
 
-            dataDt_proxy = database.getCurrentTime();
+            dataDt_proxy = (DateTime?)database.getCurrentTime();
             if (dataDt_proxy == null)
             {
                 #region clonazione del DataTable senza i dati
@@ -833,7 +833,7 @@ namespace InfoNido
             }
 
             MySqlCommand selectCommand;
-            if (tipoBanner == TipoBanner.LOCALE_E_GLOBALE)
+            if (tipoBanner == TipoBanner.Tutti)
             {
                 selectCommand = new MySqlCommand("SELECT valoreText FROM preferenze WHERE chiave=?chiave");
                 selectCommand.Parameters.AddWithValue("?chiave", "bannerXML");

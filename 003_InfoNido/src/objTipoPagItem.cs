@@ -1,4 +1,3 @@
-using InfoAsiloGlobal = global::InfoAsiloComponents.InfoAsiloGlobal;
 
 namespace InfoNido
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
-using InfoAsiloGlobal = global::InfoAsiloComponents.InfoAsiloGlobal;
 
 namespace InfoNido
 {

@@ -3,7 +3,7 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using System.Globalization;
 
-namespace TorraLia {
+namespace InfoNido {
 	/// <summary>
 	/// Fills document-text labels with child, service, module and period data; label and labelDesc
 	/// are parallel arrays.
@@ -54,14 +54,14 @@ namespace TorraLia {
 
 		//Esegue la sostituzione delle etichette del testo
 		//Torna il testo corretto
-		static public string repleaceLabel(TorraLiaDB database, string text, string bimboID, string servizioID, string moduloID, DateTime dateStart, DateTime dateStop) {
+		static public string repleaceLabel(InfoNidoDB database, string text, string bimboID, string servizioID, string moduloID, DateTime dateStart, DateTime dateStop) {
 			//Inizio sostituzioni
 			//Sostituzioni Bimbo
 			if(bimboID != null) {
 				//Recupera informazioni del bimbo
 				MySqlCommand cmd = new MySqlCommand("SELECT cognome, nome, codFiscale FROM bimbi WHERE ID=?bimboID");
 				cmd.Parameters.AddWithValue("?bimboID", bimboID);
-				TorraLiaResult result = database.getResult(cmd);
+				InfoNidoResult result = database.getResult(cmd);
 				
 				if (result.dataTable.Rows.Count == 1) {
 					DataRow row = result.dataTable.Rows[0];
@@ -91,7 +91,7 @@ namespace TorraLia {
 				//Recupera informazioni del servizio
 				MySqlCommand cmd = new MySqlCommand("SELECT nome FROM servizi WHERE ID=?servizioID");
 				cmd.Parameters.AddWithValue("?servizioID", servizioID);
-				TorraLiaResult result = database.getResult(cmd);
+				InfoNidoResult result = database.getResult(cmd);
 				
 				if (result.dataTable.Rows.Count == 1) {
 					DataRow row = result.dataTable.Rows[0];
@@ -105,7 +105,7 @@ namespace TorraLia {
 				//Recupera informazioni del modulo
 				MySqlCommand cmd = new MySqlCommand("SELECT nome FROM moduli WHERE ID=?moduloID");
 				cmd.Parameters.AddWithValue("?moduloID", moduloID);
-				TorraLiaResult result = database.getResult(cmd);
+				InfoNidoResult result = database.getResult(cmd);
 				
 				if (result.dataTable.Rows.Count == 1) {
 					DataRow row = result.dataTable.Rows[0];

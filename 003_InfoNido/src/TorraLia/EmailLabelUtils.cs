@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using MySql.Data.MySqlClient;
 
-namespace TorraLia {
+namespace InfoNido {
 	/// <summary>
 	/// Fills e-mail placeholder labels with recipient, child and send-date values; label and
 	/// labelDesc are parallel arrays, so index x of one must match index x of the other.
@@ -32,11 +32,11 @@ namespace TorraLia {
 			}
 		}
 
-		static public string repleaceLabel(string text, string destID, string bimboID, TorraLiaDB database) {
+		static public string repleaceLabel(string text, string destID, string bimboID, InfoNidoDB database) {
 			//Recupera informazioni del bimbo
 			MySqlCommand cmd = new MySqlCommand("SELECT cognome, nome FROM bimbi WHERE ID=?bimboID");
 			cmd.Parameters.AddWithValue("?bimboID", bimboID);
-			TorraLiaResult result = database.getResult(cmd);
+			InfoNidoResult result = database.getResult(cmd);
 
 			// Labels stay untouched unless exactly one child row matches, so an unknown ID leaves
 			// the raw placeholders in the text.

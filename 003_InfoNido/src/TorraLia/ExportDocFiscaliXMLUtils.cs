@@ -5,20 +5,20 @@ using MySql.Data.MySqlClient;
 
 using InfoAsiloStamp;
 
-namespace TorraLia {
+namespace InfoNido {
 	/// <summary>
 	/// Builds one XML document with a row per requested fiscal document, including per-item amount
 	/// columns created on the fly.
 	/// </summary>
 	public static class ExportDocFiscaliXMLUtils {
 		//Metodo principale
-		static public string export(TorraLiaDB database, object[] param) {
+		static public string export(InfoNidoDB database, object[] param) {
 			// A null parameter list yields an empty string, not an empty XML document.
 			if (param == null)
 				return "";
 
 			MySqlCommand cmd;
-			TorraLiaResult result;
+			InfoNidoResult result;
 
 			DataSet docFiscali = new DataSet("docFiscali");
 			docFiscali.Tables.Add("docFiscale");
@@ -170,7 +170,7 @@ namespace TorraLia {
 		/// Maps an item code to a column name; returns empty for codes it cannot resolve, and such
 		/// items are left out.
 		/// </summary>
-		static private string getNomeCol(DataRow row, TorraLiaDB database) {
+		static private string getNomeCol(DataRow row, InfoNidoDB database) {
 			string nomeCol = "";
 			
 			switch(row["codice"].ToString()) {
@@ -200,7 +200,7 @@ namespace TorraLia {
 										//Codice tipo servizio
 										MySqlCommand cmd = new MySqlCommand("SELECT * FROM servizi AS s WHERE s.ID=?servizioID");
 										cmd.Parameters.AddWithValue("?servizioID", row["codice"].ToString().Substring(3));
-										TorraLiaResult resultServizio = database.getResult(cmd);
+										InfoNidoResult resultServizio = database.getResult(cmd);
 										if (resultServizio.dataTable.Rows.Count == 1) {
 											// Spaces become dashes in the column name, for example
 											// "Mensa extra" becomes "Mensa-extra".
@@ -211,7 +211,7 @@ namespace TorraLia {
 										//Codice tipo modulo
 										MySqlCommand cmd = new MySqlCommand("SELECT * FROM moduli AS m WHERE m.ID=?moduloID");
 										cmd.Parameters.AddWithValue("?moduloID", row["codice"].ToString().Substring(3));
-										TorraLiaResult resultModulo = database.getResult(cmd);
+										InfoNidoResult resultModulo = database.getResult(cmd);
 										if (resultModulo.dataTable.Rows.Count == 1) {
 											nomeCol = resultModulo.dataTable.Rows[0]["nome"].ToString().Replace(" ", "-") + codeType;
 										}

@@ -3,7 +3,7 @@ using System.IO;
 using System.Data;
 using System.Xml;
 
-namespace TorraLia {
+namespace InfoNido {
 	public static class StampeUtils {
 		/// <summary>
 		/// An empty string yields an empty DataSet, still named "elenco", so callers always get a

@@ -3,14 +3,14 @@ using System.Data;
 
 using MySql.Data.MySqlClient;
 
-namespace TorraLia {
+namespace InfoNido {
 	//Classe di utilità per la sincronizzazione
 	public static class SyncUtils {
 		/* Proprietà */
 		static public int MINTIMEOUT_RICHIESTA = 210;
 	
 		/* Chiave generica */
-		static public bool CheckSyncInfo(TorraLiaDB database, string[] keys) {
+		static public bool CheckSyncInfo(InfoNidoDB database, string[] keys) {
 			MySqlCommand cmd;
 						
 			string inParam = "";
@@ -26,7 +26,7 @@ namespace TorraLia {
 		    cmd = new MySqlCommand("SELECT run FROM syncInfo WHERE 1" + inParam);
 			for(int i=0;i<keys.Length;i++)
 				cmd.Parameters.AddWithValue("?key" + i.ToString(), keys[i]);
-			TorraLiaResult result = database.getResult(cmd);
+			InfoNidoResult result = database.getResult(cmd);
 			
 			foreach (DataRow row in result.dataTable.Rows) {
 				if(row["run"].ToString().CompareTo("1") == 0) {
@@ -38,7 +38,7 @@ namespace TorraLia {
 		}
 		
 		//Acquisizione informazioni di sincronizzazione singola
-		static public TakeSyncInfoResult takeSyncInfo(TorraLiaDB database, string key, bool force, int minNewRichiesta, string checksum, bool checksumVinc) {				
+		static public TakeSyncInfoResult takeSyncInfo(InfoNidoDB database, string key, bool force, int minNewRichiesta, string checksum, bool checksumVinc) {				
 			// A checksum shorter than 32 characters is treated as missing and is neither stored
 			// nor compared.
 			if(checksum == null || (checksum != null && checksum.Length < 32))
@@ -56,7 +56,7 @@ namespace TorraLia {
 			//Cerco sincronismo passato
 		    cmd = new MySqlCommand("SELECT * FROM syncInfo WHERE keySeriale=?key");
 			cmd.Parameters.AddWithValue("?key", key);
-			TorraLiaResult result = database.getResult(cmd);
+			InfoNidoResult result = database.getResult(cmd);
 			
 			bool found = false;
 			if(result.dataTable.Rows.Count >= 1) {
@@ -140,7 +140,7 @@ namespace TorraLia {
 		}
 		
 		//Rilascio informazioni di sincronizzazione singola
-		static public void releaseSyncInfo(TorraLiaDB database, string key, bool esito) {
+		static public void releaseSyncInfo(InfoNidoDB database, string key, bool esito) {
 			MySqlCommand cmd;
 			if(esito) {
 		    	cmd = new MySqlCommand("UPDATE syncInfo SET run='0' WHERE keySeriale=?key");
@@ -158,7 +158,7 @@ namespace TorraLia {
 		}
 		
 		//Metodo per forzare lo sblocco fisico di una sincronizzazione
-		static public void forceSyncInfo(TorraLiaDB database, string key) {
+		static public void forceSyncInfo(InfoNidoDB database, string key) {
 			//Ri imposto lo sblocco
 			releaseSyncInfo(database, key, false);
 		}
