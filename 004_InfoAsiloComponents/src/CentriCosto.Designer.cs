@@ -43,19 +43,19 @@ namespace InfoAsiloComponents
         public void setParam(CentriCostoParam parameters)
         {
             param = parameters;
-            if (param.tipo == CentriCostoUtils.TipoTabella.MODULI)
+            if (param.tipo == CentriCostoUtils.TipoTabella.Modulo)
             {
                 titoloForm = titoloForm + " (Modulo)";
                 this.Text = this.Text + " (Modulo)";
             }
             else
-                if (param.tipo == CentriCostoUtils.TipoTabella.SERVIZI)
+                if (param.tipo == CentriCostoUtils.TipoTabella.ServizioPB)
                 {
                     titoloForm = titoloForm + " (Servizio)";
                     this.Text = this.Text + " (Servizio)";
                 }
                 else
-                    if (param.tipo == CentriCostoUtils.TipoTabella.EROGAZIONI)
+                    if (param.tipo == CentriCostoUtils.TipoTabella.ServizioPS)
                     {
                         titoloForm = titoloForm + " (Erogazioni Servizio)";
                         this.Text = this.Text + " (Erogazioni Servizio)";

@@ -165,16 +165,16 @@ namespace InfoAsiloComponents
             // se ho richiesto di sostituire i centri di costo con quelli contenuti nella form di update
             if (result && param.rifID != null)
             {
-                if (param.tipo == CentriCostoUtils.TipoTabella.Nido || param.tipo == CentriCostoUtils.TipoTabella.Materna || param.tipo == CentriCostoUtils.TipoTabella.Carrello)
+                if (param.tipo == CentriCostoUtils.TipoTabella.ServizioPB || param.tipo == CentriCostoUtils.TipoTabella.ServizioPS || param.tipo == CentriCostoUtils.TipoTabella.Modulo)
                 {
                     MySqlCommand command;
                     // Materna counts PS payments by servizioID, Nido counts PB or PR by
                     // servizioID, and Carrello counts PS or PR by moduloID.
-                    if (param.tipo == CentriCostoUtils.TipoTabella.Materna)
+                    if (param.tipo == CentriCostoUtils.TipoTabella.ServizioPS)
                         command = new MySqlCommand("SELECT COUNT(p.ID) AS cont FROM pagamenti AS p WHERE p.servizioID=?modServID AND p.tipo='PS'");
-                    else if (param.tipo == CentriCostoUtils.TipoTabella.Nido)
+                    else if (param.tipo == CentriCostoUtils.TipoTabella.ServizioPB)
                         command = new MySqlCommand("SELECT COUNT(p.ID) AS cont FROM pagamenti AS p WHERE p.servizioID=?modServID AND (p.tipo='PB' OR p.tipo='PR')");
-                    else if (param.tipo == CentriCostoUtils.TipoTabella.Carrello)
+                    else if (param.tipo == CentriCostoUtils.TipoTabella.Modulo)
                         command = new MySqlCommand("SELECT COUNT(p.ID) AS cont FROM pagamenti AS p WHERE p.moduloID=?modServID AND (p.tipo='PS' OR p.tipo='PR')");
                     else
                         return true;

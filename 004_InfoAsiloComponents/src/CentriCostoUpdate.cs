@@ -61,13 +61,13 @@ namespace InfoAsiloComponents {
 		public void setForm(string ID, CentriCostoUtils.TipoTabella tipo){
 			this.modServID = ID;
 			this.modServTipo = tipo;
-			MySqlCommand q = new MySqlCommand(tipo == CentriCostoUtils.TipoTabella.Servizi || tipo == CentriCostoUtils.TipoTabella.Erogazioni ? "SELECT nome FROM servizi WHERE ID=?ID" : "SELECT nome FROM moduli WHERE ID=?ID");
+			MySqlCommand q = new MySqlCommand(tipo == CentriCostoUtils.TipoTabella.ServizioPB || tipo == CentriCostoUtils.TipoTabella.ServizioPS ? "SELECT nome FROM servizi WHERE ID=?ID" : "SELECT nome FROM moduli WHERE ID=?ID");
 			q.Parameters.AddWithValue("?ID", modServID);
 			InfoNidoResult r = database.getResult(q);
 			if (r.dataTable.Rows.Count == 1){
 				nomeModServLabel.Text = r.dataTable.Rows[0]["nome"].ToString();
 			}
-			if (tipo == CentriCostoUtils.TipoTabella.Erogazioni){
+			if (tipo == CentriCostoUtils.TipoTabella.ServizioPS){
 				nomeModServLabel.Text += " (Erogazioni)";
 			}
 		}
@@ -96,15 +96,15 @@ namespace InfoAsiloComponents {
 				}	
 			}
 			string strin1, strin2, strin3;
-			if (modServTipo == CentriCostoUtils.TipoTabella.Servizi){
+			if (modServTipo == CentriCostoUtils.TipoTabella.ServizioPB){
 				strin1 = "cCostoServiziPB";
 				strin2 = "servizioID";
 				strin3 = " (p.tipo='PB' OR p.tipo='PR') AND p.servizioID=?modServID ";
-			}else if (modServTipo == CentriCostoUtils.TipoTabella.Erogazioni){
+			}else if (modServTipo == CentriCostoUtils.TipoTabella.ServizioPS){
 				strin1 = "cCostoServiziPS";
 				strin2 = "servizioID";
 				strin3 = " p.tipo='PS' AND p.servizioID=?modServID ";
-			}else if (modServTipo == CentriCostoUtils.TipoTabella.Moduli){
+			}else if (modServTipo == CentriCostoUtils.TipoTabella.Modulo){
 				strin1 = "cCostoModuli";
 				strin2 = "moduloID";
 				strin3 = " (p.tipo='PB' OR p.tipo='PR') AND p.moduloID=?modServID ";

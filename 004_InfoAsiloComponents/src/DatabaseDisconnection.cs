@@ -102,7 +102,7 @@ namespace InfoAsiloComponents {
 				this.Close();
 			}else{
 				// se c'č un errore di connessione provare ad identificare la natura del problema
-				if (this.result.connection.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.UtenteNonValido || this.result.connection.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.UtenteNonTrovato){
+				if (this.result.connection.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN || this.result.connection.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX){
 					MessageBox.Show(Properties.Resources.databaseDisconnectionConnVersionErr, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					this.Close();
 				}else{

@@ -216,8 +216,8 @@ namespace InfoAsiloComponents
 
             // Only these two statuses stop here. Any other failed status still saves the settings
             // and closes.
-            if (!connected && (db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.OFFLINE ||
-                db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.BAD_SETTINGS))
+            if (!connected && (db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR ||
+                db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBCLOSE))
             {
                 MessageBox.Show(Properties.Resources.databaseSelectConnectionError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -475,7 +475,7 @@ namespace InfoAsiloComponents
                 }
             }
 
-            if (database.saveResult(elencoPresenze) != InfoNidoDB.SaveResultStatus.SAVE_RESULT_OK)
+            if (database.saveResult(elencoPresenze) != InfoNidoDB.SaveResultStatus.OK)
             {
                 MessageBox.Show(GestPresenzeBimboResource.regSaveError, "Presenze Bambini", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;

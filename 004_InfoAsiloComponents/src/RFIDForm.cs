@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
 using InfoNido;
-using InfoNido.Constants;
 
 using InfoAsiloComponents.Properties;
 
@@ -98,7 +97,7 @@ namespace InfoAsiloComponents
             if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 3)
             {
                 // Only versions 0 and 3 check the TAG_RFID_APZ_LIBERE permission.
-                if (! LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.TAG_RFID_APZ_LIBERE))
+                if (! LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.TagRFID))
                 {
                     // Questa parte serve per visualizzare la maschera dopo che il messagebox è
                     // passato

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using InfoNido;
-using InfoNidoCollection;
 using InfoAsiloStamp;
 
 namespace InfoAsiloComponents

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using InfoNido;
-using InfoNido.Constants;
 
 using InfoAsiloComponents.Comuni;
 

@@ -228,12 +228,12 @@ namespace InfoAsiloComponents
             // This runs even when some row failed above, so the user may see the generic error
             // message and then a second message from this check.
             InfoNidoDB.SaveResultStatus risultatoSave = database.saveResult(resultConti);
-            if (risultatoSave == InfoNidoDB.SaveResultStatus.Concurrency)
+            if (risultatoSave == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             { //controllo se ci sono stati conflitti di modifica (record cambiati)
                 MessageBox.Show(InfoAsiloComponents.Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
-            else if (risultatoSave == InfoNidoDB.SaveResultStatus.Error)
+            else if (risultatoSave == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
             { //se non ci sono stati conflitti di modifica viene verificato che non ci sia stato un errore di update
                 MessageBox.Show(InfoAsiloComponents.Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
@@ -269,7 +269,7 @@ namespace InfoAsiloComponents
             cmd = new MySqlCommand(
                   "SELECT DISTINCT t.* FROM " + nomeTabella + " AS t " +
                   (tipo == ListeEdit.TipoTabella.Menu
-                  ? SediUtils.queryJoin(SediBoxUtils.TipoTabella.Tabella, "t.ID")
+                  ? SediUtils.queryJoin(SediBoxUtils.TipoTabella.Menu, "t.ID")
                   : RagSocialiUtils.queryJoin(tipo == ListeEdit.TipoTabella.CentriCosto
                     ? RagSocialiBoxUtils.TipoTabella.CentriCosto : RagSocialiBoxUtils.TipoTabella.Conti, "t.ID"))
                   + "WHERE " + (integrazione ? "" : "(t.asilo=?asilo OR t.asilo='NidoMaterna') AND ")
@@ -292,7 +292,7 @@ namespace InfoAsiloComponents
             {
                 r = contiMenuDGView.Rows[contiMenuDGView.Rows.Add()];
                 if (tipo == ListeEdit.TipoTabella.Menu)
-                    r.Tag = new InfoNido.SediParam(InfoNido.SediBoxUtils.TipoTabella.Tabella, row["ID"].ToString(), database);
+                    r.Tag = new InfoNido.SediParam(InfoNido.SediBoxUtils.TipoTabella.Menu, row["ID"].ToString(), database);
                 else if (tipo == ListeEdit.TipoTabella.CentriCosto)
                     r.Tag = new InfoNido.RagSocialiParam(InfoNido.RagSocialiBoxUtils.TipoTabella.CentriCosto, row["ID"].ToString(), database);
                 else if (tipo == ListeEdit.TipoTabella.Conti)
@@ -450,7 +450,7 @@ namespace InfoAsiloComponents
                 if (tipo == ListeEdit.TipoTabella.Menu)
                 {
                     if (contiMenuDGView.SelectedRows[0].Tag == null)
-                        this.sediBox.setParam(SediBoxUtils.TipoTabella.Tabella, true);
+                        this.sediBox.setParam(SediBoxUtils.TipoTabella.Menu, true);
                     else
                         this.sediBox.setParam((SediParam)contiMenuDGView.SelectedRows[0].Tag);
                 }
@@ -479,7 +479,7 @@ namespace InfoAsiloComponents
                 if (tipo == ListeEdit.TipoTabella.Menu)
                 {
                     titoloLabel.Text = "Modifica Menu";
-                    this.sediBox.setParam(SediBoxUtils.TipoTabella.Tabella, true);
+                    this.sediBox.setParam(SediBoxUtils.TipoTabella.Menu, true);
                 }
                 else if (tipo == ListeEdit.TipoTabella.CentriCosto)
                 {
