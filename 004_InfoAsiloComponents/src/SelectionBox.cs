@@ -30,9 +30,9 @@ namespace InfoAsiloComponents
             attesa.Show();
             attesa.Refresh();
 
-            // Loads the PediatriSelect window by type name with no assembly name, whatever
-            // TipoSelezione is set to.
-            Type t = Type.GetType("InfoNido_Admin.PediatriSelect");
+            // Loads the PediatriSelect window by name from the program's assembly (named by its
+            // title, as in SelectBox), whatever TipoSelezione is set to.
+            Type t = Type.GetType("InfoNido_Admin.PediatriSelect," + SoftwareUtils.getNameVersion());
             Type tTime = Type.GetType("InfoAsiloComponents.TimeBox");
             MethodInfo m = t.GetMethod("setDatabase");
             EventInfo e1 = t.GetEvent("selezionaId");
