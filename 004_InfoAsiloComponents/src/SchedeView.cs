@@ -272,7 +272,7 @@ namespace InfoAsiloComponents
 
       MySqlCommand cmd = new MySqlCommand("SELECT rtf, attributi FROM stampe WHERE categoria=?categoria AND tipo=?tipo " +
                                           "AND nome=?nome AND asilo=?asilo");
-      cmd.Parameters.AddWithValue("?categoria", Stamp.Scheda_Diario.ToString());
+      cmd.Parameters.AddWithValue("?categoria", Stamp.SchedaDiario.ToString());
       cmd.Parameters.AddWithValue("?tipo", "Stampa singola");
       cmd.Parameters.AddWithValue("?nome", "Scheda giornaliera");
       // checkVersion 0 or 1 selects the "Nido" template. Any other value selects "Materna".
@@ -294,7 +294,7 @@ namespace InfoAsiloComponents
       ParserRtf parser;
       string fileTitle = getNomeBimbo(viewBimboID) + " " + viewData.ToShortDateString();
 
-      parser = new ParserRtf(Stamp.Scheda_Diario, rtf, attr, database);
+      parser = new ParserRtf(Stamp.SchedaDiario, rtf, attr, database);
       if (parser.parserCreated)
       {
         string pdfFileName;
