@@ -7,7 +7,6 @@ using System.Data;
 using System.Web;
 using Net.Sgoliver.NRtfTree.Core;
 using Net.Sgoliver.NRtfTree.Util;
-using InfoNidoCollection;
 
 namespace InfoAsiloStamp
 {
@@ -92,7 +91,7 @@ namespace InfoAsiloStamp
         /// document with an XML declaration and a START root. Otherwise it is a fragment meant to
         /// be embedded in a larger document.
         /// </summary>
-        public static string totPresenze(bool complete, DataSet data, string nomeCognome, DateTime dateStart, DateTime dateStop)
+        public static string totPresenze(bool complete, DataSet data, decimal iva, string nomeCognome, DateTime dateStart, DateTime dateStop)
         {
             string retValue = "";
 
@@ -107,7 +106,7 @@ namespace InfoAsiloStamp
             retValue += "<ROW>";
             // Requires at least one row in the "dati" table. The total is read from its first row
             // and shown as text, without formatting.
-            retValue += "<CELLNORMALE colspan=\"4\" horizontalalign=\"left\"><TESTONORMALE>Totale presenze di <BOLD>" + nomeCognome + "</BOLD>" + " dal " + dateStart.Date.ToShortDateString() + " al " + dateStop.Date.ToShortDateString() + "<NEWLINE /><BOLD>Importo totale: € " + data.Tables["dati"].Rows[0]["qtaPerPrezzo"].ToString() + "</BOLD></TESTONORMALE></CELLNORMALE>";
+            retValue += "<CELLNORMALE colspan=\"4\" horizontalalign=\"left\"><TESTONORMALE>Totale presenze di <BOLD>" + nomeCognome + "</BOLD>" + " dal " + dateStart.Date.ToShortDateString() + " al " + dateStop.Date.ToShortDateString() + "<NEWLINE /><BOLD>Importo totale: " + importoTotale(data, iva) + "</BOLD></TESTONORMALE></CELLNORMALE>";
             retValue += "</ROW>";
             retValue += "<ROW>";
             retValue += "<CELLNORMALE colspan=\"1\" horizontalalign=\"center\"><TESTONORMALE><BOLD>" + "Data" + "</BOLD></TESTONORMALE></CELLNORMALE>";
@@ -142,7 +141,7 @@ namespace InfoAsiloStamp
         /// Same layout rules as totPresenze, but with two columns: date and quantity. The unit of
         /// measure comes from the first "dati" row.
         /// </summary>
-        public static string qtaServizio(bool complete, DataSet data, string nomeCognome, string servizio, DateTime dateStart, DateTime dateStop)
+        public static string qtaServizio(bool complete, DataSet data, decimal iva, string nomeCognome, string servizio, DateTime dateStart, DateTime dateStop)
         {
             string retValue = "";
 
@@ -154,7 +153,7 @@ namespace InfoAsiloStamp
 
             retValue += "<TABLENORMALE columns=\"2\" widths=\"50;50\" width=\"85%\" align=\"center\">";
             retValue += "<ROW>";
-            retValue += "<CELLNORMALE colspan=\"2\" horizontalalign=\"left\"><TESTONORMALE>Totale servizio \"" + servizio + "\" di <BOLD>" + nomeCognome + "</BOLD>" + " dal " + dateStart.Date.ToShortDateString() + " al " + dateStop.Date.ToShortDateString() + "<NEWLINE /><BOLD>Quantità totale: " + data.Tables["dati"].Rows[0]["qtaUm"].ToString() + " " + data.Tables["dati"].Rows[0]["umShort"].ToString() + "</BOLD></TESTONORMALE></CELLNORMALE>";
+            retValue += "<CELLNORMALE colspan=\"2\" horizontalalign=\"left\"><TESTONORMALE>Totale servizio \"" + servizio + "\" di <BOLD>" + nomeCognome + "</BOLD>" + " dal " + dateStart.Date.ToShortDateString() + " al " + dateStop.Date.ToShortDateString() + "<NEWLINE /><BOLD>Quantità totale: " + data.Tables["dati"].Rows[0]["qtaUm"].ToString() + " " + data.Tables["dati"].Rows[0]["umShort"].ToString() + (data.Tables["dati"].Columns.Contains("qtaPerPrezzo") ? " / " + importoTotale(data, iva) : "") + "</BOLD></TESTONORMALE></CELLNORMALE>";
             retValue += "</ROW>";
             retValue += "<ROW>";
             retValue += "<CELLNORMALE colspan=\"1\" horizontalalign=\"center\"><TESTONORMALE><BOLD>Data</BOLD></TESTONORMALE></CELLNORMALE>";
@@ -177,6 +176,62 @@ namespace InfoAsiloStamp
             }
 
             return retValue;
+        }
+        /// <summary>
+        /// Same layout as totPresenze for top-ups: date and price of each top-up, with the service
+        /// in the title when one is given.
+        /// </summary>
+        public static string totRicariche(bool complete, DataSet data, decimal iva, string nomeCognome, string servizio, DateTime dateStart, DateTime dateStop)
+        {
+            string retValue = "";
+
+            if (complete)
+            {
+                retValue += "<?xml version=\"1.0\"?>\n";
+                retValue += "<START>";
+            }
+
+            retValue += "<TABLENORMALE columns=\"2\" widths=\"50;50\" width=\"85%\" align=\"center\">";
+            retValue += "<ROW>";
+            retValue += "<CELLNORMALE colspan=\"2\" horizontalalign=\"left\"><TESTONORMALE>Totale ricariche " + (servizio != null ? "\"" + servizio + "\" " : "") + "di <BOLD>" + nomeCognome + "</BOLD>";
+            if (dateStart.CompareTo(DateTime.MinValue) != 0)
+                retValue += " dal " + dateStart.Date.ToShortDateString() + " al " + dateStop.Date.ToShortDateString();
+            retValue += "<NEWLINE /><BOLD>Importo totale: " + importoTotale(data, iva) + "</BOLD></TESTONORMALE></CELLNORMALE>";
+            retValue += "</ROW>";
+            retValue += "<ROW>";
+            retValue += "<CELLNORMALE colspan=\"1\" horizontalalign=\"center\"><TESTONORMALE><BOLD>Data</BOLD></TESTONORMALE></CELLNORMALE>";
+            retValue += "<CELLNORMALE colspan=\"1\" horizontalalign=\"center\"><TESTONORMALE><BOLD>Prezzo</BOLD></TESTONORMALE></CELLNORMALE>";
+            retValue += "</ROW>";
+
+            foreach (DataRow row in data.Tables["report"].Rows)
+            {
+                retValue += "<ROW>";
+                retValue += "<CELLNORMALE colspan=\"1\" horizontalalign=\"center\"><TESTONORMALE>" + row["data"].ToString() + "</TESTONORMALE></CELLNORMALE>";
+                retValue += "<CELLNORMALE colspan=\"1\" horizontalalign=\"center\"><TESTONORMALE>" + row["prezzo"].ToString() + "</TESTONORMALE></CELLNORMALE>";
+                retValue += "</ROW>";
+            }
+
+            retValue += "</TABLENORMALE>";
+
+            if (complete)
+            {
+                retValue += "</START>";
+            }
+
+            return retValue;
+        }
+
+        /// <summary>
+        /// The total of "qtaPerPrezzo" as the TotPresenzeServiziView window shows it: with VAT
+        /// first when the rate is not zero.
+        /// </summary>
+        private static string importoTotale(DataSet data, decimal iva)
+        {
+            decimal prezzo = decimal.Parse(data.Tables["dati"].Rows[0]["qtaPerPrezzo"].ToString());
+            string tot = InfoNido.PagamentiUtils.getTotaleIvatoString(prezzo, iva, true, false, false);
+            if (tot != "")
+                return tot + " " + InfoNido.PagamentiUtils.getPrezzoString(prezzo, true, true, false, true);
+            return InfoNido.PagamentiUtils.getPrezzoString(prezzo, true, false, false, false);
         }
         //-------------------------------------------------------------------------------------//
         private static string metodoPagamento_v2_0(DataRow docFiscaleRow, DataSet contenutoDS, 

@@ -5,8 +5,6 @@ using System.Data;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using MySql.Data.MySqlClient;
-using InfoDoc;
-using Utilities;
 
 namespace InfoAsiloStamp
 {

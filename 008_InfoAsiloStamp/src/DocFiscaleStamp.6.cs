@@ -538,7 +538,7 @@ namespace InfoAsiloStamp
                     height = (int)(height * ridimensiona);
                 }
                 // Only the printed size changes; the saved file keeps its original pixels.
-                stampImg = "<image url=\"file:\\\\\\" + imgPath + "\" plainwidth=\"" + width.ToString() + "\" plainheight=\"" + height.ToString() + "\"/>";
+                stampImg = "<image url=\"" + new Uri(imgPath).AbsoluteUri + "\" plainwidth=\"" + width.ToString() + "\" plainheight=\"" + height.ToString() + "\"/>";
             }
 			
             string numeroRiga = "";

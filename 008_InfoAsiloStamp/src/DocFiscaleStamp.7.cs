@@ -6,12 +6,8 @@ using System.Drawing;
 using System.Reflection;
 using MySql.Data.MySqlClient;
 using InfoNido;
-using InfoNidoStamp;
-using NRtfTree;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using InfoNidoStampFTL;
-using InfoNidoCollection;
 using System.Diagnostics.Eventing.Reader;
 using Image = System.Drawing.Image;
 
@@ -39,7 +35,7 @@ namespace InfoAsiloStamp {
                                     "<ROW>" +
                                     "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\">";
                 string path = TempFilesUtils.getTempFile("logoAsilo", "jpg");
-                Image imgInt = PreferenzeUtils.getDfIntestazImg(database);
+                Image imgInt = RagSocialiUtils.getDfIntestazImg(InfoAsiloComponents.RagSocialiSelectionBox.itemAttuale.ID[0], database);
                 string tagImg = "";
                 if (imgInt != null) {
                     // The image is written to a temp file because the markup refers to it by a
@@ -62,7 +58,7 @@ namespace InfoAsiloStamp {
                         imgHorizontalSize = (int)(imgHorizontalSize * fact);
                         imgVerticalSize = (int)(imgVerticalSize * fact);
                     }
-                    tagImg = "<image url=\"file:\\\\\\" + path + "\"" + " plainwidth=\"" + imgHorizontalSize.ToString() + "\"" + " plainheight=\"" + imgVerticalSize.ToString() + "\"/>";
+                    tagImg = "<image url=\"" + new Uri(path).AbsoluteUri + "\"" + " plainwidth=\"" + imgHorizontalSize.ToString() + "\"" + " plainheight=\"" + imgVerticalSize.ToString() + "\"/>";
                 }
                 intestazioneCompletaStr = intestazioneCompletaStr + tagImg + "</CELLNOBORDER>" +
                     "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\">" +
@@ -71,7 +67,7 @@ namespace InfoAsiloStamp {
                     "</CELLNOBORDER>";
             }else {
                 string path = TempFilesUtils.getTempFile("logoAsilo", "jpg");
-                Image imgConsorzio = PreferenzeUtils.getLogoAsilo(database);
+                Image imgConsorzio = RagSocialiUtils.getLogo(database);
                 string tagImg = "";
                 // Without a logo the table drops to two columns (60;40), so the facility text
                 // takes the logo's place.
@@ -98,7 +94,7 @@ namespace InfoAsiloStamp {
                         imgHorizontalSize = (int)(imgHorizontalSize * fact);
                         imgVerticalSize = (int)(imgVerticalSize * fact);
                     }
-                    tagImg = "<image url=\"file:\\\\\\" + path + "\"" + " plainwidth=\"" + imgHorizontalSize.ToString() + "\"" + " plainheight=\"" + imgVerticalSize.ToString() + "\"/>";
+                    tagImg = "<image url=\"" + new Uri(path).AbsoluteUri + "\"" + " plainwidth=\"" + imgHorizontalSize.ToString() + "\"" + " plainheight=\"" + imgVerticalSize.ToString() + "\"/>";
                     intestazioneCompletaStr = intestazioneCompletaStr + tagImg + "</CELLNOBORDER>";
                 } else {
                     intestazioneCompletaStr = intestazioneCompletaStr +
@@ -140,7 +136,7 @@ namespace InfoAsiloStamp {
                     imgHorizontalSize = (int)(imgHorizontalSize * fact);
                     imgVerticalSize = (int)(imgVerticalSize * fact);
                 }
-                newTagImg = "<image url=\"file:\\\\\\" + modPath + "\"" + " plainwidth=\"" + imgHorizontalSize.ToString() + "\"" + " plainheight=\"" + imgVerticalSize.ToString() + "\"/>";
+                newTagImg = "<image url=\"" + new Uri(modPath).AbsoluteUri + "\"" + " plainwidth=\"" + imgHorizontalSize.ToString() + "\"" + " plainheight=\"" + imgVerticalSize.ToString() + "\"/>";
             }
             Boolean n_esMod = false;
             String dfModNum_Contatore = "";

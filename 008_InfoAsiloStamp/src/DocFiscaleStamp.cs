@@ -1,11 +1,11 @@
+using System;
+using System.Data;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
+using InfoNido;
 using System.Web;
 using MySql.Data.MySqlClient;
-using NRtfTree.Core;
-using InfoNido.Collection;
-using InfoNido.DB;
-using InfoNido.Utils;
 
 namespace InfoAsiloStamp
 { 
@@ -54,5 +54,100 @@ namespace InfoAsiloStamp
         public const string modelloRiempimentoPictFile = "0003.iap";
         public const string avvisoDiPagamentoPictFile = "0004.iap";
         public const string tabRiepilogoDocumentiPictFile = "0005.iap";
+
+        /// <summary>
+        /// Markup of a fiscal-document placeholder. 0001 is the document on the current form
+        /// (v2.0), 0004 the same with the payment notice header, 0002 the blank form printed whole
+        /// (v1.1), 0003 the values only, for a pre-printed form (v1.2); every page of items gets
+        /// its own header, client, payment, bank and notes blocks. 0005 is the table of the listed
+        /// documents. param is a boxed DocFiscaleParam; an unknown placeholder or document gives "".
+        /// </summary>
+        public static string replaceImage(string imageString, object param, InfoNidoDB database)
+        {
+            DocFiscaleParam docParam = (DocFiscaleParam)param;
+            string baseDir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + dirByteData;
+            string retValue = "";
+
+            if (imageString.CompareTo(File.ReadAllText(baseDir + tabRiepilogoDocumentiFile)) == 0)
+            {
+                DataTable list = docParam.docFiscaliList;
+                if (list == null || list.Columns.Count == 0)
+                    return "";
+                retValue += "<TABLE cellpadding=\"1.0\" columns=\"" + list.Columns.Count + "\" width=\"100%\" align=\"center\"><ROW>";
+                foreach (DataColumn col in list.Columns)
+                    retValue += "<CELLBOTTOMBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL><BOLD>" + HttpUtility.HtmlEncode(col.ColumnName) + "</BOLD></TESTOCELL></CELLBOTTOMBORDER>";
+                retValue += "</ROW>";
+                foreach (DataRow row in list.Rows)
+                {
+                    retValue += "<ROW>";
+                    foreach (DataColumn col in list.Columns)
+                        retValue += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" + HttpUtility.HtmlEncode(row[col].ToString()) + "</TESTOCELL></CELLNOBORDER>";
+                    retValue += "</ROW>";
+                }
+                return retValue + "</TABLE>";
+            }
+
+            int modello;
+            if (imageString.CompareTo(File.ReadAllText(baseDir + docFiscaleFile)) == 0)
+                modello = 1;
+            else if (imageString.CompareTo(File.ReadAllText(baseDir + modelloVuotoFile)) == 0)
+                modello = 2;
+            else if (imageString.CompareTo(File.ReadAllText(baseDir + modelloRiempimentoFile)) == 0)
+                modello = 3;
+            else if (imageString.CompareTo(File.ReadAllText(baseDir + avvisoDiPagamentoFile)) == 0)
+                modello = 4;
+            else
+                return "";
+
+            MySqlCommand cmd = new MySqlCommand("SELECT * FROM docFiscali WHERE ID=?ID");
+            cmd.Parameters.AddWithValue("?ID", docParam.docID);
+            InfoNidoResult res = database.getResult(cmd);
+            if (res.dataTable.Rows.Count != 1)
+                return "";
+            DataRow docFiscaleRow = res.dataTable.Rows[0];
+            DataSet contenutoDS = DocFiscaliUtils.getContenutoDataSet(docParam.docID, database);
+            vociDocumetoStruct vociDocumento = DocFiscaliUtils.getVociDocumentoStruct(contenutoDS);
+
+            DataTable pagine;
+            if (modello == 2)
+                pagine = getTableVoci_V1_1(docFiscaleRow, contenutoDS);
+            else if (modello == 3)
+                pagine = getTableVoci_V1_2(docFiscaleRow, contenutoDS);
+            else
+                pagine = getTableVoci_V2_0(docFiscaleRow, contenutoDS, vociDocumento);
+
+            for (int i = 0; i < pagine.Rows.Count; i++)
+            {
+                if (i > 0)
+                    retValue += "</paragraph><newpage /><paragraph>";
+                if (modello == 1 || modello == 4)
+                {
+                    retValue += intestazioneCompleta(docFiscaleRow, i + 1, pagine.Rows.Count, modello == 4, database);
+                    retValue += datiCliente(docFiscaleRow, true, database);
+                    retValue += stampTableVoci_v2_0(pagine, i, contenutoDS, vociDocumento.ivaDT, true);
+                    retValue += metodoPagamento_v2_0(docFiscaleRow, contenutoDS, true);
+                    retValue += coordBancarie(contenutoDS, true);
+                    retValue += annotazioni_v2_0(docFiscaleRow, contenutoDS, true, database);
+                    retValue += testoFineFattura(contenutoDS);
+                }
+                else
+                {
+                    bool moduloCompleto = modello == 2;
+                    retValue += intestazione(docFiscaleRow, i + 1, pagine.Rows.Count, database);
+                    retValue += datiCliente(docFiscaleRow, moduloCompleto, database);
+                    if (moduloCompleto)
+                        retValue += stampTableVoci_V1_1(pagine, i, contenutoDS, true);
+                    else
+                        retValue += stampTableVoci_V1_2(pagine, i, contenutoDS, false);
+                    retValue += metodoPagamento(docFiscaleRow, contenutoDS, moduloCompleto);
+                    retValue += coordBancarie(contenutoDS, moduloCompleto);
+                    if (moduloCompleto)
+                        retValue += annotazioni_v1_1(contenutoDS, true);
+                    else
+                        retValue += annotazioni_v1_2(docFiscaleRow, contenutoDS, false);
+                }
+            }
+            return retValue;
+        }
     }
 }

@@ -95,7 +95,7 @@ namespace InfoAsiloStamp
                 // The logo is written to a temp JPEG because the generated markup refers to the
                 // image by file URL, not inline.
                 logoAsiloTempFileName = TempFilesUtils.getTempFile("logoAsilo", "jpg");
-                logoAsilo = PreferenzeUtils.getLogoAsilo(database);
+                logoAsilo = RagSocialiUtils.getLogo(database);
                 if (logoAsilo != null)
                 {
                     logoAsilo.Save(logoAsiloTempFileName);
@@ -152,8 +152,8 @@ namespace InfoAsiloStamp
                         logoWidth = (Int32)(logoWidth * sizeRatio);
                         logoHeigth = (Int32)(logoHeigth * sizeRatio);
                     }
-                    // The temp path is appended after "file:\\\" without any escaping.
-                    retValue += "<image url=\"file:\\\\\\" + logoAsiloTempFileName + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
+                    // The temp path goes in as a file URL, which works on Windows and Linux paths.
+                    retValue += "<image url=\"" + new Uri(logoAsiloTempFileName).AbsoluteUri + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
                 }
                 retValue += "</cell>";
                 //colonna 2
@@ -342,7 +342,7 @@ namespace InfoAsiloStamp
                 // The temp file name is taken before we know whether a logo exists. If there is no
                 // logo, nothing is written to it.
                 logoAsiloTempFileName = TempFilesUtils.getTempFile("logoAsilo", "jpg");
-                logoAsilo = PreferenzeUtils.getLogoAsilo(database);
+                logoAsilo = RagSocialiUtils.getLogo(database);
                 if (logoAsilo != null)
                 {
                     logoAsilo.Save(logoAsiloTempFileName);
@@ -393,7 +393,7 @@ namespace InfoAsiloStamp
                         logoWidth = (Int32)(logoWidth * sizeRatio);
                         logoHeigth = (Int32)(logoHeigth * sizeRatio);
                     }
-                    retValue += "<image url=\"file:\\\\\\" + logoAsiloTempFileName + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
+                    retValue += "<image url=\"" + new Uri(logoAsiloTempFileName).AbsoluteUri + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
                 }
                 retValue += "</cell>";
                 //colonna 2
@@ -569,7 +569,7 @@ namespace InfoAsiloStamp
                 // This variant follows the same rules as the centred full variant: a temp logo
                 // file, scaling to 80, and an empty cell when there is no logo.
                 logoAsiloTempFileName = TempFilesUtils.getTempFile("logoAsilo", "jpg");
-                logoAsilo = PreferenzeUtils.getLogoAsilo(database);
+                logoAsilo = RagSocialiUtils.getLogo(database);
                 if (logoAsilo != null)
                 {
                     logoAsilo.Save(logoAsiloTempFileName);
@@ -618,7 +618,7 @@ namespace InfoAsiloStamp
                         logoWidth = (Int32)(logoWidth * sizeRatio);
                         logoHeigth = (Int32)(logoHeigth * sizeRatio);
                     }
-                    retValue += "<image url=\"file:\\\\\\" + logoAsiloTempFileName + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
+                    retValue += "<image url=\"" + new Uri(logoAsiloTempFileName).AbsoluteUri + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
                 }
                 retValue += "</cell>";
                 //colonna 2
@@ -805,7 +805,7 @@ namespace InfoAsiloStamp
                 //la prima immagine è il logo
                 //
                 logoAsiloTempFileName = TempFilesUtils.getTempFile("logoAsilo", "jpg");
-                logoAsilo = PreferenzeUtils.getLogoAsilo(database);
+                logoAsilo = RagSocialiUtils.getLogo(database);
                 // When there is no logo this variant returns an empty string, so the placeholder
                 // is replaced with nothing.
                 if (logoAsilo != null)
@@ -840,7 +840,7 @@ namespace InfoAsiloStamp
                         logoWidth = (Int32)(logoWidth * sizeRatio);
                         logoHeigth = (Int32)(logoHeigth * sizeRatio);
                     }
-                    retValue += "<image url=\"file:\\\\\\" + logoAsiloTempFileName + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
+                    retValue += "<image url=\"" + new Uri(logoAsiloTempFileName).AbsoluteUri + "\" plainwidth=\"" + logoWidth.ToString() + "\" plainheight=\"" + logoHeigth.ToString() + "\"/>";
                     retValue += "</cell>";
                     //chiusura riga 1
                     retValue += "</row>";

@@ -532,6 +532,37 @@ namespace InfoAsiloStamp
 		}
 	}
 
+	/// <summary>
+	/// Print types: ParserRtf dispatches on them, and the diary print looks up its template with
+	/// SchedaDiario.ToString() as stampe.categoria. Nessuna means no print.
+	/// </summary>
+	public enum Stamp
+	{
+		Nessuna,
+		Adulto,
+		Bambino,
+		ElencoBambini,
+		Contratto,
+		DocFiscale,
+		Pagamenti,
+		Ricariche,
+		PrimaNota,
+		Sezione,
+		Menu,
+		PresBambini,
+		FoglioPresenze,
+		SchedaDiario
+	}
+
+	/// <summary>
+	/// Text box style, presence and order as in the editor's combo box (stampEditor casts the index).
+	/// </summary>
+	public enum FormatoBox { Nessuno, Sottolineato, Grassetto, Corsivo }
+
+	public enum OrientamentoFoglio { Verticale, Orizzontale }
+
+	public enum PieDiPagina { Nessuno, Data, NumPagina, Data_NumPagina }
+
 	public struct ProprietaStampaDefine
 	{
 		/// <summary>

@@ -559,6 +559,8 @@ namespace InfoAsiloStamp
 					return DocFiscaleStamp.replaceImage(imageString, param, database);
 				case Stamp.Pagamenti:
 					return PagamentiStamp.replaceImage(imageString, param, this.lastTextFormat, this.attributiStamp, database);
+				case Stamp.Ricariche:
+					return RicaricheStamp.replaceImage(imageString, param, this.lastTextFormat, this.attributiStamp, database);
 				case Stamp.PrimaNota:
 					return PrimaNotaStamp.replaceImage(imageString, param, this.lastTextFormat, this.attributiStamp, database);
 				case Stamp.Sezione:
@@ -596,6 +598,8 @@ namespace InfoAsiloStamp
 					return DocFiscaleStamp.generatePdf(pdfFileName, xmlFileName, attributiStamp, database);
 				case Stamp.Pagamenti:
 					return PagamentiStamp.generatePdf(pdfFileName, xmlFileName, attributiStamp, database);
+				case Stamp.Ricariche:
+					return RicaricheStamp.generatePdf(pdfFileName, xmlFileName, attributiStamp, database);
 				case Stamp.PrimaNota:
 					return PrimaNotaStamp.generatePdf(pdfFileName, xmlFileName, attributiStamp, database);
 				case Stamp.Sezione:

@@ -311,11 +311,11 @@ namespace InfoAsiloStamp
         // fixes the row order and the numbering.
         sqlCmd = new MySql.Data.MySqlClient.MySqlCommand("SELECT DISTINCT b.ID, b.cognome, b.nome FROM contratti AS c JOIN bimbi AS b ON c.bimboID=b.ID WHERE asilo=?asilo AND ((dataInizio<=?daData AND dataFine>=?aData) OR (dataInizio>=?daData AND dataFine<=?aData) OR (dataInizio<=?daData AND ?daData<=dataFine AND dataFine<=?aData) OR (dataInizio<=?aData AND ?aData<=dataFine AND ?daData<=dataInizio)) ORDER BY b.cognome ASC, b.nome ASC");
         
-        // The nido, all and estesa software versions list children of the "Nido" centre. Every
+        // The InfoNido editions (Admin, Edu, View) list children of the "Nido" centre. Every
         // other version lists "Materna".
-        if (SoftwareUtils.checkVersion() == (Int32)SoftwareUtils.version.nido ||
-            SoftwareUtils.checkVersion() == (Int32)SoftwareUtils.version.all ||
-            SoftwareUtils.checkVersion() == (Int32)SoftwareUtils.version.estesa)
+        if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ||
+            SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU ||
+            SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW)
           sqlCmd.Parameters.AddWithValue("?asilo", "Nido");
         else
           sqlCmd.Parameters.AddWithValue("?asilo", "Materna");

@@ -11,7 +11,7 @@ using iTextSharp.text.xml;
 using Net.Sgoliver.NRtfTree.Core;
 
 using InfoNido;
-using InfoNido.RicaricheUtils;
+using static InfoNido.RicaricheUtils;
 
 using MySql.Data.MySqlClient;
 
@@ -109,11 +109,11 @@ namespace InfoAsiloStamp
 			// the picker range in the short date format of the current culture.
 			if (imageString.CompareTo(System.IO.File.ReadAllText(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\Stamp\\RicaricheIcon\\ByteData\\" + periodoFile)) == 0)
 			{
-				if (p.searchParam.filtro == ricaricheFilter.tutti)
+				if (p.searchParam.filtro == ricaricheFilter.Tutto)
 					htmlTable += HttpUtility.HtmlEncode("Elenco completo");
-				else if (p.searchParam.filtro == ricaricheFilter.ultimaRicarica)
+				else if (p.searchParam.filtro == ricaricheFilter.UnaRicarica)
 					htmlTable += HttpUtility.HtmlEncode("Ultima ricarica");
-				else if (p.searchParam.filtro == ricaricheFilter.ultimeTreRicariche)
+				else if (p.searchParam.filtro == ricaricheFilter.TreRicariche)
 					htmlTable += HttpUtility.HtmlEncode("Ultime tre ricariche");
 				else
 					htmlTable += HttpUtility.HtmlEncode(p.searchParam.daDTPicker.ToShortDateString() + " - " + p.searchParam.aDTPicker.ToShortDateString());

@@ -9,10 +9,8 @@ using System.Net.Mail;
 using System.Reflection;
 using System.Web;
 using InfoNido;
-using InfoNidoCollection;
 using MySql.Data.MySqlClient;
 using Net.Sgoliver.NRtfTree.Core;
-using Net.Sgoliver.NRtfTree.Converter.Rtf;
 
 
 

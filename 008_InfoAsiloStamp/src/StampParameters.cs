@@ -78,18 +78,6 @@ namespace InfoAsiloStamp
 	}
 	#endregion
 
-	#region PrimaNota
-	public struct PrimaNotaParam
-	{
-		public DateTime mese;
-		
-		public PrimaNotaParam(DateTime mese)
-		{
-			this.mese = mese;
-		}
-	}
-	#endregion
-
 	#region Dipendente
 	public struct DipendenteParam
 	{
@@ -99,23 +87,6 @@ namespace InfoAsiloStamp
 		{
 			this.dipendenteId = id;
 		}
-	}
-	#endregion
-
-	#region DocFiscale
-	/// <summary>
-	/// Identifies the adult and the year for the fiscal document print.
-	/// </summary>
-	public struct DocFiscaleParam
-	{
-		public string adultoID;
-		public int anno;
-
-		public DocFiscaleParam(string _adultoID, int _anno)
-		{
-			adultoID = _adultoID;
-			anno = _anno;
-        }
 	}
 	#endregion
 
