@@ -99,7 +99,10 @@ namespace InfoAsiloStamp
             else
                 return "";
 
-            MySqlCommand cmd = new MySqlCommand("SELECT * FROM docFiscali WHERE ID=?ID");
+            // The document row as the document list reads it, with its payers under the names the
+            // blocks below read (fattura1ID, fattura2ID).
+            MySqlCommand cmd = new MySqlCommand("SELECT d.*, d.adulto1ID AS fattura1ID, d.adulto2ID AS fattura2ID FROM (" +
+                DocFiscaliUtils.selectDocFiscali + "WHERE f.ID=?ID GROUP BY f.ID) AS d");
             cmd.Parameters.AddWithValue("?ID", docParam.docID);
             InfoNidoResult res = database.getResult(cmd);
             if (res.dataTable.Rows.Count != 1)
