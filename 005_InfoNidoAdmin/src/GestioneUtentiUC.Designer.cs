@@ -74,7 +74,10 @@ namespace InfoNido_Admin {
             // 
             // userImageList
             // 
-            this.userImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("userImageList.ImageStream")));
+            this.userImageList.ImageSize = new System.Drawing.Size(32, 32);
+            this.userImageList.Images.AddRange(new System.Drawing.Image[] {
+            global::InfoNido_Admin.Properties.Resources.GestioneUtenti,
+            global::InfoNido_Admin.Properties.Resources.Login});
             this.userImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.userImageList.Images.SetKeyName(0, "LoginAdmin");
             this.userImageList.Images.SetKeyName(1, "LoginUser");

@@ -5,6 +5,8 @@ using System.Reflection;
 // associate a un assembly.
 
 [assembly: AssemblyTitle("InfoNido Admin")]
+// Le prime due lettere sono il codice prodotto confrontato con il seriale (caratteri 8 e 9).
+[assembly: AssemblyProduct("NA1")]
 
 // Il numero di versione di un assembly è costituito dai seguenti quattro valori:
 //

@@ -272,7 +272,20 @@ namespace InfoNido_Admin {
 			// 
 			// treeImageList
 			// 
-			this.treeImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("treeImageList.ImageStream")));
+			this.treeImageList.Images.AddRange(new System.Drawing.Image[] {
+			Resources.FolderClose_smallp,
+			Resources.FolderOpen_smallp,
+			Resources.Adulti_small,
+			Resources.Bambini_small,
+			Resources.Contratti_small,
+			Resources.Documents_small,
+			Resources.Cucina_small,
+			Resources.PresenzeDipendenti_small,
+			Resources.PresenzeBambini_small,
+			Resources.Pagamenti_small,
+			Resources.Sezioni_smallp2,
+			Resources.PrimaNota_small16x,
+			Resources.Ricariche_small});
 			this.treeImageList.TransparentColor = System.Drawing.Color.Transparent;
 			this.treeImageList.Images.SetKeyName(0, "FolderClose_smallp.png");
 			this.treeImageList.Images.SetKeyName(1, "FolderOpen_smallp.png");
