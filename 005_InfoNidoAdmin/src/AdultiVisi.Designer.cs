@@ -1,5 +1,4 @@
 using InfoAsiloComponents;
-using InfoNidoCollection;
 
 namespace InfoNido_Admin {
     partial class AdultiVisi {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using InfoAsiloComponents;
 using InfoAsiloStamp;
 using InfoNido;
-using InfoNidoCollection;
 using InfoNido_Admin.Properties;
 using MySql.Data.MySqlClient;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using InfoNido;
-using InfoNido_Admin.Resources;
 namespace InfoNido_Admin
 {
     #region New Documenti Fiscali

@@ -11,7 +11,6 @@ using InfoNido_Admin.Properties;
 using InfoAsiloStamp;
 using InfoAsiloComponents;
 using System.Drawing;
-using InfoAsiloComponents.Bacheca;
 
 namespace InfoNido_Admin
 {

@@ -6,7 +6,6 @@ using System.Drawing.Text;
 using System.Collections.Generic;
 using System.Data;
 using MySql.Data.MySqlClient;
-using InfoNido_Admin.notificaSoftware;
 using InfoNido_Admin.Pagamenti;
 using InfoAsiloStamp;
 using InfoNido;

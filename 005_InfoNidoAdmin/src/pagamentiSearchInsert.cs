@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using InfoAsiloComponents;
 using MySql.Data.MySqlClient;
-using InfoNidoCollection;
 
 namespace InfoNido_Admin {
 	// ------------------------------------------
@@ -94,13 +93,6 @@ namespace InfoNido_Admin {
 		// -------------------
 		// Parametri di ricerca
 		// -------------------
-		class ParamRicerca {
-			public int indexTipoCo;
-			public int indexBimboCo;
-		}
-		/// <summary>
-		/// Stays null until assigned elsewhere, so code that reads it must allow for null.
-		/// </summary>
 		private ParamRicerca paramRicerca;
 		private int tipoCoBox_Index;
 		private int intestatarioCoBox_Index;
