@@ -37,7 +37,7 @@ namespace InfoNido_Admin {
         private void AdultiVisi_Shown(object sender, EventArgs e) {
             // The window is hidden and repainted before the message, so the denied record is not
             // left on screen behind it. Then the form closes.
-            if (MainForm.moduliAttivi.anagrafiche == false || LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.VisualizzaGruppiAdulti) == false) {
+            if (MainForm.moduliAttivi.anagrafiche == false || LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Adulti) == false) {
                 Visible = false;
                 Refresh();
 

@@ -76,7 +76,7 @@ namespace InfoNido_Admin
 		{
 			// Without PermissCassaFoto the edit button only opens a record for viewing, and the
 			// new, save and delete buttons stay hidden.
-			bool bEditable = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PermissCassaFoto);
+			bool bEditable = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.BimbiS);
 			editButton.Text = bEditable ? "Modifica" : "Visualizza";
 
 			switch (state)
@@ -141,7 +141,7 @@ namespace InfoNido_Admin
 		{
 			// Caso Modifica
 			if (form_state != Form_State.STATE_SEARCH && bambiniInsert.Insert &&
-				LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PermissCassaFoto))
+				LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.BimbiS))
 			{
 				DialogResult dr = MessageBox.Show(Properties.Resources.exitUnsaved, "Bambini",
 					MessageBoxButtons.YesNo, MessageBoxIcon.Information);
@@ -250,7 +250,7 @@ namespace InfoNido_Admin
 		{
 			// Controllo sulla sicurezza
 			if (!MainForm.moduliAttivi.anagrafiche ||
-				!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PermissAccessoAlFunzionamento))
+				!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Bimbi))
 			{
 				// The form is hidden and repainted first, so the denial message never appears over
 				// a drawn window.
@@ -270,7 +270,7 @@ namespace InfoNido_Admin
 				this.Close();				
 			}
 
-			this.printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PermissStampa);
+			this.printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Stampa);
 		}
 
 		private void printButton_Click(object sender, EventArgs e)
@@ -357,7 +357,7 @@ namespace InfoNido_Admin
 				// This only marks the row as deleted. saveResult sends the deletion.
 				form_result.dataTable.Rows[0].Delete();
 				InfoNidoDB.SaveResultStatus ret = database.saveResult(form_result);
-				if (ret != InfoNidoDB.SaveResultStatus.SUCCESS)
+				if (ret != InfoNidoDB.SaveResultStatus.OK)
 				{
 					MessageBox.Show(Properties.Resources.databaseDeleteError, "Bambini",
 						MessageBoxButtons.OK, MessageBoxIcon.Stop);

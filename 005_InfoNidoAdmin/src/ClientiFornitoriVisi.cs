@@ -116,7 +116,7 @@ namespace InfoNido_Admin
         {
             // This runs on Shown, after Load has already searched. Access needs both the registry
             // module active and the client-management permission.
-            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.modClienti))
+            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.ClientiFornitori))
             {
                 // Hiding and repainting first keeps the empty dialog from showing behind the
                 // message box.

@@ -62,7 +62,7 @@ namespace InfoNido_Admin
             MySqlCommand myCommand;
             // write_perm decides which actions each state shows. The edit button stays visible for
             // every user and only its label changes to "Visualizza".
-            Boolean write_perm = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.ADMIN_CONTRATTUALISTICA_WRITE);
+            Boolean write_perm = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.ContrattiS);
             editButton.Text = (write_perm == true) ? "Modifica" : "Visualizza";
             switch (state)
             {
@@ -161,7 +161,7 @@ namespace InfoNido_Admin
             // The unsaved-changes question is asked only of users with write permission, so
             // read-only users leave without a prompt. Returns false only when the user answers No.
             if (form_state != Form_State.STATE_SEARCH && contrattiInsert.Insert &&
-                LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.ADMIN_CONTRATTUALISTICA_WRITE))
+                LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.ContrattiS))
             {
                 DialogResult result = MessageBox.Show(Resources.exitUnsaved,
                    "Contratti", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
@@ -256,7 +256,7 @@ namespace InfoNido_Admin
             // The module check comes first, so a disabled module gets its own message even when
             // the user also lacks the permission. The form is hidden before the message box and
             // then closed.
-            if (!MainForm.moduliAttivi.contrattualistica || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ADMIN_CONTRATTUALISTICA))
+            if (!MainForm.moduliAttivi.contrattualistica || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Contratti))
             {
                 this.Visible = false;
                 this.Refresh();
@@ -272,7 +272,7 @@ namespace InfoNido_Admin
             }
             // Printing needs a separate permission from access to this screen, and it is checked
             // on every Shown.
-            printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ADMIN_STAMPA);
+            printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Stampa);
         }
 
         private void printButton_Click(object sender, EventArgs e)

@@ -134,8 +134,8 @@ namespace InfoNido_Admin
                     "                p.moduloID, p.tipo, m.tipo AS moduloTipo " +
                     "FROM pagamenti AS p " +
                     "  JOIN intestatari AS i ON p.ID=i.pagamentoID " +
-                    "  LEFT OUTER JOIN servizi AS s ON p.servizioID=s.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.servizio, "s.ID", "sediServizi") +
-                    "  LEFT OUTER JOIN moduli AS m ON p.moduloID=m.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.modulo, "m.ID", "sediModuli") +
+                    "  LEFT OUTER JOIN servizi AS s ON p.servizioID=s.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "s.ID", "sediServizi") +
+                    "  LEFT OUTER JOIN moduli AS m ON p.moduloID=m.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "m.ID", "sediModuli") +
                     "WHERE p.bimboID=?bimboID AND p.asilo=?asilo " +
                     " AND i.docID IS NULL " + filterIntestatari + filterRagSociale +
                     SediUtils.queryCondition(true, false, "sediServizi") + SediUtils.queryCondition(true, false, "sediModuli") +
@@ -175,7 +175,7 @@ namespace InfoNido_Admin
 
             // seleziona i moduli non obsoleti
             MySqlCommand command1 = new MySqlCommand(
-                "SELECT DISTINCT nome, ID, tipo AS tipoModulo FROM moduli " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.modulo, "ID") +
+                "SELECT DISTINCT nome, ID, tipo AS tipoModulo FROM moduli " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "ID") +
                 "WHERE obsoleto='0' AND ricarica='0' AND asilo=?asilo" + SediUtils.queryCondition(true, false) + "ORDER BY nome ASC");
 
             command1.Parameters.AddWithValue("?asilo", asilo);
@@ -198,7 +198,7 @@ namespace InfoNido_Admin
 
             // seleziona i servizi non obsoleti
             MySqlCommand command2 = new MySqlCommand(
-                "SELECT DISTINCT nome, ID, ricarica FROM servizi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.servizio, "ID") +
+                "SELECT DISTINCT nome, ID, ricarica FROM servizi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "ID") +
                 "WHERE obsoleto='0' AND asilo=?asilo" + SediUtils.queryCondition(true, false) + "ORDER BY nome ASC");
 
             command2.Parameters.AddWithValue("?asilo", asilo);

@@ -185,11 +185,11 @@ namespace InfoNido_Admin {
                 + "  LEFT OUTER JOIN adulti AS a1 ON i.adulto1ID=a1.ID "
                 + "  LEFT OUTER JOIN adulti AS a2 ON i.adulto2ID=a2.ID "
                 + "  LEFT OUTER JOIN clientiFornitori AS c ON i.clienteID=c.ID "
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.SERVIZI, "p.servizioID", "sediServizi")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.MODULI, "p.moduloID", "sediModuli")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.ADULTI, "a1.ID", "sediAdulti1")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.ADULTI, "a2.ID", "sediAdulti2")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.CLIENTI, "c.ID", "sediClienti")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "p.servizioID", "sediServizi")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "p.moduloID", "sediModuli")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Adulti, "a1.ID", "sediAdulti1")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Adulti, "a2.ID", "sediAdulti2")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.ClientiFornitori, "c.ID", "sediClienti")
                 + "WHERE p.asilo=?asilo AND p.bimboID=?bimboID AND i.docID IS NULL "
                 + "AND ((p.modalita='Anticipato' AND p.dataInizio<=?dataFinePeriodo" + filtroNonArretrati
                 + ") OR (p.modalita='Posticipato' AND p.dataFine<=?dataInizioPeriodo)) "

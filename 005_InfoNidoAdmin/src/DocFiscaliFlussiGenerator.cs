@@ -1243,10 +1243,10 @@ namespace InfoNido_Admin
                         tipoBollettinoMAv = tipoBollettino.AccordiBilaterali;
                         break;
                     case 1:
-                        tipoBollettinoMAv = tipoBollettino.StandardPostale;
+                        tipoBollettinoMAv = tipoBollettino.Postale;
                         break;
                     case 2:
-                        tipoBollettinoMAv = tipoBollettino.SoloCircuitoBancario;
+                        tipoBollettinoMAv = tipoBollettino.Bancario;
                         break;
                 }
 
@@ -1279,13 +1279,13 @@ namespace InfoNido_Admin
                         // window, and the error label and flussoGenerato stay as they were.
                         return;
                     case 0:
-                        tipoRID = tipoIncassoRID.RidCommerciale;
+                        tipoRID = tipoIncassoRID.Commerciale;
                         break;
                     case 1:
-                        tipoRID = tipoIncassoRID.RidUtenze;
+                        tipoRID = tipoIncassoRID.Utenze;
                         break;
                     case 2:
-                        tipoRID = tipoIncassoRID.RidVeloce;
+                        tipoRID = tipoIncassoRID.Veloce;
                         break;
                 }
 

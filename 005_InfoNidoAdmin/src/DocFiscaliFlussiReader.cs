@@ -393,12 +393,12 @@ namespace InfoNido_Admin
 						
 						Boolean errore = false;
 		
-						if(saveFiscaleStatus == InfoNidoDB.SaveResultStatus.ErrorConcurrency)
+						if(saveFiscaleStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY)
 						{
 							MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							errore = true;
 						}
-						else if(saveFiscaleStatus == InfoNidoDB.SaveResultStatus.Error)
+						else if(saveFiscaleStatus == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
 						{
 							MessageBox.Show(Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							errore = true;
@@ -464,7 +464,7 @@ namespace InfoNido_Admin
 		void DocFiscaliFlussiReader_Shown(object sender, EventArgs e)
 		{
 			// Permesso di apertura finestra.
-			if(!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.DocumentiFiscali_Write))
+			if(!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.DocFiscali))
 			{	
 				// Nasconde apertura finestra.
 				Visible = false;

@@ -64,7 +64,7 @@ namespace InfoNido_Admin
         private void ModuliVisi_Shown(object sender, EventArgs e)
         {
             //se il modulo non è attivo o l'utente non ha il permesso, avviso e chiudo il form
-            if (!MainForm.moduliAttivi.contrattualistica || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.Contrattualistica))
+            if (!MainForm.moduliAttivi.contrattualistica || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.Moduli))
             {
                 this.Visible = false;   //per non far vedere il flash dell'icona applicativa
                 this.Refresh();         //

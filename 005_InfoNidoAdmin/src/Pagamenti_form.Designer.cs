@@ -327,7 +327,7 @@ namespace InfoNido_Admin
 
 		private void Pagamenti_Shown(object sender, EventArgs e)
 		{
-			if (!MainForm.moduliAttivi.gestEconomica || !InfoNido.LoginUtils.checkPermessoCurr(database, InfoNido.LoginUtils.PermessiAdmin.Pagamenti_accesso))
+			if (!MainForm.moduliAttivi.gestEconomica || !InfoNido.LoginUtils.checkPermessoCurr(database, InfoNido.LoginUtils.PermessiAdmin.Pagamenti))
 			{
 				Visible = false;
 				Refresh();
@@ -341,7 +341,7 @@ namespace InfoNido_Admin
 				}
 				Close();
 			}
-			printButton.Enabled = InfoNido.LoginUtils.checkPermessoCurr(database, InfoNido.LoginUtils.PermessiAdmin.Pagamenti_stampa);
+			printButton.Enabled = InfoNido.LoginUtils.checkPermessoCurr(database, InfoNido.LoginUtils.PermessiAdmin.Stampa);
 		}
 
 		private void printButton_Click(object sender, EventArgs e)
@@ -352,7 +352,7 @@ namespace InfoNido_Admin
 		private void Pagamenti_Load(object sender, EventArgs e)
 		{
 			executeSearch();
-			bool visible = InfoNido.LoginUtils.checkPermessoCurr(database, InfoNido.LoginUtils.PermessiAdminSec.Movimenti_modifica);
+			bool visible = InfoNido.LoginUtils.checkPermessoCurr(database, InfoNido.LoginUtils.PermessiAdminSec.PagamentiS);
 			mostraAvanzateButton.Visible = visible;
 			saveButton.Visible = visible;
 		}

@@ -53,7 +53,7 @@ namespace InfoNido_Admin
 
         private void PediatriSelect_Shown(object sender, EventArgs e)
         {
-            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.ANAGR_SMOD))
+            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.Pediatri))
             {
                 // Hides and repaints the form before the message box, so the list is not visible
                 // behind it.

@@ -44,7 +44,7 @@ namespace InfoNido_Admin {
 		private void PediatriVisi_Shown(object sender,EventArgs e) {
 			//aggiunto controlo modulo anagrafiche (non vero) + permesso user
 			if(!MainForm.moduliAttivi.anagrafiche ||
-			   !LoginUtils.checkPermessoCurr(database,LoginUtils.PermessiAdmin.Anagrafiche)) {
+			   !LoginUtils.checkPermessoCurr(database,LoginUtils.PermessiAdmin.Pediatri)) {
 				Visible=false;
 				Refresh();
 				// When the module is off, its message is shown even if the permission is also

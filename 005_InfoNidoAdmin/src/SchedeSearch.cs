@@ -75,6 +75,11 @@ namespace InfoNido_Admin
             ResumeLayout(false);
         }
 
+        public void resultDataGridMultiSelect(bool multi)
+        {
+            resultDataGrid.MultiSelect = multi;
+        }
+
         public void setDatabase(InfoNidoDB db)
         {
             database = db;
@@ -172,7 +177,7 @@ namespace InfoNido_Admin
                 return;
             }
             string[] ids = getSelectedIDs();
-            eventArgs = new SelectEventArgs(multipleSelection ? null : ids[0], multipleSelection ? ids : null, window);
+            eventArgs = new SelectEventArgs(ids[0], multipleSelection ? ids : new string[] { ids[0] }, window);
         }
 
         private void search_Changed(object sender, EventArgs e)

@@ -570,7 +570,7 @@ namespace InfoNido_Admin
             this.ActiveControl = uc.bimbo.nome;
 
             // Se l'utente non ha i permessi sufficienti allora mostra un messaggio di informazione altrimenti carica la pagina
-            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.READWRITE_ANAGRAFICA_BIMBI))
+            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.BimbiS))
             {
                 // The form is hidden before the message so the wizard does not show behind it.
                 // Close then goes through FormClosing, where exit is still false.

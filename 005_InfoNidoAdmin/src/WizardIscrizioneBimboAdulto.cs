@@ -244,7 +244,7 @@ namespace InfoNido_Admin
 
             string id = com.LastInsertedId.ToString();
 
-            SediParam sediAdulto = new SediParam(SediBoxUtils.TipoTabella.ADULTI, null, database);
+            SediParam sediAdulto = new SediParam(SediBoxUtils.TipoTabella.Adulti, null, database);
             sediAdulto.setNewFromSediSelezionate(database);
             sediAdulto.replaceRifID(id);
             sediAdulto.saveToDB(database);

@@ -229,7 +229,7 @@ namespace InfoNido_Admin
 			string newbimboID = command.LastInsertedId.ToString ();
 
             // associa bimbo nido a sede selezionata
-            SediParam tabSediSelezionateBimbo = new SediParam(SediBoxUtils.TipoTabella.SEDI_SELEZIONATE_BIMBO, null, database);
+            SediParam tabSediSelezionateBimbo = new SediParam(SediBoxUtils.TipoTabella.Bimbi, null, database);
             tabSediSelezionateBimbo.setNewFromSediSelezionate(database);
             tabSediSelezionateBimbo.replaceRifID(newbimboID);
             tabSediSelezionateBimbo.saveToDB(database);

@@ -247,7 +247,7 @@ namespace InfoNido_Admin
         {
             // The wizard needs both the registry module and administrator permission. It is hidden
             // and repainted before the message box so it is not seen behind it, then closed.
-            if (MainForm.moduliAttivi.anagrafiche == false || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.AMMINISTRATORE))
+            if (MainForm.moduliAttivi.anagrafiche == false || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.WizardVerificaIscrizioneBimbo))
             {
                 this.Visible = false;
                 this.Refresh();

@@ -705,7 +705,7 @@ namespace InfoNido_Admin {
 
             // Neither failure returns false, so the method goes on to save the relatives and still
             // returns true after showing the message.
-            if (saveResultStatus == InfoNidoDB.SaveResultStatus.ConcurrencyException) {
+            if (saveResultStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY) {
                 MessageBox.Show(
                     Properties.Resources.databaseSaveResultConcurrency,
                     "Bambini",
@@ -714,7 +714,7 @@ namespace InfoNido_Admin {
                     );
             }
 
-            if (saveResultStatus == InfoNidoDB.SaveResultStatus.ErrorWhileSaving) {
+            if (saveResultStatus == InfoNidoDB.SaveResultStatus.GENERAL_ERROR) {
                 MessageBox.Show(
                     Properties.Resources.databaseSaveResultError,
                     "Bambini",
@@ -989,7 +989,7 @@ namespace InfoNido_Admin {
             // This runs even if the child save above failed, because neither error branch returns.
             saveResultStatus = database.saveResult(resultParenti);
 
-            if (saveResultStatus == InfoNidoDB.SaveResultStatus.ConcurrencyException) {
+            if (saveResultStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY) {
                 MessageBox.Show(
                     Properties.Resources.parenteleSaveResultConcurrency,
                     "Bambini",
@@ -998,7 +998,7 @@ namespace InfoNido_Admin {
                     );
             }
 
-            if (saveResultStatus == InfoNidoDB.SaveResultStatus.ErrorWhileSaving) {
+            if (saveResultStatus == InfoNidoDB.SaveResultStatus.GENERAL_ERROR) {
                 // The parent rows are already saved, or failed, by this point; an error here
                 // leaves the child record stored but its relatives unchanged.
                 MessageBox.Show(

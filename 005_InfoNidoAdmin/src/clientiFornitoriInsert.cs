@@ -87,8 +87,8 @@ namespace InfoNido_Admin
         {
             insert = false;
             if (openID != null)
-                sediBox.setParam(SediBoxUtils.TipoTabella.clientiFornitori, openID);
-            else sediBox.setParam(SediBoxUtils.TipoTabella.clientiFornitori, true);
+                sediBox.setParam(SediBoxUtils.TipoTabella.ClientiFornitori, openID);
+            else sediBox.setParam(SediBoxUtils.TipoTabella.ClientiFornitori, true);
         }
 
         public void delBox()
@@ -114,7 +114,7 @@ namespace InfoNido_Admin
             banca.Text = "";
             iban.Text = "";
             note.Text = "";
-            sediBox.setParam(SediBoxUtils.TipoTabella.clientiFornitori, true);
+            sediBox.setParam(SediBoxUtils.TipoTabella.ClientiFornitori, true);
             error.Clear();
         }
 
@@ -168,7 +168,7 @@ namespace InfoNido_Admin
             note.DataBindings.Clear();
             note.DataBindings.Add("Text", result.dataTable, "note", true);
 
-            sediBox.setParam(SediBoxUtils.TipoTabella.clientiFornitori, openID);
+            sediBox.setParam(SediBoxUtils.TipoTabella.ClientiFornitori, openID);
             error.Clear();
         }
 
@@ -374,7 +374,7 @@ namespace InfoNido_Admin
 
             // A concurrency result only shows a message. The sedi are still saved and the method
             // returns true.
-            if (saveStatus == InfoNidoDB.SaveResultStatus.concurrency)
+            if (saveStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY)
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             sediBox.saveToDB();
@@ -431,23 +431,23 @@ namespace InfoNido_Admin
                 string messageText = "";
                 switch (validateResult)
                 {
-                    case resultIBAN.correct:
+                    case resultIBAN.Corretto:
                         ibanPBox.Image = global::InfoNido_Admin.Properties.Resources.Conferma_small;
                         messageText = Properties.Resources.opzSistemaIbanCorretto;
                         break;
-                    case resultIBAN.errorCheckDigit:
+                    case resultIBAN.CheckDigitErrato:
                         ibanPBox.Image = global::InfoNido_Admin.Properties.Resources.Clear_small;
                         messageText = Properties.Resources.opzSistemaIbanCheckDigitError;
                         break;
-                    case resultIBAN.errorLength:
+                    case resultIBAN.LunghezzaNonValida:
                         ibanPBox.Image = global::InfoNido_Admin.Properties.Resources.Clear_small;
                         messageText = Properties.Resources.opzSistemaIbanLengthError;
                         break;
-                    case resultIBAN.errorCharacter:
+                    case resultIBAN.ContieneCaratteriNonAmmessi:
                         ibanPBox.Image = global::InfoNido_Admin.Properties.Resources.Clear_small;
                         messageText = Properties.Resources.opzSistemaIbanCharacterError;
                         break;
-                    case resultIBAN.warningPaese:
+                    case resultIBAN.CodicePaeseEstero:
                         // A country warning is shown only at full length. Any shorter text with
                         // this result is reported as a length error.
                         if (iban.Text.Length != iban.MaxLength)

@@ -698,9 +698,9 @@ namespace InfoNido_Admin
                 // A concurrency or error result is only shown. The method still sets the flag,
                 // runs the second services save and can return true.
                 InfoNidoDB.SaveResultStatus res1 = database.saveResult(result);
-                if (res1 == InfoNidoDB.SaveResultStatus.concurrency)
+                if (res1 == InfoNidoDB.SaveResultStatus.CONCURRENCY)
                     MessageBox.Show(Resources.databaseSaveResultConcurrency, "Contratti", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (res1 == InfoNidoDB.SaveResultStatus.error)
+                if (res1 == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
                     MessageBox.Show(Resources.databaseSaveResultError, "Contratti", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 if (refreshFuoriRetta)
@@ -766,7 +766,7 @@ namespace InfoNido_Admin
             if (apriFormConti)
             {
                 Form formConti = new InfoAsiloComponents.ListeEdit();
-                ((InfoAsiloComponents.ListeEdit)formConti).setTipo(InfoAsiloComponents.ListeEdit.TipoTabella.conti);
+                ((InfoAsiloComponents.ListeEdit)formConti).setTipo(InfoAsiloComponents.ListeEdit.TipoTabella.Conti);
                 ((InfoAsiloComponents.ListeEdit)formConti).setDatabase(this.database);
                 formConti.ShowDialog();
             }

@@ -366,7 +366,7 @@ namespace InfoNido_Admin
                         param.aggiornamento = false;
                         param.datiPag = datiPag;
                         param.datiPag.contrattoID = contrattoID;
-                        param.datiPag.modServ = PagamentiUtils.TipoPagamento.MODULO;
+                        param.datiPag.modServ = PagamentiUtils.TipoPagamento.Modulo;
                         param.datiPag.servizioID = null;
                         param.datiPag.moduloID = row["moduloID"].ToString();
                         param.datiPag.tipo = row["tipo"].ToString();
@@ -395,13 +395,13 @@ namespace InfoNido_Admin
                         // Without a date from the preview pass, payments are removed from the
                         // previous contract start date, which covers the whole schedule of this
                         // line.
-                        if (!dateAggiornamento.TryGetValue(PagamentiUtils.TipoPagamento.MODULO.ToString() + row["moduloID"].ToString() + row["tipo"].ToString(), out dataDel))
+                        if (!dateAggiornamento.TryGetValue(PagamentiUtils.TipoPagamento.Modulo.ToString() + row["moduloID"].ToString() + row["tipo"].ToString(), out dataDel))
                             dataDel = datiPagPrec.dataInizioContratto.AddDays(0);
 
                         // Payments are removed before the link row. If eliminaPagamenti returns a
                         // table named "ERROR", the contrattiModuli row is kept, so the line shows
                         // up as removed again on the next save.
-                        if (PagamentiUtils.eliminaPagamenti(contrattoID, PagamentiUtils.TipoPagamento.MODULO, row["moduloID"].ToString(), row["tipo"].ToString(), row["periodicita"].ToString(), dataDel, true, database).TableName == "ERROR")
+                        if (PagamentiUtils.eliminaPagamenti(contrattoID, PagamentiUtils.TipoPagamento.Modulo, row["moduloID"].ToString(), row["tipo"].ToString(), row["periodicita"].ToString(), dataDel, true, database).TableName == "ERROR")
                             esito = false;
                         else
                         {
@@ -433,7 +433,7 @@ namespace InfoNido_Admin
                         param.aggiornamento = false;
                         param.datiPag = datiPag;
                         param.datiPag.contrattoID = contrattoID;
-                        param.datiPag.modServ = PagamentiUtils.TipoPagamento.SERVIZIO;
+                        param.datiPag.modServ = PagamentiUtils.TipoPagamento.Servizio;
                         param.datiPag.servizioID = row["servizioID"].ToString();
                         param.datiPag.moduloID = null;
                         param.datiPag.tipo = row["tipo"].ToString();
@@ -455,10 +455,10 @@ namespace InfoNido_Admin
                         // NO ANTEPRIMA
                         // qui elimina
                         DateTime dataDel;
-                        if (!dateAggiornamento.TryGetValue(PagamentiUtils.TipoPagamento.SERVIZIO.ToString() + row["servizioID"].ToString() + row["tipo"].ToString(), out dataDel))
+                        if (!dateAggiornamento.TryGetValue(PagamentiUtils.TipoPagamento.Servizio.ToString() + row["servizioID"].ToString() + row["tipo"].ToString(), out dataDel))
                             dataDel = datiPagPrec.dataInizioContratto.AddDays(0);
 
-                        if (PagamentiUtils.eliminaPagamenti(contrattoID, PagamentiUtils.TipoPagamento.SERVIZIO, row["servizioID"].ToString(), row["tipo"].ToString(), row["periodicita"].ToString(), dataDel, true, database).TableName == "ERROR")
+                        if (PagamentiUtils.eliminaPagamenti(contrattoID, PagamentiUtils.TipoPagamento.Servizio, row["servizioID"].ToString(), row["tipo"].ToString(), row["periodicita"].ToString(), dataDel, true, database).TableName == "ERROR")
                             esito = false;
                         else
                         {
@@ -483,7 +483,7 @@ namespace InfoNido_Admin
                 string IDServizio = servizioRow.Cells["moduloID"].Value != null && servizioRow.Cells["moduloID"].Value.ToString().Length > 0 ? "moduloID" : "servizioID";
                 string IDValue = servizioRow.Cells["moduloID"].Value != null && servizioRow.Cells["moduloID"].Value.ToString().Length > 0 ? servizioRow.Cells["moduloID"].Value.ToString() : servizioRow.Cells["servizioID"].Value.ToString();
                 string tipo = servizioRow.Cells["tipo"].Tag.ToString();
-                PagamentiUtils.TipoPagamento modServ =  servizioRow.Cells["moduloID"].Value != null && servizioRow.Cells["moduloID"].Value.ToString().Length > 0 ? PagamentiUtils.TipoPagamento.MODULO : PagamentiUtils.TipoPagamento.SERVIZIO;
+                PagamentiUtils.TipoPagamento modServ =  servizioRow.Cells["moduloID"].Value != null && servizioRow.Cells["moduloID"].Value.ToString().Length > 0 ? PagamentiUtils.TipoPagamento.Modulo : PagamentiUtils.TipoPagamento.Servizio;
 
                 // One stored row means update and zero means insert. Any other count leaves the
                 // line untouched.
@@ -498,7 +498,7 @@ namespace InfoNido_Admin
                 // must be set on every branch, or the previous row's value is carried into this
                 // one.
                 datiPag.modServ = modServ;
-                if (modServ == PagamentiUtils.TipoPagamento.SERVIZIO)
+                if (modServ == PagamentiUtils.TipoPagamento.Servizio)
                 {
                     datiPag.servizioID = servizioRow.Cells["servizioID"].Value.ToString();
                     datiPag.moduloID = null;
@@ -645,7 +645,7 @@ namespace InfoNido_Admin
                 if (result.dataTable.Rows.Count == 1)
                 {
                     datiPagPrec.modServ = modServ;
-                    if (modServ == PagamentiUtils.TipoPagamento.SERVIZIO)
+                    if (modServ == PagamentiUtils.TipoPagamento.Servizio)
                     {
                         datiPagPrec.servizioID = result.dataTable.Rows[0]["servizioID"].ToString();
                         datiPagPrec.moduloID = null;
@@ -915,7 +915,7 @@ namespace InfoNido_Admin
             if (apriFormConti)
             {
                 ListeEdit ldMod = new ListeEdit();
-                ldMod.setTipo(ListeEdit.TipoTabella.CONTI);
+                ldMod.setTipo(ListeEdit.TipoTabella.Conti);
                 ldMod.setDatabase(database);
                 ldMod.ShowDialog();
             }
@@ -956,7 +956,7 @@ namespace InfoNido_Admin
         public void inserisciServiziPredefiniti()
         {
             MySqlCommand cmd = new MySqlCommand("SELECT DISTINCT s.ID FROM servizi AS s " +
-                SediUtils.queryJoin(SediBoxUtils.TipoTabella.SERVIZI, "s.ID") +
+                SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "s.ID") +
                 " WHERE s.predefinito='1' AND s.obsoleto='0' " +
                 SediUtils.queryCondition(true, false));
 

@@ -240,7 +240,7 @@ namespace InfoNido_Admin
             docFiscaliSearch.Dock = DockStyle.Fill;
 
             // IMPOSTA I PERMESSI
-            bool permesso = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.restHideDocFisc);
+            bool permesso = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.DocFiscaliS);
 
             newButton.Visible = permesso;
             editButton.Visible = true;
@@ -340,7 +340,7 @@ namespace InfoNido_Admin
             docFiscaliInsert.Dock = DockStyle.Fill;
 
             // IMPOSTA I PERMESSI
-            bool permesso = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.restHideDocFisc);
+            bool permesso = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.DocFiscaliS);
 
             newButton.Visible = false;
             editButton.Visible = false;
@@ -374,7 +374,7 @@ namespace InfoNido_Admin
             docFiscaliInsert.Dock = DockStyle.Fill;
 
             // IMPOSTA I PERMESSI
-            bool permesso = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.restHideDocFisc);
+            bool permesso = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.DocFiscaliS);
 
             newButton.Visible = false;
             editButton.Visible = false;
@@ -403,7 +403,7 @@ namespace InfoNido_Admin
             // The prompt appears only when there are unsaved changes and the user holds the
             // restHideDocFisc permission. A user without it gets true with no question. Answering
             // Yes returns true, and the caller must then call resetCheckInsert itself.
-            if (docFiscaliInsert.Insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.restHideDocFisc))
+            if (docFiscaliInsert.Insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.DocFiscaliS))
             {
                 DialogResult result = MessageBox.Show(InfoNido_Admin.Documenti_Fiscali.ResourceDocFiscali.exitUnsaved, titoloForm, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                 if (result == DialogResult.No)
@@ -429,7 +429,7 @@ namespace InfoNido_Admin
 
             // Without write permission the same button opens the document for viewing only, so it
             // is labelled that way.
-            if (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.restHideDocFisc))
+            if (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.DocFiscaliS))
                 editButton.Text = "Modifica";
             else
                 editButton.Text = "Visualizza";
@@ -439,7 +439,7 @@ namespace InfoNido_Admin
         {
             // controllo permessi aggiuntivo (workaround)
             if (MainForm.moduliAttivi.gestEconomica == false || 
-                LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.stampeFormModifica) == false)
+                LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PersStampe) == false)
             {
                 // The window is hidden before the message box so the denied form is not seen
                 // behind it, then it closes.
@@ -454,7 +454,7 @@ namespace InfoNido_Admin
             }
 
             // deciso da specifica V11 abilitiamo la possibilità della stampa, anche se siamo in sola lettura
-            printButton.Enabled = (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.stampeRestrizioni));
+            printButton.Enabled = (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Stampa));
         }
 
         private void printButton_Click(object sender, EventArgs e)

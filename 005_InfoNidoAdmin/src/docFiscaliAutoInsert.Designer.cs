@@ -84,7 +84,7 @@ namespace InfoNido_Admin
 
             param = parameters;
 
-            if (param.docFiscale == DocFiscale.FATTURA)
+            if (param.docFiscale == DocFiscale.Fattura)
                 docFiscaleLabel.Text = "Fattura";
             else
                 docFiscaleLabel.Text = "Ricevuta";
@@ -139,12 +139,12 @@ namespace InfoNido_Admin
             //creo query
             MySqlCommand command = new MySqlCommand(
                 (opzSistema.dividiPerMetodoPag ? PagamentiUtils.selectPagamenti_genAuto_conMetodoPag : PagamentiUtils.selectPagamenti_genAuto)
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.SERVIZIO, "s.ID", "sediServizi")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.MODULO, "m.ID", "sediModuli")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BIMBI, "b.ID", "sediBimbi")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BIMBI, "a1.ID", "sediAdulti1")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BIMBI, "a2.ID", "sediAdulti2")
-                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.CLIENTE, "c.ID", "sediClienti")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "s.ID", "sediServizi")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "m.ID", "sediModuli")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID", "sediBimbi")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "a1.ID", "sediAdulti1")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "a2.ID", "sediAdulti2")
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.ClientiFornitori, "c.ID", "sediClienti")
                 + "WHERE p.asilo=?asilo AND i.docID IS NULL " +
                     "AND ((p.modalita='Anticipato' AND p.dataInizio<=?dataFinePeriodo" + queryPeriodo + ") OR (p.modalita='Posticipato' AND p.dataFine<=?dataInizioPeriodo)) " +
                     "AND p.ragSocialeID=?ragSocialeID "
@@ -252,7 +252,7 @@ namespace InfoNido_Admin
                         erroriCount++;
                     }
                     String doc_es_iva = OpzioniUtils.getValue("ricevute", "esenzioneIva");
-                    if (!(param.docFiscale == DocFiscale.RICEVUTA && doc_es_iva != null && doc_es_iva.CompareTo("1") == 0))
+                    if (!(param.docFiscale == DocFiscale.Ricevuta && doc_es_iva != null && doc_es_iva.CompareTo("1") == 0))
                     {
                         if (dr["iva"].ToString().Length == 0 && ivaErrShow == false)
                         {

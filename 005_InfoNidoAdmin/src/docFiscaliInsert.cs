@@ -214,7 +214,7 @@ namespace InfoNido_Admin
                 // goes into.
                 this.addCliente1Button.Tag = !row.IsNull("adulto1ID") ? tipoIntestatario.Adulto : tipoIntestatario.Cliente;
                 this.ragSocialiBox.selectID(row.IsNull("ragSocialeID") ? null : row["ragSocialeID"].ToString(), true);
-                this.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(), RagSocialiUtils.TipoDati.Documenti, database);
+                this.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(), RagSocialiUtils.TipoDati.GenerazioneDF, database);
                 this.metodoPagComboBox.Text = MetodiPagUtils.DBValueToString(row["metodoPag"].ToString());
                 // The conto list depends on the ragione sociale, so it is rebuilt for the
                 // document's one before the stored conto is selected.
@@ -226,7 +226,7 @@ namespace InfoNido_Admin
                 // A document with no linked voci gives no ragione sociale, so the list is
                 // refreshed and its current selection used.
                 this.ragSocialiBox.aggiornaLista();
-                this.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(), RagSocialiUtils.TipoDati.Documenti, database);
+                this.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(), RagSocialiUtils.TipoDati.GenerazioneDF, database);
             }
 
             foreach (DataRow element in r.dataTable.Rows)
@@ -260,7 +260,7 @@ namespace InfoNido_Admin
 
             this.documentoID = null;
 
-            this.tipoDocTBox.Text = param.docFiscale == DocFiscale.FatturaClienti ? "Fattura" : "Ricevuta";
+            this.tipoDocTBox.Text = param.docFiscale == DocFiscale.Fattura ? "Fattura" : "Ricevuta";
             this.ragSocialiBox.selectID(this.ragSociale.ragSocialeID, true);
 
             if (param.tipologia == TipoInsDocFiscale.Adulto)
@@ -375,9 +375,9 @@ namespace InfoNido_Admin
 
             // Invoices are always numbered and hide the checkbox. Receipts show it, pre-set from
             // the ragione sociale's dfNumRicevuteAbilitato.
-            this.numeroCBox.Checked = param.docFiscale == DocFiscale.FatturaClienti;
-            this.numeroCBox.Visible = param.docFiscale == DocFiscale.RicevutaClienti;
-            if (param.docFiscale == DocFiscale.RicevutaClienti)
+            this.numeroCBox.Checked = param.docFiscale == DocFiscale.Fattura;
+            this.numeroCBox.Visible = param.docFiscale == DocFiscale.Ricevuta;
+            if (param.docFiscale == DocFiscale.Ricevuta)
             {
                 this.numeroCBox.Checked = this.ragSociale.dfNumRicevuteAbilitato;
             }
@@ -573,7 +573,7 @@ namespace InfoNido_Admin
             {
                 // A duplicate number only raises a question; answering Yes saves with the same
                 // number.
-                if (DocFiscaliUtils.isNumDocFiscalePres(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.FatturaClienti : DocFiscale.RicevutaClienti, this.dataDTPicker.Value, Convert.ToInt32(this.numeroUDown.Value), this.ragSocialiBox.getSelectedID(), this.documentoID, this.database))
+                if (DocFiscaliUtils.isNumDocFiscalePres(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.Fattura : DocFiscale.Ricevuta, this.dataDTPicker.Value, Convert.ToInt32(this.numeroUDown.Value), this.ragSocialiBox.getSelectedID(), this.documentoID, this.database))
                 {
                     if (MessageBox.Show(ResourceDocFiscali.saveAvvisoNumeroDuplicato, titoloForm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
@@ -1095,7 +1095,7 @@ namespace InfoNido_Admin
 
             // Every voce gets a cost-centre record. One not yet saved (no intestatarioID) is
             // initialised from its module or service.
-            voceCont.cCosto_M = new CentriCostoParam(CentriCostoUtils.TipoTabella.Fatture, row.IsNull("intestatarioID") ? null : row["intestatarioID"].ToString(), null, row["ragSocialeID"].ToString(), database);
+            voceCont.cCosto_M = new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, row.IsNull("intestatarioID") ? null : row["intestatarioID"].ToString(), null, row["ragSocialeID"].ToString(), database);
             if (row.IsNull("intestatarioID")) { voceCont.cCosto_M.setNewFromModuloServizio(row.IsNull("moduloID"), row["tipo"].ToString(), !row.IsNull("moduloID") ? row["moduloID"].ToString() : row["servizioID"].ToString(), database); }
 
             // The first loaded voce with a payment method sets the combo and its conto, but only
@@ -1166,7 +1166,7 @@ namespace InfoNido_Admin
             r.Cells["sconto"].Value = Decimal.Parse(row_M["scontoFisso"].ToString()) > 0 ? PagamentiUtils.getPrezzoString(Decimal.Parse(row_M["scontoFisso"].ToString()), false, false, false, false) : Int32.Parse(row_M["scontoPerc"].ToString()).ToString("0");
             r.Cells["iva"].Value = Int32.Parse(row_M["iva"].ToString()).ToString("0");
 
-            voceCont.cCosto_M = new CentriCostoParam(CentriCostoUtils.TipoTabella.Fatture, null, null, row_M["ragSocialeID"].ToString(), database);
+            voceCont.cCosto_M = new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, null, null, row_M["ragSocialeID"].ToString(), database);
             voceCont.getTotaliAggiornati();
             
             this.setFormInCorso = false;
@@ -1692,7 +1692,7 @@ namespace InfoNido_Admin
                 r.Cells["sconto"].ReadOnly = true;
                 r.Cells["sconto"].Style.BackColor = Color.WhiteSmoke;
 
-                voceCont.cCosto_M = new CentriCostoParam(CentriCostoUtils.TipoTabella.Fatture, null, null, null, database);
+                voceCont.cCosto_M = new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, null, null, null, database);
                 voceCont.getTotaliAggiornati();
                 
                 this.setFormInCorso = false;
@@ -1793,7 +1793,7 @@ namespace InfoNido_Admin
         private void ragSocialiBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             insert = true;
-            this.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(), RagSocialiUtils.TipoDati.Documenti, database);
+            this.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(), RagSocialiUtils.TipoDati.GenerazioneDF, database);
             // The numbering rules repeat those of setNew, and a new number is computed for the new
             // ragione sociale, even for an existing document.
             this.numeroCBox.Checked = this.tipoDocTBox.Text == "Fattura";
@@ -1802,7 +1802,7 @@ namespace InfoNido_Admin
             {
                 this.numeroCBox.Checked = this.ragSociale.dfNumRicevuteAbilitato;
             }
-            this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.FatturaClienti : DocFiscale.RicevutaClienti, this.dataDTPicker.Value, this.ragSocialiBox.getSelectedID(), this.documentoID, this.database);
+            this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.Fattura : DocFiscale.Ricevuta, this.dataDTPicker.Value, this.ragSocialiBox.getSelectedID(), this.documentoID, this.database);
             
             DataTable dfVociPers = RagSocialiUtils.getDfVociStandard(ragSocialiBox.getSelectedID(), database);
             if (dfVociPers != null && dfVociPers.Rows.Count > 0)
@@ -2038,7 +2038,7 @@ namespace InfoNido_Admin
                 this.panelAvanzate.Enabled = false;
                 this.vociDataInizioNascondiLabel.Visible = true;
                 this.vociDataFineNascondiLabel.Visible = true;
-                this.centriCosto.setParam(CentriCostoUtils.TipoTabella.Fatture, null, this.ragSocialiBox.getSelectedID());
+                this.centriCosto.setParam(CentriCostoUtils.TipoTabella.Intestatari, null, this.ragSocialiBox.getSelectedID());
                 this.opzAvanzateButton.Text = "Altre Opzioni...";
                 this.opzAvanzateButton.Enabled = false;
                 this.infoLabel.Text = "";
@@ -2398,7 +2398,7 @@ namespace InfoNido_Admin
             // the numbering.
             if (this.documentoID == null)
             {
-                this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.FatturaClienti : DocFiscale.RicevutaClienti, this.dataDTPicker.Value, this.ragSocialiBox.getSelectedID(), this.documentoID, this.database);
+                this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.Fattura : DocFiscale.Ricevuta, this.dataDTPicker.Value, this.ragSocialiBox.getSelectedID(), this.documentoID, this.database);
             }
         }
 
@@ -2476,7 +2476,7 @@ namespace InfoNido_Admin
 
         private void autoNumButton_Click(object sender, EventArgs e)
         {
-            this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.FatturaClienti : DocFiscale.RicevutaClienti, this.dataDTPicker.Value, this.ragSocialiBox.getSelectedID(), this.documentoID, this.database);
+            this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(this.tipoDocTBox.Text == "Fattura" ? DocFiscale.Fattura : DocFiscale.Ricevuta, this.dataDTPicker.Value, this.ragSocialiBox.getSelectedID(), this.documentoID, this.database);
         }
 
         private void vociDGView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)

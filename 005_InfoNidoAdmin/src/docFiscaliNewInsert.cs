@@ -942,7 +942,7 @@ namespace InfoNido_Admin
 						                titoloForm,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						return;
 					}
-					this.tipoSelezionato.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(),RagSocialiUtils.TipoDati.tutti,this.database);
+					this.tipoSelezionato.ragSociale = new RagSocialiUtils.DatiRagSociale(this.ragSocialiBox.getSelectedID(),RagSocialiUtils.TipoDati.GenerazioneDF,this.database);
 					
 					tipoSelezionato.tipologia = tipo;
 					tipoSelezionato.docFiscale = fatturaRButton.Checked?DocFiscale.Fattura:DocFiscale.Ricevuta;

@@ -45,11 +45,11 @@ namespace InfoNido_Admin
         {
             insert = false;
             if (openID != null)
-                sediBox.setParam(SediBoxUtils.TipoTabella.MODULI_SEDI, openID);
+                sediBox.setParam(SediBoxUtils.TipoTabella.Moduli, openID);
             else
-                sediBox.setParam(SediBoxUtils.TipoTabella.MODULI_SEDI, true); // clear
+                sediBox.setParam(SediBoxUtils.TipoTabella.Moduli, true); // clear
             // Cost centres depend on the selected sites, so sediBox is configured first.
-            centriCosto.setParam(CentriCostoUtils.TipoTabella.MODULI, openID, sediBox.param.getListaSedi(), null);
+            centriCosto.setParam(CentriCostoUtils.TipoTabella.Modulo, openID, sediBox.param.getListaSedi(), null);
         }
 
         public Boolean Insert
@@ -83,8 +83,8 @@ namespace InfoNido_Admin
             // refreshed explicitly.
             tipo_SelectedIndexChanged(null, null);
             // sedi
-            sediBox.setParam(SediBoxUtils.TipoTabella.MODULI_SEDI, true); // clear
-            centriCosto.setParam(CentriCostoUtils.TipoTabella.MODULI, sediBox.param.getListaSedi(), null);
+            sediBox.setParam(SediBoxUtils.TipoTabella.Moduli, true); // clear
+            centriCosto.setParam(CentriCostoUtils.TipoTabella.Modulo, sediBox.param.getListaSedi(), null);
             fasceViewInsert.setFasce("<fasce></fasce>", tipo.Text);
             error.Clear();
         }
@@ -137,8 +137,8 @@ namespace InfoNido_Admin
             // boxes_ValueChanged.
             iva.Value = decimal.Parse(result.dataTable.Rows[0]["iva"].ToString());
             // sedi
-            sediBox.setParam(SediBoxUtils.TipoTabella.MODULI_SEDI, openID);
-            centriCosto.setParam(CentriCostoUtils.TipoTabella.MODULI, openID, sediBox.param.getListaSedi(), null);
+            sediBox.setParam(SediBoxUtils.TipoTabella.Moduli, openID);
+            centriCosto.setParam(CentriCostoUtils.TipoTabella.Modulo, openID, sediBox.param.getListaSedi(), null);
             fasceViewInsert.setFasce(result.dataTable.Rows[0]["fasceXML"].ToString(), result.dataTable.Rows[0]["tipo"].ToString());
             error.Clear();
         }
@@ -220,7 +220,7 @@ namespace InfoNido_Admin
             InfoNidoDB.SaveResultStatus status = database.saveResult(result);
             if (status == InfoNidoDB.SaveResultStatus.CONCURRENCY)
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            if (status == InfoNidoDB.SaveResultStatus.ERROR)
+            if (status == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
                 MessageBox.Show(Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             // Cost centres are written only when changed. Sites are always written.

@@ -54,7 +54,7 @@ namespace InfoNido_Admin {
             database = db;
 
             //PERMESSI
-            docFiscale.Visible = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.GESTIONE_PAGAMENTI_FISCALI);
+            docFiscale.Visible = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pagamenti);
 
             //FILTRI DA PREFERENZE
             string lastSearch = PreferenzeUtils.getValoreText("pagamenti_lastSearch", database);
@@ -127,7 +127,7 @@ namespace InfoNido_Admin {
 
             if (contrattoAttFilter.Checked) { //FILTRO BIMBI CONTRATTO ATTIVO
 
-                cmd = new MySqlCommand("SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta, b.dataNascita FROM bimbi AS b " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BIMBO, "b.ID") + " JOIN pagamenti AS p ON b.ID=p.bimboID JOIN contratti AS c ON b.ID=c.bimboID WHERE " + SediUtils.queryCondition(false, true) + RagSocialiUtils.queryCondition_inTable(true, "p.ragSocialeID", false, true) + " (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) AND p.asilo=?asilo AND c.dataInizio<=CURRENT_DATE AND CURRENT_DATE<=c.dataFine AND c.asilo=?asilo ORDER BY b.cognome ASC, b.nome ASC");
+                cmd = new MySqlCommand("SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta, b.dataNascita FROM bimbi AS b " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") + " JOIN pagamenti AS p ON b.ID=p.bimboID JOIN contratti AS c ON b.ID=c.bimboID WHERE " + SediUtils.queryCondition(false, true) + RagSocialiUtils.queryCondition_inTable(true, "p.ragSocialeID", false, true) + " (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) AND p.asilo=?asilo AND c.dataInizio<=CURRENT_DATE AND CURRENT_DATE<=c.dataFine AND c.asilo=?asilo ORDER BY b.cognome ASC, b.nome ASC");
 
             } else if (nonPagatiFilter.Checked) { //FILTRO BIMBI NON PAGATI
 
@@ -139,13 +139,13 @@ namespace InfoNido_Admin {
 
                 string filterItem = "AND i.pagato='0' AND ((p.modalita='Anticipato' AND p.dataInizio<=DATE_ADD(CURRENT_DATE, INTERVAL ?pagAntGiorni DAY)) OR (p.modalita='Posticipato' AND p.dataFine<=DATE_ADD(CURRENT_DATE, INTERVAL ?pagPostGiorni DAY))) ";
 
-                cmd = new MySqlCommand("SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta, b.dataNascita FROM (bimbi AS b " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BIMBO, "b.ID") + " JOIN pagamenti AS p ON b.ID=p.bimboID) JOIN intestatari AS i ON p.ID=i.pagamentoID WHERE " + SediUtils.queryCondition(false, true) + RagSocialiUtils.queryCondition_inTable(true, "p.ragSocialeID", false, true) + " (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) AND p.asilo=?asilo " + filterItem + "ORDER BY b.cognome ASC, b.nome ASC");
+                cmd = new MySqlCommand("SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta, b.dataNascita FROM (bimbi AS b " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") + " JOIN pagamenti AS p ON b.ID=p.bimboID) JOIN intestatari AS i ON p.ID=i.pagamentoID WHERE " + SediUtils.queryCondition(false, true) + RagSocialiUtils.queryCondition_inTable(true, "p.ragSocialeID", false, true) + " (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) AND p.asilo=?asilo " + filterItem + "ORDER BY b.cognome ASC, b.nome ASC");
                 cmd.Parameters.AddWithValue("?pagAntGiorni", pagAntGiorni);
                 cmd.Parameters.AddWithValue("?pagPostGiorni", pagPostGiorni);
 
             } else { //FILTRO STANDARD
 
-                cmd = new MySqlCommand("SELECT DISTINCT ID, cognome, nome, citta, dataNascita FROM bimbi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BIMBO, "ID") + "WHERE " + SediUtils.queryCondition(false, true) + " (nome LIKE ?nome OR cognome LIKE ?cognome OR citta LIKE ?citta) ORDER BY cognome ASC, nome ASC");
+                cmd = new MySqlCommand("SELECT DISTINCT ID, cognome, nome, citta, dataNascita FROM bimbi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "ID") + "WHERE " + SediUtils.queryCondition(false, true) + " (nome LIKE ?nome OR cognome LIKE ?cognome OR citta LIKE ?citta) ORDER BY cognome ASC, nome ASC");
 
             }
 
@@ -223,8 +223,8 @@ namespace InfoNido_Admin {
             // The sedi join is used twice, once for services and once for modules. Each copy is
             // renamed so the two aliases do not clash in one query.
             MySqlCommand cmd = new MySqlCommand(PagamentiUtils.selectPagamenti +
-                SediUtils.queryJoin(SediBoxUtils.TipoTabella.SERVIZIO_BIMBO, "s.ID").Replace("AS sedi", "AS sediServizi").Replace("sedi.", "sediServizi.") +
-                SediUtils.queryJoin(SediBoxUtils.TipoTabella.MODULO_BIMBO, "m.ID").Replace("AS sedi", "AS sediModuli").Replace("sedi.", "sediModuli.") +
+                SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "s.ID").Replace("AS sedi", "AS sediServizi").Replace("sedi.", "sediServizi.") +
+                SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "m.ID").Replace("AS sedi", "AS sediModuli").Replace("sedi.", "sediModuli.") +
                 "WHERE p.bimboID=?bimboID AND p.asilo=?asilo " + RagSocialiUtils.queryCondition_inTable(true, "p.ragSocialeID", true, false) +
                 SediUtils.queryCondition(true, false).Replace("sedi.", "sediServizi.")+SediUtils.queryCondition(true, false).Replace("sedi.", "sediModuli.") + filter +
                 "ORDER BY p.dataInizio ASC, p.ID ASC, i.ID ASC");

@@ -415,7 +415,7 @@ namespace InfoNido_Admin
                         }
                         // Choosing partly paid puts every payer share back to its value as loaded
                         // (the _O rows). A payer with no original row counts as unpaid.
-                        if ((PagatoState)((DataGridViewCheckBoxCell)sourceRow.Cells["pagato"]).Value == PagatoState.ParzPagato)
+                        if ((PagatoState)((DataGridViewCheckBoxCell)sourceRow.Cells["pagato"]).Value == PagatoState.Parzialmente)
                         {
                             rowPagContent contPagRows = (rowPagContent)sourceRow.Tag;
                             string stato = null;
@@ -494,7 +494,7 @@ namespace InfoNido_Admin
                     // The payment row's checkbox is set in code here. The flag stops that change
                     // from re-entering this handler as if a user had edited it.
                     pagamentiDataGrid_SoftwareState = true;
-                    ((DataGridViewCheckBoxCell)pagamentiDataGrid.Rows[rowSearch].Cells["pagato"]).Value = stato == "0" ? PagatoState.NonPagato : (stato == "1" ? PagatoState.Pagato : PagatoState.ParzPagato);
+                    ((DataGridViewCheckBoxCell)pagamentiDataGrid.Rows[rowSearch].Cells["pagato"]).Value = stato == "0" ? PagatoState.NonPagato : (stato == "1" ? PagatoState.Pagato : PagatoState.Parzialmente);
                     pagamentiDataGrid_SoftwareState = false;
                 }
 

@@ -366,13 +366,13 @@ namespace InfoNido_Admin {
             if (rowC.getNumIntestatari() == 1) {
                 if (rowC.rowA1_M != null) {
                     if (rowC.cCostoA1_M == null) rowC.cCostoA1_M =
-                        new CentriCostoParam(CentriCostoUtils.TipoTabella.infanti, rowC.rowA1_M["intestatarioID"].ToString(), null,
+                        new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, rowC.rowA1_M["intestatarioID"].ToString(), null,
                             (rowC.rowA1_M["ragSocialeID"].ToString()), database);
                     modificaCentriCostoTSMenuItem.Tag = rowC.cCostoA1_M;
                 }
                 else {
                     if (rowC.cCostoC_M == null) rowC.cCostoC_M =
-                        new CentriCostoParam(CentriCostoUtils.TipoTabella.infanti, rowC.rowC_M["intestatarioID"].ToString(), null,
+                        new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, rowC.rowC_M["intestatarioID"].ToString(), null,
                             (rowC.rowC_M["ragSocialeID"].ToString()), database);
                     modificaCentriCostoTSMenuItem.Tag = rowC.cCostoC_M;
                 }
@@ -383,7 +383,7 @@ namespace InfoNido_Admin {
             else {
                 if (rowC.rowA1_M != null) {
                     if (rowC.cCostoA1_M == null) rowC.cCostoA1_M =
-                        new CentriCostoParam(CentriCostoUtils.TipoTabella.infanti, rowC.rowA1_M["intestatarioID"].ToString(), null,
+                        new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, rowC.rowA1_M["intestatarioID"].ToString(), null,
                             (rowC.rowA1_M["ragSocialeID"].ToString()), database);
                     cCostoAdulto1TSMenuItem.Tag = rowC.cCostoA1_M;
                     cCostoAdulto1TSMenuItem.Text = rowC.rowA1_M["adulto1Nome"].ToString() + " " + rowC.rowA1_M["adulto1Cognome"].ToString();
@@ -397,7 +397,7 @@ namespace InfoNido_Admin {
                 }
                 if (rowC.rowA2_M != null) {
                     if (rowC.cCostoA2_M == null) rowC.cCostoA2_M =
-                        new CentriCostoParam(CentriCostoUtils.TipoTabella.infanti, rowC.rowA2_M["intestatarioID"].ToString(), null,
+                        new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, rowC.rowA2_M["intestatarioID"].ToString(), null,
                             (rowC.rowA2_M["ragSocialeID"].ToString()), database);
                     cCostoAdulto2TSMenuItem.Tag = rowC.cCostoA2_M;
                     cCostoAdulto2TSMenuItem.Text = rowC.rowA2_M["adulto1Nome"].ToString() + " " + rowC.rowA2_M["adulto1Cognome"].ToString();
@@ -408,7 +408,7 @@ namespace InfoNido_Admin {
                 }
                 if (rowC.rowC_M != null) {
                     if (rowC.cCostoC_M == null) rowC.cCostoC_M =
-                        new CentriCostoParam(CentriCostoUtils.TipoTabella.infanti, rowC.rowC_M["intestatarioID"].ToString(), null,
+                        new CentriCostoParam(CentriCostoUtils.TipoTabella.Intestatari, rowC.rowC_M["intestatarioID"].ToString(), null,
                             (rowC.rowC_M["ragSocialeID"].ToString()), database);
                     cCostoClienteTSMenuItem.Tag = rowC.cCostoC_M;
                     // A client with a company name is shown by that name; otherwise by first and

@@ -166,7 +166,7 @@ namespace InfoNido_Admin
             if (apriFormConti)
             {
                 ListeEdit c = new ListeEdit();
-                c.setTipo(ListeEdit.TipoTabella.conti);
+                c.setTipo(ListeEdit.TipoTabella.Conti);
                 c.setDatabase(this.database);
                 c.ShowDialog();
             }

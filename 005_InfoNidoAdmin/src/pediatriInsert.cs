@@ -74,11 +74,11 @@ namespace InfoNido_Admin
 
             if (openID != null)
             {
-                sediBox.setParam(SediBoxUtils.TipoTabella.pediatri, openID);
+                sediBox.setParam(SediBoxUtils.TipoTabella.Pediatri, openID);
             }
             else
             {
-                sediBox.setParam(SediBoxUtils.TipoTabella.pediatri, true);
+                sediBox.setParam(SediBoxUtils.TipoTabella.Pediatri, true);
             }
         }
 
@@ -98,7 +98,7 @@ namespace InfoNido_Admin
             this.telStudio.Text = "";
             this.cellulare.Text = "";
 
-            sediBox.setParam(SediBoxUtils.TipoTabella.pediatri, true);
+            sediBox.setParam(SediBoxUtils.TipoTabella.Pediatri, true);
             this.error.Clear();
         }
 
@@ -155,7 +155,7 @@ namespace InfoNido_Admin
             this.cellulare.DataBindings.Clear();
             this.cellulare.DataBindings.Add("Text", result.dataTable, "cellulare", true);
 
-            sediBox.setParam(SediBoxUtils.TipoTabella.pediatri, openID);
+            sediBox.setParam(SediBoxUtils.TipoTabella.Pediatri, openID);
 
 
             this.error.Clear();
@@ -301,7 +301,7 @@ namespace InfoNido_Admin
             result.dataTable.Rows[0].EndEdit();
 
 
-            if (database.saveResult(result) == InfoNidoDB.SaveResultStatus.Concorrenza)
+            if (database.saveResult(result) == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             {
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, "Pediatri",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);

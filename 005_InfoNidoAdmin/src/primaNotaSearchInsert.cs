@@ -117,7 +117,7 @@ namespace InfoNido_Admin
 
             // Permission is checked once per call to setDatabase; it is not read again while the
             // control is in use.
-            readOnly = !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.Prima_nota);
+            readOnly = !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PrimaNotaS);
             opDGView.ReadOnly = readOnly;
             addOpButton.Enabled = !readOnly;
             delOpButton.Enabled = !readOnly;
@@ -572,9 +572,9 @@ namespace InfoNido_Admin
             // and their names.
             command = new MySqlCommand("SELECT DISTINCT pn.*, b.nome AS bimboNome, b.cognome AS bimboCognome, c.ragioneSociale, c.nome AS clienteNome, c.cognome AS clienteCognome, a.nome AS adultoNome, a.cognome AS adultoCognome, COUNT(DISTINCT cc.ID) AS cCostoNum, GROUP_CONCAT(DISTINCT cc.nome ORDER BY cc.nome SEPARATOR ', ') AS cCostoNomi FROM ((primaNota AS pn"
                                             + " LEFT OUTER JOIN bimbi AS b ON pn.bimboID=b.ID) LEFT OUTER JOIN clientiFornitori AS c ON pn.clienteID=c.ID) LEFT OUTER JOIN adulti AS a ON pn.adultoID=a.ID "
-                                            + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BIMBO , "pn.bimboID", "sediBimbi")
-                                            + SediUtils.queryJoin(SediBoxUtils.TipoTabella.ADULTO, "pn.adultoID", "sediAdulti")
-                                            + SediUtils.queryJoin(SediBoxUtils.TipoTabella.CLIENTE, "pn.clienteID", "sediClientiFornitori")
+                                            + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi , "pn.bimboID", "sediBimbi")
+                                            + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Adulti, "pn.adultoID", "sediAdulti")
+                                            + SediUtils.queryJoin(SediBoxUtils.TipoTabella.ClientiFornitori, "pn.clienteID", "sediClientiFornitori")
                                             + " LEFT OUTER JOIN cCostoPrimaNota AS ccPn ON pn.ID=ccPn.rifID LEFT OUTER JOIN centriCosto AS cc ON ccPn.cCostoID=cc.ID"
                                             + " WHERE data>=?dataInizio AND data<=?dataFine" + u + entUscComp + contoComp.Replace("contoID", "pn.contoID") + pagatoComp.Replace("pagato", "pn.pagato")
                                             + operazioneComp2 + soggettoComp2 + RagSocialiUtils.queryCondition_inTable(true, "pn.ragSocialeID", true, false)
@@ -2031,7 +2031,7 @@ namespace InfoNido_Admin
                 else if (result == DialogResult.Cancel) return;
             }
             ListeEdit liste = new ListeEdit();
-            liste.setTipo(ListeEdit.TipoTabella.CCPN);
+            liste.setTipo(ListeEdit.TipoTabella.CentriCosto);
             liste.setDatabase(database);
             liste.ShowDialog();
             // Clearing the rows before the search drops pending edits, so the prompt inside
@@ -2248,7 +2248,7 @@ namespace InfoNido_Admin
             {
                 String primaNotaID = opDGView[pnID.Index, e.RowIndex].Value.ToString() == "---" ? null : opDGView[pnID.Index, e.RowIndex].Value.ToString();
                 String rag = opDGView["ragSocialeID", e.RowIndex].Value == null ? null : opDGView["ragSocialeID", e.RowIndex].Value.ToString();
-                opDGView[e.ColumnIndex, e.RowIndex].Tag = new CentriCostoParam(CentriCostoUtils.TipoTabella.PRIMA_NOTA, primaNotaID, null, rag, database);
+                opDGView[e.ColumnIndex, e.RowIndex].Tag = new CentriCostoParam(CentriCostoUtils.TipoTabella.PrimaNota, primaNotaID, null, rag, database);
             }
 
             CentriCosto cc = new CentriCosto();

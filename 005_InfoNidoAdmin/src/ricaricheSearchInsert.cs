@@ -43,8 +43,8 @@ namespace InfoNido_Admin {
 
         public void setDatabase(InfoNidoDB db) {
             database = db;
-            permessoScritturaRicariche=LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.admin_gestione_ricariche);
-            permessoScritturaDocFiscali = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.admin_gestione_doc_fiscali);
+            permessoScritturaRicariche=LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.RicaricheS);
+            permessoScritturaDocFiscali = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.DocFiscaliS);
             if(!permessoScritturaDocFiscali) {
                 // Without permission for fiscal documents the column is hidden. addRicarica also
                 // blanks its icon.
@@ -83,7 +83,7 @@ namespace InfoNido_Admin {
             warningPBox.Visible=false;
             if(contrattoAttFilter.Checked) {
                 cmd=new MySql.Data.MySqlClient.MySqlCommand("SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta, b.dataNascita "
-                        +"FROM bimbi AS b "+SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID")
+                        +"FROM bimbi AS b "+SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                         +" JOIN contratti AS c ON b.ID=c.bimboID WHERE "+SediUtils.queryCondition(false, true)
                         +" (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) "
                         +"AND c.dataInizio<=CURRENT_DATE AND CURRENT_DATE<=c.dataFine AND c.asilo=?asilo "
@@ -96,20 +96,20 @@ namespace InfoNido_Admin {
                 cmd=new MySql.Data.MySqlClient.MySqlCommand("(SELECT DISTINCT  b.ID, b.cognome, b.nome, b.citta, b.dataNascita "
                         +"FROM contratti AS c JOIN contrattiModuli AS cm ON c.ID=cm.contrattoID "
                         +"JOIN moduli AS m ON cm.moduloID=m.ID JOIN bimbi AS b ON c.bimboID=b.ID "
-                        +SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID")
+                        +SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                         +"WHERE "+SediUtils.queryCondition(false, true)+" c.asilo=?asilo "
                         +"AND m.ricarica='1' AND (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) ) "
                         +"UNION (SELECT DISTINCT  b.ID, b.cognome, b.nome, b.citta, b.dataNascita "
                         +"FROM contratti AS c JOIN contrattiServizi AS cs ON c.ID=cs.contrattoID "
                         +"JOIN servizi AS s ON cs.servizioID=s.ID "
                         +"JOIN bimbi AS b ON c.bimboID=b.ID "
-                        +SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID")
+                        +SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                         +"WHERE "+SediUtils.queryCondition(false, true)+" c.asilo=?asilo AND s.ricarica='1' "
                         +"AND (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta)) "
                         +"ORDER BY cognome ASC, nome ASC");
             } else {
                 cmd=new MySql.Data.MySqlClient.MySqlCommand("SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta, b.dataNascita "
-                        +"FROM bimbi AS b "+SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID")
+                        +"FROM bimbi AS b "+SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                         +" JOIN contratti AS c ON b.ID=c.bimboID WHERE "+SediUtils.queryCondition(false, true)
                         +" (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) AND c.asilo=?asilo "
                         +"AND ((c.ID IN (SELECT DISTINCT cs.contrattoID FROM contrattiServizi AS cs "
@@ -270,14 +270,14 @@ namespace InfoNido_Admin {
             RicaricheUtils._searchParam searchParam=new RicaricheUtils._searchParam(){};
             if(periodoRButton.Checked) {
                 if(periodoComboBox.SelectedIndex==1) {
-                    searchParam.filtro=RicaricheUtils.ricaricheFilter.entroUltime3;
+                    searchParam.filtro=RicaricheUtils.ricaricheFilter.TreRicariche;
                 } else if(periodoComboBox.SelectedIndex==2) {
-                    searchParam.filtro=RicaricheUtils.ricaricheFilter.ultima;
+                    searchParam.filtro=RicaricheUtils.ricaricheFilter.UnaRicarica;
                 } else {
-                    searchParam.filtro=RicaricheUtils.ricaricheFilter.all;
+                    searchParam.filtro=RicaricheUtils.ricaricheFilter.Tutto;
                 }
             } else {
-                searchParam.filtro=RicaricheUtils.ricaricheFilter.fromTo;
+                searchParam.filtro=RicaricheUtils.ricaricheFilter.DalAl;
                 searchParam.daDTPicker=dalDTPicker.Value;
                 searchParam.aDTPicker=alDTPicker.Value;
             }
@@ -489,7 +489,7 @@ namespace InfoNido_Admin {
             MySql.Data.MySqlClient.MySqlCommand cmd=new MySql.Data.MySqlClient.MySqlCommand("SELECT DISTINCT m.ID, m.nome, m.tipo, m.iva "
                 +"FROM moduli AS m "
                 +"JOIN contratti AS c ON m.ID=c.moduloID "
-                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.contrattiModuli, "c.moduloID")
+                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "c.moduloID")
                 +"WHERE c.ID=?contrattoID AND m.ricarica='1'"+SediUtils.queryCondition(true, false));
             cmd.Parameters.AddWithValue("?contrattoID", contrattoID);
             InfoNidoResult res=database.getResult(cmd);
@@ -503,7 +503,7 @@ namespace InfoNido_Admin {
             cmd=new MySql.Data.MySqlClient.MySqlCommand("SELECT DISTINCT s.ID, s.nome, s.um, s.iva "
                 +"FROM servizi AS s "
                 +"JOIN contrattiServizi AS cs ON s.ID=cs.servizioID "
-                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.contrattiServizi, "cs.servizioID")
+                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "cs.servizioID")
                 +"WHERE cs.contrattoID=?contrattoID AND s.ricarica='1'"+SediUtils.queryCondition(true, false));
             cmd.Parameters.AddWithValue("?contrattoID", contrattoID);
             res=database.getResult(cmd);
@@ -569,9 +569,9 @@ namespace InfoNido_Admin {
                 return;
             }
             MySql.Data.MySqlClient.MySqlCommand cmd=new MySql.Data.MySqlClient.MySqlCommand("SELECT adulto1ID, adulto2ID, clienteID FROM intestatari "
-                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.sediAdulti, "adulto1ID", "sediAdulti1")
-                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.sediAdulti, "adulto2ID", "sediAdulti2")
-                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.sediClienti, "clienteID", "sediClienti")
+                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.Adulti, "adulto1ID", "sediAdulti1")
+                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.Adulti, "adulto2ID", "sediAdulti2")
+                +SediUtils.queryJoin(SediBoxUtils.TipoTabella.ClientiFornitori, "clienteID", "sediClienti")
                 +"WHERE pagamentoID=?ricaricaID AND docID IS NULL"
                 +SediUtils.queryCondition(true, false, "sediAdulti1")
                 +SediUtils.queryCondition(true, false, "sediAdulti2")
@@ -624,7 +624,7 @@ namespace InfoNido_Admin {
                 return;
             }
             // Abort cancels and Yes means invoice. Any other result issues a receipt.
-            param.docFiscale=dresTipoDoc==DialogResult.Yes?DocFiscale.fattura:DocFiscale.ricevuta;
+            param.docFiscale=dresTipoDoc==DialogResult.Yes?DocFiscale.Fattura:DocFiscale.Ricevuta;
             // The document covers a single day, the top-up's issue date. The leading "R" is
             // stripped from the row ID to get the payment ID.
             param.dataInizio=(DateTime)ricaricaRow.Cells["dataEmissione"].Value;
@@ -632,7 +632,7 @@ namespace InfoNido_Admin {
             param.dataScadenza=(ricaricaRow.Cells["dataScadenza"].Value==null || ricaricaRow.Cells["dataScadenza"].Value.ToString().Length==0)?
                                 DateTime.MinValue:(DateTime)ricaricaRow.Cells["dataScadenza"].Value;
             param.ricaricaID=ricaricaRow.Cells["ID"].Value.ToString().Substring(1);
-            param.ragSociale=new RagSocialiUtils.DatiRagSociale(ricaricaRow.Cells["ragSocialeID"].Value.ToString(), RagSocialiUtils.TipoDati.RAG_SOC_DETTAGLIO, database);
+            param.ragSociale=new RagSocialiUtils.DatiRagSociale(ricaricaRow.Cells["ragSocialeID"].Value.ToString(), RagSocialiUtils.TipoDati.GenerazioneDF, database);
             docFiscali.formControl_New_Ricarica(selBimboID, param);
         }
 

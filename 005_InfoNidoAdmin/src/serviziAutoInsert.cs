@@ -674,7 +674,7 @@ namespace InfoNido_Admin
 
             // Only services with a non-zero price, not marked obsolete, and belonging to the
             // current asilo are offered.
-            MySqlCommand cmd = new MySqlCommand("SELECT DISTINCT id, nome, um, prezzoSingolo FROM servizi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.SERVIZI, "ID") + "WHERE " + SediUtils.queryCondition(false, true) + " asilo=?asilo AND prezzoSingolo!=0 AND obsoleto='0' ORDER BY nome ASC");
+            MySqlCommand cmd = new MySqlCommand("SELECT DISTINCT id, nome, um, prezzoSingolo FROM servizi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "ID") + "WHERE " + SediUtils.queryCondition(false, true) + " asilo=?asilo AND prezzoSingolo!=0 AND obsoleto='0' ORDER BY nome ASC");
             if (SoftwareUtils.checkVersion() == 0)
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             else cmd.Parameters.AddWithValue("?asilo", "Materna");
@@ -714,7 +714,7 @@ namespace InfoNido_Admin
                 "(bimbi AS b JOIN contratti AS c ON b.ID=c.bimboID JOIN contrattiServizi AS cs ON c.ID=cs.contrattoID AND cs.servizioID=?servID) " +
                 "LEFT OUTER JOIN bimbiSezioni AS bsez ON b.ID=bsez.bimboID " +
                 "LEFT OUTER JOIN bimbiServizi AS bs ON (b.ID=bs.bimboID AND bs.data=?data AND bs.servizioID=?servID) " + 
-                SediUtils.queryJoin(SediBoxUtils.TipoTabella.BAMBINI, "b.ID") + 
+                SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") + 
                 "WHERE (cs.tipo='PS' OR cs.tipo='PR') AND c.asilo=?asilo AND c.dataInizio<=?data AND c.dataFine>=?data " + 
                 SediUtils.queryCondition(true, false);
 
@@ -1079,13 +1079,13 @@ namespace InfoNido_Admin
 
             attesaDialog.Close();
 
-            if (saveResult == InfoNidoDB.SaveResultStatus.CONCURRENCY_ERROR)
+            if (saveResult == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             {
                 MessageBox.Show(InfoNido_Admin.Properties.Resources.databaseSaveResultConcurrency, this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            else if (saveResult == InfoNidoDB.SaveResultStatus.GENERIC_ERROR)
+            else if (saveResult == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
             {
                 MessageBox.Show(InfoNido_Admin.Properties.Resources.databaseSaveResultError, this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

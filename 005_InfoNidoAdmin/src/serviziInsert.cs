@@ -71,16 +71,16 @@ namespace InfoNido_Admin
             this.insert = false;
             if (this.openID != null)
             {
-                this.sediBox.setParam(SediBoxUtils.TipoTabella.servizio, this.openID);                
+                this.sediBox.setParam(SediBoxUtils.TipoTabella.Servizi, this.openID);                
             }
             else
             {
-                this.sediBox.setParam(SediBoxUtils.TipoTabella.servizio, true);
+                this.sediBox.setParam(SediBoxUtils.TipoTabella.Servizi, true);
             }
             // The cost-centre boxes take the site list from sediBox, so sediBox.setParam must run
             // first.
-            this.centriCostoPB.setParam(CentriCostoUtils.TipoTabella.srvBase, this.openID, this.sediBox.param.getListaSedi(), null);
-            this.centriCostoPS.setParam(CentriCostoUtils.TipoTabella.srvSingolo, this.openID, this.sediBox.param.getListaSedi(), null);
+            this.centriCostoPB.setParam(CentriCostoUtils.TipoTabella.ServizioPB, this.openID, this.sediBox.param.getListaSedi(), null);
+            this.centriCostoPS.setParam(CentriCostoUtils.TipoTabella.ServizioPS, this.openID, this.sediBox.param.getListaSedi(), null);
 
         }
 
@@ -117,11 +117,11 @@ namespace InfoNido_Admin
             this.tipologiaCoBox.SelectedIndex = 0;
             this.tipologiaCoBox.Enabled = true;
             
-            this.sediBox.setParam(SediBoxUtils.TipoTabella.servizio, true);
+            this.sediBox.setParam(SediBoxUtils.TipoTabella.Servizi, true);
             // Same order as in resetCheckInsert: sites first, then the cost centres that depend on
             // them.
-            this.centriCostoPB.setParam(CentriCostoUtils.TipoTabella.srvBase, this.sediBox.param.getListaSedi(), null);
-            this.centriCostoPS.setParam(CentriCostoUtils.TipoTabella.srvSingolo, this.sediBox.param.getListaSedi(), null);
+            this.centriCostoPB.setParam(CentriCostoUtils.TipoTabella.ServizioPB, this.sediBox.param.getListaSedi(), null);
+            this.centriCostoPS.setParam(CentriCostoUtils.TipoTabella.ServizioPS, this.sediBox.param.getListaSedi(), null);
             
             this.autoErogCB.Checked = false;
             // Called directly because Checked may already be false, in which case CheckedChanged
@@ -219,9 +219,9 @@ namespace InfoNido_Admin
 
             this.iva.Value = decimal.Parse(result.dataTable.Rows[0]["iva"].ToString());
 
-            this.sediBox.setParam(SediBoxUtils.TipoTabella.servizio, this.openID);
-            this.centriCostoPB.setParam(CentriCostoUtils.TipoTabella.srvBase, this.openID, this.sediBox.param.getListaSedi(), null);
-            this.centriCostoPS.setParam(CentriCostoUtils.TipoTabella.srvSingolo, this.openID, this.sediBox.param.getListaSedi(), null);
+            this.sediBox.setParam(SediBoxUtils.TipoTabella.Servizi, this.openID);
+            this.centriCostoPB.setParam(CentriCostoUtils.TipoTabella.ServizioPB, this.openID, this.sediBox.param.getListaSedi(), null);
+            this.centriCostoPS.setParam(CentriCostoUtils.TipoTabella.ServizioPS, this.openID, this.sediBox.param.getListaSedi(), null);
 
             // Any value other than "Off" enables automatic charging. Any value other than "Pres"
             // is read as the RFID card type.
@@ -478,11 +478,11 @@ namespace InfoNido_Admin
             // A failed save only shows a message. The child boxes are still saved and the method
             // still returns true, so false means only that validation failed.
             InfoNidoDB.SaveResultStatus status = this.database.saveResult(result);
-            if (status == InfoNidoDB.SaveResultStatus.concurrency_violation)
+            if (status == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             {
                 MessageBox.Show(fNido.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            if (status == InfoNidoDB.SaveResultStatus.error)
+            if (status == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
             {
                 MessageBox.Show(fNido.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
