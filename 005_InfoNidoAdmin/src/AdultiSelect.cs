@@ -69,7 +69,7 @@ namespace InfoNido_Admin
             // A double-click on a result goes through the same empty-selection check as the
             // Seleziona button.
             adultiSearch.resultDoubleClick += new EventHandler(selezionaButton_Click);
-            if (SoftwareUtils.checkVersion() == SoftwareUtils.versionType.Nido)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 adultiSearch.setEduIns("Educatori", 0);
             }

@@ -111,7 +111,7 @@ namespace InfoNido_Admin
                 // The placeholder is marked nuovaVoce so that selecting it hides the grid. Because
                 // it has no servizioID or moduloID, the Seleziona button treats it as no
                 // selection.
-                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Selezionare prima un bambino"))];
+                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Selezionare prima un bambino", null, null, null, null, null))];
                 item.nuovaVoce = true;
                 tipoCoBox.SelectedIndex = 0;
                 return;
@@ -121,7 +121,7 @@ namespace InfoNido_Admin
                 // seleziona pagamenti già creati, ho aggiunto il parametro asilo perché non so per quale 
                 // motivo se non c'è ed il bambino non è assegnato ad un asilo continua a visualizzare i 
                 // pagamenti dell'asilo precedente o dell'ultimo a cui è stato assegnato
-                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona un pagamento ---"))];
+                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona un pagamento ---", null, null, null, null, null))];
                 // The header is marked nuovaVoce so that it never loads the grid. The payment
                 // items added by the loop below leave nuovaVoce unset, and the selection handler
                 // loads their payments.
@@ -169,7 +169,7 @@ namespace InfoNido_Admin
 
 
             // aggiunge l'item "Seleziona una nuova voce"
-            int newItemPos = tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona una nuova voce ---"));
+            int newItemPos = tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona una nuova voce ---", null, null, null, null, null));
             ((objTipoPagItem)tipoCoBox.Items[newItemPos]).nuovaVoce = true; 
 
 
@@ -214,7 +214,7 @@ namespace InfoNido_Admin
                             dr1["nome"].ToString(),
                             dr1["ID"].ToString(),
                             null,
-                            "PB"))];
+                            "PB", null, null))];
                     item0.nuovaVoce = true;
                 }
 
@@ -223,7 +223,7 @@ namespace InfoNido_Admin
                             dr1["nome"].ToString(),
                             dr1["ID"].ToString(),
                             null,
-                            "PS"))];
+                            "PS", null, null))];
                 item.nuovaVoce = true; 
             }
 
@@ -237,7 +237,7 @@ namespace InfoNido_Admin
                 // This is reached only when there are no unbilled payments and no services or
                 // modules. The item has no IDs, so confirming falls into the "no payment selected"
                 // prompt.
-                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Nessun servizio/modulo"))];
+                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Nessun servizio/modulo", null, null, null, null, null))];
                 item.nuovaVoce = true;
             }
 

@@ -189,7 +189,7 @@ namespace InfoNido_Admin
 
             // seleziono i dati di pagamento
             pagRicarica = null;
-            if (PagamentiUtils.getContentPag(ricaricaID, ref pagRicarica, database))
+            if (PagamentiUtils.getContentPag(ricaricaID, out pagRicarica, database))
             {
                 var r = pagRicarica.getRowPagamento();
 

@@ -228,7 +228,7 @@ namespace InfoNido_Admin
             else
                 cauzione.Value = (decimal)result.dataTable.Rows[0]["cauzione"];
 
-            ragSocialiBox.selectID(result.dataTable.Rows[0]["ragSocialeID"].ToString(), errorEnabled: true);
+            ragSocialiBox.selectID(result.dataTable.Rows[0]["ragSocialeID"].ToString(), aggiornaLista: true);
             contrattiServ.setListeConti(result.dataTable.Rows[0]["ragSocialeID"].ToString());
             contrattiServ.setListaServizi(result.dataTable.Rows[0]["ID"].ToString());
             form_rel.id_modulo = result.dataTable.Rows[0]["moduloID"].ToString();
@@ -283,7 +283,7 @@ namespace InfoNido_Admin
             // WinForms rejects a second binding on Value.
             cauzione.DataBindings.Add("Value", result.dataTable, "cauzione", true);// valore non suggerito (stesso bimbo e sede)
 
-            ragSocialiBox.selectID(result.dataTable.Rows[0]["ragSocialeID"].ToString(), errorEnabled: true);
+            ragSocialiBox.selectID(result.dataTable.Rows[0]["ragSocialeID"].ToString(), aggiornaLista: true);
             contrattiServ.setListeConti(result.dataTable.Rows[0]["ragSocialeID"].ToString());
             // The services are loaded from the contract being renewed.
             contrattiServ.setListaServizi(result.dataTable.Rows[0]["ID"].ToString());
@@ -367,7 +367,7 @@ namespace InfoNido_Admin
 
             // The contract row is already stored at this point. A failed services save is only
             // shown; the method still shows the number, prints and returns true.
-            if (!contrattiServ.saveServizi(insID.ToString(), getDatiPagamenti(insID.ToString()), insert: true, datiRiferimento: this.datiContrattoAttuale, updatePagamenti: false))
+            if (!contrattiServ.saveServizi(insID.ToString(), getDatiPagamenti(insID.ToString()), nuovoContratto: true, datiPagPrec: this.datiContrattoAttuale, anteprima: false))
                 MessageBox.Show(Resources.contrattiSaveServiziError, "Contratti", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             MessageBox.Show(Resources.saveContrattiVisiNumero + " " + insID.ToString() + ".", "Contratti", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -689,10 +689,10 @@ namespace InfoNido_Admin
             // Commits the pending field changes to the row before saveResult writes it.
             result.dataTable.Rows[0].EndEdit();
 
-            // This first services save, with updatePagamenti true, gates the rest. When it returns
+            // This first services save, with anteprima true, gates the rest. When it returns
             // false the contract row is not written and the method returns false. A second call
-            // after the row save passes updatePagamenti false.
-            if (contrattiServ.saveServizi(result.dataTable.Rows[0]["ID"].ToString(), getDatiPagamenti(result.dataTable.Rows[0]["ID"].ToString()), insert: false, datiRiferimento: this.datiContrattoAttuale, updatePagamenti: true))
+            // after the row save passes anteprima false.
+            if (contrattiServ.saveServizi(result.dataTable.Rows[0]["ID"].ToString(), getDatiPagamenti(result.dataTable.Rows[0]["ID"].ToString()), nuovoContratto: false, datiPagPrec: this.datiContrattoAttuale, anteprima: true))
             {
 
                 // A concurrency or error result is only shown. The method still sets the flag,
@@ -706,7 +706,7 @@ namespace InfoNido_Admin
                 if (refreshFuoriRetta)
                     SchedeUtils.setSchedePresWebFlag(database, form_rel.id_bimbo.ToString());
 
-                if (!contrattiServ.saveServizi(result.dataTable.Rows[0]["ID"].ToString(), getDatiPagamenti(result.dataTable.Rows[0]["ID"].ToString()), insert: false, datiRiferimento: this.datiContrattoAttuale, updatePagamenti: false))
+                if (!contrattiServ.saveServizi(result.dataTable.Rows[0]["ID"].ToString(), getDatiPagamenti(result.dataTable.Rows[0]["ID"].ToString()), nuovoContratto: false, datiPagPrec: this.datiContrattoAttuale, anteprima: false))
                 {
                     MessageBox.Show(Resources.contrattiSaveServiziError, "Contratti", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;

@@ -54,7 +54,7 @@ namespace InfoNido_Admin
         private bool setFormInCorso = true;
 
         /* Gestione conti */
-        private ContiUtils._conti conti = null;
+        private ContiUtils._conti conti;
 
         /* Schema delle righe delle voci */
         public System.Data.DataTable dtSchema = null;

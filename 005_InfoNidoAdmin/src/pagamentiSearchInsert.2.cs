@@ -154,7 +154,7 @@ namespace InfoNido_Admin {
             cmd.Parameters.AddWithValue("?cognome", "%" + searchBox.Text + "%");
             cmd.Parameters.AddWithValue("?citta", "%" + searchBox.Text + "%");
 
-            if (SoftwareUtils.checkVersion() == (int)VersioneSoftware.CODICI.NIDO)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             else
                 cmd.Parameters.AddWithValue("?asilo", "Materna");
@@ -231,7 +231,7 @@ namespace InfoNido_Admin {
 
             cmd.Parameters.AddWithValue("?bimboID", bimbiDataGrid.Rows[paramRicerca.bimbiRow].Cells["ID"].Value.ToString());
 
-            if (SoftwareUtils.checkVersion() == (int)VersioneSoftware.CODICI.NIDO)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             else
                 cmd.Parameters.AddWithValue("?asilo", "Materna");

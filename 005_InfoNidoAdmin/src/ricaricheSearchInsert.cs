@@ -125,7 +125,7 @@ namespace InfoNido_Admin {
             cmd.Parameters.AddWithValue("?citta", "%"+searchBox.Text+"%");
             // Contracts are filtered by school type, "Nido" or "Materna", according to the
             // application version. The same rule is repeated in bimbiDataGrid_SelectionChanged.
-            if(SoftwareUtils.checkVersion()==SoftwareUtils.AppVersion.asilo) {
+            if(SoftwareUtils.checkVersion()==SoftwareUtils.VER_INFONIDO_ADMIN) {
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             } else {
                 cmd.Parameters.AddWithValue("?asilo", "Materna");
@@ -701,7 +701,7 @@ namespace InfoNido_Admin {
                     +"JOIN servizi AS s ON cs.servizioID=s.ID WHERE s.ricarica='1')) OR "
                     +"    (c.moduloID IN (SELECT DISTINCT m.ID FROM moduli AS m WHERE m.ricarica='1')))");
             cmd.Parameters.AddWithValue("?bimboID", selBimboID);
-            if(SoftwareUtils.checkVersion()==SoftwareUtils.AppVersion.asilo) {
+            if(SoftwareUtils.checkVersion()==SoftwareUtils.VER_INFONIDO_ADMIN) {
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             } else {
                 cmd.Parameters.AddWithValue("?asilo", "Materna");
@@ -722,7 +722,7 @@ namespace InfoNido_Admin {
                     +"    (c.moduloID IN (SELECT DISTINCT m.ID FROM moduli AS m WHERE m.ricarica='1'))) "
                     +"ORDER BY c.dataInizio ASC");
             cmd.Parameters.AddWithValue("?bimboID", selBimboID);
-            if(SoftwareUtils.checkVersion()==SoftwareUtils.AppVersion.asilo) {
+            if(SoftwareUtils.checkVersion()==SoftwareUtils.VER_INFONIDO_ADMIN) {
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             } else {
                 cmd.Parameters.AddWithValue("?asilo", "Materna");

@@ -756,9 +756,9 @@ namespace InfoNido_Admin
                 else
                     switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
                     {
-                        case ServiziUMUtils.BoxType.NUMERIC: bimbiDGView["qta", index].Value = "0"; break;
+                        case ServiziUMUtils.BoxType.INT: bimbiDGView["qta", index].Value = "0"; break;
                         case ServiziUMUtils.BoxType.DECIMAL: bimbiDGView["qta", index].Value = "0,00"; break;
-                        case ServiziUMUtils.BoxType.TIME: bimbiDGView["qta", index].Value = "00:00"; break;
+                        case ServiziUMUtils.BoxType.TEXT: bimbiDGView["qta", index].Value = "00:00"; break;
                     }
             }
 
@@ -800,7 +800,7 @@ namespace InfoNido_Admin
         {
             DateTime tmptime = DateTime.Now;
 
-            DateTime? tmpdate = database.getCurrentTime();
+            DateTime? tmpdate = database.getCurrentTime() as DateTime?;
             if (tmpdate != null)
                 tmptime = (DateTime)tmpdate;
 
@@ -857,7 +857,7 @@ namespace InfoNido_Admin
 
         private void dataOggiButton_Click(object sender, EventArgs e)
         {
-            DateTime? tmpdate = database.getCurrentTime();
+            DateTime? tmpdate = database.getCurrentTime() as DateTime?;
             if (tmpdate != null)
                 this.dataTBox.Value = ((DateTime)tmpdate).Date;
             else
@@ -889,7 +889,7 @@ namespace InfoNido_Admin
             }
             
             // controllo il tipo di servizio
-            if (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um) == ServiziUMUtils.BoxType.TIME)
+            if (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um) == ServiziUMUtils.BoxType.TEXT)
             {
                 error_controlli = true;
                 if (incrementaRButton.Checked && !ControlUtils.controlTimeFormat(incText.Text))
@@ -952,7 +952,7 @@ namespace InfoNido_Admin
                     if (this.incrementaRButton.Checked)
                         switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
                         {
-                            case ServiziUMUtils.BoxType.NUMERIC:
+                            case ServiziUMUtils.BoxType.INT:
                                 foundrows[0]["qta"] = (int.Parse(foundrows[0]["qta"].ToString()) +
                                     (int)this.incInt.Value).ToString();
                                 break;
@@ -960,7 +960,7 @@ namespace InfoNido_Admin
                                 foundrows[0]["qta"] = (decimal.Parse(foundrows[0]["qta"].ToString()) +
                                     this.incDec.Value).ToString("0.00");
                                 break;
-                            case ServiziUMUtils.BoxType.TIME:
+                            case ServiziUMUtils.BoxType.TEXT:
                                 // Only Hours and Minutes are written back, as "hh:mm". For
                                 // example, 01:15 plus 00:30 is stored as "01:45".
                                 TimeSpan tmpt = TimeSpan.Parse(foundrows[0]["qta"].ToString());
@@ -973,7 +973,7 @@ namespace InfoNido_Admin
                     if (this.decrementaRButton.Checked)
                         switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
                         {
-                            case ServiziUMUtils.BoxType.NUMERIC:
+                            case ServiziUMUtils.BoxType.INT:
                                 // The quantity never goes below zero. For example, 2 minus 5 gives
                                 // "0", and an equal amount also gives "0".
                                 if (int.Parse(foundrows[0]["qta"].ToString()) > (int)this.decInt.Value)
@@ -987,7 +987,7 @@ namespace InfoNido_Admin
                                         this.decDec.Value).ToString("0.00");
                                 else foundrows[0]["qta"] = "0,00";
                                 break;
-                            case ServiziUMUtils.BoxType.TIME:
+                            case ServiziUMUtils.BoxType.TEXT:
                                 TimeSpan tmpt = TimeSpan.Parse(foundrows[0]["qta"].ToString());
                                 // Subtraction only happens when the stored time is strictly
                                 // greater. Otherwise the result is "00:00".
@@ -1005,13 +1005,13 @@ namespace InfoNido_Admin
                     if (this.impostaNumRButton.Checked)
                         switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
                         {
-                            case ServiziUMUtils.BoxType.NUMERIC:
+                            case ServiziUMUtils.BoxType.INT:
                                 foundrows[0]["qta"] = ((int)impInt.Value).ToString();
                                 break;
                             case ServiziUMUtils.BoxType.DECIMAL:
                                 foundrows[0]["qta"] = impDec.Value.ToString("0.00");
                                 break;
-                            case ServiziUMUtils.BoxType.TIME:
+                            case ServiziUMUtils.BoxType.TEXT:
                                 foundrows[0]["qta"] = impText.Text;
                                 break;
                         }
@@ -1020,7 +1020,7 @@ namespace InfoNido_Admin
                     // 4.50 and qta 3, prezzo is 13.50.
                     switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
                     {
-                        case ServiziUMUtils.BoxType.NUMERIC:
+                        case ServiziUMUtils.BoxType.INT:
                             int tmp1 = int.Parse(foundrows[0]["qta"].ToString());
                             foundrows[0]["prezzo"] = prezzoSingolo * tmp1;
                             break;
@@ -1028,7 +1028,7 @@ namespace InfoNido_Admin
                             decimal tmp2 = decimal.Parse(foundrows[0]["qta"].ToString());
                             foundrows[0]["prezzo"] = prezzoSingolo * tmp2;
                             break;
-                        case ServiziUMUtils.BoxType.TIME:
+                        case ServiziUMUtils.BoxType.TEXT:
                             TimeSpan tmp3 = TimeSpan.Parse(foundrows[0]["qta"].ToString());
                             foundrows[0]["prezzo"] = prezzoSingolo * DocFiscaliUtils.timeToDec(tmp3);
                             break;
@@ -1049,7 +1049,7 @@ namespace InfoNido_Admin
                 if (this.incrementaRButton.Checked || this.impostaNumRButton.Checked)
                     switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
                     {
-                        case ServiziUMUtils.BoxType.NUMERIC:
+                        case ServiziUMUtils.BoxType.INT:
                             // When there is no existing row, incrementing behaves like setting.
                             // Incrementing by 2 stores qta "2" and prezzo prezzoSingolo * 2.
                             decimal tmp1 = this.incrementaRButton.Checked ? this.incInt.Value : this.impInt.Value;
@@ -1061,7 +1061,7 @@ namespace InfoNido_Admin
                             newRow["qta"] = tmp2.ToString("0.00");
                             newRow["prezzo"] = prezzoSingolo * tmp2;
                             break;
-                        case ServiziUMUtils.BoxType.TIME:
+                        case ServiziUMUtils.BoxType.TEXT:
                             string tmp3 = this.incrementaRButton.Checked ? this.incText.Text : this.impText.Text;
                             newRow["qta"] = tmp3;
                             newRow["prezzo"] = prezzoSingolo * DocFiscaliUtils.timeToDec(TimeSpan.Parse(tmp3));
@@ -1236,9 +1236,9 @@ namespace InfoNido_Admin
             bool int1 = false, dec1 = false, text1 = false;
             switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
             {
-                case ServiziUMUtils.BoxType.NUMERIC: int1 = true; break;
+                case ServiziUMUtils.BoxType.INT: int1 = true; break;
                 case ServiziUMUtils.BoxType.DECIMAL: dec1 = true; break;
-                case ServiziUMUtils.BoxType.TIME: text1 = true; break;
+                case ServiziUMUtils.BoxType.TEXT: text1 = true; break;
             }
 
             incInt.Visible = int1; decInt.Visible = int1; impInt.Visible = int1;
