@@ -164,7 +164,7 @@ namespace InfoNido_Admin
 			this.ActiveControl = editButton;
 
 			StampOption stampOption = new StampOption(null, null, 
-				Stamp.BAMBINI, "Bambini");
+				Stamp.Bambino, "Bambini");
 
 			if (form_state == Form_State.STATE_SEARCH)
 			{

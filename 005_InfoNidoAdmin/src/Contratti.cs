@@ -182,7 +182,7 @@ namespace InfoNido_Admin
             // Viene fatto solo sui pulsanti di accesso rapido
             this.ActiveControl = editButton;
 
-            StampOption ret = new StampOption(null, null, Stamp.ST_Contratti, "Contratti");
+            StampOption ret = new StampOption(null, null, Stamp.Contratto, "Contratti");
 
             switch (form_state)
             {

@@ -4,7 +4,6 @@ using InfoAsiloComponents;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using MySql.Data.MySqlClient;
-using NRtfTree;
 using InfoNido_Admin.Properties;
 
 namespace InfoNido_Admin

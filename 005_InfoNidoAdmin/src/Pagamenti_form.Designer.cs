@@ -283,7 +283,7 @@ namespace InfoNido_Admin
 
 		public StampOption getStampOption(bool save)
 		{
-			StampOption result = new StampOption(null, new object[10], InfoAsiloStamp.Stamp.PAGAMENTI, "Pagamenti");
+			StampOption result = new StampOption(null, new object[10], InfoAsiloStamp.Stamp.Pagamenti, "Pagamenti");
 			if (save && pagamentiSearchInsert.insertState())
 			{
 				DialogResult dialogResult = MessageBox.Show(InfoNido_Admin.Pagamenti.ResourcePagamenti.pagamentiStampaUnsaved, "Pagamenti", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
@@ -305,7 +305,7 @@ namespace InfoNido_Admin
 
 		public StampOption getStampOption_StampaRiepilogativa()
 		{
-			StampOption result = new StampOption(null, null, InfoAsiloStamp.Stamp.PAGAMENTI, "Pagamenti");
+			StampOption result = new StampOption(null, null, InfoAsiloStamp.Stamp.Pagamenti, "Pagamenti");
             ActiveControl = saveButton;
 			result = pagamentiSearchInsert.getStampOption_StampaRiepilogativa(result);
 			return result;

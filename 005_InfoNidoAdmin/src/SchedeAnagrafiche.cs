@@ -34,7 +34,7 @@ namespace InfoNido_Admin
 
         protected override StampOption stampOptionScheda(string id)
         {
-            StampOption so = new StampOption(null, null, Stamp.ADULTO, "Adulti");
+            StampOption so = new StampOption(null, null, Stamp.Adulto, "Adulti");
             if (id != null) so.singleParam = new AdultoParam(id);
             else so = ((adultiSearch)search).getStampOption(so);
             return so;

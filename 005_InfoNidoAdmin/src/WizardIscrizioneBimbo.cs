@@ -449,33 +449,33 @@ namespace InfoNido_Admin
             ParserRtf p = null;
             String stampa;
             bool isStampeCorrupted = false;
-            Stamp stamp = Stamp.ADULTO;
+            Stamp stamp = Stamp.Adulto;
             foreach (DataRow row in res.dataTable.Rows)
             {
                 if (row["categoria"].ToString().CompareTo("Bambini") == 0)
                 {
-                    stamp = Stamp.BAMBINO;
+                    stamp = Stamp.Bambino;
                     p = new ParserRtf(stamp, row["rtf"].ToString(), row["attributi"].ToString(), database);
                 }
                 else if (row["categoria"].ToString().CompareTo("Adulti") == 0)
                 {
-                    stamp = Stamp.ADULTO;
+                    stamp = Stamp.Adulto;
                     p = new ParserRtf(stamp, row["rtf"].ToString(), row["attributi"].ToString(), database);
                 }
                 else if (row["categoria"].ToString().CompareTo("Contratti") == 0)
                 {
-                    stamp = Stamp.CONTRATTO;
+                    stamp = Stamp.Contratto;
                     p = new ParserRtf(stamp, row["rtf"].ToString(), row["attributi"].ToString(), database);
                 }
 
                 if (p.parserCreated)
                 {
-                    if (stamp == Stamp.BAMBINO && bimboID != null)
+                    if (stamp == Stamp.Bambino && bimboID != null)
                     {
                         stampa = p.getPdf(new BambinoParam(bimboID));
                         this.viewStampa(row["nome"].ToString() + " (Bambino)", stampa);
                     }
-                    else if (stamp == Stamp.ADULTO)
+                    else if (stamp == Stamp.Adulto)
                     {
                         // The adult template is rendered once for each parent ID that is not null.
                         if (padreID != null)
@@ -490,7 +490,7 @@ namespace InfoNido_Admin
                             this.viewStampa(row["nome"].ToString() + " (Madre)", stampa);
                         }
                     }
-                    else if (stamp == Stamp.CONTRATTO && contrattoID != null && contrattoID.Length > 0)
+                    else if (stamp == Stamp.Contratto && contrattoID != null && contrattoID.Length > 0)
                     {
                         stampa = p.getPdf(new ContrattoParam(contrattoID));
                         this.viewStampa(row["nome"].ToString() + " (Contratto)", stampa);

@@ -80,7 +80,7 @@ namespace InfoNido_Admin
 
         public StampOption getStampOption(StampOption stampOption)
         {
-            stampOption.tipoStampa = Stamp.AdultiTab;
+            stampOption.tipoStampa = Stamp.Adulto;
             stampOption.multipleParam = getAdultoParam();
             return stampOption;
         }

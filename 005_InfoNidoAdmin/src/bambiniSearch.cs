@@ -41,7 +41,7 @@ namespace InfoNido_Admin
 
         public StampOption getStampOption(StampOption stampOption)
         {
-            stampOption.tipoStampa = Stamp.BambiniTab;
+            stampOption.tipoStampa = Stamp.Bambino;
             stampOption.multipleParam = getBambinoParam();
             return stampOption;
         }

@@ -418,7 +418,7 @@ namespace InfoNido_Admin
                 // collected and reported once, after all templates.
                 if (row["rtf"] != null && row["rtf"].ToString().Length > 0)
                 {
-                    pRtf = new InfoAsiloStamp.ParserRtf(InfoAsiloStamp.Stamp.contratto, row["rtf"].ToString(), row["attributi"].ToString(), database);
+                    pRtf = new InfoAsiloStamp.ParserRtf(InfoAsiloStamp.Stamp.Contratto, row["rtf"].ToString(), row["attributi"].ToString(), database);
                     if (pRtf.parserCreated)
                     {
                         fStampaTmp = pRtf.getPdf(cParram);

@@ -67,7 +67,7 @@ namespace InfoNido_Admin
 
         public StampOption getStampOption(StampOption stampOption)
         {
-            stampOption.tipoStampa = Stamp.ContrattiTab;
+            stampOption.tipoStampa = Stamp.Contratto;
             stampOption.multipleParam = getContrattoParam();
             return stampOption;
         }

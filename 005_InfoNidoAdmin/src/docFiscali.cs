@@ -92,7 +92,7 @@ namespace InfoNido_Admin
         /// <returns></returns>
         public StampOption getStampOption(Boolean save)
         {
-            StampOption stampOption = new StampOption(null, null, InfoAsiloStamp.Stamp.DocFiscali, "DocFiscali");
+            StampOption stampOption = new StampOption(null, null, InfoAsiloStamp.Stamp.DocFiscale, "DocFiscali");
 
             if (form_state == Form_State.Search)
             {
@@ -171,7 +171,7 @@ namespace InfoNido_Admin
         /// <returns></returns>
         public StampOption getStampOption_StampaRiepilogativa()
         {
-            StampOption stampOption = new StampOption(null, null, InfoAsiloStamp.Stamp.DocFiscali, "DocFiscali");
+            StampOption stampOption = new StampOption(null, null, InfoAsiloStamp.Stamp.DocFiscale, "DocFiscali");
 
             if (form_state == Form_State.Search)
             {

@@ -1356,7 +1356,7 @@ namespace InfoNido_Admin
             bool errore = false;
             foreach (DataRow row in r.dataTable.Rows)
             {
-                ParserRtf stamp = new ParserRtf(InfoAsiloStamp.Stamp.DocFiscali, row["rtf"].ToString(), row["attributi"].ToString(), database);
+                ParserRtf stamp = new ParserRtf(InfoAsiloStamp.Stamp.DocFiscale, row["rtf"].ToString(), row["attributi"].ToString(), database);
                 
                 if (stamp.parserCreated)
                 {
