@@ -525,7 +525,7 @@ namespace InfoMaterna_Edu
                 ist[i] = DateTime.Parse(noteDGView.SelectedRows[i].Cells["dataOra"].Value.ToString());
             }
             MySqlCommand stampaCommand = new MySqlCommand("SELECT rtf, attributi FROM stampe WHERE categoria=?categoria AND tipo=?tipo AND nome=?nome AND asilo=?asilo");
-            stampaCommand.Parameters.AddWithValue("?categoria", Stamp.DiarioSalute.ToString());
+            stampaCommand.Parameters.AddWithValue("?categoria", Stamp.SchedaDiario.ToString());
             stampaCommand.Parameters.AddWithValue("?tipo", "Stampa singola");
             stampaCommand.Parameters.AddWithValue("?nome", "Diario");
             stampaCommand.Parameters.AddWithValue("?asilo", MainForm.asiloString);
@@ -539,7 +539,7 @@ namespace InfoMaterna_Edu
             String attributi = stampaResult.dataTable.Rows[0]["attributi"].ToString();
             ParserRtf parser;
             String nomebimbo = getNomeBimbo(bimboID);
-            parser = new ParserRtf(Stamp.DiarioSalute, rtf, attributi, database);
+            parser = new ParserRtf(Stamp.SchedaDiario, rtf, attributi, database);
             if (parser.parserCreated)
             {
                 String pdfFile = (String)parser.getPdf(new SchedaDiarioParam(bimboID, DateTime.MinValue, ist));
