@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using InfoMaterna_Edu;
+using InfoNido;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// The educators' program (006) on the schema infoasilo_edu loaded by .ci/db-load, with one
+    /// section of two children (and a child of another section) for today. Each body runs in an
+    /// AppDomain whose entry assembly carries the program's title and product, as the program's
+    /// own screens see it; its message boxes are answered as they open.
+    /// </summary>
+    public class EduTests
+    {
+        const string Schema = "infoasilo_edu";
+        static readonly string Sezione = AppDomain.CurrentDomain.IsDefaultAppDomain() ? Load() : null;
+
+        static string Load()
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
+                p.WaitForExit();
+            Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine) VALUES (1, 'Materna', 'Girasoli', '2000-01-01', '2099-12-31'), (2, 'Materna', 'Tulipani', '2000-01-01', '2099-12-31')");
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (1, 'Rossi', 'Anna'), (2, 'Verdi', 'Luca'), (3, 'Bianchi', 'Sara')");
+            Exec("INSERT INTO bimbiSezioni (bimboID, sezioneID, gruppo) VALUES (1, 1, 'A'), (2, 1, 'B'), (3, 2, '')");
+            Exec("INSERT INTO contratti (asilo, bimboID, dataInizio, dataFine) VALUES ('Materna', 1, '2000-01-01', '2099-12-31'), ('Materna', 2, '2000-01-01', '2099-12-31'), ('Materna', 3, '2000-01-01', '2099-12-31')");
+            return "1";
+        }
+
+        static void Exec(string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                new MySqlCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        // ---------------------------------------------------------------- jobs
+
+        [Fact]
+        public void A_child_sheet_item_is_saved_and_read_back() { RunAsEdu(nameof(SchedaBimbo)); }
+
+        public static void SchedaBimbo()
+        {
+            InfoNidoDB db = Open();
+            var gest = new GestSchede();
+            Host(gest);
+            Answering(DialogResult.No, () =>
+            {
+                gest.setDatabase(db);
+                gest.loadOpzioni();
+                gest.selScheda(GestSchede.Page.Attivita);
+                var ass = Get<assTipiUC>(gest, "assTipiUC");
+                var lista = Get<listaBimbi>(ass, "listaBimbi");
+                var grid = Get<DataGridView>(lista, "bambiniDGView");
+                grid.Rows[0].Selected = true;                       // Rossi Anna
+                Get<Button>(ass, "addButton").PerformClick();
+                var voci = Get<DataGridView>(Get<attivita>(ass, "attivita"), "vociDGView");
+                voci.EndEdit();
+                voci["d", voci.Rows.Count - 1].Value = "Pittura";
+                voci.EndEdit();
+                gest.saveModify();
+            });
+            DataSet letta = SchedeUtils.GetSchedaBimboDSetInData("1", MainForm.date, "Materna", db);
+            Assert.Contains(letta.Tables["a"].Rows.Cast(), r => r["d"].ToString() == "Pittura");
+            Assert.Equal(0, SchedeUtils.GetSchedaBimboDSetInData("2", MainForm.date, "Materna", db).Tables["a"].Rows.Count);
+        }
+
+        [Fact]
+        public void The_children_list_shows_the_section_of_the_day_only() { RunAsEdu(nameof(ListaSezione)); }
+
+        public static void ListaSezione()
+        {
+            InfoNidoDB db = Open();
+            var ass = new assTipiUC();
+            Host(ass);
+            Answering(DialogResult.OK, () =>
+            {
+                ass.setDatabase(db);
+                ass.loadOpzioni();
+                ass.setTipo(TipoEdit.Attivita);
+                ass.aggListaBambiniESchede();
+            });
+            var grid = Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView");
+            var ids = new List<string>();
+            foreach (DataGridViewRow r in grid.Rows) ids.Add(r.Cells["ID"].Value.ToString());
+            Assert.Equal(new[] { "1", "2" }, ids);                 // Rossi, Verdi; not Bianchi (Tulipani)
+        }
+
+        [Fact]
+        public void A_note_is_saved_and_deleted_and_a_duplicate_is_refused() { RunAsEdu(nameof(Note)); }
+
+        public static void Note()
+        {
+            InfoNidoDB db = Open();
+            var note = new NoteEdit();
+            note.Show();
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                note.setDatabase(db);
+                note.setForm("1");
+                Get<RadioButton>(note, "nuovoRButton").Checked = true;
+                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToShortDateString();
+                Get<TextBox>(note, "oreTBox").Text = "10:30";
+                Get<TextBox>(note, "editTBox").Text = "Ha mangiato poco";
+                Call(note, "salvaButton_Click", null, EventArgs.Empty);
+                Get<TextBox>(note, "editTBox").Text = "Di nuovo";
+                Call(note, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("Ha mangiato poco", Scalar("SELECT testo FROM note WHERE bimboID=1"));
+            Assert.Contains(NoteText("noteSaveDuplicate"), testi);
+            Answering(DialogResult.OK, () =>
+            {
+                var grid = Get<DataGridView>(note, "noteDGView");
+                grid.Rows[0].Selected = true;
+                Call(note, "eliminaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Null(Scalar("SELECT testo FROM note WHERE bimboID=1"));
+        }
+
+        [Fact]
+        public void A_type_added_to_the_types_list_is_stored() { RunAsEdu(nameof(Tipi)); }
+
+        public static void Tipi()
+        {
+            InfoNidoDB db = Open();
+            var ass = new assTipiUC();
+            Host(ass);
+            Answering(DialogResult.OK, () =>
+            {
+                ass.setDatabase(db);
+                ass.setTipo(TipoEdit.Attivita);
+                var tipi = Get<TipiUC>(ass, "tipiUC");
+                Get<RadioButton>(tipi, "nuovoRButton").Checked = true;
+                Get<TextBox>(tipi, "editTBox").Text = "Canto";
+                Call(tipi, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("Canto", Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome='Canto'"));
+        }
+
+        [Fact]
+        public void Options_saved_hide_a_sheet_page() { RunAsEdu(nameof(OpzioniSchede)); }
+
+        public static void OpzioniSchede()
+        {
+            InfoNidoDB db = Open();
+            var opzioni = new Opzioni();
+            opzioni.setType(Opzioni.Type.NORMAL);
+            opzioni.setDatabase(db);
+            opzioni.Show();
+            Answering(DialogResult.OK, () =>
+            {
+                Get<CheckBox>(opzioni, "pranzoCBox").Checked = false;
+                Call(opzioni, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("False", OpzioniUtils.getValue("schede", "pranzo"));
+            var gest = new GestSchede();
+            Host(gest);
+            Answering(DialogResult.OK, () => { gest.setDatabase(db); gest.loadOpzioni(); });
+            Assert.False(Get<ToolStripButton>(gest, "pranzoTSButton").Visible);
+        }
+
+        // ---------------------------------------------------------------- helpers
+
+        /// <summary>Connects as the program does, with the options file pointing at the test schema.</summary>
+        static InfoNidoDB Open()
+        {
+            OpzioniUtils.setValue("database", "host", "127.0.0.1");
+            OpzioniUtils.setValue("database", "user", "infoasilo");
+            OpzioniUtils.setValue("database", "pass", "infoasilo");
+            OpzioniUtils.setValue("database", "schema", Schema);
+            foreach (string k in new[] { "fotoBimbi", "viewOnlyPres", "presRealTime" })
+                OpzioniUtils.setValue("personalizzazioni", k, "False");
+            OpzioniUtils.setValue("schedaSezione", "enable", "True");
+            MainForm.sezID = "1";
+            MainForm.date = DateTime.Today;
+            var db = new InfoNidoDB();
+            Assert.True(db.Connect("127.0.0.1", "infoasilo", "infoasilo", Schema));
+            return db;
+        }
+
+        static object Scalar(string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                object o = new MySqlCommand(sql, conn).ExecuteScalar();
+                return o is DBNull ? null : o;
+            }
+        }
+
+        static string NoteText(string key)
+        {
+            return new System.Resources.ResourceManager("InfoMaterna_Edu.ResourceNote", typeof(NoteEdit).Assembly).GetString(key);
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        static Form Host(Control c)
+        {
+            var f = new Form { Width = 1000, Height = 750 };
+            c.Dock = DockStyle.Fill;
+            f.Controls.Add(c);
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>Runs an action answering each message box it opens; returns their texts.</summary>
+        static List<string> Answering(DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") || !f.Visible) continue;
+                    string best = f.Text;
+                    foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                        if (fi.FieldType == typeof(string) && fi.GetValue(f) is string s && s.Length > best.Length) best = s;
+                    texts.Add(best);
+                    f.DialogResult = answer;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        /// <summary>
+        /// Runs a body in an AppDomain whose entry assembly is titled "InfoMaterna Edu" with the
+        /// program's product and version (SoftwareUtils and OpzioniUtils read them).
+        /// </summary>
+        static void RunAsEdu(string body)
+        {
+            string dir = Suite.TempDir();
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = new Version(1, 0, 0, 0) }, AssemblyBuilderAccess.Save, dir);
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoMaterna Edu" }));
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyProductAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "ME1" }));
+            TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(EduTests).GetMethod(nameof(Enter)));
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("entry.exe");
+            AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { body });
+                Assert.Equal("OK", domain.GetData("esito"));
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        public static int Enter(string[] args)
+        {
+            string esito = "OK";
+            try { typeof(EduTests).GetMethod(args[0]).Invoke(null, null); }
+            catch (TargetInvocationException e) { esito = e.InnerException.ToString(); }
+            foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
+            AppDomain.CurrentDomain.SetData("esito", esito);
+            return 0;
+        }
+    }
+
+    static class DataRowsExtensions
+    {
+        public static IEnumerable<DataRow> Cast(this DataRowCollection rows)
+        {
+            foreach (DataRow r in rows) yield return r;
+        }
+    }
+}
