@@ -68,6 +68,7 @@ namespace InfoAsilo.Tests
                 voci.EndEdit();
                 voci["d", voci.Rows.Count - 1].Value = "Pittura";
                 voci.EndEdit();
+                voci.BindingContext[voci.DataSource].EndCurrentEdit();
                 gest.saveModify();
             });
             DataSet letta = SchedeUtils.GetSchedaBimboDSetInData("1", MainForm.date, "Materna", db);
