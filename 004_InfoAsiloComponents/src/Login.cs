@@ -68,7 +68,6 @@ namespace InfoAsiloComponents
                     MessageBox.Show(Properties.Resources.loginAdminCreatorSaveError.Replace("$$$", userBox.Text), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                MessageBox.Show(Properties.Resources.loginAdminCreatorSaveOk, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
             if (!LoginUtils.executeLogin(database, userBox.Text, passBox.Text))

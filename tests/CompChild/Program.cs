@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using InfoAsiloComponents;
+using InfoNido;
+using MySql.Data.MySqlClient;
+
+[assembly: AssemblyTitle("InfoNido Admin")]
+[assembly: AssemblyVersion("1.6.2.0")]
+
+// Child program of ComponentsTests, titled as the admin program so that the library reads the
+// options file and checks the database as it does there. "CompChild SCENARIO SCHEMA" runs one
+// scenario of 004's components on the schema and exits 0, or prints what failed and exits 1.
+static class Program
+{
+    static int Main(string[] args)
+    {
+        string schema = args[1];
+        try
+        {
+            switch (args[0])
+            {
+                case "autoconfig": return AutoConfig(schema);
+                default:
+                    InfoNidoDB db = new InfoNidoDB();
+                    if (!db.Connect("localhost", "infoasilo", "infoasilo", schema))
+                        return Fail("connessione: " + db.LastConnectResultStatus);
+                    int r = args[0] == "selezione" ? Selezione(db) : args[0] == "sedibox" ? SediBoxScen(db)
+                          : args[0] == "liste" ? Liste(db) : args[0] == "login" ? LoginScen(db) : Fail("scenario?");
+                    db.Disconnect();
+                    return r;
+            }
+        }
+        catch (Exception e) { return Fail(e.ToString()); }
+    }
+
+    static int Fail(string why) { Console.WriteLine(why); return 1; }
+
+    static Button Bottone(Control c, string nome) { return (Button)c.Controls.Find(nome, true)[0]; }
+
+    // First start: AutoConfigDB finds the database on this machine with the options' account and
+    // writes the host it used into the options file.
+    static int AutoConfig(string schema)
+    {
+        OpzioniUtils.setValue("database", "host", "");
+        OpzioniUtils.setValue("database", "user", "infoasilo");
+        OpzioniUtils.setValue("database", "pass", "infoasilo");
+        OpzioniUtils.setValue("database", "schema", schema);
+        if (!new AutoConfigDB().getConnection(true))
+            return Fail("getConnection false");
+        string host = OpzioniUtils.getValue("database", "host");
+        InfoNidoDB db = new InfoNidoDB();
+        bool ok = db.Connect(host, OpzioniUtils.getValue("database", "user"), OpzioniUtils.getValue("database", "pass"), OpzioniUtils.getValue("database", "schema"));
+        db.Disconnect();
+        return ok ? 0 : Fail("host salvato: " + host);
+    }
+
+    // Site and company pickers: filled from the sites/companies in use; the choice is the
+    // static itemAttuale the library reads.
+    static int Selezione(InfoNidoDB db)
+    {
+        SediUtils.setListeSedi(db);
+        SediSelectionBox sedi = new SediSelectionBox();
+        sedi.setDatabase(db);
+        sedi.aggiornaLista();
+        RagSocialiUtils.setListeRagSociali(db);
+        RagSocialiSelectionBox rs = new RagSocialiSelectionBox();
+        rs.setDatabase(db);
+        rs.aggiornaLista();
+        string atteso = ScalarText(db, "SELECT GROUP_CONCAT(sedeID ORDER BY nome) FROM sedi");
+        if (string.Join(",", SediSelectionBox.itemAttuale.ID) != atteso)
+            return Fail("sede attuale: " + string.Join(",", SediSelectionBox.itemAttuale.ID) + " attesa " + atteso);
+        if (RagSocialiSelectionBox.itemAttuale.ID.Length == 0 || sedi.getSelectedItem() != SediSelectionBox.itemAttuale)
+            return Fail("ragione sociale attuale vuota");
+        return 0;
+    }
+
+    // A site box of a new record: proposes the chosen sites, the dialog changes them, and the
+    // links are saved under the record's new ID.
+    static int SediBoxScen(InfoNidoDB db)
+    {
+        db.insert(new MySqlCommand("INSERT INTO sedi (nome, nomeBreve) SELECT 'Seconda sede', 'Sede2' FROM DUAL WHERE (SELECT COUNT(*) FROM sedi) < 2"));
+        db.delete(new MySqlCommand("DELETE FROM sediPediatri WHERE rifID=7001"));
+        SediUtils.setListeSedi(db);
+        SediSelectionBox sel = new SediSelectionBox();
+        sel.setDatabase(db);
+        sel.aggiornaLista();
+        SediBox box = new SediBox();
+        box.setDatabase(db);
+        box.setParam(SediBoxUtils.TipoTabella.Pediatri, true);
+        box.replaceRifID("7001");
+        if (!box.saveToDB())
+            return Fail("saveToDB");
+        string salvate = ScalarText(db, "SELECT GROUP_CONCAT(sedeID ORDER BY sedeID) FROM sediPediatri WHERE rifID=7001");
+        string[] scelte = (string[])SediSelectionBox.itemAttuale.ID.Clone();
+        Array.Sort(scelte);
+        string attese = string.Join(",", scelte);
+        if (salvate != attese)
+            return Fail("sediPediatri " + salvate + " attese " + attese);
+        box.setParam(SediBoxUtils.TipoTabella.Pediatri, "7001");
+        Sedi_RagSociali dialogo = new Sedi_RagSociali();
+        dialogo.setParam_Sedi(box.param);
+        dialogo.setDatabase(db, true);
+        dialogo.Show();
+        ListView lista = (ListView)dialogo.Controls.Find("listView", true)[0];
+        // The first site is unticked: only the others stay linked.
+        lista.Items[0].Checked = false;
+        string tolta = lista.Items[0].Tag.ToString();
+        Bottone(dialogo, "saveButton").PerformClick();
+        if (!box.Insert || !box.saveToDB())
+            return Fail("modifica non salvata");
+        string dopo = ScalarText(db, "SELECT GROUP_CONCAT(sedeID ORDER BY sedeID) FROM sediPediatri WHERE rifID=7001");
+        string atteseDopo = string.Join(",", Array.FindAll(scelte, id => id != tolta));
+        return dopo == atteseDopo ? 0 : Fail("dopo il dialogo " + dopo + " attese " + atteseDopo);
+    }
+
+    // Accounts list: a row added in ListeEdit is saved into conti.
+    static int Liste(InfoNidoDB db)
+    {
+        int prima = int.Parse(ScalarText(db, "SELECT COUNT(*) FROM conti WHERE nome='Conto di prova'"));
+        ListeEdit liste = new ListeEdit();
+        liste.setTipo(ListeEdit.TipoTabella.Conti);
+        liste.setDatabase(db);
+        liste.Show();
+        Bottone(liste, "addButton").PerformClick();
+        TextBox nome = (TextBox)liste.Controls.Find("nomeTBox", true)[0];
+        nome.Text = "Conto di prova";
+        DataGridView griglia = (DataGridView)liste.Controls.Find("contiMenuDGView", true)[0];
+        griglia.SelectedRows[0].Cells["nome"].Value = "Conto di prova";
+        Bottone(liste, "saveButton").PerformClick();
+        if (liste.DialogResult != DialogResult.OK)
+            return Fail("DialogResult " + liste.DialogResult);
+        return ScalarText(db, "SELECT COUNT(*) FROM conti WHERE nome='Conto di prova'") == (prima + 1).ToString() ? 0 : Fail("conto non salvato");
+    }
+
+    // Login with no administrator yet: the dialog creates it and logs in with it; then the same
+    // credentials log in, and a wrong password does not.
+    static int LoginScen(InfoNidoDB db)
+    {
+        Login login = new Login();
+        login.setDatabase(db);
+        login.Show();
+        ((TextBox)login.Controls.Find("userBox", true)[0]).Text = "direttrice";
+        ((TextBox)login.Controls.Find("passBox", true)[0]).Text = "segreta";
+        ((TextBox)login.Controls.Find("confermaPassBox", true)[0]).Text = "segreta";
+        Bottone(login, "accediButton").PerformClick();
+        if (login.DialogResult != DialogResult.OK || !LoginUtils.checkCurrAdmin())
+            return Fail("primo accesso: " + login.DialogResult);
+        LoginUtils.executeLogout();
+        if (LoginUtils.executeLogin(db, "direttrice", "sbagliata") || !LoginUtils.executeLogin(db, "direttrice", "segreta"))
+            return Fail("credenziali");
+        return 0;
+    }
+
+    static string ScalarText(InfoNidoDB db, string sql)
+    {
+        DataTable t = db.getResult(new MySqlCommand(sql)).dataTable;
+        return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
+    }
+}

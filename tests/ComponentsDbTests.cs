@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// Jobs of the shared components (004) on a database loaded by the project's schema: each test
+    /// runs one scenario of tests/CompChild, a program titled as the admin program.
+    /// </summary>
+    public class ComponentsDbTests
+    {
+        const string Schema = "infoasilo_comptest";
+
+        static readonly Lazy<int> caricamento = new Lazy<int>(() =>
+        {
+            var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false };
+            using (var p = Process.Start(psi))
+            {
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        });
+
+        static void Scenario(string nome)
+        {
+            Assert.Equal(0, caricamento.Value);
+            string exe = Path.Combine(Suite.Root, "tests", "CompChild", "bin", "Debug", "CompChild.exe");
+            Assert.Equal(0, Suite.Run(exe, nome + " " + Schema, Path.GetDirectoryName(exe)));
+        }
+
+        [Fact]
+        public void AutoConfigDB_finds_the_database_and_writes_it_into_the_options()
+        {
+            Scenario("autoconfig");
+        }
+
+        [Fact]
+        public void Site_and_company_pickers_fill_from_the_database_and_report_the_choice()
+        {
+            Scenario("selezione");
+        }
+
+        [Fact]
+        public void SediBox_links_a_new_record_to_the_chosen_sites_and_saves_the_dialog_changes()
+        {
+            Scenario("sedibox");
+        }
+
+        [Fact]
+        public void ListeEdit_saves_a_new_account()
+        {
+            Scenario("liste");
+        }
+
+        [Fact]
+        public void Login_creates_the_first_administrator_then_checks_the_password()
+        {
+            Scenario("login");
+        }
+    }
+}
