@@ -55,6 +55,12 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void RFIDForm_links_each_read_tag_to_the_next_selected_adult()
+        {
+            Scenario("rfid");
+        }
+
+        [Fact]
         public void Login_creates_the_first_administrator_then_checks_the_password()
         {
             Scenario("login");

@@ -27,7 +27,8 @@ static class Program
                     if (!db.Connect("localhost", "infoasilo", "infoasilo", schema))
                         return Fail("connessione: " + db.LastConnectResultStatus);
                     int r = args[0] == "selezione" ? Selezione(db) : args[0] == "sedibox" ? SediBoxScen(db)
-                          : args[0] == "liste" ? Liste(db) : args[0] == "login" ? LoginScen(db) : Fail("scenario?");
+                          : args[0] == "liste" ? Liste(db) : args[0] == "login" ? LoginScen(db)
+                          : args[0] == "rfid" ? Rfid(db) : Fail("scenario?");
                     db.Disconnect();
                     return r;
             }
@@ -151,6 +152,33 @@ static class Program
         if (LoginUtils.executeLogin(db, "direttrice", "sbagliata") || !LoginUtils.executeLogin(db, "direttrice", "segreta"))
             return Fail("credenziali");
         return 0;
+    }
+
+    // RFID tags in keyboard-emulation mode (the default reader setting): a code typed by the
+    // reader and Enter is linked to the selected adult; a code read again moves to the next one.
+    static int Rfid(InfoNidoDB db)
+    {
+        db.insert(new MySqlCommand("INSERT INTO adulti (tipo, cognome, nome) VALUES ('Genitore', 'Rossi', 'Anna'), ('Genitore', 'Bianchi', 'Luca')"));
+        string[] adulti = ScalarText(db, "SELECT GROUP_CONCAT(ID ORDER BY ID) FROM (SELECT ID FROM adulti ORDER BY ID DESC LIMIT 2) AS a").Split(',');
+        // As 005 MainForm opens it for the adults selected in the registry.
+        RFIDForm form = new RFIDForm();
+        form.setDatabase(db);
+        form.Soggetto = RFIDSoggetto.Adulti;
+        form.setManageMode(adulti);
+        form.Show();
+        Application.DoEvents();
+        if (!form.Visible)
+            return Fail("maschera chiusa (lettore o permessi)");
+        TextBox codice = (TextBox)form.Controls.Find("codiceTBox", true)[0];
+        MethodInfo tasto = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+        foreach (string tag in new string[] { "00000000000777", "00000000000888" })
+        {
+            codice.Text = tag;
+            tasto.Invoke(codice, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
+        string primo = ScalarText(db, "SELECT adultoID FROM rfid WHERE codice='00000000000777'");
+        string secondo = ScalarText(db, "SELECT adultoID FROM rfid WHERE codice='00000000000888'");
+        return primo == adulti[0] && secondo == adulti[1] ? 0 : Fail("tag: " + primo + "," + secondo);
     }
 
     static string ScalarText(InfoNidoDB db, string sql)
