@@ -37,6 +37,12 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void DatabaseSelectForm_connects_to_the_chosen_site_and_writes_it_into_the_options()
+        {
+            Scenario("sceltasede");
+        }
+
+        [Fact]
         public void Site_and_company_pickers_fill_from_the_database_and_report_the_choice()
         {
             Scenario("selezione");

@@ -22,6 +22,7 @@ static class Program
             switch (args[0])
             {
                 case "autoconfig": return AutoConfig(schema);
+                case "sceltasede": return SceltaSede(schema);
                 default:
                     InfoNidoDB db = new InfoNidoDB();
                     if (!db.Connect("localhost", "infoasilo", "infoasilo", schema))
@@ -55,6 +56,24 @@ static class Program
         bool ok = db.Connect(host, OpzioniUtils.getValue("database", "user"), OpzioniUtils.getValue("database", "pass"), OpzioniUtils.getValue("database", "schema"));
         db.Disconnect();
         return ok ? 0 : Fail("host salvato: " + host);
+    }
+
+    // Start with several sites (option database/select): the site chosen in DatabaseSelectForm
+    // is connected to and becomes the options' database.
+    static int SceltaSede(string schema)
+    {
+        OpzioniUtils.setValue("database", "schema", "altro");
+        OpzioniUtils.setValue("database", "selectList", "<databaseList><list><Nome>Sede di prova</Nome><Host>localhost</Host><Database>" + schema
+            + "</Database><Username>infoasilo</Username><Password>infoasilo</Password></list></databaseList>");
+        DatabaseSelectForm form = new DatabaseSelectForm();
+        form.Show();
+        Application.DoEvents();
+        DataGridView lista = (DataGridView)form.Controls.Find("databaseList", true)[0];
+        lista.Rows[0].Selected = true;
+        Bottone(form, "connettiButton").PerformClick();
+        if (OpzioniUtils.getValue("database", "schema") != schema || OpzioniUtils.getValue("database", "host") != "localhost")
+            return Fail("opzioni: " + OpzioniUtils.getValue("database", "host") + "/" + OpzioniUtils.getValue("database", "schema"));
+        return OpzioniUtils.getValue("database", "selectList").Contains("Sede di prova") ? 0 : Fail("elenco sedi perso");
     }
 
     // Site and company pickers: filled from the sites/companies in use; the choice is the
