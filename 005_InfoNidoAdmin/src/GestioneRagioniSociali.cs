@@ -225,7 +225,7 @@ namespace InfoNido_Admin
             if (rsDGView.SelectedRows.Count != 1 || rsDGView.SelectedRows[0].Cells == null || rsDGView.SelectedRows[0].Cells["ragSocialeID"].Value == null) return;
 
             string softwareVersion;
-            if (SoftwareUtils.checkVersion() == SoftwareUtils.SoftwareVersion.nido)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 softwareVersion = "Nido";
             }
@@ -529,7 +529,7 @@ namespace InfoNido_Admin
         {
             // Runs after Load, so the data has already been read. The form is hidden before the
             // message so that its content is not shown to a user without the permission.
-            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.permGestioneRagioneSociale))
+            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.GestioneRagioniSociali))
             {
                 this.Visible = false;
                 this.Refresh();
@@ -1041,7 +1041,7 @@ namespace InfoNido_Admin
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanValidation);
                     ibanPBox.Image = Properties.Resources.GuideInLinea_small;
                 }
-                else if (res == resultIBAN.errorCheckDigit)
+                else if (res == resultIBAN.CheckDigitErrato)
                 {
                     // The balloon shows for 4000 ms, and the same text stays on as the icon's
                     // tooltip.
@@ -1049,25 +1049,25 @@ namespace InfoNido_Admin
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanCheckDigitError);
                     ibanPBox.Image = Properties.Resources.Clear_small;
                 }
-                else if (res == resultIBAN.error)
+                else if (res == resultIBAN.ContieneCaratteriNonAmmessi)
                 {
                     tip.Show(Properties.Resources.opzSistemaIbanCharacterError, ibanPBox, 4000);
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanCharacterError);
                     ibanPBox.Image = Properties.Resources.Clear_small;
                 }
-                else if (res == resultIBAN.errorLength)
+                else if (res == resultIBAN.LunghezzaNonValida)
                 {
                     tip.Show(Properties.Resources.opzSistemaIbanLengthError, ibanPBox, 4000);
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanLengthError);
                     ibanPBox.Image = Properties.Resources.Clear_small;
                 }
-                else if (res == resultIBAN.warningPaese)
+                else if (res == resultIBAN.CodicePaeseEstero)
                 {
                     tip.Show(Properties.Resources.opzSistemaIbanPaeseWarning, ibanPBox, 4000);
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanPaeseWarning);
                     ibanPBox.Image = Properties.Resources.Warning_small;
                 }
-                else if (res == resultIBAN.corretto)
+                else if (res == resultIBAN.Corretto)
                 {
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanCorretto);
                     ibanPBox.Image = Properties.Resources.Conferma_small;
@@ -1085,20 +1085,20 @@ namespace InfoNido_Admin
                 // silent, so a partly typed IBAN shows no length error.
                 resultIBAN res = ControlUtils.validateIBAN(IBAN.Text);
 
-                if (res == resultIBAN.corretto)
+                if (res == resultIBAN.Corretto)
                 {
                     firstIbanEntry = false;
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanCorretto);
                     ibanPBox.Image = Properties.Resources.Conferma_small;
                 }
-                else if (res == resultIBAN.errorCheckDigit)
+                else if (res == resultIBAN.CheckDigitErrato)
                 {
                     firstIbanEntry = false;
                     tip.Show(Properties.Resources.opzSistemaIbanCheckDigitError, ibanPBox, 4000);
                     tip.SetToolTip(ibanPBox, Properties.Resources.opzSistemaIbanCheckDigitError);
                     ibanPBox.Image = Properties.Resources.Clear_small;
                 }
-                else if (res == resultIBAN.error)
+                else if (res == resultIBAN.ContieneCaratteriNonAmmessi)
                 {
                     firstIbanEntry = false;
                     tip.Show(Properties.Resources.opzSistemaIbanCharacterError, ibanPBox, 4000);
@@ -1356,7 +1356,7 @@ namespace InfoNido_Admin
             }
 
             InfoAsiloComponents.ListeEdit textForm = new InfoAsiloComponents.ListeEdit();
-            textForm.setTipo(InfoAsiloComponents.ListeEdit.TipoTabella.conti);
+            textForm.setTipo(InfoAsiloComponents.ListeEdit.TipoTabella.Conti);
             textForm.setDatabase(database);
             textForm.ShowDialog();
 

@@ -197,10 +197,10 @@ namespace InfoNido_Admin {
             }
 
             InfoNidoDB.SaveResultStatus ris = database.saveResult(usersList);
-            if( ris == InfoNidoDB.SaveResultStatus.FATAL ) {
+            if( ris == InfoNidoDB.SaveResultStatus.CONCURRENCY ) {
                 MessageBox.Show(Resources.databaseSaveResultConcurrency, "Gestione utenti", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            if( ris == InfoNidoDB.SaveResultStatus.ERROR ) {
+            if( ris == InfoNidoDB.SaveResultStatus.GENERAL_ERROR ) {
                 MessageBox.Show(Resources.databaseSaveResultError, "Gestione utenti", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return true;
