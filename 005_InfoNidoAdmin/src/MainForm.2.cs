@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using InfoAsiloComponents;
 using InfoNido;
-using NRtfTree.Util;
 using InfoNido_Admin.Properties;
 
 namespace InfoNido_Admin
@@ -115,7 +114,7 @@ namespace InfoNido_Admin
                 {
                     connected = true;
                 }
-                if (!connected && (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.SERVER_NOT_EXIST || database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.LOGIN_FYLED))
+                if (!connected && (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.GENERAL_ERROR))
                 {
                     Opzioni opzioni = new Opzioni();
                     OpzioniResult opzioniResult = opzioni.Result;
@@ -176,7 +175,7 @@ namespace InfoNido_Admin
             PresentationForm presentationForm = new PresentationForm();
             presentationForm.connectionDbFinish += new EventHandler(manageDbConnection);
             presentationForm.ShowDialog();
-            if (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.SERVER_NOT_EXIST || database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.LOGIN_FYLED)
+            if (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.GENERAL_ERROR)
             {
                 MessageBox.Show(global::InfoNido_Admin.Properties.Resources.databaseConnectionError, SoftwareUtils.getNameVersion(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 Opzioni opzioni = new Opzioni();
@@ -512,7 +511,7 @@ namespace InfoNido_Admin
                 DataSet[] installFileList = InfoNido.AggiornamentiUtils.getInstallFileList(dataTable, null);
                 bool programTooOld = false;
                 Version programVersion = new Version(SoftwareUtils.getVersionNumber());
-                if (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.VERSION_TOO_OLD)
+                if (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.VERSIONMIN)
                 {
                     programTooOld = true;
                     InfoNido.LogUtils.WriteLocal("START ROUTINE: Rilevata versione del programma troppo datata. Procedura di aggiornamento forzato attivata.");
@@ -666,7 +665,7 @@ namespace InfoNido_Admin
                                     Directory.CreateDirectory("update");
                                 }
                                 InfoNido.InfoNidoDB updateDb = new InfoNido.InfoNidoDB();
-                                if (!updateDb.Connect(host, user, pass, "infoasilo_update") && (updateDb.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.SERVER_NOT_EXIST || updateDb.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.LOGIN_FYLED))
+                                if (!updateDb.Connect(host, user, pass, "infoasilo_update") && (updateDb.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.GENERAL_ERROR))
                                 {
                                     InfoNido.LogUtils.WriteLocal("START ROUTINE: Errore durante la connessione al database degli aggiornamenti per prelevare la tabella aggiornamenti aggiornata. Procedura di aggiornamento interrotta.");
                                     MessageBox.Show(global::InfoNido_Admin.Properties.Resources.aggiornamentiGeneralError, SoftwareUtils.getNameVersion(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -866,7 +865,7 @@ namespace InfoNido_Admin
                                     perfText += "\n" + (DateTime.Now.TimeOfDay - perfTime) + ": Aggiornamenti programma";
                                     perfTime = DateTime.Now.TimeOfDay;
                                 }
-                                if (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.OWN_VERSION_TOO_NEW)
+                                if (database.LastConnectResultStatus == InfoNido.InfoNidoDB.ConnectResultStatus.VERSIONMAX)
                                 {
                                     InfoNido.LogUtils.WriteLocal("START ROUTINE: Versione programma troppo recente per il sistema. Procedura di avvio del programma interrotta.Versione del programma in uso: " + programVersion.ToString());
                                     MessageBox.Show(global::InfoNido_Admin.Properties.Resources.aggiornamentiVerProgrTroppoRecenteError + "\n\nVersione del programma in uso: " + programVersion.ToString(), SoftwareUtils.getNameVersion(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

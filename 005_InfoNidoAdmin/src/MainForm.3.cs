@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using InfoNido;
 using System.Drawing;
 using InfoNido_Admin.Properties;
-using InfoNido.Stampa;
 using InfoAsiloComponents;
 
 namespace InfoNido_Admin
@@ -42,7 +41,7 @@ namespace InfoNido_Admin
             bool disableAllWizard = false;
             iscrizioneNuovoBambinoToolStripButton.Enabled = false;
             iscrizioneNuovoBambinoTSButton.Enabled = false;
-            if (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.iscrNuovoBambino))
+            if (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.WizardIscrizioneBimbo))
             {
                 iscrizioneNuovoBambinoToolStripButton.Enabled = true;
                 disableAllWizard = true;
@@ -50,7 +49,7 @@ namespace InfoNido_Admin
             }
             verificaIscrizioneBambinoToolStripButton.Enabled = false;
             verificaIscrizioneBambinoTSButton.Enabled = false;
-            if (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.verIscrBambino))
+            if (LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.WizardVerificaIscrizioneBimbo))
             {
                 verificaIscrizioneBambinoToolStripButton.Enabled = true;
                 disableAllWizard = true;
@@ -61,107 +60,107 @@ namespace InfoNido_Admin
             // step is allowed.
             wizardToolStripButton.Enabled = !moduliAttivi.anagrafiche ? false : disableAllWizard;
 
-            bambiniToolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestBambini);
-            bambiniToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestBambini);
-            bambiniTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestBambini);
-            adultiToolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestAdulti);
-            adultiToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestAdulti);
-            adultiTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestAdulti);
-            pediatriToolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestPediatri);
-            pediatriToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestPediatri);
-            pediatriTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestPediatri);
-            clientiFornitoritoolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagCliFor);
-            clientiFornitoriToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagCliFor);
-            clientiFornitoriTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagCliFor);
+            bambiniToolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Bimbi);
+            bambiniToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Bimbi);
+            bambiniTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Bimbi);
+            adultiToolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Adulti);
+            adultiToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Adulti);
+            adultiTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Adulti);
+            pediatriToolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pediatri);
+            pediatriToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pediatri);
+            pediatriTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pediatri);
+            clientiFornitoritoolStripButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ClientiFornitori);
+            clientiFornitoriToolStripMenuItem.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ClientiFornitori);
+            clientiFornitoriTSButton.Enabled = moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ClientiFornitori);
 
-            contrattiToolStripButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrGestioneContratti);
-            contrattiToolStripMenuItem.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrGestioneContratti);
-            contrattiTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrGestioneContratti);
-            moduliToolStripButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrModuli);
-            moduliToolStripMenuItem.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrModuli);
-            moduliTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrModuli);
-            serviziToolStripButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrServizi);
-            serviziToolStripMenuItem.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrServizi);
-            serviziTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrServizi);
-            erogazioneServiziTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.generazioneFatturazione);
+            contrattiToolStripButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Contratti);
+            contrattiToolStripMenuItem.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Contratti);
+            contrattiTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Contratti);
+            moduliToolStripButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Moduli);
+            moduliToolStripMenuItem.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Moduli);
+            moduliTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Moduli);
+            serviziToolStripButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Servizi);
+            serviziToolStripMenuItem.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Servizi);
+            serviziTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Servizi);
+            erogazioneServiziTSButton.Enabled = moduliAttivi.contrattualistica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.DocFiscaliS);
 
-            docFiscaliToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoGestioneDocumenti);
-            documentiFiscaliToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoGestioneDocumenti);
-            docFiscaliTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoGestioneDocumenti);
-            pagamentiToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPagamenti);
-            pagamentiToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPagamenti);
-            pagamentiTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPagamenti);
-            ricaricheToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoRicariche);
-            ricaricheToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoRicariche);
-            ricaricheTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoRicariche);
-            primaNotaToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPrimaNota);
-            primaNotaToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPrimaNota);
-            primaNotaTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPrimaNota);
+            docFiscaliToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.DocFiscali);
+            documentiFiscaliToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.DocFiscali);
+            docFiscaliTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.DocFiscali);
+            pagamentiToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pagamenti);
+            pagamentiToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pagamenti);
+            pagamentiTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pagamenti);
+            ricaricheToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Ricariche);
+            ricaricheToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Ricariche);
+            ricaricheTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Ricariche);
+            primaNotaToolStripButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PrimaNota);
+            primaNotaToolStripMenuItem.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PrimaNota);
+            primaNotaTSButton.Enabled = moduliAttivi.gestEconomica && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PrimaNota);
 
-            sezioniToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.gestioneSezioni);
-            sezioniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.gestioneSezioni);
-            sezioniTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.gestioneSezioni);
+            sezioniToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Sezioni);
+            sezioniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Sezioni);
+            sezioniTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Sezioni);
 
-            cucinaToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.cucina);
-            cucinaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.cucina);
-            cucinaTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.cucina);
+            cucinaToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Cucina);
+            cucinaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Cucina);
+            cucinaTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Cucina);
 
-            presenzeDipendentiToolStripButton.Enabled = moduliAttivi.presenze && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.presenzeGestPresenze);
-            presenzeDipendentiToolStripMenuItem.Enabled = moduliAttivi.presenze && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.presenzeGestPresenze);
-            presenzeDipendentiTSButton.Enabled = moduliAttivi.presenze && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.presenzeGestPresenze);
+            presenzeDipendentiToolStripButton.Enabled = moduliAttivi.presenze && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PresDip);
+            presenzeDipendentiToolStripMenuItem.Enabled = moduliAttivi.presenze && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PresDip);
+            presenzeDipendentiTSButton.Enabled = moduliAttivi.presenze && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PresDip);
             // Child attendance is available with either the contracts module or the attendance
             // module. Every other module-gated item needs exactly one module.
-            presenzeBambiniToolStripButton.Enabled = (moduliAttivi.contrattualistica || moduliAttivi.presenze) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.presenzeBambiniGestPresenze);
-            presenzeBambiniToolStripMenuItem.Enabled = (moduliAttivi.contrattualistica || moduliAttivi.presenze) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.presenzeBambiniGestPresenze);
-            presenzeBambiniTSButton.Enabled = (moduliAttivi.contrattualistica || moduliAttivi.presenze) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.presenzeBambiniGestPresenze);
+            presenzeBambiniToolStripButton.Enabled = (moduliAttivi.contrattualistica || moduliAttivi.presenze) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PresBimbi);
+            presenzeBambiniToolStripMenuItem.Enabled = (moduliAttivi.contrattualistica || moduliAttivi.presenze) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PresBimbi);
+            presenzeBambiniTSButton.Enabled = (moduliAttivi.contrattualistica || moduliAttivi.presenze) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PresBimbi);
 
-            personStampeToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.stampe);
-            personalizzazioneStampeToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.stampe);
-            personStampeTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.stampe);
+            personStampeToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PersStampe);
+            personalizzazioneStampeToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PersStampe);
+            personStampeTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PersStampe);
 
-            smsToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.sms);
-            smsToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.sms);
-            smsTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.sms);
+            smsToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.SMS);
+            smsToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.SMS);
+            smsTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.SMS);
 
-            emailToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.email);
-            emailTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.email);
-            inviaEmailASelezioneToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.email);
-            inviaStampaTramiteMailToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.email);
+            emailToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Email);
+            emailTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Email);
+            inviaEmailASelezioneToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Email);
+            inviaStampaTramiteMailToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Email);
 
-            webToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.web);
-            webToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.web);
-            webTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.web);
+            webToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Web);
+            webToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Web);
+            webTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Web);
 
-            notificheToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.notifiche);
-            notificheToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.notifiche);
-            notificheTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.notifiche);
+            notificheToolStripButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Notifiche);
+            notificheToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Notifiche);
+            notificheTSButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Notifiche);
 
-            stampaElechiBambiniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.stampaElenchi) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.anagGestBambini);
-            backupDatabaseSistemaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.backupDatabase);
-            restoreDatabaseSistemaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.restoreDatabase);
+            stampaElechiBambiniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Stampa) && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Bimbi);
+            backupDatabaseSistemaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.BackupDB);
+            restoreDatabaseSistemaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.RestoreSvuotDB);
             // Emptying the database is tied to the restore permission, the same one as restore.
-            svuotamentoDatabaseSistemaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.restoreDatabase);
+            svuotamentoDatabaseSistemaToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.RestoreSvuotDB);
            
-            flussiDisposizioniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.gestFlussiEDisposizioni);
-            tagRFIDToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.rfidTag);
-            opzioniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.opzioni);
+            flussiDisposizioniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.FlussiDisp);
+            tagRFIDToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.TagRFID);
+            opzioniToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Opzioni);
             // User management stays open when login is disabled, so a database without login can
             // still turn it on and create users.
             gestioneUtentiToolStripMenuItem.Enabled = LoginUtils.checkCurrAdmin()||!LoginUtils.getLoginEnable(database);
-            gestioneSediToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.gestioneSedi);
-            gestioneRagioniSocialiToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.gestioneRagioniSociali);
+            gestioneSediToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.GestioneSedi);
+            gestioneRagioniSocialiToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.GestioneRagioniSociali);
             // The accounts menu opens for any one of several economic or contract permissions. It
             // does not check the module flags.
-            gestioneContiToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.gestioneRagioniSociali) ||
-                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPrimaNota) ||
-                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrGestioneContratti) ||
-                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoGestioneDocumenti) ||
-                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPagamenti);
-            gestioneCentriDiCostoToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoGestioneDocumenti) ||
-                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrModuli) ||
-                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPagamenti) ||
-                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.ecoPrimaNota) ||
-                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.contrServizi);
+            gestioneContiToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.GestioneRagioniSociali) ||
+                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PrimaNota) ||
+                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Contratti) ||
+                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.DocFiscali) ||
+                                                     LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pagamenti);
+            gestioneCentriDiCostoToolStripMenuItem.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.DocFiscali) ||
+                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Moduli) ||
+                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Pagamenti) ||
+                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PrimaNota) ||
+                                                             LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Servizi);
             //apertura automatica moduli allo startup
             foreach (ToolStripItem tsI in toolStripLaterale.Items)
             {
@@ -518,17 +517,17 @@ namespace InfoNido_Admin
             string s = InfoNido.OpzioniUtils.getValue("notifiche", "presBambini_Abilitate");
             // Every notification type is on unless its option is exactly "0". A missing option
             // counts as enabled.
-            this.presBambini_Abilitata = s == null || s.CompareTo("0") != 0;
+            MainForm.presBambini_Abilitata = s == null || s.CompareTo("0") != 0;
             s = InfoNido.OpzioniUtils.getValue("notifiche", "presDipendenti_Abilitate");
-            this.presDipendenti_Abilitata = s == null || s.CompareTo("0") != 0;
+            MainForm.presDipendenti_Abilitata = s == null || s.CompareTo("0") != 0;
             s = InfoNido.OpzioniUtils.getValue("notifiche", "ricariche_Abilitate");
-            this.ricariche_Abilitata = s == null || s.CompareTo("0") != 0;
+            MainForm.ricariche_Abilitata = s == null || s.CompareTo("0") != 0;
             s = InfoNido.OpzioniUtils.getValue("notifiche", "contratti_Abilitate");
-            this.contratti_Abilitata = s == null || s.CompareTo("0") != 0;
+            MainForm.contratti_Abilitata = s == null || s.CompareTo("0") != 0;
             s = InfoNido.OpzioniUtils.getValue("notifiche", "pagamenti_Abilitate");
-            this.pagamenti_Abilitata = s == null || s.CompareTo("0") != 0;
+            MainForm.pagamenti_Abilitata = s == null || s.CompareTo("0") != 0;
             s = InfoNido.OpzioniUtils.getValue("notifiche", "docFiscali_Abilitate");
-            this.docFiscali_Abilitata = s == null || s.CompareTo("0") != 0;
+            MainForm.docFiscali_Abilitata = s == null || s.CompareTo("0") != 0;
         }
     }
 }

@@ -269,14 +269,14 @@ namespace InfoNido_Admin
 
             // Verifica permessi per abilitare le funzionalità
             if (stampa)
-                stampa = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.StampaDocumenti);
+                stampa = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Stampa);
 
             // Export and import both need the Backup permission, not a separate one.
             if (esporta)
-                esporta = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Backup);
+                esporta = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.BackupDB);
 
             if (importa)
-                importa = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Backup);
+                importa = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.BackupDB);
 
             if (inviaStampaTramiteMail)
                 inviaStampaTramiteMail = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Email);

@@ -209,7 +209,7 @@ namespace InfoNido_Admin
         {
             // The editor is modal, so the main window waits until it is closed.
             ListeEdit elenco = new ListeEdit();
-            elenco.setTipo(ListeEdit.TipoTabella.CONTI);
+            elenco.setTipo(ListeEdit.TipoTabella.Conti);
             elenco.setDatabase(database);
             elenco.ShowDialog();
         }
@@ -218,7 +218,7 @@ namespace InfoNido_Admin
         {
             // This is the same editor as the chart of accounts; only the table type differs.
             ListeEdit elenco = new ListeEdit();
-            elenco.setTipo(ListeEdit.TipoTabella.CENTRI_COSTO);
+            elenco.setTipo(ListeEdit.TipoTabella.CentriCosto);
             elenco.setDatabase(database);
             elenco.ShowDialog();
         }

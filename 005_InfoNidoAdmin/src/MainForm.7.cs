@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 using MySql.Data.MySqlClient;
-using InfoAsilo;
 using InfoNido_Admin.Properties;
 using System.Drawing.Imaging;
-using InfoAsilo.Flussi;
 
 namespace InfoNido_Admin
 {

@@ -4,18 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using InfoNido;
-using InfoAsilo.Collection;
-using InfoAsilo.Controls;
-using InfoAsilo;
-using InfoNido_Admin.Dialogs;
-using InfoNido_Admin.Organizzazione;
-using InfoNido_Admin.Presenze;
-using InfoNido_Admin.Anagrafiche;
-using InfoNido.ModGestEconomica;
-using InfoNido.ModAnagrafiche;
-using InfoNido.ModContrattualistica;
-using InfoNido_Admin.AssistenzaRemota;
-using InfoNido_Admin.SchedeInfo;
 
 namespace InfoNido_Admin
 {
