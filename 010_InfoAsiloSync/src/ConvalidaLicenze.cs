@@ -53,8 +53,8 @@ namespace InfoAsilo_Sync
             {
                 if (dbConn.Connect(databaseRow["host"].ToString(), databaseRow["user"].ToString(),
                     databaseRow["pass"].ToString(), databaseRow["schema"].ToString())
-                    || (dbConn.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.CONN_MYSQLCONN_EXC 
-                    && dbConn.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.CONN_CLIENT_ERR))
+                    || (dbConn.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.GENERAL_ERROR 
+                    && dbConn.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.DBCLOSE))
                 {
                     DataSet[] licenzeDataSet = CodLicenzeUtils.getDatabaseSerialList(dbConn);
                     if (licenzeDataSet == null)
@@ -255,7 +255,7 @@ namespace InfoAsilo_Sync
 
         private string generateOtherInfo(InfoNidoDB dbConn)
         {
-            if (dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CONN_CHKAUTH_ERR || dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CONN_CHKVER_ERR)
+            if (dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN || dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX)
                 return "<stats />\r\n";
             string toReturn = "<stats>\r\n";
             MySqlCommand myComm;

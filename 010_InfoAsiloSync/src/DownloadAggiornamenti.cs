@@ -134,8 +134,8 @@ namespace InfoAsilo_Sync
                 dbConn = new InfoNidoDB();
                 if (!dbConn.Connect(downloadAggControl.localDownloadInf.dbHost, downloadAggControl.localDownloadInf.dbUser, downloadAggControl.localDownloadInf.dbPass, downloadAggControl.localDownloadInf.dbSchema))
                 {
-                    if ((dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CONN_MYSQLCONN_EXC)
-                        || (dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CONN_CLIENT_ERR))
+                    if ((dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR)
+                        || (dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBCLOSE))
                     {
                         LogUtils.WriteLocal("DOWNLOAD AGG: Stop durante il tick per mancata connessione al database - " + downloadAggControl.localDownloadInf.aggID + " " + downloadAggControl.localDownloadInf.nome + " " + downloadAggControl.localDownloadInf.ver);
 
@@ -170,7 +170,7 @@ namespace InfoAsilo_Sync
                 downloadAggControl.localDownloadInf.dbStatusWrite = downloadStatus;
                 updateMyResult.dataTable.Rows[0]["status"] = downloadStatus; // SOVRASCRIVO LO STATUS
                 updateMyResult.dataTable.Rows[0].EndEdit();
-                if (dbConn.saveResult(updateMyResult) != InfoNidoDB.SaveResultStatus.OPERATION_OK)
+                if (dbConn.saveResult(updateMyResult) != InfoNidoDB.SaveResultStatus.OK)
                 {
                     LogUtils.WriteLocal("DOWNLOAD AGG: Stop durante il tick per mancato salvataggio dello status - "
                         + downloadAggControl.localDownloadInf.aggID + " "
@@ -246,8 +246,8 @@ namespace InfoAsilo_Sync
                             InfoNidoDB dbConn = new InfoNidoDB();
                             if (!dbConn.Connect(downloadAggControl.localDownloadInf.dbHost, downloadAggControl.localDownloadInf.dbUser, downloadAggControl.localDownloadInf.dbPass, downloadAggControl.localDownloadInf.dbSchema))
                             {
-                                if ((dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CONN_MYSQLCONN_EXC)
-                                    || (dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CONN_CLIENT_ERR))
+                                if ((dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR)
+                                    || (dbConn.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBCLOSE))
                                 {
                                     dbStatus = "Errore per mancata connessione al database durante la copia del file scaricato - " + downloadAggControl.localDownloadInf.aggID + " " + downloadAggControl.localDownloadInf.nome + " " + downloadAggControl.localDownloadInf.ver;
                                     connesso = false;

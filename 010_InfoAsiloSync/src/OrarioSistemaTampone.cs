@@ -46,6 +46,14 @@ namespace InfoAsilo_Sync
 
         public void DoRoutine()
         {
+            InfoNidoDB dbPrincipale = new InfoNidoDB();
+            if (!dbPrincipale.Connect(databaseConfig.host, databaseConfig.user, databaseConfig.pass, databaseConfig.schema))
+            {
+                LogUtils.WriteLocal("SYNC ORARIO: Errore nella connessione al DB principale.");
+                return;
+            }
+            DBUtils.SincronizzaOrarioPC(dbPrincipale);
+            dbPrincipale.Disconnect();
         }
     }
 

@@ -72,7 +72,7 @@ namespace InfoAsilo_Sync
 			foreach (DataRow dsRICH in databaseList.Rows)
 			{
 				if (dbDati.Connect(dsRICH["host"].ToString(), dsRICH["user"].ToString(), dsRICH["pass"].ToString(), dsRICH["schema"].ToString())
-					|| (dbDati.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.ERROR_NO_SERVER && dbDati.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.ERROR_NO_DBAPP))
+					|| (dbDati.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.GENERAL_ERROR && dbDati.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.DBCLOSE))
 				{
 					// TROVIAMO SERIALE IN INFOASILO
 					DataSet[] _licenze = CodLicenzeUtils.getDatabaseSerialList(dbDati);
@@ -123,7 +123,7 @@ namespace InfoAsilo_Sync
 					{
 						// PORTIAMO L'INFORMAZIONE DI POSSESSO RICHESTE AGGIORNAMENTI
 						SyncUtils.TakeSyncInfoResult result = SyncUtils.takeSyncInfo(dbDati, ID_RICHIESTA, false, MIN_NEWRICHIESTA, null, false);
-						if (result != SyncUtils.TakeSyncInfoResult.SUCCEEDED_NONEWINFO)
+						if (result != SyncUtils.TakeSyncInfoResult.OK)
 						{
 							dbDati.Disconnect();
 							continue;
@@ -150,8 +150,8 @@ namespace InfoAsilo_Sync
 					// RILASCIATO DANDO IL PAREMTRO STATUS A FALSO
 					if (!dbUpdate.Connect(dsRICH["host"].ToString(), dsRICH["user"].ToString(), dsRICH["pass"].ToString(), "infoasilo_update"))
 					{
-						if (dbUpdate.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERROR_NO_SERVER ||
-								dbUpdate.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERROR_NO_DBAPP)
+						if (dbUpdate.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR ||
+								dbUpdate.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBCLOSE)
 						{
 							// RILASCIAMO IL POSSESSO DELLA RICHIESTA SENZA SALVARVI SOPRA L'ULTIMO AGGIORNAMENTO ARRIVATO
 							SyncUtils.releaseSyncInfo(dbDati, ID_RICHIESTA, false);

@@ -70,12 +70,12 @@ namespace InfoAsilo_Sync
 				// the connection fails for any reason other than a missing server or a missing
 				// application database. Version mismatches are handled just below.
 				if (db.Connect(dsRICH["host"].ToString(), dsRICH["user"].ToString(), dsRICH["pass"].ToString(), dsRICH["schema"].ToString())
-					|| (db.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.ERROR_NO_SERVER && db.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.ERROR_NO_DBAPP))
+					|| (db.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.GENERAL_ERROR && db.LastConnectResultStatus != InfoNidoDB.ConnectResultStatus.DBCLOSE))
 				{
 					// On a version mismatch the connection is still open, so it is closed before
 					// skipping.
-					if (db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERROR_DBUPDATE
-						|| db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.ERROR_SOFTUPDATE)
+					if (db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX
+						|| db.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN)
 					{
 						LogUtils.WriteLocal("SYNC SCHEDE: sincronizzazione schede annullata per errore compatibilità versione di programma\r\nhost: " +
 							dsRICH["host"].ToString() + "\r\nschema: " + dsRICH["schema"].ToString());
@@ -194,7 +194,7 @@ namespace InfoAsilo_Sync
 						}
 
 						// Initial value only; every branch below overwrites it.
-						SyncUtils.TakeSyncInfoResult takeSyncInfoResult = SyncUtils.TakeSyncInfoResult.ERROR_ACCESSREFUSED;
+						SyncUtils.TakeSyncInfoResult takeSyncInfoResult = SyncUtils.TakeSyncInfoResult.NO;
 						if (error2)
 						{
 							// NON CI SONO SCHEDE, MA SI AGGIORNA LA TABELLA ANAGRAFICA
@@ -210,14 +210,14 @@ namespace InfoAsilo_Sync
 							// ANAGRAFICHE E SCHEDE, TUTTO NORMALE
 							takeSyncInfoResult = SyncUtils.takeSyncInfo(db, keyLicenza, false, MIN_NEWRICHIESTA, md5, false);
 						}
-						if (takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.SUCCEEDED_NONEWINFO
-							|| takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.SUCCEEDED_NEWINFO)
+						if (takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.OK
+							|| takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.OK_NOFILE)
 						{
 							string[] result = null;
 							// Sheets alone are sent when the family data failed or takeSyncInfo
 							// reports new info. Family data alone is sent when there are no
 							// sheets. Otherwise both files are sent.
-							if (error1 || takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.SUCCEEDED_NEWINFO)
+							if (error1 || takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.OK_NOFILE)
 							{
 								result = HTTPUtils.schedeBimbiSync(keyLicenza, null, tempFileSchede);
 							}
@@ -255,12 +255,12 @@ namespace InfoAsilo_Sync
 								LogUtils.WriteLocal("SYNC SCHEDE: Terminata correttamente.");
 							}
 						}
-						else if (takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.ERROR_ACCESSREFUSED)
+						else if (takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.NO)
 						{
 							LogUtils.WriteLocal("SYNC SCHEDE: richiesta di possesso rifiutata per la licenza " + keyLicenza +
 								".\r\nhost: " + dsRICH["host"].ToString() + "\r\nschema: " + dsRICH["schema"].ToString());
 						}
-						else if (takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.ERROR_INTERNAL)
+						else if (takeSyncInfoResult == SyncUtils.TakeSyncInfoResult.ERROR)
 						{
 							LogUtils.WriteLocal("SYNC SCHEDE: errore durante la richiesta di possesso per la licenza " + keyLicenza +
 								".\r\nhost: " + dsRICH["host"].ToString() + "\r\nschema: " + dsRICH["schema"].ToString());

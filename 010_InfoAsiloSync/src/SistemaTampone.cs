@@ -62,17 +62,17 @@ namespace InfoAsilo_Sync
             string malg = "PROCEDURA TAMPONE: ";
             InfoNidoDB dbPrincipale = new InfoNidoDB();
             if (!dbPrincipale.Connect(databaseConfig.host, databaseConfig.user, databaseConfig.pass, databaseConfig.schema)
-                && (dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBNotExist ||
-                     dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.LoginFailed))
+                && (dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR ||
+                     dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBCLOSE))
             {
                 InfoNido.LogUtils.WriteLocal(malg + "Errore nella connessione al DB principale.");
                 return;
             }
 
             InfoNidoDB dbTampone = new InfoNidoDB();
-            if (!dbTampone.Connect(databaseConfig.hostTampone, databaseConfig.userTampone, databaseConfig.passTampone, databaseConfig.schemaTampone, InfoNidoDB.DatabaseType.Tampone)
-                && (dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBNotExist ||
-                    dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.LoginFailed))
+            if (!dbTampone.Connect(databaseConfig.hostTampone, databaseConfig.userTampone, databaseConfig.passTampone, databaseConfig.schemaTampone, InfoNidoDB.DatabaseType.TAMPONE)
+                && (dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR ||
+                    dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.DBCLOSE))
             {
                 dbPrincipale.Disconnect();
                 InfoNido.LogUtils.WriteLocal(malg + "Errore nella connessione al DB tampone.");
@@ -90,7 +90,7 @@ namespace InfoAsilo_Sync
             InfoNido.SyncUtils.TakeSyncInfoResult esitoTampone = InfoNido.SyncUtils.takeSyncInfo(
                 dbTampone, SistemaTampone.ID_TAMPONE, false, SistemaTampone.MIN_TAMPONE, null, false);
 
-            if (esitoTampone != InfoNido.SyncUtils.TakeSyncInfoResult.Taken)
+            if (esitoTampone != InfoNido.SyncUtils.TakeSyncInfoResult.OK)
             {
                 dbTampone.Disconnect();
                 dbPrincipale.Disconnect();
@@ -192,7 +192,7 @@ namespace InfoAsilo_Sync
                 InfoNido.SyncUtils.TakeSyncInfoResult esitoTimbrature = InfoNido.SyncUtils.takeSyncInfo(
                     dbTampone, SistemaTampone.ID_TIMBRATURE, false, 0, null, false);
 
-                if (esitoTimbrature != InfoNido.SyncUtils.TakeSyncInfoResult.Taken)
+                if (esitoTimbrature != InfoNido.SyncUtils.TakeSyncInfoResult.OK)
                 {
                     InfoNido.SyncUtils.releaseSyncInfo(dbTampone, SistemaTampone.ID_TAMPONE, false);
                     dbTampone.Disconnect();
@@ -287,9 +287,9 @@ namespace InfoAsilo_Sync
                 if (!success)
                 {
                     InfoNidoDB dbTampone2 = new InfoNidoDB();
-                    if (dbTampone2.Connect(databaseConfig.hostTampone, databaseConfig.userTampone, databaseConfig.passTampone, databaseConfig.schemaTampone, InfoNidoDB.DatabaseType.Tampone) ||
-                        dbTampone2.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.Outdated ||
-                        dbTampone2.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VersionIncompatible)
+                    if (dbTampone2.Connect(databaseConfig.hostTampone, databaseConfig.userTampone, databaseConfig.passTampone, databaseConfig.schemaTampone, InfoNidoDB.DatabaseType.TAMPONE) ||
+                        dbTampone2.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN ||
+                        dbTampone2.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX)
                     {
                         InfoNido.SyncUtils.takeSyncInfo(
                             dbTampone2, SistemaTampone.ID_TAMPONE, false, SistemaTampone.MIN_TAMPONE, null, false);
@@ -306,7 +306,7 @@ namespace InfoAsilo_Sync
                 }
 
                 dbTampone = new InfoNidoDB();
-                if (!dbTampone.Connect(databaseConfig.hostTampone, databaseConfig.userTampone, databaseConfig.passTampone, databaseConfig.schemaTampone, InfoNidoDB.DatabaseType.Tampone))
+                if (!dbTampone.Connect(databaseConfig.hostTampone, databaseConfig.userTampone, databaseConfig.passTampone, databaseConfig.schemaTampone, InfoNidoDB.DatabaseType.TAMPONE))
                 {
                     dbPrincipale.Disconnect();
                     InfoNido.LogUtils.WriteLocal(malg + "Errore nella connessione al DB tampone dopo l'aggiornamento del database tampone.");
@@ -316,7 +316,7 @@ namespace InfoAsilo_Sync
                 // blocca il tampone dall'esecuzione di altre sincronizzazioni
                 esitoTampone = InfoNido.SyncUtils.takeSyncInfo(
                     dbTampone, SistemaTampone.ID_TAMPONE, false, SistemaTampone.MIN_TAMPONE, null, false);
-                if (esitoTampone != InfoNido.SyncUtils.TakeSyncInfoResult.Taken)
+                if (esitoTampone != InfoNido.SyncUtils.TakeSyncInfoResult.OK)
                 {
                     dbTampone.Disconnect();
                     dbPrincipale.Disconnect();
@@ -325,10 +325,10 @@ namespace InfoAsilo_Sync
             }
 
 
-            if (dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.Outdated ||
-                 dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VersionIncompatible ||
-                 dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.Outdated ||
-                 dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VersionIncompatible)
+            if (dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN ||
+                 dbPrincipale.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX ||
+                 dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN ||
+                 dbTampone.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX)
             {
                 InfoNido.LogUtils.WriteLocal(malg + "Verifica compatibilità tra software e database principale o tampone non corretta. Procedura interrotta.");
                 InfoNido.SyncUtils.releaseSyncInfo(dbTampone, SistemaTampone.ID_TAMPONE, false);
@@ -342,7 +342,7 @@ namespace InfoAsilo_Sync
             // blocca l'estrazione delle timbrature
             esitoTampone = InfoNido.SyncUtils.takeSyncInfo(
                 dbTampone, SistemaTampone.ID_TIMBRATURE, false, 0, null, false);
-            if (esitoTampone != InfoNido.SyncUtils.TakeSyncInfoResult.Taken)
+            if (esitoTampone != InfoNido.SyncUtils.TakeSyncInfoResult.OK)
             {
                 InfoNido.SyncUtils.releaseSyncInfo(dbTampone, SistemaTampone.ID_TAMPONE, false);
                 dbTampone.Disconnect();
@@ -367,7 +367,7 @@ namespace InfoAsilo_Sync
 
             if (esitoCopia)
             {
-                esitoCopia &= DBUtils.estrazioneDati_dbPrincipale(dbPrincipale, databaseConfig.sediTampone, dataSet, esitoTamponeBlob == InfoNido.SyncUtils.TakeSyncInfoResult.Taken);
+                esitoCopia &= DBUtils.estrazioneDati_dbPrincipale(dbPrincipale, databaseConfig.sediTampone, dataSet, esitoTamponeBlob == InfoNido.SyncUtils.TakeSyncInfoResult.OK);
             }
 
             DateTime x2 = System.DateTime.Now;
