@@ -276,7 +276,8 @@ namespace InfoAsilo_Sync
 
         #endregion
 
-        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        // Chiamato da Dispose: ferma timer, porta 41115 e lettore
+        private void chiudi()
         {
             mainTimer.Enabled = false;
             if (rfidListener != null)

@@ -1,0 +1,236 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Text;
+using System.Threading;
+using InfoNido;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// The jobs of 010 InfoAsilo Sync (bin/InfoAsilo Sync.exe) against the sync server stand-in
+    /// (stubs/SyncServer) and the schema infoasilo_sync. Each job runs in an AppDomain whose entry
+    /// assembly is titled "InfoAsilo Sync" and sits in a folder "InfoAsilo Sync" beside an
+    /// "InfoNido Admin" folder whose opt.dll names the schema, as DBUtils.getDatabaseList finds it.
+    /// </summary>
+    public class SyncTests : IDisposable
+    {
+        const string Schema = "infoasilo_sync";
+        const string Licenza = "XXXX-XXNA-1XXX";   // segnaposto Admin di DBUtils.getDatabaseList
+        const string LicenzaWeb = "XXXX-XXNW-1XXX";
+        readonly string dati = Suite.TempDir();
+        readonly SyncServer.SyncServer server;
+
+        public SyncTests()
+        {
+            var load = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false });
+            load.WaitForExit();
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            string prefix = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
+            l.Stop();
+            server = new SyncServer.SyncServer(prefix, dati);
+            server.Start();
+            Environment.SetEnvironmentVariable("INFOASILO_URL_SYNC", prefix);
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+
+        [Fact]
+        public void Licence_validation_refused_by_the_server_blocks_the_licence()
+        {
+            Assert.Equal("0 -> 1", InSync("convalida"));
+        }
+
+        [Fact]
+        public void Daily_sheets_upload_reaches_the_server()
+        {
+            string anagrafiche = InSync("schede");
+            string[] ricevuti = Directory.GetFiles(Path.Combine(dati, "schede", LicenzaWeb), "*_fileAnagrafiche.iad");
+            Assert.Single(ricevuti);
+            Assert.Equal(anagrafiche, File.ReadAllText(ricevuti[0]));
+        }
+
+        [Fact]
+        public void Update_offered_by_the_server_is_requested_downloaded_and_stored()
+        {
+            int id = Convert.ToInt32(Query("infoasilo_update", "SELECT IFNULL(MAX(id), 0) FROM aggiornamenti")) + 1;
+            string cartella = Path.Combine(dati, "aggiornamenti", id.ToString());
+            Directory.CreateDirectory(cartella);
+            byte[] pacchetto = Encoding.ASCII.GetBytes("pacchetto di prova " + Guid.NewGuid());
+            File.WriteAllBytes(Path.Combine(cartella, "sync.exe"), pacchetto);
+            File.WriteAllText(Path.Combine(dati, "aggiornamenti", id + ".xml"),
+                "<aggiornamento><software><nome>SyncTest</nome><ver>9.9.9.9</ver><file>sync.exe</file></software>" +
+                "<compatibilita><nome>SyncTest</nome><ver>1.0.0.0</ver></compatibilita></aggiornamento>");
+            try
+            {
+                Assert.Equal("OK " + CodLicenzeUtils.getMD5(pacchetto), InSync("aggiornamento", id.ToString()));
+            }
+            finally
+            {
+                Query("infoasilo_update", "DELETE FROM install WHERE aggiornamentoID=" + id);
+                Query("infoasilo_update", "DELETE FROM aggiornamenti WHERE id=" + id);
+            }
+        }
+
+        [Fact]
+        public void Buffer_sync_copies_the_main_database_into_the_buffer()
+        {
+            Query(Schema, "INSERT INTO sedi (sedeID, nome, nomeBreve) VALUES (2, 'Sede di prova', 'Prova')");
+            Assert.Equal("0", Query(Schema + "_tampone", "SELECT COUNT(*) FROM sedi WHERE nome='Sede di prova'").ToString());
+            InSync("tampone");
+            Assert.Equal("1", Query(Schema + "_tampone", "SELECT COUNT(*) FROM sedi WHERE nome='Sede di prova'").ToString());
+        }
+
+        [Fact]
+        public void Listener_answers_a_CONNETTI_request_of_RFIDConnection()
+        {
+            Assert.Equal("OK", InSync("rfid"));
+        }
+
+        static object Query(string schema, string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + schema))
+            {
+                conn.Open();
+                return new MySqlCommand(sql, conn).ExecuteScalar();
+            }
+        }
+
+        /// <summary>Runs Esegui(azione) in a domain whose entry assembly is "InfoAsilo Sync".</summary>
+        string InSync(params string[] args)
+        {
+            string dir = Path.Combine(Suite.TempDir(), "InfoAsilo Sync");
+            Directory.CreateDirectory(dir);
+            Version version = AssemblyName.GetAssemblyName(Path.Combine(Suite.Bin, "InfoAsilo Sync.exe")).Version;
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = version }, AssemblyBuilderAccess.Save, dir);
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoAsilo Sync" }));
+            TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(SyncTests).GetMethod(nameof(Entry)));
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("entry.exe");
+            AppDomain domain = AppDomain.CreateDomain("InfoAsilo Sync", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), args);
+                string esito = (string)domain.GetData("esito");
+                Assert.False(esito.StartsWith("ERRORE"), esito);
+                return esito;
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        public static int Entry(string[] args)
+        {
+            string esito;
+            try { esito = Esegui(args); }
+            catch (Exception ex) { esito = "ERRORE " + ex; }
+            AppDomain.CurrentDomain.SetData("esito", esito);
+            return 0;
+        }
+
+        // Inside the Sync domain: options, database rows, then the job through 010's own class.
+        static string Esegui(string[] args)
+        {
+            string dir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+            foreach (var o in new[] { "host=127.0.0.1", "user=infoasilo", "pass=infoasilo", "schema=" + Schema, "sistemaTamponeAbilitato=1",
+                "hostTampone=127.0.0.1", "userTampone=infoasilo", "passTampone=infoasilo", "schemaTampone=" + Schema + "_tampone" })
+                OpzioniUtils.setValue("database", o.Split('=')[0], o.Split('=')[1]);
+            string admin = Path.Combine(Path.GetDirectoryName(dir), "InfoNido Admin");
+            Directory.CreateDirectory(admin);
+            File.Copy(Path.Combine(dir, "opt.dll"), Path.Combine(admin, "opt.dll"));
+
+            Assembly sync = Assembly.LoadFrom(Path.Combine(Suite.Bin, "InfoAsilo Sync.exe"));
+            Func<string, object> job = name => Activator.CreateInstance(sync.GetType("InfoAsilo_Sync." + name), true);
+            Action<object, string, object[]> call = (o, m, a) => o.GetType().GetMethod(m).Invoke(o, a);
+            var db = new InfoNidoDB();
+            if (!db.Connect("127.0.0.1", "infoasilo", "infoasilo", Schema))
+                return "ERRORE connessione " + db.LastConnectResultStatus;
+            try
+            {
+                switch (args[0])
+                {
+                    case "convalida":
+                        CodLicenzeUtils.setDatabaseProgrSerial(db, Licenza, "M", "A", "");
+                        string prima = CodLicenzeUtils.getDatabaseSerialInfo(db, Licenza, "stato", "blocco");
+                        call(job("ConvalidaLicenze"), "DoRoutine", null);
+                        return prima + " -> " + CodLicenzeUtils.getDatabaseSerialInfo(db, Licenza, "stato", "blocco");
+                    case "schede":
+                        CodLicenzeUtils.setDatabaseWebSerial(db, LicenzaWeb, "", "", "0", "1", "asilo.example", "", "Asilo");
+                        call(job("SchedeBimbiSync"), "DoRoutine", null);
+                        return BambiniUtils.parenteleToString(db, true, LicenzaWeb);
+                    case "aggiornamento":
+                        CodLicenzeUtils.setDatabaseProgrSerial(db, Licenza, "M", "A", "");
+                        call(job("RichiestaAggiornamenti"), "DoRoutine", null);
+                        object download = job("DownloadAggiornamenti");
+                        call(download, "setDownloadAggControl", new object[] { Activator.CreateInstance(sync.GetType("InfoAsilo_Sync.DownloadAggControl")) });
+                        call(download, "DoRoutine", null);   // prima lettura dell'elenco
+                        call(download, "DoRoutine", null);   // avvia il download
+                        var upd = new InfoNidoDB();
+                        upd.Connect("127.0.0.1", "infoasilo", "infoasilo", "infoasilo_update");
+                        for (int i = 0; i < 300; i++)
+                        {
+                            var cmd = new MySqlCommand("SELECT status, exec FROM install WHERE aggiornamentoID=?id");
+                            cmd.Parameters.AddWithValue("?id", args[1]);
+                            DataTable t = upd.getResult(cmd).dataTable;
+                            if (t.Rows.Count == 1 && t.Rows[0]["status"].ToString() == "OK")
+                            {
+                                upd.Disconnect();
+                                return "OK " + CodLicenzeUtils.getMD5((byte[])t.Rows[0]["exec"]);
+                            }
+                            Thread.Sleep(100);
+                        }
+                        upd.Disconnect();
+                        return "ERRORE download non completato";
+                    case "tampone":
+                        object tampone = job("SistemaTampone");
+                        Type form = sync.GetType("InfoAsilo_Sync.MainForm");
+                        object config = Activator.CreateInstance(form.GetNestedType("DatabaseConfig"));
+                        foreach (var o in new[] { "host", "schema", "user", "pass" })
+                        {
+                            form.GetNestedType("DatabaseConfig").GetField(o).SetValue(config, o == "host" ? "127.0.0.1" : o == "schema" ? Schema : "infoasilo");
+                            form.GetNestedType("DatabaseConfig").GetField(o + "Tampone").SetValue(config, o == "host" ? "127.0.0.1" : o == "schema" ? Schema + "_tampone" : "infoasilo");
+                        }
+                        form.GetNestedType("DatabaseConfig").GetField("sediTampone").SetValue(config, new objSedeItem(new[] { "1", "2" }, new[] { "", "" }, new[] { "", "" }));
+                        call(tampone, "SetDatabaseConfig", new[] { config });
+                        call(tampone, "SetTimbratureConfig", new[] { Activator.CreateInstance(form.GetNestedType("TimbratureConfig")) });
+                        call(tampone, "DoRoutine", null);
+                        return "";
+                    case "rfid":
+                        object main = Activator.CreateInstance(sync.GetType("InfoAsilo_Sync.MainForm"));
+                        call(main, "programInit", null);
+                        try
+                        {
+                            // Come RFIDConnection.richiestaRemota: invio, chiusura in scrittura, lettura fino alla chiusura
+                            using (var client = new TcpClient("127.0.0.1", 41115))
+                            {
+                                byte[] req = Encoding.ASCII.GetBytes("CONNETTI:COM9");
+                                client.GetStream().Write(req, 0, req.Length);
+                                client.Client.Shutdown(SocketShutdown.Send);
+                                return new StreamReader(client.GetStream(), Encoding.ASCII).ReadToEnd();
+                            }
+                        }
+                        finally { ((IDisposable)main).Dispose(); }
+                }
+                return "ERRORE azione " + args[0];
+            }
+            finally { db.Disconnect(); }
+        }
+    }
+}
