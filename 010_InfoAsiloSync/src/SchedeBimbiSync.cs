@@ -187,9 +187,9 @@ namespace InfoAsilo_Sync
 						}
 						
 						// With nothing to upload, the licence is skipped without taking ownership.
+						// The connection stays open for the next licences; it is closed after the loop.
 						if (error1 && error2)
 						{
-							db.Disconnect();
 							continue;
 						}
 
