@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.Net;
 using InfoNido;
-using IAWebServer;
+using static InfoAsilo.IAWebServer;
 
 namespace InfoAsilo
 {
@@ -160,7 +160,7 @@ namespace InfoAsilo
         {
             if (!DatabaseConnection()) return;
 
-            DataTable bannerTable = PreferenzeUtils.getBanner(TipoBanner.RIGA, database);
+            DataTable bannerTable = PreferenzeUtils.getBanner(TipoBanner.CallaRio, database);
             DataTable bannerEsito = PreferenzeUtils.bannerAttivi(bannerTable, database);
 
             // drop useless content (save space)

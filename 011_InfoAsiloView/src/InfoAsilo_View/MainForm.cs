@@ -140,7 +140,7 @@ namespace InfoAsilo_View {
                 }
 
                 /* Gestione del caso in cui non sia stato possibile connettersi al database utilizzando il file opzioni.ias */
-                if (!database_connect_ok && (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_ERR || database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_PMIT)) {
+                if (!database_connect_ok && (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR)) {
                     /* Opzioni viewer, consentire connessione database fissa */
                     Opzioni hOpzioniForm = new Opzioni();
                     OpzioniResult hOpzioniResult = hOpzioniForm.Result;
@@ -183,7 +183,7 @@ namespace InfoAsilo_View {
             hPresForm.ShowDialog();
 
             /* Verifica dello stato della connessione al database */
-            if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_ERR || database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_PMIT) {
+            if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR) {
                 MessageBox.Show(InfoAsilo_View.Properties.Resources.databaseConnectionError, SoftwareUtils.getNameVersion(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                 /* Opzioni viewer, connessione database fissa */
@@ -431,7 +431,7 @@ namespace InfoAsilo_View {
             bool hAggForzato = false;
 
             System.Version hVerProgr = new System.Version(SoftwareUtils.getVersionNumber());
-            if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_DENY) { // Versione del programma troppo datata
+            if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN) { // Versione del programma troppo datata
                 hAggForzato = true;
                 LogUtils.WriteLocal("START ROUTINE: Rilevata versione del programma troppo datata. Procedura di aggiornamento forzato attivata.");
             }
@@ -571,7 +571,7 @@ namespace InfoAsilo_View {
                 InfoNidoDB database_update;
                 database_update = new InfoNidoDB();
                 if (!database_update.Connect(hDbHost, hDbUser, hDbPass, "infoasilo_update")) {
-                    if (database_update.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_ERR || database_update.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_PMIT) {
+                    if (database_update.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.GENERAL_ERROR) {
                         LogUtils.WriteLocal(@"START ROUTINE: Errore durante la connessione al database degli aggiornamenti per prelevare la tabella aggiornamenti aggiornata. Procedura di aggiornamento interrotta.");
                         MessageBox.Show(InfoAsilo_View.Properties.Resources.aggiornamentiGeneralError, SoftwareUtils.getNameVersion(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Program.exitRun = true;
@@ -727,7 +727,7 @@ namespace InfoAsilo_View {
                 Close();
                 return;
             }
-            else if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_PROG) {
+            else if (database.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX) {
                 /* Il database è di per se accettabile, però il programma non è compatibile */
                 LogUtils.WriteLocal(@"START ROUTINE: Versione programma troppo recente per il sistema. Procedura di avvio del programma interrotta.Versione del programma in uso: " + hVerProgr.ToString());
                 MessageBox.Show(InfoAsilo_View.Properties.Resources.aggiornamentiVerProgrTroppoRecenteError + "\n\nVersione del programma in uso: " + hVerProgr.ToString(), SoftwareUtils.getNameVersion(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -792,7 +792,7 @@ namespace InfoAsilo_View {
             // Tipo lettore RFID
             string hTmp24 = OpzioniUtils.getValue("RFID", "keyboard_vcom");
             hErr = hTmp24 == null;
-            IAViewEngine.opzioni.tipoRFID = hTmp24 != null && hTmp24.CompareTo("1") == 0 ? tipoLettoreRFID.SICIT : tipoLettoreRFID.BLUETOOTH;
+            IAViewEngine.opzioni.tipoRFID = hTmp24 != null && hTmp24.CompareTo("1") == 0 ? tipoLettoreRFID.COM_Virtuale : tipoLettoreRFID.Emul_Tastiera;
             // Parametri comunicazione RFID
             RFIDConn.caricaParametri();
             // Registrazione veloce utilizzando i Tag RFID | NB: Se abilitata sostituisce del tutto la modalità di lettura RFID tradizionale
@@ -847,7 +847,7 @@ namespace InfoAsilo_View {
         /// Connessione/Disconnessione RFID
         /// </summary>
         private void connettiRFID() {
-            if (RFIDConn.verificaTipoLettore() == tipoLettoreRFID.BLUETOOTH) {
+            if (RFIDConn.verificaTipoLettore() == tipoLettoreRFID.Emul_Tastiera) {
                 if (RFIDConn.verificaConnessione()) {
                     RFIDConn.disconnetti(true);
                 }
@@ -857,7 +857,7 @@ namespace InfoAsilo_View {
                     RFIDConn.connetti();
                 }
             }
-            wBrowser.Document.InvokeScript("RFIDConnStatus", new object[] { RFIDConn.verificaTipoLettore() == tipoLettoreRFID.BLUETOOTH ? "1" : (RFIDConn.verificaConnessione() ? "1" : "0") });
+            wBrowser.Document.InvokeScript("RFIDConnStatus", new object[] { RFIDConn.verificaTipoLettore() == tipoLettoreRFID.Emul_Tastiera ? "1" : (RFIDConn.verificaConnessione() ? "1" : "0") });
         }
 
         /// <summary>
@@ -1071,7 +1071,7 @@ namespace InfoAsilo_View {
                 hAttesa.Refresh();
 
                 MySqlCommand hQuery = new MySqlCommand("SELECT rtf, attributi FROM stampe WHERE categoria=?categoria AND tipo=?tipo AND nome=?nome AND asilo=?asilo");
-                hQuery.Parameters.AddWithValue("?categoria", Stamp.SCHEDA_DIARIO.ToString());
+                hQuery.Parameters.AddWithValue("?categoria", Stamp.SchedaDiario.ToString());
                 hQuery.Parameters.AddWithValue("?tipo", "Stampa singola");
                 hQuery.Parameters.AddWithValue("?nome", "Scheda giornaliera");
                 hQuery.Parameters.AddWithValue("?asilo", "Nido");
@@ -1083,7 +1083,7 @@ namespace InfoAsilo_View {
 
                 string hRTF = hRes.dataTable.Rows[0]["rtf"].ToString();
                 string hAttributi = hRes.dataTable.Rows[0]["attributi"].ToString();
-                ParserRtf hPR = new ParserRtf(Stamp.SCHEDA_DIARIO, hRTF, hAttributi, this.database);
+                ParserRtf hPR = new ParserRtf(Stamp.SchedaDiario, hRTF, hAttributi, this.database);
                 if (hPR.parserCreated) {
                     try {
                         string hPDFPathComplete = hPR.getPdf((object)(new SchedaDiarioParam(((string[])sender)[0], DateTime.Parse(((string[])sender)[2]), null)));
@@ -1158,7 +1158,7 @@ namespace InfoAsilo_View {
 
             InfoNidoDB hInfoNidoDB = new InfoNidoDB();
             if (!hInfoNidoDB.Connect(IAViewEngine.opzioni.dbHost, IAViewEngine.opzioni.dbUser, IAViewEngine.opzioni.dbPass, IAViewEngine.opzioni.dbSchema)) {
-                this.showSpeech("Ci scusiamo ma il servizio al momento non è disponibile." + (hInfoNidoDB.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_DENY || hInfoNidoDB.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.CON_PROG ? " Il programma deve essere riavviato." : "") , null, "warning", 4);
+                this.showSpeech("Ci scusiamo ma il servizio al momento non è disponibile." + (hInfoNidoDB.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMIN || hInfoNidoDB.LastConnectResultStatus == InfoNidoDB.ConnectResultStatus.VERSIONMAX ? " Il programma deve essere riavviato." : "") , null, "warning", 4);
                 if (IAViewEngine.opzioni.speechActive) {
                     speech.WaitUntilDone(30000); /* Massimo 30 secondi di attesa */
                 }
