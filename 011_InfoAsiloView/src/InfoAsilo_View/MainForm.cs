@@ -857,7 +857,7 @@ namespace InfoAsilo_View {
                     RFIDConn.connetti();
                 }
             }
-            wBrowser.Document.InvokeScript("RFIDConnStatus", new object[] { RFIDConn.verificaTipoLettore() == tipoLettoreRFID.Emul_Tastiera ? "1" : (RFIDConn.verificaConnessione() ? "1" : "0") });
+            wBrowser.Document?.InvokeScript("RFIDConnStatus", new object[] { RFIDConn.verificaTipoLettore() == tipoLettoreRFID.Emul_Tastiera ? "1" : (RFIDConn.verificaConnessione() ? "1" : "0") });
         }
 
         /// <summary>
@@ -990,7 +990,7 @@ namespace InfoAsilo_View {
             }
 
             this.wBrowser.Navigate(@"http://127.0.0.1:" + webServerPort + @"/index.html");
-            this.wBrowser.Document.Focus();
+            this.wBrowser.Document?.Focus();
             this.browserFocusCheckStartPageTimer.Enabled = true;
         }
 
@@ -1042,7 +1042,7 @@ namespace InfoAsilo_View {
                 RFIDConn.connetti();
                 this.rfidConnTimer.Enabled = true;
                 this.browserFocusCheckStartPageTimer.Enabled = true;
-                this.wBrowser.Document.Focus();
+                this.wBrowser.Document?.Focus();
             });
         }
 
@@ -1060,7 +1060,7 @@ namespace InfoAsilo_View {
 
         private void webServer_loginPageShown(Object sender, EventArgs e) {
             this.Invoke((MethodInvoker)delegate {
-                this.wBrowser.Document.Focus();
+                this.wBrowser.Document?.Focus();
             });
         }
 
@@ -1099,7 +1099,7 @@ namespace InfoAsilo_View {
                 }
 
                 hAttesa.Close();
-                this.wBrowser.Document.Focus();
+                this.wBrowser.Document?.Focus();
             });
         }
 
@@ -1667,14 +1667,14 @@ namespace InfoAsilo_View {
         /// </summary>
         private void browserFocusCheckStartPageTimer_Tick(object sender, EventArgs e) {
             if (!Program.exitRun) {
-                this.wBrowser.Document.Focus();
+                this.wBrowser.Document?.Focus();
             }
 
             if (this.checkStartPageError) {
                 this.wBrowser.Navigate(@"http://127.0.0.1:" + webServerPort + @"/index.html");
                 this.checkStartPageError = false;
             }
-            else if (this.wBrowser.Url.ToString().Contains("/start.html")) {
+            else if (this.wBrowser.Url != null && this.wBrowser.Url.ToString().Contains("/start.html")) {
                 this.checkStartPageError = true;
             }
         }

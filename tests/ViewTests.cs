@@ -1,0 +1,247 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Text;
+using InfoAsilo;
+using InfoNido;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// The kiosk's web server (011: IAWebServer serving bin/web, IAViewEngine on /virtual-view/)
+    /// answering HTTP requests on the schema infoasilo_viewtest loaded by .ci/db-load, with a
+    /// parent (two children in a section today, a third without a contract) and a staff member.
+    /// Each body runs in an AppDomain whose entry assembly carries the program's title and version,
+    /// as in the program; the port is INFOASILO_VIEW_PORT or the program's 41111.
+    /// </summary>
+    public class ViewTests
+    {
+        const string Schema = "infoasilo_viewtest";
+        static bool loaded;
+        static readonly int Port = int.TryParse(Environment.GetEnvironmentVariable("INFOASILO_VIEW_PORT"), out int p) ? p : 41111;
+
+        static bool Load()
+        {
+            using (var load = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
+                load.WaitForExit();
+            Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine) VALUES (1, 'Nido', 'Pulcini', '2000-01-01', '2099-12-31')");
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (1, 'Rossi', 'Luca'), (2, 'Rossi', 'Anna'), (3, 'Rossi', 'Marco')");
+            Exec("INSERT INTO bimbiSezioni (bimboID, sezioneID, gruppo) VALUES (1, 1, ''), (2, 1, ''), (3, 1, '')");
+            Exec("INSERT INTO contratti (asilo, bimboID, dataInizio, dataFine) VALUES ('Nido', 1, '2000-01-01', '2099-12-31'), ('Nido', 2, '2000-01-01', '2099-12-31'), ('Nido', 3, '2000-01-01', '2001-12-31')");
+            Exec("INSERT INTO adulti (ID, tipo, cognome, nome, username, password) VALUES (1, 'Genitore', 'Rossi', 'Mario', 'mario', 'segreta'), (2, 'Dipendente', 'Bianchi', 'Sara', 'sara', 'pw2')");
+            Exec("INSERT INTO parentele (adultoID, bimboID, tipo, friendly, autorizzato) VALUES (1, 1, 'Padre', 'papà', '1'), (1, 2, 'Padre', 'papà', '1'), (1, 3, 'Padre', 'papà', '1')");
+            Exec("INSERT INTO rfid (codice, adultoID) VALUES ('TAG-SARA', 2)");
+            return true;
+        }
+
+        static object Exec(string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                return new MySqlCommand(sql, conn).ExecuteScalar();
+            }
+        }
+
+        // ---------------------------------------------------------------- route groups
+
+        [Fact]
+        public void Banner_and_clock_come_from_the_database() { RunAsView(nameof(BannerClock)); }
+
+        public static void BannerClock()
+        {
+            string banner = Get("/virtual-view/loadBanner.xml").Body;
+            Assert.Contains("<riga1>InfoAsilo</riga1><riga2>il software per le scuole dell'infanzia</riga2>", banner);
+            var clock = Get("/virtual-view/refreshClock.xml");
+            Assert.StartsWith("HTTP/1.1 200", clock.Status);
+            Assert.Contains("Content-Type: text/xml", clock.Headers);
+            Assert.Contains("<h>" + Convert.ToDateTime(Exec("SELECT NOW()")).ToString("HH") + "</h>", clock.Body);
+        }
+
+        [Fact]
+        public void Staff_logs_in_and_checks_in() { RunAsView(nameof(Personale)); }
+
+        public static void Personale()
+        {
+            string login = Get("/virtual-view/loginAndRegAdulti.xml?method=code&code1=sara&code2=pw2").Body;
+            Assert.Contains("<tipo>personale</tipo>", login);
+            Assert.Contains("<presente>0</presente>", login);
+            Assert.Contains("<esito>1</esito>", login);
+            Assert.Equal(CodLicenzeUtils.getMD5("pw2", Encoding.ASCII), Tag(login, "password"));
+
+            string reg = Get("/virtual-view/loginAndRegAdulti.xml?method=regPersonale&code1=2&code2=" + Tag(login, "password") + "&code3=" + Tag(login, "token")).Body;
+            Assert.Matches("<regDipendente>\\d\\d:\\d\\d</regDipendente>", reg);
+            Assert.Equal(1L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM presenzeDipendenti WHERE adultoID=2 AND outData IS NULL AND DATE(inData)=CURRENT_DATE")));
+
+            // The tag of the card finds the same person.
+            Assert.Contains("<nomeCognome>Sara Bianchi</nomeCognome><saluto>", Get("/virtual-view/loginAndRegAdulti.xml?method=rfid&code1=TAG-SARA").Body);
+        }
+
+        [Fact]
+        public void A_parent_registers_a_child_in() { RunAsView(nameof(RegistraBimbo)); }
+
+        public static void RegistraBimbo()
+        {
+            string login = Get("/virtual-view/loginAndRegAdulti.xml?method=code&code1=mario&code2=segreta").Body;
+            string query = "/virtual-view/regBimbi.xml?adultoId=1&token=" + Tag(login, "token") + "&bimboId=1&password=";
+
+            // A wrong password hash is refused and writes nothing.
+            Assert.Contains("<esito>0</esito>", Get(query + "x").Body);
+            Assert.Equal(0L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM presenzeBimbi WHERE bimboID=1")));
+
+            string reg = Get(query + Tag(login, "password")).Body;
+            Assert.Contains("<presente>0</presente>", reg);
+            Assert.Contains("<esito>1</esito>", reg);
+            Assert.Contains("<nome>Rossi Luca</nome>", reg);
+            Assert.Equal(1L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM presenzeBimbi WHERE bimboID=1 AND inAdultoID=1 AND sezioneID=1 AND outData IS NULL AND DATE(inData)=CURRENT_DATE")));
+        }
+
+        [Fact]
+        public void The_child_sheet_tells_the_day() { RunAsView(nameof(SchedaBimbo)); }
+
+        public static void SchedaBimbo()
+        {
+            Exec("DELETE FROM presenzeBimbi WHERE bimboID=2; INSERT INTO presenzeBimbi (bimboID, inAdultoID, inData, sezioneID, gruppo) VALUES (2, 1, CONCAT(CURRENT_DATE, ' 08:15:00'), 1, '')");
+            DateTime oggi = Convert.ToDateTime(Exec("SELECT CURRENT_DATE"));
+            string scheda = Get("/virtual-view/schedaBimbo.xml?bimboId=2&adultoId=1&date=" + oggi.ToString("dd-MM-yyyy")).Body;
+            Assert.Contains("<day>" + oggi.Day + "</day><month>" + oggi.Month + "</month><year>" + oggi.Year + "</year>", scheda);
+            Assert.Contains("Ciao papà", scheda);
+            Assert.Contains("%%%ds08:15%%%dt", scheda);
+            Assert.Contains("<esito>1</esito>", scheda);
+
+            // The day before has no presence.
+            Assert.DoesNotContain("08:15", Get("/virtual-view/schedaBimbo.xml?bimboId=2&adultoId=1&date=" + oggi.AddDays(-1).ToString("dd-MM-yyyy")).Body);
+        }
+
+        [Fact]
+        public void The_children_list_holds_the_children_with_a_contract_today() { RunAsView(nameof(ElencoBimbi)); }
+
+        public static void ElencoBimbi()
+        {
+            string elenco = Get("/virtual-view/elencoBimbi.xml?id=1").Body;
+            Assert.Contains("<bimbo><id>1</id><nome>Luca Rossi</nome><presente>", elenco);
+            Assert.Contains("<bimbo><id>2</id><nome>Anna Rossi</nome><presente>", elenco);
+            Assert.DoesNotContain("Marco", elenco);
+            Assert.EndsWith("<response></response>", Get("/virtual-view/elencoBimbi.xml?id=2").Body);
+        }
+
+        // ---------------------------------------------------------------- error paths
+
+        [Fact]
+        public void Unknown_pages_wrong_logins_and_methods_are_refused() { RunAsView(nameof(Errori)); }
+
+        public static void Errori()
+        {
+            var index = Get("/");
+            Assert.StartsWith("HTTP/1.1 200", index.Status);
+            Assert.Contains("view.js", index.Body);
+
+            var page = Get("/manca.html");
+            Assert.StartsWith("HTTP/1.1 404", page.Status);
+            Assert.Contains("Pagina non trovata", page.Body);
+
+            var route = Get("/virtual-view/manca.xml");
+            Assert.StartsWith("HTTP/1.1 404", route.Status);
+            Assert.Equal("", route.Body);
+
+            string login = Get("/virtual-view/loginAndRegAdulti.xml?method=code&code1=mario&code2=sbagliata").Body;
+            Assert.Contains("<esito>0</esito>", login);
+            Assert.DoesNotContain("<id>", login);
+
+            var patch = Request("PATCH /index.html HTTP/1.1\r\nHost: localhost\r\n\r\n");
+            Assert.StartsWith("HTTP/1.1 405", patch.Status);
+            Assert.Contains("Allow: GET, POST, PUT, DELETE, OPTIONS", patch.Headers);
+
+            // A database the routes cannot reach gives the internal error.
+            IAViewEngine.opzioni.dbSchema = Schema + "_manca";
+            var clock = Get("/virtual-view/refreshClock.xml");
+            Assert.StartsWith("HTTP/1.1 500", clock.Status);
+            Assert.Equal("", clock.Body);
+        }
+
+        // ---------------------------------------------------------------- plumbing
+
+        class Response { public string Status, Headers, Body; }
+
+        static Response Get(string path) { return Request("GET " + path + " HTTP/1.1\r\nHost: localhost\r\n\r\n"); }
+
+        static Response Request(string request)
+        {
+            using (var client = new TcpClient("127.0.0.1", Port))
+            {
+                NetworkStream stream = client.GetStream();
+                byte[] req = Encoding.ASCII.GetBytes(request);
+                stream.Write(req, 0, req.Length);
+                var buffer = new MemoryStream();
+                stream.CopyTo(buffer);          // Connection: close
+                string text = Encoding.UTF8.GetString(buffer.ToArray());
+                int head = text.IndexOf("\r\n\r\n");
+                int line = text.IndexOf("\r\n");
+                return new Response { Status = text.Substring(0, line), Headers = text.Substring(line + 2, head - line), Body = text.Substring(head + 4).TrimStart('\uFEFF') };
+            }
+        }
+
+        static string Tag(string xml, string tag)
+        {
+            int start = xml.IndexOf("<" + tag + ">") + tag.Length + 2;
+            return xml.Substring(start, xml.IndexOf("</" + tag + ">") - start);
+        }
+
+        /// <summary>
+        /// Runs a body in an AppDomain whose entry assembly is titled "InfoNido View" with the
+        /// program's product and version (InfoNidoDB.Connect checks them), with the server started
+        /// on the program's web folder and the test database in the options.
+        /// </summary>
+        static void RunAsView(string body)
+        {
+            loaded = loaded || Load();
+            Version version = AssemblyName.GetAssemblyName(Path.Combine(Suite.Bin, "InfoNido View.exe")).Version;
+            string dir = Suite.TempDir();
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = version }, AssemblyBuilderAccess.Save, dir);
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoNido View" }));
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyProductAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "NV1" }));
+            TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(ViewTests).GetMethod(nameof(Enter)));
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("entry.exe");
+            AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { body });
+                Assert.Equal("OK", domain.GetData("esito"));
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        public static int Enter(string[] args)
+        {
+            IAViewEngine.opzioni.dbHost = "127.0.0.1";
+            IAViewEngine.opzioni.dbUser = "infoasilo";
+            IAViewEngine.opzioni.dbPass = "infoasilo";
+            IAViewEngine.opzioni.dbSchema = Schema;
+            var server = new IAWebServer();
+            string esito = "OK";
+            try
+            {
+                Assert.True(server.Init(Port, Path.Combine(Suite.Bin, "web")) && server.Start());
+                typeof(ViewTests).GetMethod(args[0]).Invoke(null, null);
+            }
+            catch (TargetInvocationException e) { esito = e.InnerException.ToString(); }
+            catch (Exception e) { esito = e.ToString(); }
+            finally { server.Stop(); }
+            AppDomain.CurrentDomain.SetData("esito", esito);
+            return 0;
+        }
+    }
+}
