@@ -43,6 +43,17 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void Stampe_opens_each_print_in_a_tab_of_the_viewer()
+        {
+            string reg = Suite.TempDir();
+            Directory.CreateDirectory(Path.Combine(reg, "LocalMachine", "software", "adobe", "acrobat reader"));
+            string pdf = Path.Combine(Suite.TempDir(), "elenco.pdf");
+            File.WriteAllText(pdf, "%PDF-1.4\n");
+            string exe = Path.Combine(Suite.Root, "tests", "CompChild", "bin", "Debug", "CompChild.exe");
+            Assert.Equal(0, Suite.Run(exe, "stampe \"" + pdf + "\"", Path.GetDirectoryName(exe), reg));
+        }
+
+        [Fact]
         public void Site_and_company_pickers_fill_from_the_database_and_report_the_choice()
         {
             Scenario("selezione");

@@ -11,7 +11,8 @@ using MySql.Data.MySqlClient;
 
 // Child program of ComponentsTests, titled as the admin program so that the library reads the
 // options file and checks the database as it does there. "CompChild SCENARIO SCHEMA" runs one
-// scenario of 004's components on the schema and exits 0, or prints what failed and exits 1.
+// scenario of 004's components on the schema (for "stampe", on a PDF file) and exits 0, or
+// prints what failed and exits 1.
 static class Program
 {
     static int Main(string[] args)
@@ -23,6 +24,7 @@ static class Program
             {
                 case "autoconfig": return AutoConfig(schema);
                 case "sceltasede": return SceltaSede(schema);
+                case "stampe": return StampeScen(args[1]);
                 default:
                     InfoNidoDB db = new InfoNidoDB();
                     if (!db.Connect("localhost", "infoasilo", "infoasilo", schema))
@@ -74,6 +76,22 @@ static class Program
         if (OpzioniUtils.getValue("database", "schema") != schema || OpzioniUtils.getValue("database", "host") != "localhost")
             return Fail("opzioni: " + OpzioniUtils.getValue("database", "host") + "/" + OpzioniUtils.getValue("database", "schema"));
         return OpzioniUtils.getValue("database", "selectList").Contains("Sede di prova") ? 0 : Fail("elenco sedi perso");
+    }
+
+    // A print shown in Stampe: with a PDF viewer present (the Reader key in the registry) the
+    // file gets its tab, and a second print of the same title a numbered one.
+    static int StampeScen(string pdf)
+    {
+        Stampe stampe = new Stampe();
+        stampe.openFile(pdf, "Elenco bambini");
+        stampe.openFile(pdf, "Elenco bambini");
+        stampe.Show();
+        Application.DoEvents();
+        TabControl tab = (TabControl)stampe.Controls.Find("stampeTab", true)[0];
+        if (tab.TabPages.Count != 2 || tab.TabPages[1].Text != "Elenco bambini_1")
+            return Fail("schede: " + tab.TabPages.Count);
+        AxAcroPDFLib.AxAcroPDF viewer = (AxAcroPDFLib.AxAcroPDF)tab.TabPages[0].Controls[0];
+        return viewer.FileName == pdf ? 0 : Fail("file: " + viewer.FileName);
     }
 
     // Site and company pickers: filled from the sites/companies in use; the choice is the
