@@ -341,7 +341,7 @@ namespace InfoMaterna_Edu
                     noteDGView.Rows.RemoveAt(noteDGView.SelectedRows[i].Index);
                 }
             }
-            if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.Success)
+            if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.OK)
             {
                 MessageBox.Show(ResourceNote.saveResultError, "Note", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -443,7 +443,7 @@ namespace InfoMaterna_Edu
                 // period. updateNoteList then reloads from the database, and the row drops out of
                 // view if it is older than the window.
                 listaResult.dataTable.Rows.Add(newRow);
-                if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.Success)
+                if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.OK)
                     MessageBox.Show(ResourceNote.saveResultError, "Note", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {
@@ -480,7 +480,7 @@ namespace InfoMaterna_Edu
                 noteResult = database.getResult(listaCommand);
                 noteResult.dataTable.Rows[0]["testo"] = editTBox.Text;
                 noteResult.dataTable.Rows[0]["dataOra"] = data;
-                if (database.saveResult(noteResult) != InfoNidoDB.SaveResultStatus.Success)
+                if (database.saveResult(noteResult) != InfoNidoDB.SaveResultStatus.OK)
                     MessageBox.Show(ResourceNote.saveResultError, "Note", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {
@@ -525,7 +525,7 @@ namespace InfoMaterna_Edu
                 ist[i] = DateTime.Parse(noteDGView.SelectedRows[i].Cells["dataOra"].Value.ToString());
             }
             MySqlCommand stampaCommand = new MySqlCommand("SELECT rtf, attributi FROM stampe WHERE categoria=?categoria AND tipo=?tipo AND nome=?nome AND asilo=?asilo");
-            stampaCommand.Parameters.AddWithValue("?categoria", Stamp.DiarioSalute.ToString());
+            stampaCommand.Parameters.AddWithValue("?categoria", Stamp.SchedaDiario.ToString());
             stampaCommand.Parameters.AddWithValue("?tipo", "Stampa singola");
             stampaCommand.Parameters.AddWithValue("?nome", "Diario");
             stampaCommand.Parameters.AddWithValue("?asilo", MainForm.asiloString);
@@ -539,7 +539,7 @@ namespace InfoMaterna_Edu
             String attributi = stampaResult.dataTable.Rows[0]["attributi"].ToString();
             ParserRtf parser;
             String nomebimbo = getNomeBimbo(bimboID);
-            parser = new ParserRtf(Stamp.DiarioSalute, rtf, attributi, database);
+            parser = new ParserRtf(Stamp.SchedaDiario, rtf, attributi, database);
             if (parser.parserCreated)
             {
                 String pdfFile = (String)parser.getPdf(new SchedaDiarioParam(bimboID, DateTime.MinValue, ist));
