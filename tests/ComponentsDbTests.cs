@@ -11,7 +11,9 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class ComponentsDbTests
     {
-        const string Schema = "infoasilo_comptest";
+        // One schema per checkout, so that test runs of several checkouts on one server do not
+        // reload each other's data.
+        static readonly string Schema = "infoasilo_comp_" + new string(Array.FindAll(Path.GetFileName(Suite.Root).ToLowerInvariant().ToCharArray(), char.IsLetterOrDigit));
 
         static readonly Lazy<int> caricamento = new Lazy<int>(() =>
         {
@@ -23,11 +25,32 @@ namespace InfoAsilo.Tests
             }
         });
 
+        static readonly string Child = Path.Combine(Suite.Root, "tests", "CompChild", "bin", "Debug", "CompChild.exe");
+
+        /// <summary>Runs the child under Mono; a failure shows what the child printed.</summary>
+        static void Run(string arguments, string registry = null)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Child + "\" " + arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(Child),
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (registry != null)
+                psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, arguments + ": " + output);
+            }
+        }
+
         static void Scenario(string nome)
         {
             Assert.Equal(0, caricamento.Value);
-            string exe = Path.Combine(Suite.Root, "tests", "CompChild", "bin", "Debug", "CompChild.exe");
-            Assert.Equal(0, Suite.Run(exe, nome + " " + Schema, Path.GetDirectoryName(exe)));
+            Run(nome + " " + Schema);
         }
 
         [Fact]
@@ -49,8 +72,7 @@ namespace InfoAsilo.Tests
             Directory.CreateDirectory(Path.Combine(reg, "LocalMachine", "software", "adobe", "acrobat reader"));
             string pdf = Path.Combine(Suite.TempDir(), "elenco.pdf");
             File.WriteAllText(pdf, "%PDF-1.4\n");
-            string exe = Path.Combine(Suite.Root, "tests", "CompChild", "bin", "Debug", "CompChild.exe");
-            Assert.Equal(0, Suite.Run(exe, "stampe \"" + pdf + "\"", Path.GetDirectoryName(exe), reg));
+            Run("stampe \"" + pdf + "\"", reg);
         }
 
         [Fact]
