@@ -107,7 +107,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void Site_filter_keeps_the_selected_site_and_records_without_one()
+        public void Site_filter_passes_the_selected_sites_and_records_without_a_site()
         {
             Sql("CREATE DATABASE IF NOT EXISTS " + Schema + "; USE " + Schema + ";"
                 + "DROP TABLE IF EXISTS bimbi, sediBimbi;"
@@ -115,9 +115,11 @@ namespace InfoAsilo.Tests
                 + "CREATE TABLE sediBimbi (rifID INT, sedeID INT);"
                 + "INSERT INTO bimbi VALUES (1, 'Anna', 'Rossi'), (2, 'Luca', 'Bianchi'), (3, 'Sara', 'Verdi');"
                 + "INSERT INTO sediBimbi VALUES (1, 7), (2, 8);");
-            string found;
-            Assert.Equal(0, Child(ChildFolder(), "sedi 127.0.0.1 infoasilo infoasilo " + Schema + " 7", out found));
+            string dir = ChildFolder(), found;
+            Assert.Equal(0, Child(dir, "sedi 127.0.0.1 infoasilo infoasilo " + Schema + " 7", out found));
             Assert.Equal("1 3 ", found);
+            Assert.Equal(0, Child(dir, "sedi 127.0.0.1 infoasilo infoasilo " + Schema + " -", out found));
+            Assert.Equal("3 ", found);
         }
     }
 }

@@ -121,13 +121,14 @@ namespace InfoNido
         }
 
         /// <summary>
-        /// Nessuna sede dà alias.sedeID=-1; altrimenti "(alias.sedeID='1' OR ... OR alias.sedeID IS NULL)".
+        /// "(alias.sedeID='1' OR ... OR alias.sedeID IS NULL)": i record senza sede passano sempre;
+        /// senza sedi indicate passano solo quelli.
         /// </summary>
         private static string queryCondition(bool andIniziale, bool andFinale, string alias, string[] listaSediID)
         {
             string ris = "";
             if (listaSediID == null || listaSediID.Length == 0)
-                ris = " " + alias + ".sedeID=-1 ";
+                ris = " " + alias + ".sedeID IS NULL ";
             else
             {
                 ris = " (";

@@ -12,7 +12,7 @@ using MySql.Data.MySqlClient;
 // set TABLE KEY VALUE: OpzioniUtils.setValue, exit 0 when saved.
 // get TABLE KEY: prints OpzioniUtils.getValue.
 // connect HOST USER PASS SCHEMA: InfoNidoDB.Connect, prints and exits with LastConnectResultStatus.
-// sedi HOST USER PASS SCHEMA SEDEID: with site SEDEID selected, prints the IDs the children search
+// sedi HOST USER PASS SCHEMA SEDEID: with site SEDEID selected ("-": none), prints the IDs the children search
 // finds (its query shape: site join, then the site filter before the search's own condition).
 static class Program
 {
@@ -35,7 +35,7 @@ static class Program
                 InfoNidoDB database = new InfoNidoDB();
                 if (!database.ConnectIgnoreCloseVersion(a[1], a[2], a[3], a[4]))
                     return 1;
-                SediSelectionBox.itemAttuale = new objSedeItem(a[5], "Sede " + a[5], a[5]);
+                SediSelectionBox.itemAttuale = a[5] == "-" ? null : new objSedeItem(a[5], "Sede " + a[5], a[5]);
                 MySqlCommand cmd = new MySqlCommand("SELECT DISTINCT ID FROM bimbi "
                     + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "ID")
                     + "WHERE " + SediUtils.queryCondition(false, true) + " nome LIKE ?nome ORDER BY ID");
