@@ -11,7 +11,7 @@ namespace InfoAsilo.Tests
             string reg = Suite.TempDir();
             Assert.Equal(0, Suite.Run("SolreLor.exe", "\"InfoAsilo Sync\" /opt/infoasilo", registry: reg));
             string[] values = Directory.GetFiles(reg, "values.xml", SearchOption.AllDirectories);
-            Assert.Contains(values, f => f.ToLowerInvariant().Contains("velrilia") && File.ReadAllText(f).Contains("/opt/infoasilo"));
+            Assert.Contains(values, f => f.ToLowerInvariant().Contains("infoasilo") && File.ReadAllText(f).Contains("/opt/infoasilo"));
         }
 
         [Fact]

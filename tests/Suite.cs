@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
+// The tests share one MariaDB server and the programs' bin/ folder: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace InfoAsilo.Tests
 {
     /// <summary>Where the suite's programs are built, and how a test runs one under Mono.</summary>

@@ -22,19 +22,19 @@ namespace SolreLor
                     // CompareTo is culture-sensitive and case-sensitive, so a key differing only
                     // in case is not matched here and CreateSubKey below then opens that existing
                     // key instead.
-                    if (key.CompareTo("VelriLia") == 0)
+                    if (key.CompareTo("InfoAsilo") == 0)
                     {
                         velrilia_exists = true;
                     }
                 }
                 if (!velrilia_exists)
                 {
-                    machine.CreateSubKey("VelriLia");
+                    machine.CreateSubKey("InfoAsilo");
                 }
                 machine.Close();
                 // Reopened for writing because the earlier handle was closed; SetValue stores the
                 // value as a string.
-                machine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VelriLia", true);
+                machine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\InfoAsilo", true);
                 machine.SetValue(args[0], args[1]);
             }
             catch (Exception)
