@@ -505,11 +505,11 @@ namespace InfoAsiloStamp
             // missing.
             if(docFiscaleRow["tipo"].ToString().CompareTo("F") == 0)
             {
-                immagine = Image.FromFile(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + @"\Stamp\DocFiscaleIcon\Utils\xf.iau");
+                immagine = Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Stamp", "DocFiscaleIcon", "Utils", "xf.iau"));
             }
             else
             {
-                immagine = Image.FromFile(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + @"\Stamp\DocFiscaleIcon\Utils\xr.iau");
+                immagine = Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Stamp", "DocFiscaleIcon", "Utils", "xr.iau"));
             }
 
             string stampImg = "";

@@ -113,10 +113,10 @@ namespace InfoAsiloStamp {
             string modPath = TempFilesUtils.getTempFile("intestazioneModFattura", "jpg");
             Image newImgInt;
             if (docFiscaleRow["tipo"].ToString().CompareTo("F") == 0) {
-                newImgInt = Image.FromFile(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\Stamp\\DocFiscaleIcon\\Utils\\rf-xf.iau");
+                newImgInt = Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Stamp", "DocFiscaleIcon", "Utils", "rf-xf.iau"));
             }
             else {
-                newImgInt = Image.FromFile(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\Stamp\\DocFiscaleIcon\\Utils\\rf-xr.iau");
+                newImgInt = Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Stamp", "DocFiscaleIcon", "Utils", "rf-xr.iau"));
             }
             string newTagImg = "";
             if (newImgInt != null) {
