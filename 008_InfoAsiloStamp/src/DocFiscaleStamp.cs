@@ -57,10 +57,11 @@ namespace InfoAsiloStamp
 
         /// <summary>
         /// Markup of a fiscal-document placeholder. 0001 is the document on the current form
-        /// (v2.0), 0004 the same with the payment notice header, 0002 the blank form printed whole
-        /// (v1.1), 0003 the values only, for a pre-printed form (v1.2); every page of items gets
+        /// (v2.0), 0004 the same with the payment notice header, 0002 the v1.2 form printed whole,
+        /// 0003 its values only, for a pre-printed form; every page of items gets
         /// its own header, client, payment, bank and notes blocks. 0005 is the table of the listed
-        /// documents. param is a boxed DocFiscaleParam; an unknown placeholder or document gives "".
+        /// documents. The v1.1 helpers read the older content layout (retta, pasti, ore, voci
+        /// tables) that getContenutoDataSet no longer builds, so no placeholder uses them. param is a boxed DocFiscaleParam; an unknown placeholder or document gives "".
         /// </summary>
         public static string replaceImage(string imageString, object param, InfoNidoDB database)
         {
@@ -112,9 +113,7 @@ namespace InfoAsiloStamp
             vociDocumetoStruct vociDocumento = DocFiscaliUtils.getVociDocumentoStruct(contenutoDS);
 
             DataTable pagine;
-            if (modello == 2)
-                pagine = getTableVoci_V1_1(docFiscaleRow, contenutoDS);
-            else if (modello == 3)
+            if (modello == 2 || modello == 3)
                 pagine = getTableVoci_V1_2(docFiscaleRow, contenutoDS);
             else
                 pagine = getTableVoci_V2_0(docFiscaleRow, contenutoDS, vociDocumento);
@@ -138,16 +137,10 @@ namespace InfoAsiloStamp
                     bool moduloCompleto = modello == 2;
                     retValue += intestazione(docFiscaleRow, i + 1, pagine.Rows.Count, database);
                     retValue += datiCliente(docFiscaleRow, moduloCompleto, database);
-                    if (moduloCompleto)
-                        retValue += stampTableVoci_V1_1(pagine, i, contenutoDS, true);
-                    else
-                        retValue += stampTableVoci_V1_2(pagine, i, contenutoDS, false);
+                    retValue += stampTableVoci_V1_2(pagine, i, contenutoDS, moduloCompleto);
                     retValue += metodoPagamento(docFiscaleRow, contenutoDS, moduloCompleto);
                     retValue += coordBancarie(contenutoDS, moduloCompleto);
-                    if (moduloCompleto)
-                        retValue += annotazioni_v1_1(contenutoDS, true);
-                    else
-                        retValue += annotazioni_v1_2(docFiscaleRow, contenutoDS, false);
+                    retValue += annotazioni_v1_2(docFiscaleRow, contenutoDS, moduloCompleto);
                 }
             }
             return retValue;
