@@ -24,6 +24,7 @@ namespace InfoAsiloStamp
     public struct FoglioPresDipParam
     {
         public String adultoID;
+        public DataTable dipendenti;
         public DateTime dataInizio;
         public DateTime dataFine;
 
@@ -32,6 +33,17 @@ namespace InfoAsiloStamp
             adultoID = _adultoID;
             dataInizio = _dataInizio;
             dataFine = _dataFine;
+            dipendenti = null;
+        }
+
+        /// <summary>
+        /// The form used by 005 (presenzeDipendentiSearchInsert, stampList): one employee, or the
+        /// table of the employees listed for the summary print.
+        /// </summary>
+        public FoglioPresDipParam(String _adultoID, DataTable _dipendenti, DateTime _dataInizio, DateTime _dataFine)
+            : this(_adultoID, _dataInizio, _dataFine)
+        {
+            dipendenti = _dipendenti;
         }
     }
 

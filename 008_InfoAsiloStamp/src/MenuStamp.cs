@@ -16,6 +16,7 @@ namespace InfoAsiloStamp
     public struct MenuParam
     {
         public DateTime dataMenu;
+        public string menuID;
 
         /// <summary>
         /// dataMenu can be any day: weekly layouts use its week and monthly layouts use its month.
@@ -23,6 +24,16 @@ namespace InfoAsiloStamp
         public MenuParam(DateTime _dataMenu)
         {
             this.dataMenu = _dataMenu;
+            this.menuID = null;
+        }
+
+        /// <summary>
+        /// The form used by 005 Cucina: the menu shown and the day.
+        /// </summary>
+        public MenuParam(string _menuID, DateTime _dataMenu)
+            : this(_dataMenu)
+        {
+            this.menuID = _menuID;
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 
 namespace InfoAsiloStamp
 {
@@ -9,6 +10,8 @@ namespace InfoAsiloStamp
     public struct PresBambiniParam
     {
         public String bimboID;
+        public String servizioID;
+        public DataTable bimbiIDs;
         public DateTime dataInizio;
         public DateTime dataFine;
         /// <summary>
@@ -20,6 +23,19 @@ namespace InfoAsiloStamp
             bimboID = _bimboID;
             dataInizio = _dataInizio;
             dataFine = _dataFine;
+            servizioID = null;
+            bimbiIDs = null;
+        }
+
+        /// <summary>
+        /// The form used by 005 presenzeBambiniSearchInsert: the service shown and, for the summary
+        /// print, the table of the children listed.
+        /// </summary>
+        public PresBambiniParam(String _bimboID, String _servizioID, DataTable _bimbiIDs, DateTime _dataInizio, DateTime _dataFine)
+            : this(_bimboID, _dataInizio, _dataFine)
+        {
+            servizioID = _servizioID;
+            bimbiIDs = _bimbiIDs;
         }
     }
 }
