@@ -148,11 +148,42 @@ namespace InfoAsiloStamp
                             tab += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" + HttpUtility.HtmlEncode(dr["tipo"].ToString()) + "</TESTOCELL></CELLNOBORDER></ROW>";
                         }
                         return tab + "</TABLE>";
+                    case 14: // nucleo familiare
+                        return tabella(BambiniUtils.nucleoFamToDataSet(database, bimbo["ID"].ToString(), bimbo["nucleoFamXML"].ToString()).Tables["elenco"],
+                            new string[] { "Parentela", "Cognome", "Nome", "dataNascita", "cittaNascita", "codFiscale" },
+                            new string[] { "Parentela", "Cognome", "Nome", "Data di nascita", "Città di nascita", "Codice fiscale" });
+                    case 15: // recapiti di riferimento
+                        return tabella(BambiniUtils.recapitiToDataSet(bimbo["recapitiXML"].ToString(), database).Tables["elenco"],
+                            new string[] { "Riferimento", "Recapito" }, new string[] { "Riferimento", "Recapito" });
+                    case 21: // vaccinazioni
+                        return tabella(BambiniUtils.vaccinazioniToDataSet(bimbo["vaccinazioniXML"].ToString()).Tables["elenco"],
+                            new string[] { "Vaccinazione", "Data" }, new string[] { "Vaccinazione", "Data" });
+                    case 22: // intolleranze alimentari
+                        return tabella(BambiniUtils.intolleranzeToDataSet(bimbo["intolleranzeXML"].ToString()).Tables["elenco"],
+                            new string[] { "Alimento", "Note" }, new string[] { "Alimento", "Note" });
                 }
-                // tabelle dei dati in XML (nucleo familiare, recapiti, vaccinazioni, intolleranze)
                 return "";
             }
             return null;
+        }
+
+        /// <summary>
+        /// Tabella con una riga di titoli e una riga per ogni riga di dati, nelle colonne date.
+        /// </summary>
+        private static string tabella(DataTable dati, string[] colonne, string[] titoli)
+        {
+            string tab = "<TABLE columns=\"" + colonne.Length + "\" width=\"100%\" align=\"center\"><ROW>";
+            foreach (string titolo in titoli)
+                tab += "<CELLBOTTOMBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL><BOLD>" + HttpUtility.HtmlEncode(titolo) + "</BOLD></TESTOCELL></CELLBOTTOMBORDER>";
+            tab += "</ROW>";
+            foreach (DataRow dr in dati.Rows)
+            {
+                tab += "<ROW>";
+                foreach (string colonna in colonne)
+                    tab += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" + HttpUtility.HtmlEncode(dr[colonna].ToString()) + "</TESTOCELL></CELLNOBORDER>";
+                tab += "</ROW>";
+            }
+            return tab + "</TABLE>";
         }
 
         /// <summary>
