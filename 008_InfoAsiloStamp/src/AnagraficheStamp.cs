@@ -81,11 +81,12 @@ namespace InfoAsiloStamp
         }
 
         /// <summary>
-        /// Il testo del campo di un adulto se imageString è uno dei suoi segnaposto, altrimenti null.
+        /// Il testo del campo di un adulto se imageString è uno dei suoi segnaposto (codici 1-ultimo;
+        /// il 23, indirizzo postale, c'è solo nella stampa dell'adulto), altrimenti null.
         /// </summary>
-        internal static string campoAdulto(string imageString, string dirByteData, int scostamento, DataRow adulto)
+        internal static string campoAdulto(string imageString, string dirByteData, int scostamento, DataRow adulto, int ultimo = 22)
         {
-            for (int i = 1; i < colonneAdulto.Length; i++)
+            for (int i = 1; i <= ultimo; i++)
             {
                 if (!segnaposto(imageString, dirByteData, i + scostamento))
                     continue;
@@ -124,8 +125,17 @@ namespace InfoAsiloStamp
                         cmd.Parameters.AddWithValue("?ID", bimbo["ID"]);
                         row = riga(cmd, database);
                         return StampUtils.formatPictText(valore(row, i == 7 ? "nome" : "gruppo"), textFormat, attributi);
-                    case 13: // dati domicilio
-                        return StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domIndirizzo"] + " - " + bimbo["domCap"] + " " + bimbo["domCitta"] + " (" + bimbo["domProv"] + ")"), textFormat, attributi);
+                    case 13: // dati domicilio, come nella stampa dei pagamenti
+                        if ((bimbo["domIndirizzo"].ToString() + bimbo["domCitta"] + bimbo["domCap"] + bimbo["domProv"]).Length == 0)
+                            return StampUtils.formatPictText("(vedi residenza)", textFormat, attributi);
+                        return StampUtils.formatText("Indirizzo ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domIndirizzo"].ToString()), textFormat, attributi)
+                            + StampUtils.formatText(" Città ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domCitta"].ToString()), textFormat, attributi)
+                            + StampUtils.formatText(" Provincia ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domProv"].ToString()), textFormat, attributi)
+                            + StampUtils.formatText(" CAP ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domCap"].ToString()), textFormat, attributi);
                     case 24: // consenso foto
                         return StampUtils.formatPictText(bimbo["consensoFoto"].ToString().CompareTo("1") == 0 ? "Sì" : "No", textFormat, attributi);
                     case 26: // pediatra
@@ -265,7 +275,7 @@ namespace InfoAsiloStamp
             AdultoParam param = (AdultoParam)parameters;
             MySqlCommand cmd = new MySqlCommand("SELECT * FROM adulti WHERE ID=?ID");
             cmd.Parameters.AddWithValue("?ID", param.adultoID);
-            string testo = AnagraficaStampUtils.campoAdulto(imageString, dirByteData, 0, AnagraficaStampUtils.riga(cmd, database));
+            string testo = AnagraficaStampUtils.campoAdulto(imageString, dirByteData, 0, AnagraficaStampUtils.riga(cmd, database), 23);
             return testo == null ? "" : StampUtils.formatPictText(testo, textFormat, attributi);
         }
 
