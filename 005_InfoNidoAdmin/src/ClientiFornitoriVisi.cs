@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using InfoNido;
-using InfoNidoCollection;
 
 namespace InfoNido_Admin
 {
@@ -117,7 +116,7 @@ namespace InfoNido_Admin
         {
             // This runs on Shown, after Load has already searched. Access needs both the registry
             // module active and the client-management permission.
-            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.modClienti))
+            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.ClientiFornitori))
             {
                 // Hiding and repainting first keeps the empty dialog from showing behind the
                 // message box.
