@@ -180,7 +180,7 @@ namespace InfoAsiloStamp
         /// <summary>
         /// Tabella con una riga di titoli e una riga per ogni riga di dati, nelle colonne date.
         /// </summary>
-        private static string tabella(DataTable dati, string[] colonne, string[] titoli)
+        internal static string tabella(DataTable dati, string[] colonne, string[] titoli)
         {
             string tab = "<TABLE columns=\"" + colonne.Length + "\" width=\"100%\" align=\"center\"><ROW>";
             foreach (string titolo in titoli)
@@ -364,7 +364,16 @@ namespace InfoAsiloStamp
             if (AnagraficaStampUtils.segnaposto(imageString, dirByteData, 301))
                 return StampUtils.formatPictText(contratto.IsNull("moduloTipo") ? "non inserito" : HttpUtility.HtmlEncode(contratto["moduloTipo"].ToString()), textFormat, attributi);
             if (AnagraficaStampUtils.segnaposto(imageString, dirByteData, 302))
-                return "";
+            {
+                // fasce orarie del modulo, dal suo XML come le legge l'editor dei moduli
+                DataSet fasce = new DataSet();
+                string fasceXML = contratto.IsNull("moduloID") ? null : DocFiscaliUtils.getPianificazione(database, contratto["moduloID"].ToString());
+                if (fasceXML != null && fasceXML.Length > 0)
+                    fasce.ReadXml(new StringReader(fasceXML));
+                if (fasce.Tables.Count == 0 || !fasce.Tables[0].Columns.Contains("giorno"))
+                    return "";
+                return AnagraficaStampUtils.tabella(fasce.Tables[0], new string[] { "giorno", "inizio", "fine" }, new string[] { "Giorno", "Dalle", "Alle" });
+            }
 
             string bimboID = contratto["bimboID"].ToString();
             cmd = new MySqlCommand("SELECT * FROM bimbi WHERE ID=?ID");
