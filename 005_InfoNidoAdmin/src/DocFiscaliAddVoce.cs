@@ -111,7 +111,7 @@ namespace InfoNido_Admin
                 // The placeholder is marked nuovaVoce so that selecting it hides the grid. Because
                 // it has no servizioID or moduloID, the Seleziona button treats it as no
                 // selection.
-                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Selezionare prima un bambino"))];
+                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Selezionare prima un bambino", null, null, null, null, null))];
                 item.nuovaVoce = true;
                 tipoCoBox.SelectedIndex = 0;
                 return;
@@ -121,7 +121,7 @@ namespace InfoNido_Admin
                 // seleziona pagamenti già creati, ho aggiunto il parametro asilo perché non so per quale 
                 // motivo se non c'è ed il bambino non è assegnato ad un asilo continua a visualizzare i 
                 // pagamenti dell'asilo precedente o dell'ultimo a cui è stato assegnato
-                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona un pagamento ---"))];
+                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona un pagamento ---", null, null, null, null, null))];
                 // The header is marked nuovaVoce so that it never loads the grid. The payment
                 // items added by the loop below leave nuovaVoce unset, and the selection handler
                 // loads their payments.
@@ -134,8 +134,8 @@ namespace InfoNido_Admin
                     "                p.moduloID, p.tipo, m.tipo AS moduloTipo " +
                     "FROM pagamenti AS p " +
                     "  JOIN intestatari AS i ON p.ID=i.pagamentoID " +
-                    "  LEFT OUTER JOIN servizi AS s ON p.servizioID=s.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.servizio, "s.ID", "sediServizi") +
-                    "  LEFT OUTER JOIN moduli AS m ON p.moduloID=m.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.modulo, "m.ID", "sediModuli") +
+                    "  LEFT OUTER JOIN servizi AS s ON p.servizioID=s.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "s.ID", "sediServizi") +
+                    "  LEFT OUTER JOIN moduli AS m ON p.moduloID=m.ID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "m.ID", "sediModuli") +
                     "WHERE p.bimboID=?bimboID AND p.asilo=?asilo " +
                     " AND i.docID IS NULL " + filterIntestatari + filterRagSociale +
                     SediUtils.queryCondition(true, false, "sediServizi") + SediUtils.queryCondition(true, false, "sediModuli") +
@@ -169,13 +169,13 @@ namespace InfoNido_Admin
 
 
             // aggiunge l'item "Seleziona una nuova voce"
-            int newItemPos = tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona una nuova voce ---"));
+            int newItemPos = tipoCoBox.Items.Add(new objTipoPagItem("--- Seleziona una nuova voce ---", null, null, null, null, null));
             ((objTipoPagItem)tipoCoBox.Items[newItemPos]).nuovaVoce = true; 
 
 
             // seleziona i moduli non obsoleti
             MySqlCommand command1 = new MySqlCommand(
-                "SELECT DISTINCT nome, ID, tipo AS tipoModulo FROM moduli " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.modulo, "ID") +
+                "SELECT DISTINCT nome, ID, tipo AS tipoModulo FROM moduli " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "ID") +
                 "WHERE obsoleto='0' AND ricarica='0' AND asilo=?asilo" + SediUtils.queryCondition(true, false) + "ORDER BY nome ASC");
 
             command1.Parameters.AddWithValue("?asilo", asilo);
@@ -198,7 +198,7 @@ namespace InfoNido_Admin
 
             // seleziona i servizi non obsoleti
             MySqlCommand command2 = new MySqlCommand(
-                "SELECT DISTINCT nome, ID, ricarica FROM servizi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.servizio, "ID") +
+                "SELECT DISTINCT nome, ID, ricarica FROM servizi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "ID") +
                 "WHERE obsoleto='0' AND asilo=?asilo" + SediUtils.queryCondition(true, false) + "ORDER BY nome ASC");
 
             command2.Parameters.AddWithValue("?asilo", asilo);
@@ -214,7 +214,7 @@ namespace InfoNido_Admin
                             dr1["nome"].ToString(),
                             dr1["ID"].ToString(),
                             null,
-                            "PB"))];
+                            "PB", null, null))];
                     item0.nuovaVoce = true;
                 }
 
@@ -223,7 +223,7 @@ namespace InfoNido_Admin
                             dr1["nome"].ToString(),
                             dr1["ID"].ToString(),
                             null,
-                            "PS"))];
+                            "PS", null, null))];
                 item.nuovaVoce = true; 
             }
 
@@ -237,7 +237,7 @@ namespace InfoNido_Admin
                 // This is reached only when there are no unbilled payments and no services or
                 // modules. The item has no IDs, so confirming falls into the "no payment selected"
                 // prompt.
-                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Nessun servizio/modulo"))];
+                objTipoPagItem item = (objTipoPagItem)tipoCoBox.Items[tipoCoBox.Items.Add(new objTipoPagItem("Nessun servizio/modulo", null, null, null, null, null))];
                 item.nuovaVoce = true;
             }
 
