@@ -1,0 +1,332 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using InfoAsiloComponents;
+using InfoNido;
+using InfoNido_Admin;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// The admin program (005) on the schema infoasilo_admin1 loaded by .ci/db-load: the trial
+    /// registration of the first start, backup/restore/empty, sites, users and login. Each body
+    /// runs in an AppDomain whose entry assembly carries the program's title and product ("InfoNido
+    /// Admin", "NA1"), as the program's own screens see it; its message boxes are answered as they
+    /// open and their texts collected.
+    /// </summary>
+    public class AdminStartTests
+    {
+        const string Schema = "infoasilo_admin1";
+        static readonly bool Loaded = AppDomain.CurrentDomain.IsDefaultAppDomain() && Load();
+
+        static bool Load()
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
+                p.WaitForExit();
+            return true;
+        }
+
+        // ---------------------------------------------------------------- start (issue 8)
+
+        [Fact]
+        public void The_first_start_registers_the_trial_with_all_modules() { RunAsAdmin(nameof(Prova)); }
+
+        public static void Prova()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM licenze");
+            // The registry is written by SolreLor.exe beside the program, into a registry of the test's own.
+            File.Copy(Path.Combine(Suite.Bin, "SolreLor.exe"), Path.Combine(Application.StartupPath, "SolreLor.exe"), true);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Suite.TempDir());
+            var reg = new LicenseRegMode();
+            reg.setDatabase(db);
+            reg.Show();
+            List<string> testi = Answering(DialogResult.OK, () => Call(reg, "demoButton_Click", null, EventArgs.Empty));
+            Assert.True(reg.Result.regOk);
+            Assert.Contains(testi, t => t.StartsWith(InfoNido_Admin.Properties.Resources.licenzaRegistrazioneDemoOk));
+
+            // What the next start reads: the local serial is the trial's, with all four modules.
+            string seriale = CodLicenzeUtils.getLocalSerial().Rows[0]["seriale"].ToString();
+            Assert.True(CodLicenzeUtils.checkLocalDemo());
+            Assert.Equal("NA", seriale.Substring(7, 2));
+            Assert.Equal("anag,cont,econ,pres", CodLicenzeUtils.getDatabaseSerialInfo(db, seriale, "codici", "moduli"));
+        }
+
+        // ---------------------------------------------------------------- backup, restore, empty (job 25)
+
+        [Fact]
+        public void A_backup_restores_the_child_an_emptying_removed() { RunAsAdmin(nameof(BackupRestore)); }
+
+        public static void BackupRestore()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM bimbi");
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (7, 'Rossi', 'Anna')");
+            string file = Path.Combine(Suite.TempDir(), "backup.iab");
+
+            var backup = new BackupDatabase();
+            backup.setDatabase(db);
+            backup.Show();
+            Get<TextBox>(backup, "fileTBox").Text = file;
+            List<string> testi = Answering(DialogResult.OK, () => Call(backup, "eseguiButton_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { InfoNido_Admin.Properties.Resources.backupDatabaseOk }, testi);
+            Assert.DoesNotContain("Rossi", File.ReadAllText(file));           // the file is encrypted
+            Assert.Equal(DateTime.Now.ToShortDateString(), PreferenzeUtils.getValoreText("backupDBDataLastBackup", "ND", db));
+
+            var svuota = new SvuotamentoDatabase();
+            svuota.setDatabase(db);
+            svuota.Show();
+            Answering(DialogResult.Yes, () => Call(svuota, "eseguiButton_Click", null, EventArgs.Empty));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM bimbi")));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM sedi")));        // kept
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM softwareInfo")));
+
+            var restore = new RestoreDatabase();
+            restore.setDatabase(db);
+            restore.Show();
+            Get<TextBox>(restore, "fileTBox").Text = file;
+            testi = Answering(DialogResult.OK, () => Call(restore, "eseguiButton_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { InfoNido_Admin.Properties.Resources.restoreDatabaseOk }, testi);
+            Assert.Equal("Rossi", Scalar("SELECT cognome FROM bimbi WHERE ID=7"));
+        }
+
+        [Fact]
+        public void A_restore_refuses_a_missing_or_foreign_file_and_changes_nothing() { RunAsAdmin(nameof(RestoreErrato)); }
+
+        public static void RestoreErrato()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM bimbi");
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (8, 'Verdi', 'Luca')");
+            string dir = Suite.TempDir();
+            string estraneo = Path.Combine(dir, "estraneo.iab");
+            File.WriteAllText(estraneo, "non è un backup");
+
+            var restore = new RestoreDatabase();
+            restore.setDatabase(db);
+            restore.Show();
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Get<TextBox>(restore, "fileTBox").Text = Path.Combine(dir, "manca.iab");
+                Call(restore, "eseguiButton_Click", null, EventArgs.Empty);
+                Get<TextBox>(restore, "fileTBox").Text = estraneo;
+                Call(restore, "eseguiButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { InfoNido_Admin.Properties.Resources.restoreDatabaseFileNotExist, InfoNido_Admin.Properties.Resources.restoreDatabaseDecryptError }, testi);
+            Assert.Equal("Verdi", Scalar("SELECT cognome FROM bimbi WHERE ID=8"));
+        }
+
+        // ---------------------------------------------------------------- sites (job 27)
+
+        [Fact]
+        public void A_site_saved_is_offered_by_the_picker_and_filters_the_children() { RunAsAdmin(nameof(Sedi)); }
+
+        public static void Sedi()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM sedi WHERE sedeID<>1");
+            var gest = new GestioneSedi();
+            gest.setDatabase(db);
+            gest.Show();
+            Application.DoEvents();
+            var tabella = (DataTable)Get<DataGridView>(gest, "sediDGView").DataSource;
+            tabella.Rows.Add(DBNull.Value, "Sede Nord", "Nord");
+            Get<CheckBox>(gest, "abilitaPiuSedi").Checked = true;
+            List<string> testi = Answering(DialogResult.OK, () => Call(gest, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Empty(testi);
+            Assert.True(PreferenzeUtils.getValoreBool("SediEnable", false, "ND", db));
+            string nord = Scalar("SELECT sedeID FROM sedi WHERE nome='Sede Nord'").ToString();
+
+            SediUtils.setListeSedi(db);
+            var picker = new SediSelectionBox();
+            picker.setDatabase(db);
+            picker.aggiornaLista();
+            var offerte = new List<string>();
+            objSedeItem scelta = null;
+            foreach (objSedeItem item in picker.Items)
+            {
+                offerte.Add(item.ToString());
+                if (item.ToString().Contains("Sede Nord")) scelta = item;
+            }
+            Assert.NotNull(scelta);
+
+            // Used as a filter: only the child of the chosen site comes back.
+            Exec("DELETE FROM bimbi"); Exec("DELETE FROM sediBimbi");
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (1, 'Rossi', 'Anna'), (2, 'Verdi', 'Luca')");
+            Exec("INSERT INTO sediBimbi (rifID, sedeID) VALUES (1, 1), (2, " + nord + ")");
+            picker.selectItem(scelta);
+            InfoNidoResult res = db.getResult(new MySqlCommand("SELECT b.cognome FROM bimbi AS b "
+                + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") + " WHERE " + SediUtils.queryCondition(false, false, scelta)));
+            Assert.Single(res.dataTable.Rows);
+            Assert.Equal("Verdi", res.dataTable.Rows[0]["cognome"]);
+        }
+
+        // ---------------------------------------------------------------- users and login (job 29)
+
+        [Fact]
+        public void A_user_with_limited_permissions_logs_in_and_is_refused_the_rest() { RunAsAdmin(nameof(Utenti)); }
+
+        public static void Utenti()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM programUsers");
+            var gest = new GestioneUtenti();
+            gest.setDatabase(db);
+            gest.Show();
+            Application.DoEvents();
+            var uc = Get<GestioneUtentiUC>(gest, "gestioneUtentiUC");
+            List<string> testi = Answering(DialogResult.Yes, () =>
+            {
+                Nuovo(uc, "direzione", 0, "segreta1");
+                Nuovo(uc, "maestra", 1, "maestra1");
+                var permessi = Get<TreeView>(uc, "permessi");
+                foreach (TreeNode n in LoginUtils.scanNodes(new System.Collections.ArrayList(), permessi.Nodes))
+                    if (n.Name == LoginUtils.PermessiAdmin.Bimbi.ToString()) n.Checked = true;
+                Get<CheckBox>(gest, "loginAdminCBox").Checked = true;
+                Call(gest, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Empty(testi);
+            Assert.True(LoginUtils.getLoginEnableAdmin(db));
+
+            Assert.False(LoginUtils.executeLogin(db, "maestra", "sbagliata"));   // wrong password
+            Assert.True(LoginUtils.executeLogin(db, "maestra", "maestra1"));
+            Assert.True(LoginUtils.checkPermessoCurr(db, LoginUtils.PermessiAdmin.Bimbi));
+            Assert.False(LoginUtils.checkPermessoCurr(db, LoginUtils.PermessiAdmin.Pagamenti));
+            Assert.False(LoginUtils.checkCurrAdmin());
+            LoginUtils.executeLogout();
+        }
+
+        static void Nuovo(GestioneUtentiUC uc, string nome, int tipo, string password)
+        {
+            Call(uc, "addButton_Click", null, EventArgs.Empty);
+            Get<TextBox>(uc, "username").Text = nome;
+            Get<ComboBox>(uc, "tipo").SelectedIndex = tipo;
+            Get<CheckBox>(uc, "passwordM").Checked = true;
+            Get<TextBox>(uc, "password").Text = password;
+            Get<TextBox>(uc, "passwordV").Text = password;
+        }
+
+        // ---------------------------------------------------------------- helpers
+
+        /// <summary>Connects as the program does, with the options file pointing at the test schema.</summary>
+        static InfoNidoDB Open()
+        {
+            OpzioniUtils.setValue("database", "host", "127.0.0.1");
+            OpzioniUtils.setValue("database", "user", "infoasilo");
+            OpzioniUtils.setValue("database", "pass", "infoasilo");
+            OpzioniUtils.setValue("database", "schema", Schema);
+            var db = new InfoNidoDB();
+            Assert.True(db.Connect("127.0.0.1", "infoasilo", "infoasilo", Schema));
+            return db;
+        }
+
+        static void Exec(string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                new MySqlCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        static object Scalar(string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                object o = new MySqlCommand(sql, conn).ExecuteScalar();
+                return o is DBNull ? null : o;
+            }
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>Runs an action answering each message box it opens; returns their texts.</summary>
+        static List<string> Answering(DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") || !f.Visible) continue;
+                    string best = f.Text;
+                    foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                        if (fi.FieldType == typeof(string) && fi.GetValue(f) is string s && s.Length > best.Length) best = s;
+                    texts.Add(best);
+                    f.DialogResult = answer;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        /// <summary>
+        /// Runs a body in an AppDomain whose entry assembly is titled "InfoNido Admin" with the
+        /// program's product (SoftwareUtils, CodLicenzeUtils and OpzioniUtils read them).
+        /// </summary>
+        static void RunAsAdmin(string body)
+        {
+            Assert.True(Loaded);
+            string dir = Suite.TempDir();
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = new Version(1, 6, 2, 0) }, AssemblyBuilderAccess.Save, dir);
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoNido Admin" }));
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyProductAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "NA1" }));
+            TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(AdminStartTests).GetMethod(nameof(Enter)));
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("entry.exe");
+            AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { body });
+                Assert.Equal("OK", domain.GetData("esito"));
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        public static int Enter(string[] args)
+        {
+            string esito = "OK";
+            try { typeof(AdminStartTests).GetMethod(args[0]).Invoke(null, null); }
+            catch (TargetInvocationException e) { esito = e.InnerException.ToString(); }
+            foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
+            AppDomain.CurrentDomain.SetData("esito", esito);
+            return 0;
+        }
+    }
+}
