@@ -24,7 +24,7 @@ namespace InfoAsilo.Tests
     public class AdminStartTests
     {
         const string Schema = "infoasilo_admin1";
-        static readonly bool Loaded = AppDomain.CurrentDomain.IsDefaultAppDomain() && Load();
+        static readonly bool Loaded = AppDomain.CurrentDomain.GetData("figlio") != null || Load();
 
         static bool Load()
         {
@@ -50,7 +50,7 @@ namespace InfoAsilo.Tests
             reg.Show();
             List<string> testi = Answering(DialogResult.OK, () => Call(reg, "demoButton_Click", null, EventArgs.Empty));
             Assert.True(reg.Result.regOk);
-            Assert.Contains(testi, t => t.StartsWith(InfoNido_Admin.Properties.Resources.licenzaRegistrazioneDemoOk));
+            Assert.Contains(testi, t => t.StartsWith(Testo("licenzaRegistrazioneDemoOk")));
 
             // What the next start reads: the local serial is the trial's, with all four modules.
             string seriale = CodLicenzeUtils.getLocalSerial().Rows[0]["seriale"].ToString();
@@ -69,6 +69,7 @@ namespace InfoAsilo.Tests
             InfoNidoDB db = Open();
             Exec("DELETE FROM bimbi");
             Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (7, 'Rossi', 'Anna')");
+            object sedi = Scalar("SELECT COUNT(*) FROM sedi");
             string file = Path.Combine(Suite.TempDir(), "backup.iab");
 
             var backup = new BackupDatabase();
@@ -76,7 +77,7 @@ namespace InfoAsilo.Tests
             backup.Show();
             Get<TextBox>(backup, "fileTBox").Text = file;
             List<string> testi = Answering(DialogResult.OK, () => Call(backup, "eseguiButton_Click", null, EventArgs.Empty));
-            Assert.Equal(new[] { InfoNido_Admin.Properties.Resources.backupDatabaseOk }, testi);
+            Assert.Equal(new[] { Testo("backupDatabaseOk") }, testi);
             Assert.DoesNotContain("Rossi", File.ReadAllText(file));           // the file is encrypted
             Assert.Equal(DateTime.Now.ToShortDateString(), PreferenzeUtils.getValoreText("backupDBDataLastBackup", "ND", db));
 
@@ -85,7 +86,7 @@ namespace InfoAsilo.Tests
             svuota.Show();
             Answering(DialogResult.Yes, () => Call(svuota, "eseguiButton_Click", null, EventArgs.Empty));
             Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM bimbi")));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM sedi")));        // kept
+            Assert.Equal(sedi, Scalar("SELECT COUNT(*) FROM sedi"));                      // kept
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM softwareInfo")));
 
             var restore = new RestoreDatabase();
@@ -93,7 +94,7 @@ namespace InfoAsilo.Tests
             restore.Show();
             Get<TextBox>(restore, "fileTBox").Text = file;
             testi = Answering(DialogResult.OK, () => Call(restore, "eseguiButton_Click", null, EventArgs.Empty));
-            Assert.Equal(new[] { InfoNido_Admin.Properties.Resources.restoreDatabaseOk }, testi);
+            Assert.Equal(new[] { Testo("restoreDatabaseOk") }, testi);
             Assert.Equal("Rossi", Scalar("SELECT cognome FROM bimbi WHERE ID=7"));
         }
 
@@ -119,7 +120,7 @@ namespace InfoAsilo.Tests
                 Get<TextBox>(restore, "fileTBox").Text = estraneo;
                 Call(restore, "eseguiButton_Click", null, EventArgs.Empty);
             });
-            Assert.Equal(new[] { InfoNido_Admin.Properties.Resources.restoreDatabaseFileNotExist, InfoNido_Admin.Properties.Resources.restoreDatabaseDecryptError }, testi);
+            Assert.Equal(new[] { Testo("restoreDatabaseFileNotExist"), Testo("restoreDatabaseDecryptError") }, testi);
             Assert.Equal("Verdi", Scalar("SELECT cognome FROM bimbi WHERE ID=8"));
         }
 
@@ -148,13 +149,9 @@ namespace InfoAsilo.Tests
             var picker = new SediSelectionBox();
             picker.setDatabase(db);
             picker.aggiornaLista();
-            var offerte = new List<string>();
             objSedeItem scelta = null;
             foreach (objSedeItem item in picker.Items)
-            {
-                offerte.Add(item.ToString());
-                if (item.ToString().Contains("Sede Nord")) scelta = item;
-            }
+                if (item.ToString() == "Nord") scelta = item;                       // short name
             Assert.NotNull(scelta);
 
             // Used as a filter: only the child of the chosen site comes back.
@@ -246,6 +243,12 @@ namespace InfoAsilo.Tests
             }
         }
 
+        /// <summary>A message of the program's resources.</summary>
+        static string Testo(string key)
+        {
+            return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(BackupDatabase).Assembly).GetString(key);
+        }
+
         static T Get<T>(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -311,6 +314,7 @@ namespace InfoAsilo.Tests
             ab.SetEntryPoint(main);
             ab.Save("entry.exe");
             AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            domain.SetData("figlio", "1");
             try
             {
                 domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { body });
