@@ -165,6 +165,59 @@ namespace InfoAsilo.Tests
             Assert.Equal("Verdi", res.dataTable.Rows[0]["cognome"]);
         }
 
+        // ---------------------------------------------------------------- companies (job 28)
+
+        [Fact]
+        public void A_company_checks_its_IBAN_and_is_offered_by_the_picker_once_saved() { RunAsAdmin(nameof(RagioniSociali)); }
+
+        public static void RagioniSociali()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
+            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
+            MainForm.moduliAttivi.gestEconomica = true;
+            var gest = new GestioneRagioniSociali();
+            gest.setDatabase(db);
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                gest.Show();
+                Application.DoEvents();
+                Get<CheckBox>(gest, "abilitaPiuRagioneSociali").Checked = true;
+                Call(gest, "addButton_Click", null, EventArgs.Empty);
+                var grid = Get<DataGridView>(gest, "rsDGView");
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["nomeBreve"];   // the new row, as a click picks it
+                Assert.Single(grid.SelectedRows);
+                Get<TextBox>(gest, "nome").Text = "Cooperativa Girasole";
+                Get<TextBox>(gest, "nomeBreve").Text = "Girasole";
+                var iban = Get<TextBox>(gest, "IBAN");
+                var tip = Get<ToolTip>(gest, "tip");
+                var icona = Get<PictureBox>(gest, "ibanPBox");
+                iban.Text = "IT61X0542811101000000123456";                          // wrong check digits
+                Call(gest, "IBAN_Leave", iban, EventArgs.Empty);
+                Assert.Equal(Testo("opzSistemaIbanCheckDigitError"), tip.GetToolTip(icona));
+                iban.Text = "IT60X0542811101000000123456";
+                Assert.Equal(Testo("opzSistemaIbanCorretto"), tip.GetToolTip(icona));
+                Call(gest, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Empty(testi);
+            Assert.Equal("IT60X0542811101000000123456", Scalar("SELECT IBAN FROM ragSociali WHERE nomeBreve='Girasole'"));
+
+            // The picker offers the companies of the chosen site (ragSocialiSedi; no screen writes
+            // that link yet, see the report), as MainForm sets the site first.
+            Exec("INSERT INTO ragSocialiSedi (rifID, ragSocialeID) SELECT 1, ragSocialeID FROM ragSociali WHERE nomeBreve='Girasole'");
+            SediUtils.setListeSedi(db);
+            var sedi = new SediSelectionBox();
+            sedi.setDatabase(db);
+            sedi.aggiornaLista();
+            RagSocialiUtils.setListeRagSociali(db);
+            var picker = new RagSocialiSelectionBox();
+            picker.setDatabase(db);
+            picker.aggiornaLista();
+            var offerte = new List<string>();
+            foreach (object item in picker.Items) offerte.Add(item.ToString());
+            Assert.Contains("Girasole", offerte);
+        }
+
         // ---------------------------------------------------------------- users and login (job 29)
 
         [Fact]
@@ -198,6 +251,7 @@ namespace InfoAsilo.Tests
             Assert.False(LoginUtils.checkPermessoCurr(db, LoginUtils.PermessiAdmin.Pagamenti));
             Assert.False(LoginUtils.checkCurrAdmin());
             LoginUtils.executeLogout();
+            LoginUtils.setLoginEnableAdmin(db, false);
         }
 
         static void Nuovo(GestioneUtentiUC uc, string nome, int tipo, string password)

@@ -1,20 +1,17 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 using InfoNido;
 
 namespace InfoNido_Admin
 {
     /// <summary>
-    /// Svuotamento del database di sistema: cancella i dati e conserva lo schema, le licenze, gli
-    /// utenti, le preferenze, le sedi e le ragioni sociali.
+    /// Svuotamento del database di sistema (DBUtils.EmptyDatabase): cancella i dati e conserva lo
+    /// schema e le tabelle di sistema (licenze, utenti, preferenze, stampe, sedi, ragioni sociali,
+    /// tipi, menu).
     /// </summary>
     public class SvuotamentoDatabase : Form
     {
-        // Tabelle di sistema e di configurazione che lo svuotamento non tocca.
-        internal static readonly string[] tabelleConservate = { "softwareinfo", "licenze", "programusers", "syncinfo", "preferenze", "sedi", "ragsociali", "ragsocialisedi" };
-
         private InfoNidoDB database;
 
         private Label message;
@@ -32,31 +29,6 @@ namespace InfoNido_Admin
         }
 
         /// <summary>
-        /// Cancella i dati delle tabelle in una sola transazione. Torna false in caso di errore.
-        /// </summary>
-        public static bool svuota(InfoNidoDB db)
-        {
-            string[] tabelle = BackupDatabase.elencoTabelle(db);
-            if (!db.TransactionCreate()) return false;
-            try
-            {
-                if (db.executeNonQueryAndGetErr(new MySqlCommand("SET FOREIGN_KEY_CHECKS=0")) != null) return false;
-                foreach (string tabella in tabelle)
-                {
-                    if (Array.IndexOf(tabelleConservate, tabella.ToLower()) >= 0) continue;
-                    if (db.executeNonQueryAndGetErr(new MySqlCommand("DELETE FROM `" + tabella + "`")) != null) return false;
-                }
-                db.executeNonQueryAndGetErr(new MySqlCommand("SET FOREIGN_KEY_CHECKS=1"));
-                return db.TransactionCommit();
-            }
-            catch (Exception)
-            {
-                db.TransactionRollback();
-                return false;
-            }
-        }
-
-        /// <summary>
         /// Svuotamento chiesto da un'altra finestra (registrazione della licenza), che ha già
         /// avuto la conferma dell'utente: esegue e chiude.
         /// </summary>
@@ -69,7 +41,7 @@ namespace InfoNido_Admin
         private bool esegui()
         {
             Cursor = Cursors.WaitCursor;
-            bool ok = svuota(database);
+            bool ok = DBUtils.EmptyDatabase(database, InfoNidoDB.DatabaseType.PRINCIPALE);
             Cursor = Cursors.Default;
             if (ok)
                 MessageBox.Show(Properties.Resources.svuotamentoDatabaseOk, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -102,7 +74,7 @@ namespace InfoNido_Admin
             this.message.Location = new Point(12, 12);
             this.message.Name = "message";
             this.message.Size = new Size(460, 54);
-            this.message.Text = "Lo svuotamento elimina tutti i dati del database di sistema (anagrafiche, contratti, pagamenti, documenti, presenze...). Restano le licenze, gli utenti, le sedi, le ragioni sociali e le preferenze. Si consiglia di eseguire prima un backup.";
+            this.message.Text = "Lo svuotamento elimina tutti i dati del database di sistema (anagrafiche, contratti, pagamenti, documenti, presenze...). Restano le licenze, gli utenti, le preferenze, i template di stampa, le sedi, le ragioni sociali, i tipi e i menu. Si consiglia di eseguire prima un backup.";
             // 
             // eseguiButton
             // 
