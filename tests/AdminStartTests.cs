@@ -36,7 +36,19 @@ namespace InfoAsilo.Tests
         // ---------------------------------------------------------------- start (issue 8)
 
         [Fact]
-        public void The_first_start_registers_the_trial_with_all_modules() { RunAsAdmin(nameof(Prova)); }
+        public void The_first_start_registers_the_trial_with_all_modules_and_its_renewal_is_refused()
+        {
+            // The licence server stand-in (stubs/SyncServer), which refuses every activation.
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            string prefix = "http://127.0.0.1:" + ((System.Net.IPEndPoint)l.LocalEndpoint).Port + "/";
+            l.Stop();
+            var server = new SyncServer.SyncServer(prefix, Suite.TempDir());
+            server.Start();
+            Environment.SetEnvironmentVariable("INFOASILO_URL_SYNC", prefix);
+            try { RunAsAdmin(nameof(Prova)); }
+            finally { server.Stop(); }
+        }
 
         public static void Prova()
         {
@@ -56,6 +68,17 @@ namespace InfoAsilo.Tests
             string seriale = CodLicenzeUtils.getLocalSerial().Rows[0]["seriale"].ToString();
             Assert.True(CodLicenzeUtils.checkLocalDemo());
             Assert.Equal("NA", seriale.Substring(7, 2));
+            Assert.Equal("anag,cont,econ,pres", CodLicenzeUtils.getDatabaseSerialInfo(db, seriale, "codici", "moduli"));
+
+            // Renewal (?-> Rinnova licenza) over the Internet: the server refuses, nothing changes.
+            var rinnovo = new AttivazioneLicenza();
+            rinnovo.setDatabase(db);
+            rinnovo.setClose(AttivazioneLicenza.close.CURRENT);
+            rinnovo.setType(AttivazioneLicenza.type.RINNOVO);
+            rinnovo.Show();
+            testi = Answering(DialogResult.OK, () => Call(rinnovo, "regInternetButton_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { Testo("licenzaInternetSerialeInesistente") }, testi);
+            Assert.Equal(seriale, CodLicenzeUtils.getLocalSerial().Rows[0]["seriale"].ToString());
             Assert.Equal("anag,cont,econ,pres", CodLicenzeUtils.getDatabaseSerialInfo(db, seriale, "codici", "moduli"));
         }
 
