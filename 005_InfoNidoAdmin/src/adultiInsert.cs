@@ -18,7 +18,9 @@ namespace InfoNido_Admin
         private InfoNidoDB database;
         private bool insert;
         private ErrorProvider error;
-        private TableLayoutPanel panel;
+        private Panel panel;
+        // Posizione del prossimo campo: due colonne di etichetta e controllo
+        private int campoIndex = 0;
         // Colonna della tabella adulti -> controllo che la mostra
         private Dictionary<string, Control> campi = new Dictionary<string, Control>();
         private SediBox sediBox;
@@ -29,10 +31,9 @@ namespace InfoNido_Admin
         {
             error = new ErrorProvider();
             error.BlinkStyle = ErrorBlinkStyle.NeverBlink;
-            panel = new TableLayoutPanel();
-            panel.ColumnCount = 4;
-            panel.AutoSize = true;
-            panel.Location = new Point(8, 8);
+            panel = new Panel();
+            panel.Dock = DockStyle.Fill;
+            panel.AutoScroll = true;
             addCombo("tipo", "Tipo", tipi);
             addCombo("dipAsilo", "Dipendente asilo", new string[] { "ND", "Nido", "Materna", "NidoMaterna" });
             addText("cognome", "Cognome *");
@@ -65,12 +66,12 @@ namespace InfoNido_Admin
             bannato.AutoSize = true;
             bannato.CheckedChanged += new EventHandler(campo_Changed);
             campi["bannato"] = bannato;
-            panel.Controls.Add(bannato);
-            panel.SetColumnSpan(bannato, 2);
+            addLabel("");
+            place(bannato);
             sediBox = new SediBox();
-            panel.Controls.Add(sediBox);
+            addLabel("Sedi");
+            place(sediBox);
             Controls.Add(panel);
-            AutoScroll = true;
             Size = new Size(870, 540);
         }
 
@@ -79,8 +80,15 @@ namespace InfoNido_Admin
             Label l = new Label();
             l.Text = testo;
             l.AutoSize = true;
-            l.Anchor = AnchorStyles.Left;
+            l.Location = new Point(12 + (campoIndex % 2) * 420, 15 + (campoIndex / 2) * 28);
             panel.Controls.Add(l);
+        }
+
+        private void place(Control c)
+        {
+            c.Location = new Point(140 + (campoIndex % 2) * 420, 12 + (campoIndex / 2) * 28);
+            panel.Controls.Add(c);
+            campoIndex++;
         }
 
         private void addText(string colonna, string testo)
@@ -90,7 +98,7 @@ namespace InfoNido_Admin
             t.Width = 250;
             t.TextChanged += new EventHandler(campo_Changed);
             campi[colonna] = t;
-            panel.Controls.Add(t);
+            place(t);
         }
 
         private void addCombo(string colonna, string testo, string[] voci)
@@ -103,7 +111,7 @@ namespace InfoNido_Admin
             c.SelectedIndex = 0;
             c.SelectedIndexChanged += new EventHandler(campo_Changed);
             campi[colonna] = c;
-            panel.Controls.Add(c);
+            place(c);
         }
 
         private void addDate(string colonna, string testo)
@@ -115,7 +123,7 @@ namespace InfoNido_Admin
             d.Width = 120;
             d.ValueChanged += new EventHandler(campo_Changed);
             campi[colonna] = d;
-            panel.Controls.Add(d);
+            place(d);
         }
 
         private void campo_Changed(object sender, EventArgs e)

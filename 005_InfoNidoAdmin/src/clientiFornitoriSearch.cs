@@ -37,8 +37,8 @@ namespace InfoNido_Admin
         protected override MySqlCommand getQuery()
         {
             string filtro = "";
-            if (filterBox.SelectedIndex == (int)filterType.CLIENTI) filtro = " AND c.tipo='Cliente'";
-            if (filterBox.SelectedIndex == (int)filterType.FORNITORI) filtro = " AND c.tipo='Fornitore'";
+            if (filterBox.SelectedIndex == (int)filterType.CLIENTI) filtro = " AND c.tipo IN ('Cliente', 'Cliente e Fornitore')";
+            if (filterBox.SelectedIndex == (int)filterType.FORNITORI) filtro = " AND c.tipo IN ('Fornitore', 'Cliente e Fornitore')";
             return new MySqlCommand(
                 "SELECT DISTINCT c.ID, c.ragioneSociale AS 'Ragione sociale', c.cognome AS Cognome, c.nome AS Nome, c.tipo AS Tipo, c.citta AS 'Città' " +
                 "FROM clientiFornitori c " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.ClientiFornitori, "c.ID") +

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using InfoNido;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// What the admin screens' tests share: a schema of their own loaded by .ci/db-load, a
+    /// connection to it, a host window for a screen, its private controls, and message boxes
+    /// closed as they open (their texts are kept for the error-path checks).
+    /// </summary>
+    public static class AdminScreens
+    {
+        public const string Schema = "infoasilo_admin2";
+        static bool loaded;
+
+        public static InfoNidoDB Database()
+        {
+            if (!loaded)
+            {
+                var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false };
+                using (var p = Process.Start(psi))
+                {
+                    p.WaitForExit();
+                    Assert.Equal(0, p.ExitCode);
+                }
+                loaded = true;
+            }
+            var db = new InfoNidoDB();
+            Assert.True(db.ConnectIgnoreCloseVersion("127.0.0.1", "infoasilo", "infoasilo", Schema));
+            opened.Add(db);
+            // As the program's start does (impostaSediERagioniSociali): the site lists and the
+            // site picker, whose choice filters every search.
+            SediUtils.setListeSedi(db);
+            new InfoAsiloComponents.SediSelectionBox().aggiornaLista();
+            return db;
+        }
+
+        static readonly List<InfoNidoDB> opened = new List<InfoNidoDB>();
+
+        /// <summary>Closes the windows and connections a test body opened.</summary>
+        public static void CloseAll()
+        {
+            foreach (Form f in new List<Form>(EnumerateForms())) f.Dispose();
+            foreach (InfoNidoDB db in opened) db.Disconnect();
+            opened.Clear();
+        }
+
+        /// <summary>
+        /// Runs a test body in an AppDomain whose entry assembly carries the admin program's title
+        /// and version, as the screens see it when the program runs (SoftwareUtils reads them);
+        /// fails with the body's exception.
+        /// </summary>
+        public static void RunAsAdmin(Type tests, string body)
+        {
+            string dir = Suite.TempDir();
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = new Version(1, 6, 2, 0) }, AssemblyBuilderAccess.Save, dir);
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoNido Admin" }));
+            TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(AdminScreens).GetMethod(nameof(Enter)));
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("entry.exe");
+            AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { tests.AssemblyQualifiedName, body });
+                Assert.Equal("OK", domain.GetData("esito"));
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        public static int Enter(string[] args)
+        {
+            string esito = "OK";
+            try { Type.GetType(args[0]).GetMethod(args[1]).Invoke(null, null); }
+            catch (TargetInvocationException e) { esito = e.InnerException.ToString(); }
+            CloseAll();
+            AppDomain.CurrentDomain.SetData("esito", esito);
+            return 0;
+        }
+
+        /// <summary>A text of the admin program's resources (as its message boxes show it).</summary>
+        public static string AdminText(string key)
+        {
+            return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(InfoNido_Admin.Bambini).Assembly).GetString(key);
+        }
+
+        public static object Scalar(InfoNidoDB db, string sql, params object[] values)
+        {
+            var cmd = new MySqlCommand(sql);
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("?p" + i, values[i]);
+            var res = db.getResult(cmd);
+            return res.dataTable.Rows.Count == 0 ? null : res.dataTable.Rows[0][0];
+        }
+
+        /// <summary>A private field of a screen (its controls and state), searched up the class chain.</summary>
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(o, args);
+            }
+            throw new MissingMethodException(o.GetType().Name, name);
+        }
+
+        public static void Text(object o, string control, string text)
+        {
+            Get<Control>(o, control).Text = text;
+        }
+
+        /// <summary>Shows a user control in a window of its own, so its grids bind and its Load runs.</summary>
+        public static Form Host(Control c)
+        {
+            var f = new Form { Width = 1000, Height = 750 };
+            c.Dock = DockStyle.Fill;
+            f.Controls.Add(c);
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>
+        /// Runs an action and answers every message box it opens with the given button (the
+        /// answer the user would give); returns the texts of the boxes that were shown.
+        /// </summary>
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(EnumerateForms()))
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") || !f.Visible) continue;
+                    texts.Add(MessageText(f));
+                    f.DialogResult = answer;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        static IEnumerable<Form> EnumerateForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        static string MessageText(Form box)
+        {
+            string best = box.Text;
+            foreach (FieldInfo fi in box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (fi.FieldType == typeof(string) && fi.GetValue(box) is string s && s.Length > best.Length)
+                    best = s;
+            return best;
+        }
+    }
+}
