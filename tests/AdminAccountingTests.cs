@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using InfoNido;
+using InfoNido_Admin;
+using Xunit;
+using static InfoAsilo.Tests.AdminScreens;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// Admin contracts, modules, fees and accounting (jobs 7-15): each screen works through its
+    /// own code on the seeded schema.
+    /// </summary>
+    [Collection("Admin screens")]
+    public class AdminAccountingTests
+    {
+        static AdminAccountingTests()
+        {
+            // The trial licence enables every module (LicenseRegMode).
+            MainForm.moduliAttivi.anagrafiche = true;
+            MainForm.moduliAttivi.contrattualistica = true;
+            MainForm.moduliAttivi.gestEconomica = true;
+        }
+
+        static T Open<T>(InfoNidoDB db) where T : SchedeForm, new()
+        {
+            var form = new T();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            form.formControl(SchedeForm.Form_State.STATE_NEW, "");
+            return form;
+        }
+
+        static DataTable Found(SchedeForm form, string text)
+        {
+            var search = Get<SchedeSearch>(form, "search");
+            Text(search, "searchBox", text);
+            search.executeSearch();
+            return (DataTable)Get<DataGridView>(search, "resultDataGrid").DataSource;
+        }
+
+        [Fact]
+        public void A_time_module_and_a_service_are_saved_and_found_and_a_service_without_type_is_refused()
+        {
+            RunAsAdmin(GetType(), nameof(A_time_module_and_a_service_are_saved_and_found_and_a_service_without_type_is_refused_));
+        }
+
+        public static void A_time_module_and_a_service_are_saved_and_found_and_a_service_without_type_is_refused_()
+        {
+            InfoNidoDB db = Database();
+            Moduli moduli = Open<Moduli>(db);
+            var mod = Get<moduliInsert>(moduli, "insert");
+            Text(mod, "nome", "Tempo pieno");
+            Text(mod, "descDF", "Retta tempo pieno");
+            Answering(DialogResult.Yes, () => Call(moduli, "saveButton_Click", null, EventArgs.Empty));
+            Assert.Equal("Nido", Scalar(db, "SELECT asilo FROM moduli WHERE nome=?p0", "Tempo pieno"));
+            Assert.Single(Found(moduli, "Tempo pieno").Rows);
+
+            Servizi servizi = Open<Servizi>(db);
+            var serv = Get<serviziInsert>(servizi, "insert");
+            Text(serv, "nome", "Mensa");
+            List<string> shown = Answering(DialogResult.OK, () => Call(servizi, "saveButton_Click", null, EventArgs.Empty));
+            Assert.NotEmpty(shown);
+            Assert.Null(Scalar(db, "SELECT ID FROM servizi WHERE nome=?p0", "Mensa"));
+
+            Get<ComboBox>(serv, "tipologiaCoBox").SelectedIndex = 1;
+            Text(serv, "descDFBase", "Mensa");
+            Text(serv, "descDFSingolo", "Pasti");
+            Answering(DialogResult.Yes, () => Call(servizi, "saveButton_Click", null, EventArgs.Empty));
+            Assert.Single(Found(servizi, "Mensa").Rows);
+        }
+    }
+}
