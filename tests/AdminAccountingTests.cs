@@ -42,6 +42,64 @@ namespace InfoAsilo.Tests
             return (DataTable)Get<DataGridView>(search, "resultDataGrid").DataSource;
         }
 
+        /// <summary>A child, his mother, a monthly module and a monthly service as the registries store them.</summary>
+        static string[] Seed(InfoNidoDB db)
+        {
+            Exec(db, "INSERT INTO bimbi (cognome, nome, sesso, cittadinanza, dataNascita, cittaNascita, provNascita, codFiscale, indirizzo, cap, citta, prov, gruppoSang, consensoFoto) " +
+                "VALUES ('Neri', 'Giulia', 'Femminile', 'Italiana', '2024-03-01', 'Torino', 'TO', '', 'Via Po 1', '10123', 'Torino', 'TO', 'Non specificato', '0')");
+            string bimbo = Scalar(db, "SELECT MAX(ID) FROM bimbi").ToString();
+            Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, condizione, bannato) VALUES ('Accompagnatore', 'ND', 'Neri', 'Paola', 'Femminile', 'Italiana', 'Nessuno', 'Altro', '0')");
+            string madre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
+            Exec(db, "INSERT INTO moduli (asilo, nome, descrizione, obsoleto, ricarica, tipo, periodicita, modalita, iva, descDF, descDFCliente, fasceXML) " +
+                "VALUES ('Nido', 'Part time', '', '0', '0', 'Anticipi-Ritardi', 'Mensile', 'Anticipato', 0, 'Retta part time', NULL, '')");
+            string modulo = Scalar(db, "SELECT MAX(ID) FROM moduli").ToString();
+            Exec(db, "INSERT INTO servizi (asilo, nome, descrizione, predefinito, obsoleto, ricarica, prezzoBase, periodicitaPB, modalitaPB, prezzoSingolo, periodicitaPS, modalitaPS, um, iva, descDFBase, descDFSingolo, autoErog, inOutBlock, inOutType) " +
+                "VALUES ('Nido', 'Mensa', '', '0', '0', '0', 80.00, 'Mensile', 'Anticipato', 0, 'Mensile', 'Posticipato', 'nr', 4, 'Mensa', 'Pasti', 'Off', '0', 'Pres')");
+            string servizio = Scalar(db, "SELECT MAX(ID) FROM servizi").ToString();
+            // Both belong to the seeded site, which the seeded company serves.
+            Exec(db, "INSERT INTO sediBimbi (rifID, sedeID) VALUES (?p0, 1)", bimbo);
+            Exec(db, "INSERT INTO sediAdulti (rifID, sedeID) VALUES (?p0, 1)", madre);
+            return new[] { bimbo, madre, modulo, servizio };
+        }
+
+        [Fact]
+        public void A_contract_with_a_module_and_a_service_is_saved_with_its_fees_and_one_without_subscriber_is_refused()
+        {
+            RunAsAdmin(GetType(), nameof(A_contract_with_a_module_and_a_service_is_saved_with_its_fees_and_one_without_subscriber_is_refused_));
+        }
+
+        public static void A_contract_with_a_module_and_a_service_is_saved_with_its_fees_and_one_without_subscriber_is_refused_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new Contratti();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            form.formControl(Contratti.Form_State.STATE_NEW, "");
+            var ins = Get<contrattiInsert>(form, "contrattiInsert");
+            ins.setBimbo(ids[0]);
+
+            List<string> shown = Answering(DialogResult.OK, () => Assert.False(ins.newInsert()));
+            Assert.Contains(AdminText("saveContrattiSottoscrittore"), shown);
+
+            ins.setSottoscrittore(ids[1]);
+            var picker = new Form();
+            // The module and service pickers hand their choice to these handlers.
+            Call(ins, "modulo_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[2], new[] { ids[2] }, picker));
+            var serv = Get<contrattiServMod>(ins, "contrattiServ");
+            Call(serv, "servizio_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[3], new[] { ids[3] }, picker));
+            bool saved = false;
+            shown = Answering(DialogResult.OK, () => saved = ins.newInsert());
+            Assert.True(saved, string.Join(" | ", shown));
+
+            string contratto = Scalar(db, "SELECT ID FROM contratti WHERE bimboID=?p0", ids[0]).ToString();
+            Assert.Equal(ids[1], Scalar(db, "SELECT sottoscrittoreID FROM contratti WHERE ID=?p0", contratto).ToString());
+            Assert.Equal(ids[2], Scalar(db, "SELECT moduloID FROM contrattiModuli WHERE contrattoID=?p0", contratto).ToString());
+            Assert.Equal(80.00m, Scalar(db, "SELECT prezzo FROM contrattiServizi WHERE contrattoID=?p0 AND servizioID=?p1 AND tipo='PB'", contratto, ids[3]));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
         [Fact]
         public void A_time_module_and_a_service_are_saved_and_found_and_a_service_without_type_is_refused()
         {

@@ -33,13 +33,17 @@ namespace InfoAsilo.Tests
                 }
                 loaded = true;
             }
+            // The program runs on Italian desktops: dates and amounts are read in that format.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
             var db = new InfoNidoDB();
             Assert.True(db.ConnectIgnoreCloseVersion("127.0.0.1", "infoasilo", "infoasilo", Schema));
             opened.Add(db);
-            // As the program's start does (impostaSediERagioniSociali): the site lists and the
-            // site picker, whose choice filters every search.
+            // As the program's start does (impostaSediERagioniSociali): the site and company lists
+            // and their pickers, whose choice filters searches and fills the company boxes.
             SediUtils.setListeSedi(db);
             new InfoAsiloComponents.SediSelectionBox().aggiornaLista();
+            RagSocialiUtils.setListeRagSociali(db);
+            new InfoAsiloComponents.RagSocialiSelectionBox().aggiornaLista();
             return db;
         }
 
@@ -95,6 +99,14 @@ namespace InfoAsilo.Tests
         public static string AdminText(string key)
         {
             return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(InfoNido_Admin.Bambini).Assembly).GetString(key);
+        }
+
+        public static void Exec(InfoNidoDB db, string sql, params object[] values)
+        {
+            var cmd = new MySqlCommand(sql);
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("?p" + i, values[i]);
+            Assert.True(db.insert(cmd));
         }
 
         public static object Scalar(InfoNidoDB db, string sql, params object[] values)
