@@ -42,26 +42,6 @@ namespace InfoAsilo.Tests
             return (DataTable)Get<DataGridView>(search, "resultDataGrid").DataSource;
         }
 
-        /// <summary>A child, his mother, a monthly module and a monthly service as the registries store them.</summary>
-        static string[] Seed(InfoNidoDB db)
-        {
-            Exec(db, "INSERT INTO bimbi (cognome, nome, sesso, cittadinanza, dataNascita, cittaNascita, provNascita, codFiscale, indirizzo, cap, citta, prov, gruppoSang, consensoFoto) " +
-                "VALUES ('Neri', 'Giulia', 'Femminile', 'Italiana', '2024-03-01', 'Torino', 'TO', '', 'Via Po 1', '10123', 'Torino', 'TO', 'Non specificato', '0')");
-            string bimbo = Scalar(db, "SELECT MAX(ID) FROM bimbi").ToString();
-            Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, condizione, bannato) VALUES ('Accompagnatore', 'ND', 'Neri', 'Paola', 'Femminile', 'Italiana', 'Nessuno', 'Altro', '0')");
-            string madre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
-            Exec(db, "INSERT INTO moduli (asilo, nome, descrizione, obsoleto, ricarica, tipo, periodicita, modalita, iva, descDF, descDFCliente, fasceXML) " +
-                "VALUES ('Nido', 'Part time', '', '0', '0', 'Anticipi-Ritardi', 'Mensile', 'Anticipato', 0, 'Retta part time', NULL, '')");
-            string modulo = Scalar(db, "SELECT MAX(ID) FROM moduli").ToString();
-            Exec(db, "INSERT INTO servizi (asilo, nome, descrizione, predefinito, obsoleto, ricarica, prezzoBase, periodicitaPB, modalitaPB, prezzoSingolo, periodicitaPS, modalitaPS, um, iva, descDFBase, descDFSingolo, autoErog, inOutBlock, inOutType) " +
-                "VALUES ('Nido', 'Mensa', '', '0', '0', '0', 80.00, 'Mensile', 'Anticipato', 0, 'Mensile', 'Posticipato', 'nr', 4, 'Mensa', 'Pasti', 'Off', '0', 'Pres')");
-            string servizio = Scalar(db, "SELECT MAX(ID) FROM servizi").ToString();
-            // Both belong to the seeded site, which the seeded company serves.
-            Exec(db, "INSERT INTO sediBimbi (rifID, sedeID) VALUES (?p0, 1)", bimbo);
-            Exec(db, "INSERT INTO sediAdulti (rifID, sedeID) VALUES (?p0, 1)", madre);
-            return new[] { bimbo, madre, modulo, servizio };
-        }
-
         [Fact]
         public void A_contract_with_a_module_and_a_service_is_saved_with_its_fees_and_one_without_subscriber_is_refused()
         {

@@ -153,5 +153,103 @@ namespace InfoAsilo.Tests
             Assert.Single(Found(search, "Mensa Sole").Rows);
             form.Close();
         }
+
+        [Fact]
+        public void The_enrolment_check_flags_a_child_without_an_active_contract_and_not_once_it_has_one() { RunAsAdmin(GetType(), nameof(The_enrolment_check_flags_a_child_without_an_active_contract_and_not_once_it_has_one_)); }
+
+        public static void The_enrolment_check_flags_a_child_without_an_active_contract_and_not_once_it_has_one_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var check = new WizardVerificaIscrizioneBimbo();
+            check.setDatabase(db);
+            check.Show();
+            Application.DoEvents();
+            // The child picker hands its choice to this handler.
+            var picker = new Form();
+            Call(check, "bambino_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[0], new[] { ids[0] }, picker));
+            Assert.Contains("Contratti", Warnings(check));
+
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, perc1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, 100, 0, 0)", ids[0], ids[1]);
+            Call(check, "refreshButton_Click", null, EventArgs.Empty);
+            Assert.DoesNotContain("Contratti", Warnings(check));
+            Assert.Contains("Gruppi", Warnings(check));
+            check.Close();
+        }
+
+        [Fact]
+        public void The_wizard_enrols_a_child_with_father_mother_section_and_a_contract_signed_by_the_mother() { RunAsAdmin(GetType(), nameof(The_wizard_enrols_a_child_with_father_mother_section_and_a_contract_signed_by_the_mother_)); }
+
+        public static void The_wizard_enrols_a_child_with_father_mother_section_and_a_contract_signed_by_the_mother_()
+        {
+            InfoNidoDB db = Database();
+            Exec(db, "INSERT INTO sezioni (asilo, nome, dataInizio, dataFine, gruppiXML) VALUES ('Nido', 'Api', CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, '')");
+            string sezione = Scalar(db, "SELECT MAX(ID) FROM sezioni").ToString();
+            // The wizard runs as a window of the program's main window, as MainForm opens it.
+            var main = new Form { Name = "MainForm", IsMdiContainer = true, Width = 1200, Height = 900 };
+            main.Show();
+            var wizard = new WizardIscrizioneBimbo { MdiParent = main };
+            wizard.setDatabase(db);
+            wizard.Show();
+            Application.DoEvents();
+            object uc = Get<object>(wizard, "uc");
+            var bimbo = Get<WizardIscrizioneBimboBimbo>(uc, "bimbo");
+            bimbo.cognome.Text = "Gialli";
+            bimbo.nome.Text = "Marco";
+            bimbo.sesso.SelectedIndex = 0;
+            bimbo.cittaNascita.Text = "Asti";
+            bimbo.provNascita.Text = "AT";
+            bimbo.indirizzo.Text = "Via Verdi 5";
+            bimbo.cap.Text = "14100";
+            bimbo.citta.Text = "Asti";
+            bimbo.prov.Text = "AT";
+            bimbo.autPadre.Checked = true;
+            bimbo.autMadre.Checked = true;
+            Answering(DialogResult.No, () => Call(wizard, "avantiButton_Click", null, EventArgs.Empty));
+            foreach (string[] genitore in new[] { new[] { "padre", "Piero", "Maschile" }, new[] { "madre", "Rita", "Femminile" } })
+            {
+                var adulto = Get<WizardIscrizioneBimboAdulto>(uc, genitore[0]);
+                adulto.cognome.Text = "Gialli";
+                adulto.nome.Text = genitore[1];
+                adulto.sesso.SelectedItem = genitore[2];
+                adulto.cittaNascita.Text = "Asti";
+                adulto.provNascita.Text = "AT";
+                Answering(DialogResult.No, () => Call(wizard, "avantiButton_Click", null, EventArgs.Empty));
+            }
+            var contrattoSezione = Get<WizardIscrizioneBimboContrattoSezione>(uc, "contrattoSezione");
+            contrattoSezione.creaContratto.Checked = true;
+            contrattoSezione.sottoscrittore.SelectedIndex = 1;
+            contrattoSezione.iscrizioneSezione.Checked = true;
+            var picker = new Form();
+            Call(contrattoSezione, "sezione_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(sezione, new[] { sezione }, picker));
+            List<string> shown = Answering(DialogResult.No, () => Call(wizard, "fineButton_Click", null, EventArgs.Empty));
+
+            string bimboID = Scalar(db, "SELECT ID FROM bimbi WHERE cognome='Gialli' AND nome='Marco'").ToString();
+            Assert.Equal(2L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM parentele WHERE bimboID=?p0 AND autorizzato='1' AND tipo IN ('Padre', 'Madre')", bimboID)));
+            Assert.Equal(sezione, Scalar(db, "SELECT sezioneID FROM bimbiSezioni WHERE bimboID=?p0", bimboID).ToString());
+            string madreID = Scalar(db, "SELECT adultoID FROM parentele WHERE bimboID=?p0 AND tipo='Madre'", bimboID).ToString();
+
+            // The wizard hands the child and the mother to a new contract in Contratti.
+            Contratti contratti = null;
+            foreach (Form f in main.MdiChildren)
+                if (f is Contratti) contratti = (Contratti)f;
+            Assert.NotNull(contratti);
+            var ins = Get<contrattiInsert>(contratti, "contrattiInsert");
+            Assert.Equal(bimboID, ins.getBimboID());
+            bool saved = false;
+            shown = Answering(DialogResult.OK, () => saved = ins.newInsert());
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal(madreID, Scalar(db, "SELECT sottoscrittoreID FROM contratti WHERE bimboID=?p0", bimboID).ToString());
+            Answering(DialogResult.Yes, () => main.Close());
+        }
+
+        static List<string> Warnings(Form check)
+        {
+            var list = new List<string>();
+            foreach (DataGridViewRow r in Get<DataGridView>(check, "error").Rows)
+                list.Add(r.Cells[0].Value.ToString());
+            return list;
+        }
     }
 }
