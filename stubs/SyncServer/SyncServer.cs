@@ -1,9 +1,11 @@
 // STAND-IN: replaces the vendor's sync server (HTTPUtils.URL_SYNC), which cannot be had. It speaks
 // HTTPUtils' own protocol (form field "a" or multipart, 3DES keyed by x-base-string/x-base-rules
 // through HTTPUtils.getKeyIV, zlib, x-hash MD5, Basic authorization of the customer code), using
-// InfoNido.dll's own pieces. Licence activation and validation always refuse; update requests
-// answer from the folder <data>/aggiornamenti (none by default) and serve its files; uploaded
-// daily sheets are stored under <data>/schede/<serial>/.
+// InfoNido.dll's own pieces. Licence activation, validation and web licences always refuse
+// (validation answers every licence sent as banned). Update requests answer from the folder
+// <data>/aggiornamenti, empty by default: an update N is <N>.xml (<software> rows with nome, ver,
+// file; <compatibilita> rows with nome, ver) and its files in <N>/, served with their URL and MD5.
+// Uploaded daily sheets are stored under <data>/schede/<serial>/.
 //   mono SyncServer.exe [PREFIX] [DATA]   (default http://127.0.0.1:41120/ and ./syncserver)
 // Point the programs at it with INFOASILO_URL_SYNC=PREFIX.
 using System;
@@ -106,6 +108,9 @@ namespace SyncServer
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
             string cliente = Text(doc, "/richiesta/codici/cliente");
+            string seriale = Text(doc, "/richiesta/codici/seriale");
+            if (cliente.Length == 0 && seriale.Length >= 7)
+                cliente = seriale.Substring(1, 3) + seriale.Substring(5, 2);
             if (req.Headers["Authorization"] != HTTPUtils.genAuthorization(cliente))
             {
                 Fail(ctx, 401);
@@ -134,6 +139,12 @@ namespace SyncServer
                         risposta.Append("</licenza>");
                     }
                     break;
+                case HTTPUtils.CODE_WEBSCHEDELICENSE.REQ:
+                case HTTPUtils.CODE_USETHISWEBLICENSE.REQ:
+                case HTTPUtils.CODE_FREETHISWEBLICENSE.REQ:
+                    status = HTTPUtils.CODE_WEBSCHEDELICENSE.STATUS_NOWEBLICENSE;
+                    mex = "Nessuna licenza Web disponibile.";
+                    break;
                 case HTTPUtils.CODE_RICHIESTAAGG.REQ:
                     string agg = Aggiornamento(Text(doc, "/richiesta/codici/lastAggID"));
                     if (agg == null)
@@ -150,7 +161,7 @@ namespace SyncServer
                         Fail(ctx, 400);
                         return;
                     }
-                    string dir = Path.Combine(DataDir, "schede", Text(doc, "/richiesta/codici/seriale"));
+                    string dir = Path.Combine(DataDir, "schede", seriale);
                     Directory.CreateDirectory(dir);
                     string stamp = DateTime.Now.ToString("yyyyMMddHHmmssfff");
                     string[] nomi = { "fileAnagrafiche", "fileSchede" };
@@ -301,12 +312,7 @@ namespace SyncServer
 
         private static string Element(string nome, string valore)
         {
-            return "<" + nome + ">" + SecurityElement(valore) + "</" + nome + ">";
-        }
-
-        private static string SecurityElement(string valore)
-        {
-            return System.Security.SecurityElement.Escape(valore ?? "");
+            return "<" + nome + ">" + System.Security.SecurityElement.Escape(valore ?? "") + "</" + nome + ">";
         }
     }
 }
