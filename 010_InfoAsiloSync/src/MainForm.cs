@@ -65,10 +65,12 @@ namespace InfoAsilo_Sync
             mainTimer.Enabled = true;
         }
 
-        // Il Sync lavora in background: la finestra resta nascosta
-        protected override void SetVisibleCore(bool value)
+        // Il Sync lavora in background: la finestra si nasconde appena mostrata (una finestra mai
+        // mostrata non fa partire il timer sotto Mono)
+        protected override void OnShown(EventArgs e)
         {
-            base.SetVisibleCore(false);
+            base.OnShown(e);
+            Hide();
         }
 
         #region Opzioni
