@@ -120,7 +120,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void The_children_list_holds_the_children_with_a_contract_today() { RunAsView(nameof(ElencoBimbi)); }
+        public void The_children_list_holds_the_children_with_a_contract_today_and_their_photos() { RunAsView(nameof(ElencoBimbi)); }
 
         public static void ElencoBimbi()
         {
@@ -129,6 +129,14 @@ namespace InfoAsilo.Tests
             Assert.Contains("<bimbo><id>2</id><nome>Anna Rossi</nome><presente>", elenco);
             Assert.DoesNotContain("Marco", elenco);
             Assert.EndsWith("<response></response>", Get("/virtual-view/elencoBimbi.xml?id=2").Body);
+
+            // The page shows each child's photo: the stored picture, or 500 when there is none.
+            Exec("UPDATE bimbi SET foto=0xFFD8FFE0 WHERE ID=1");
+            var foto = Get("/virtual-view/fotoBimbo.jpg?id=1");
+            Assert.StartsWith("HTTP/1.1 200", foto.Status);
+            Assert.Contains("Content-Type: image/jpeg\r\n", foto.Headers);
+            Assert.Contains("Content-Length: 4\r\n", foto.Headers);
+            Assert.StartsWith("HTTP/1.1 500", Get("/virtual-view/fotoBimbo.jpg?id=2").Status);
         }
 
         // ---------------------------------------------------------------- error paths

@@ -138,7 +138,8 @@ namespace SpeechLib
             foreach (string line in output.Split('\n'))
             {
                 string[] f = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                if (f.Length < 5 || f[0] == "Pty")
+                // Le voci mbrola vogliono un programma e dei file che espeak-ng non porta con sé.
+                if (f.Length < 5 || f[0] == "Pty" || f[4].StartsWith("mb/"))
                     continue;
                 SpObjectToken token = new SpObjectToken(f[4], f[3] + " (" + f[1] + ")");
                 all.Add(token);
@@ -210,6 +211,7 @@ namespace SpeechLib
             {
                 UseShellExecute = false,
                 CreateNoWindow = true,
+                RedirectStandardError = true,
                 Arguments = "-v " + voice + " -s " + words + " -a " + Volume + " \"" + text.Replace("\"", "'") + "\""
             };
             try
