@@ -520,10 +520,10 @@ CREATE TABLE pagamenti (
   modificato CHAR(1) NOT NULL DEFAULT '0',
   qta DECIMAL(10,2) NULL,
   prezzo DECIMAL(10,2) NULL,
-  scontoPerc DECIMAL(5,2) NULL,
+  scontoPerc INT NULL,
   scontoFisso DECIMAL(10,2) NULL,
   saldoIniziale DECIMAL(10,2) NULL,
-  iva DECIMAL(5,2) NULL,
+  iva INT NULL,
   report TEXT NULL,
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
@@ -535,7 +535,7 @@ CREATE TABLE intestatari (
   adulto1ID INT NULL,
   adulto2ID INT NULL,
   clienteID INT NULL,
-  perc DECIMAL(5,2) NULL,
+  perc INT NULL,
   fisso DECIMAL(10,2) NULL,
   prezzoTotale DECIMAL(10,2) NULL,
   metodoPag VARCHAR(10) NULL,

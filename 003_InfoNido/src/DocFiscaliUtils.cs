@@ -290,6 +290,11 @@ namespace InfoNido
                 dataSet.Tables.Add("annotazioni");
             if (!dataSet.Tables["annotazioni"].Columns.Contains("testo"))
                 dataSet.Tables["annotazioni"].Columns.Add("testo");
+            //coordinateBancarie
+            if (!dataSet.Tables.Contains("coordinateBancarie"))
+                dataSet.Tables.Add("coordinateBancarie");
+            if (!dataSet.Tables["coordinateBancarie"].Columns.Contains("testo"))
+                dataSet.Tables["coordinateBancarie"].Columns.Add("testo");
             //testo
             if (!dataSet.Tables.Contains("testoFineFattura"))
                 dataSet.Tables.Add("testoFineFattura");

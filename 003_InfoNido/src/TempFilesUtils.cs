@@ -45,7 +45,7 @@ namespace InfoNido
             for (int i = 0; ; i++)
             {
                 //Nome del file particolarmente univoco (di 0-15 file contemporaneamente, è più che sufficente)
-                path = Path.GetTempPath() + tempDir + "\\" + seed + DateTime.UtcNow.Ticks + i + "." + extension;
+                path = Path.Combine(Path.GetTempPath(), tempDir, seed + DateTime.UtcNow.Ticks + i + "." + extension);
 
                 //Nel caso il file esiste già cambiare nome
                 if (!File.Exists(path))
