@@ -28,6 +28,7 @@ namespace InfoAsilo.Tests
         const string LicenzaWeb = "XXXX-XXNW-1XXX";
         readonly string dati = Suite.TempDir();
         readonly SyncServer.SyncServer server;
+        readonly string urlSync = Environment.GetEnvironmentVariable("INFOASILO_URL_SYNC");
 
         public SyncTests()
         {
@@ -45,6 +46,7 @@ namespace InfoAsilo.Tests
         public void Dispose()
         {
             server.Stop();
+            Environment.SetEnvironmentVariable("INFOASILO_URL_SYNC", urlSync);
         }
 
         [Fact]
