@@ -225,9 +225,19 @@ namespace InfoAsilo.Tests
             Assert.Empty(testi);
             Assert.Equal("IT60X0542811101000000123456", Scalar("SELECT IBAN FROM ragSociali WHERE nomeBreve='Girasole'"));
 
-            // The picker offers the companies of the chosen site (ragSocialiSedi; no screen writes
-            // that link yet, see the report), as MainForm sets the site first.
-            Exec("INSERT INTO ragSocialiSedi (rifID, ragSocialeID) SELECT 1, ragSocialeID FROM ragSociali WHERE nomeBreve='Girasole'");
+            // The company joins the main site in GestioneSedi; the picker offers the companies of
+            // the chosen site, as MainForm sets the site first.
+            var gestSedi = new GestioneSedi();
+            gestSedi.setDatabase(db);
+            gestSedi.Show();
+            Application.DoEvents();
+            var griglia = Get<DataGridView>(gestSedi, "sediDGView");
+            griglia.CurrentCell = griglia.Rows[0].Cells["nome"];                     // Sede principale
+            var elenco = Get<CheckedListBox>(gestSedi, "ragSocialiCLBox");
+            for (int i = 0; i < elenco.Items.Count; i++)
+                if (elenco.Items[i].ToString() == "Girasole") elenco.SetItemChecked(i, true);
+            testi = Answering(DialogResult.OK, () => Call(gestSedi, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Empty(testi);
             SediUtils.setListeSedi(db);
             var sedi = new SediSelectionBox();
             sedi.setDatabase(db);

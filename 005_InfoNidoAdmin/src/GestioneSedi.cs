@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,8 +9,9 @@ using InfoNido;
 namespace InfoNido_Admin
 {
     /// <summary>
-    /// Gestione delle sedi (tabella sedi) e dell'uso di più sedi (preferenza SediEnable), sul
-    /// modello della gestione delle ragioni sociali. Alla chiusura MainForm ricarica le sedi.
+    /// Gestione delle sedi (tabella sedi), delle ragioni sociali di ogni sede (ragSocialiSedi, da
+    /// cui RagSocialiUtils prende le ragioni sociali in uso) e dell'uso di più sedi (preferenza
+    /// SediEnable). Alla chiusura MainForm ricarica sedi e ragioni sociali.
     /// </summary>
     public class GestioneSedi : Form
     {
@@ -17,10 +19,14 @@ namespace InfoNido_Admin
         private InfoNidoResult sedi;
         private bool modificato;
         private bool salvato;
+        // Ragioni sociali scelte per le sedi già salvate (sedeID -> ragSocialeID), scritte al salvataggio.
+        private Dictionary<string, List<string>> ragSocialiSede = new Dictionary<string, List<string>>();
+        private string sedeCorrente;
 
         private Label message;
         private CheckBox abilitaPiuSedi;
         private DataGridView sediDGView;
+        private CheckedListBox ragSocialiCLBox;
         private Button salvaButton;
         private Button chiudiButton;
 
@@ -42,7 +48,47 @@ namespace InfoNido_Admin
             sediDGView.Columns["sedeID"].Visible = false;
             sediDGView.Columns["nome"].HeaderText = "Nome";
             sediDGView.Columns["nomeBreve"].HeaderText = "Nome breve";
+            foreach (DataRow dr in database.getResult(new MySqlCommand("SELECT ragSocialeID, nomeBreve FROM ragSociali ORDER BY nome")).dataTable.Rows)
+                ragSocialiCLBox.Items.Add(new objRagSocialeItem(dr["ragSocialeID"].ToString(), dr["nomeBreve"].ToString(), dr["nomeBreve"].ToString()));
             modificato = false;
+            sediDGView_SelectionChanged(null, null);
+        }
+
+        /// <summary>
+        /// Mostra le ragioni sociali della sede selezionata; una sede nuova le riceve dopo il
+        /// primo salvataggio.
+        /// </summary>
+        private void sediDGView_SelectionChanged(object sender, EventArgs e)
+        {
+            sedeCorrente = null;
+            DataGridViewRow riga = sediDGView.CurrentRow;
+            if (riga != null && riga.Cells["sedeID"].Value != null && !(riga.Cells["sedeID"].Value is DBNull))
+                sedeCorrente = riga.Cells["sedeID"].Value.ToString();
+            ragSocialiCLBox.Enabled = sedeCorrente != null;
+            if (sedeCorrente != null && !ragSocialiSede.ContainsKey(sedeCorrente))
+            {
+                MySqlCommand cmd = new MySqlCommand("SELECT ragSocialeID FROM ragSocialiSedi WHERE rifID=?sedeID");
+                cmd.Parameters.AddWithValue("?sedeID", sedeCorrente);
+                List<string> lista = new List<string>();
+                foreach (DataRow dr in database.getResult(cmd).dataTable.Rows)
+                    lista.Add(dr["ragSocialeID"].ToString());
+                ragSocialiSede[sedeCorrente] = lista;
+            }
+            caricamento = true;
+            for (int i = 0; i < ragSocialiCLBox.Items.Count; i++)
+                ragSocialiCLBox.SetItemChecked(i, sedeCorrente != null && ragSocialiSede[sedeCorrente].Contains(((objRagSocialeItem)ragSocialiCLBox.Items[i]).ID[0]));
+            caricamento = false;
+        }
+
+        private bool caricamento;
+
+        private void ragSocialiCLBox_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (caricamento || sedeCorrente == null) return;
+            string id = ((objRagSocialeItem)ragSocialiCLBox.Items[e.Index]).ID[0];
+            ragSocialiSede[sedeCorrente].Remove(id);
+            if (e.NewValue == CheckState.Checked) ragSocialiSede[sedeCorrente].Add(id);
+            modificato = true;
         }
 
         private void modifica(object sender, EventArgs e)
@@ -73,6 +119,19 @@ namespace InfoNido_Admin
             {
                 MessageBox.Show(Properties.Resources.databaseSaveResultError, Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
+            }
+            foreach (KeyValuePair<string, List<string>> sede in ragSocialiSede)
+            {
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM ragSocialiSedi WHERE rifID=?sedeID");
+                cmd.Parameters.AddWithValue("?sedeID", sede.Key);
+                database.delete(cmd);
+                foreach (string ragSocialeID in sede.Value)
+                {
+                    cmd = new MySqlCommand("INSERT INTO ragSocialiSedi (rifID, ragSocialeID) VALUES (?sedeID, ?ragSocialeID)");
+                    cmd.Parameters.AddWithValue("?sedeID", sede.Key);
+                    cmd.Parameters.AddWithValue("?ragSocialeID", ragSocialeID);
+                    database.insert(cmd);
+                }
             }
             PreferenzeUtils.setValoreBool(abilitaPiuSedi.Checked, "SediEnable", "ND", database);
             modificato = false;
@@ -105,6 +164,7 @@ namespace InfoNido_Admin
             this.message = new Label();
             this.abilitaPiuSedi = new CheckBox();
             this.sediDGView = new DataGridView();
+            this.ragSocialiCLBox = new CheckedListBox();
             this.salvaButton = new Button();
             this.chiudiButton = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.sediDGView)).BeginInit();
@@ -115,7 +175,7 @@ namespace InfoNido_Admin
             this.message.Location = new Point(12, 12);
             this.message.Name = "message";
             this.message.Size = new Size(460, 30);
-            this.message.Text = "Elenco delle sedi della struttura. Con più sedi, anagrafiche, moduli, servizi e stampe si possono assegnare a una sede e filtrare per sede.";
+            this.message.Text = "Elenco delle sedi della struttura. A destra le ragioni sociali della sede selezionata. Con più sedi i dati si assegnano a una sede e si filtrano per sede.";
             // 
             // abilitaPiuSedi
             // 
@@ -131,9 +191,19 @@ namespace InfoNido_Admin
             this.sediDGView.Location = new Point(12, 74);
             this.sediDGView.Name = "sediDGView";
             this.sediDGView.RowHeadersWidth = 24;
-            this.sediDGView.Size = new Size(460, 200);
+            this.sediDGView.Size = new Size(300, 200);
+            this.sediDGView.MultiSelect = false;
+            this.sediDGView.SelectionChanged += new EventHandler(this.sediDGView_SelectionChanged);
             this.sediDGView.CellValueChanged += new DataGridViewCellEventHandler(this.modifica);
             this.sediDGView.UserDeletedRow += new DataGridViewRowEventHandler(this.modifica);
+            // 
+            // ragSocialiCLBox
+            // 
+            this.ragSocialiCLBox.CheckOnClick = true;
+            this.ragSocialiCLBox.Location = new Point(318, 74);
+            this.ragSocialiCLBox.Name = "ragSocialiCLBox";
+            this.ragSocialiCLBox.Size = new Size(154, 199);
+            this.ragSocialiCLBox.ItemCheck += new ItemCheckEventHandler(this.ragSocialiCLBox_ItemCheck);
             // 
             // salvaButton
             // 
@@ -161,6 +231,7 @@ namespace InfoNido_Admin
             this.Controls.Add(this.message);
             this.Controls.Add(this.abilitaPiuSedi);
             this.Controls.Add(this.sediDGView);
+            this.Controls.Add(this.ragSocialiCLBox);
             this.Controls.Add(this.salvaButton);
             this.Controls.Add(this.chiudiButton);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
