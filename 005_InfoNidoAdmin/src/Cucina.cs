@@ -166,7 +166,7 @@ namespace InfoNido_Admin
         public void setDatabase(InfoNidoDB db)
         {
             database = db;
-            if (SoftwareUtils.checkVersion() == SoftwareUtils.version.nido)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 asiloString = "Nido";
             }
@@ -203,7 +203,7 @@ namespace InfoNido_Admin
             // on close. Answering No keeps the form open through Cucina_FormClosing.
             if (modify &&
                 LoginUtils.checkPermessoCurr(database,
-                LoginUtils.PermessiAdminSec.cucinaModificaGiorniMenu))
+                LoginUtils.PermessiAdminSec.CucinaS))
             {
                 DialogResult r1 = MessageBox.Show(Resources.exitUnsaved, titoloForm,
                                                   MessageBoxButtons.YesNo,
@@ -222,7 +222,7 @@ namespace InfoNido_Admin
             ActiveControl = saveButton; // Forza un focus altrimenti la datagridview non modifica il valore
 
             StampOption sp = new StampOption(null, null,
-                                             Stamp.Cucina, "Cucina");
+                                             Stamp.Menu, "Cucina");
 
             if (menuSelectedIndex < 0 || menuSelectedIndex >= menu.listaID.Length)
             {
@@ -231,7 +231,7 @@ namespace InfoNido_Admin
                 return sp;
             }
 
-            sp.singleParam = new MenuParam(menu.listaID[menuSelectedIndex], viewTime);
+            sp.singleParam = new MenuParam(viewTime);
 
             if (sp.singleParam != null || sp.multipleParam != null)
             {
@@ -564,7 +564,7 @@ namespace InfoNido_Admin
                 }
                 InfoNidoDB.SaveResultStatus ok = database.saveResult(infoResult);
 
-                if (ok != InfoNidoDB.SaveResultStatus.ok)
+                if (ok != InfoNidoDB.SaveResultStatus.OK)
                 {
                     k++;
                 }
@@ -1118,7 +1118,7 @@ namespace InfoNido_Admin
         private void Cucina_Shown(object sender, EventArgs e)
         {
             // se non ho il diritto chiudo
-            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.cucina))
+            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Cucina))
             {
                 // nascondo
                 Visible = false;
@@ -1137,7 +1137,7 @@ namespace InfoNido_Admin
 
             // Without edit permission, the save, undo, week-copy and per-day buttons are hidden
             // and the food list is disabled.
-            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.cucinaModificaGiorniMenu))
+            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.CucinaS))
             {
                 // bottoni salva e annulla
                 saveButton.Visible = false;
@@ -1164,7 +1164,7 @@ namespace InfoNido_Admin
                 domRecuperaPBox.Visible = false;
             }
             // Printing depends on its own permission, separate from editing.
-            printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.cucinaStampa);
+            printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Stampa);
         }
 
         private void printButton_Click(object sender, EventArgs e)

@@ -31,14 +31,14 @@ namespace InfoNido_Admin
 
             public StampOption getStampOption()
             {
-                StampOption stampOptionSel = new StampOption(null, null, Stamp.PresDipendenti, "PresDipendenti");
+                StampOption stampOptionSel = new StampOption(null, null, Stamp.FoglioPresenze, "PresDipendenti");
                 stampOptionSel = presenzeDipendentiSearchInsert.getStampOption(stampOptionSel);
                 return stampOptionSel;
             }
 
             public StampOption getStampOption_StampaRiepilogativa()
             {
-                StampOption stampOptionSel = new StampOption(null, null, Stamp.PresDipendenti, "PresDipendenti");
+                StampOption stampOptionSel = new StampOption(null, null, Stamp.FoglioPresenze, "PresDipendenti");
                 stampOptionSel = presenzeDipendentiSearchInsert.getStampOption_StampaRiepilogativa(stampOptionSel);
                 return stampOptionSel;
             }
@@ -67,7 +67,7 @@ namespace InfoNido_Admin
             // The module licence is checked before the user permission, and the message shown
             // depends on which check failed. The early return skips the search when the form is
             // being closed.
-            if (!MainForm.moduliAttivi.presenze || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.View_PresenzeDipendenti))
+            if (!MainForm.moduliAttivi.presenze || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.PresDip))
             {
                 Visible = false;
                 Refresh();
@@ -84,11 +84,11 @@ namespace InfoNido_Admin
             }
 
             // Without the permission the button is hidden rather than disabled.
-            if(!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.Calc_OrdinarieAuto)){
+            if(!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PresDipS)){
                 calcoloOrdinarieButton.Visible = false;
             }
 
-            printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.View_Stampa);
+            printButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Stampa);
 
             presenzeDipendentiSearchInsert.executeSearch();
         }
@@ -173,7 +173,7 @@ namespace InfoNido_Admin
                         selectPresDipReply.dataTable.Rows[0].EndEdit();
                         // A failed save does not stop the loop. Remaining days and employees are
                         // still written, and a single message is shown at the end.
-                        if (database.saveResult(selectPresDipReply) != InfoNidoDB.SaveResultStatus.Saved)
+                        if (database.saveResult(selectPresDipReply) != InfoNidoDB.SaveResultStatus.OK)
                         {
                             atLeastOneSaveError = true;
                         }

@@ -202,7 +202,7 @@ namespace InfoNido_Admin
         private void verificaCreditiThread()
         {
             string codClient = CodLicenzeUtils.getCodCliente();
-            object[] risposta = HTTPUtils.smsSync(codClient, "", HTTPUtils.CODE_SMS.Command.STATUS, "", new string[] { }, "", "");
+            object[] risposta = HTTPUtils.smsSync(codClient, "", HTTPUtils.CODE_SMS.Command.CREDITI, "", new string[] { }, "", "");
             if (risposta == null)
             {
                 updateCreditiLabel("---");
@@ -459,7 +459,7 @@ namespace InfoNido_Admin
                 }
 
                 // ottengo il costo dell'sms
-                object[] vettCosto = HTTPUtils.smsSync(codClient, pass, HTTPUtils.CODE_SMS.Command.SEND_TEST,
+                object[] vettCosto = HTTPUtils.smsSync(codClient, pass, HTTPUtils.CODE_SMS.Command.CREDITI_INVIO,
                     "", dest, msg, mittente);
                 // The SEND_TEST reply carries, in element 2, the credits the message needs, which
                 // are shown for confirmation before the real SEND. A null reply means no usable
@@ -486,7 +486,7 @@ namespace InfoNido_Admin
                     if (dlg == DialogResult.Yes)
                     {
                         // invio l'sms
-                        object[] risposta = HTTPUtils.smsSync(codClient, pass, HTTPUtils.CODE_SMS.Command.SEND,
+                        object[] risposta = HTTPUtils.smsSync(codClient, pass, HTTPUtils.CODE_SMS.Command.INVIO,
                             smsInsert.OpenID, dest, msg, mittente);
                         if (risposta == null)
                         {

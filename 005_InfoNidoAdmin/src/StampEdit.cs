@@ -185,7 +185,7 @@ namespace InfoNido_Admin {
 		}
 		private void StampEdit_Shown(object sender,EventArgs e) {
 			//aggiunto controlo permesso user
-			if(!LoginUtils.checkPermessoCurr(database,LoginUtils.PermessiAdmin.StampeEdit)) {
+			if(!LoginUtils.checkPermessoCurr(database,LoginUtils.PermessiAdmin.PersStampe)) {
 				// Hidden before the message box so the box does not appear over an already drawn
 				// window.
 				Visible=false;

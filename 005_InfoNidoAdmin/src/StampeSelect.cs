@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using InfoAsiloComponents;
 
 namespace InfoNido_Admin
 {
@@ -77,7 +78,7 @@ namespace InfoNido_Admin
 
             command = new MySql.Data.MySqlClient.MySqlCommand(
                 "SELECT DISTINCT stampe.* FROM stampe " + 
-                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.STAMPE, "stampe.ID") +
+                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.Stampe, "stampe.ID") +
                 "WHERE " + InfoNido.SediUtils.queryCondition(false, true) + " categoria=?categoria AND asilo=?asilo AND attributi!='Nascosto'");
             command.Parameters.AddWithValue("?categoria", categoria);
             command.Parameters.AddWithValue("?asilo", asilo);
@@ -150,7 +151,7 @@ namespace InfoNido_Admin
 
             command = new MySql.Data.MySqlClient.MySqlCommand(
                 "SELECT DISTINCT stampe.* FROM stampe " +
-                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.STAMPE, "stampe.ID") +
+                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.Stampe, "stampe.ID") +
                 "WHERE " + InfoNido.SediUtils.queryCondition(false, true) + " categoria=?categoria AND tipo=?tipo AND asilo=?asilo AND attributi!='Nascosto'");
             command.Parameters.AddWithValue("?categoria", categoria);
             command.Parameters.AddWithValue("?tipo", tipo);
@@ -232,7 +233,7 @@ namespace InfoNido_Admin
 
             command = new MySql.Data.MySqlClient.MySqlCommand(
                 "SELECT DISTINCT stampe.* FROM stampe " +
-                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.STAMPE, "stampe.ID") +
+                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.Stampe, "stampe.ID") +
                 "WHERE " + InfoNido.SediUtils.queryCondition(false, true) + " categoria=?categoria AND asilo=?asilo");
             command.Parameters.AddWithValue("?categoria", categoria);
             command.Parameters.AddWithValue("?asilo", asilo);
@@ -300,7 +301,7 @@ namespace InfoNido_Admin
 
             command = new MySql.Data.MySqlClient.MySqlCommand(
                 "SELECT DISTINCT stampe.* FROM stampe " +
-                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.STAMPE, "stampe.ID") +
+                InfoNido.SediUtils.queryJoin(InfoNido.SediBoxUtils.TipoTabella.Stampe, "stampe.ID") +
                 "WHERE " + InfoNido.SediUtils.queryCondition(false, true) + " categoria=?categoria AND tipo=?tipo AND asilo=?asilo");
             command.Parameters.AddWithValue("?categoria", categoria);
             command.Parameters.AddWithValue("?tipo", tipo);
@@ -435,22 +436,22 @@ namespace InfoNido_Admin
                     error = null;
                     switch (tipoStampa)
                     {
-                        case InfoAsiloStamp.Stamp.AdultiTab:
+                        case InfoAsiloStamp.Stamp.Adulto:
                             error = emailForm.addDestAdulto(((InfoAsiloStamp.AdultoParam)par).adultoID,
                                 new InfoNido.paramStampaAllegata(tipoStampa, par));
                             break;
 
-                        case InfoAsiloStamp.Stamp.BambiniTab:
+                        case InfoAsiloStamp.Stamp.Bambino:
                             error = emailForm.addDestBimbo(((InfoAsiloStamp.BambinoParam)par).bambinoID,
                                 new InfoNido.paramStampaAllegata(tipoStampa, par));
                             break;
 
-                        case InfoAsiloStamp.Stamp.ContrattiTab:
+                        case InfoAsiloStamp.Stamp.Contratto:
                             error = emailForm.addDestContratto(((InfoAsiloStamp.ContrattoParam)par).contrattoID,
                                 new InfoNido.paramStampaAllegata(tipoStampa, par));
                             break;
 
-                        case InfoAsiloStamp.Stamp.DocFiscali:
+                        case InfoAsiloStamp.Stamp.DocFiscale:
                             error = emailForm.addDestDocFiscale(((InfoAsiloStamp.DocFiscaleParam)par).docID,
                                 new InfoNido.paramStampaAllegata(tipoStampa, par));
                             break;
@@ -465,12 +466,12 @@ namespace InfoNido_Admin
                                 new InfoNido.paramStampaAllegata(tipoStampa, par));
                             break;
 
-                        case InfoAsiloStamp.Stamp.FoglioPresenzaDipendente:
+                        case InfoAsiloStamp.Stamp.FoglioPresenze:
                             error = emailForm.addDestAdulto(((InfoAsiloStamp.FoglioPresDipParam)par).adultoID,
                                 new InfoNido.paramStampaAllegata(tipoStampa, par));
                             break;
 
-                        case InfoAsiloStamp.Stamp.FoglioPresenzaBimbo:
+                        case InfoAsiloStamp.Stamp.PresBambini:
                             error = emailForm.addDestBimbo(((InfoAsiloStamp.PresBambiniParam)par).bimboID,
                                 new InfoNido.paramStampaAllegata(tipoStampa, par));
                             break;
@@ -521,18 +522,18 @@ namespace InfoNido_Admin
             {
                 switch (item.Group.Name)
                 {
-                    case "Adulti": tipo = InfoAsiloStamp.Stamp.AdultiTab; break;
-                    case "Bambini": tipo = InfoAsiloStamp.Stamp.BambiniTab; break;
-                    case "ElencoBambini": tipo = InfoAsiloStamp.Stamp.ElencoBambiniTab; break;
-                    case "Contratti": tipo = InfoAsiloStamp.Stamp.ContrattiTab; break;
-                    case "Documenti fiscali": tipo = InfoAsiloStamp.Stamp.DocFiscali; break;
+                    case "Adulti": tipo = InfoAsiloStamp.Stamp.Adulto; break;
+                    case "Bambini": tipo = InfoAsiloStamp.Stamp.Bambino; break;
+                    case "ElencoBambini": tipo = InfoAsiloStamp.Stamp.ElencoBambini; break;
+                    case "Contratti": tipo = InfoAsiloStamp.Stamp.Contratto; break;
+                    case "Documenti fiscali": tipo = InfoAsiloStamp.Stamp.DocFiscale; break;
                     case "Pagamenti": tipo = InfoAsiloStamp.Stamp.Pagamenti; break;
                     case "Ricariche": tipo = InfoAsiloStamp.Stamp.Ricariche; break;
                     case "Prima nota": tipo = InfoAsiloStamp.Stamp.PrimaNota; break;
-                    case "Sezioni": tipo = InfoAsiloStamp.Stamp.Sezioni; break;
-                    case "Cucina": tipo = InfoAsiloStamp.Stamp.TabellaCucina; break;
-                    case "Presenze dipendenti": tipo = InfoAsiloStamp.Stamp.FoglioPresenzaDipendente; break;
-                    case "Presenze bambini": tipo = InfoAsiloStamp.Stamp.FoglioPresenzaBimbo; break;
+                    case "Sezioni": tipo = InfoAsiloStamp.Stamp.Sezione; break;
+                    case "Cucina": tipo = InfoAsiloStamp.Stamp.Menu; break;
+                    case "Presenze dipendenti": tipo = InfoAsiloStamp.Stamp.FoglioPresenze; break;
+                    case "Presenze bambini": tipo = InfoAsiloStamp.Stamp.PresBambini; break;
                     default: tipo = InfoAsiloStamp.Stamp.Nessuna; break;
                 }
                 // Groups not listed above are skipped without any message.
@@ -611,14 +612,14 @@ namespace InfoNido_Admin
             {
                 switch (item.Group.Name)
                 {
-                    case "Adulti": tipoStampa = InfoAsiloStamp.Stamp.AdultiTab; break;
-                    case "Bambini": tipoStampa = InfoAsiloStamp.Stamp.BambiniTab; break;
-                    case "Contratti": tipoStampa = InfoAsiloStamp.Stamp.ContrattiTab; break;
-                    case "Documenti fiscali": tipoStampa = InfoAsiloStamp.Stamp.DocFiscali; break;
+                    case "Adulti": tipoStampa = InfoAsiloStamp.Stamp.Adulto; break;
+                    case "Bambini": tipoStampa = InfoAsiloStamp.Stamp.Bambino; break;
+                    case "Contratti": tipoStampa = InfoAsiloStamp.Stamp.Contratto; break;
+                    case "Documenti fiscali": tipoStampa = InfoAsiloStamp.Stamp.DocFiscale; break;
                     case "Pagamenti": tipoStampa = InfoAsiloStamp.Stamp.Pagamenti; break;
                     case "Ricariche": tipoStampa = InfoAsiloStamp.Stamp.Ricariche; break;
-                    case "Presenze dipendenti": tipoStampa = InfoAsiloStamp.Stamp.FoglioPresenzaDipendente; break;
-                    case "Presenze bambini": tipoStampa = InfoAsiloStamp.Stamp.FoglioPresenzaBimbo; break;
+                    case "Presenze dipendenti": tipoStampa = InfoAsiloStamp.Stamp.FoglioPresenze; break;
+                    case "Presenze bambini": tipoStampa = InfoAsiloStamp.Stamp.PresBambini; break;
                     default: tipoStampa = InfoAsiloStamp.Stamp.Nessuna; break;
                 }
 

@@ -153,7 +153,7 @@ namespace InfoNido_Admin {
 
                     listaResult.dataTable.Rows.Add(newT);
 
-                    if (database.saveResult(listaResult) != InfoNido.InfoNidoDB.SaveResultStatus.save_OK) {
+                    if (database.saveResult(listaResult) != InfoNido.InfoNidoDB.SaveResultStatus.OK) {
                         MessageBox.Show("Errore durante la memorizzazione nel database", "Errore nel database", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     } else {
                         // svuota edit text
@@ -188,7 +188,7 @@ namespace InfoNido_Admin {
 
                     tmpResult.dataTable.Rows[0]["nome"] = editTBox.Text;
 
-                    if (database.saveResult(tmpResult) != InfoNido.InfoNidoDB.SaveResultStatus.save_OK) {
+                    if (database.saveResult(tmpResult) != InfoNido.InfoNidoDB.SaveResultStatus.OK) {
                         MessageBox.Show("Errore durante la memorizzazione nel database", "Errore nel database", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     } else {
                         // ricarica tipi
@@ -229,7 +229,7 @@ namespace InfoNido_Admin {
             ricerca = false;
             // Deleted rows are only marked in listaResult; this save is what removes them from the
             // database, and on failure they stay marked in memory.
-            if (database.saveResult(listaResult) != InfoNido.InfoNidoDB.SaveResultStatus.save_OK) {
+            if (database.saveResult(listaResult) != InfoNido.InfoNidoDB.SaveResultStatus.OK) {
                 MessageBox.Show("Errore durante l'eliminazione nel database", "Errore nel database", MessageBoxButtons.OK, MessageBoxIcon.Error);
             } else {
                 if (tipiDGView.SelectedRows.Count == 0) {

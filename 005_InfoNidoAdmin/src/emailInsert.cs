@@ -70,7 +70,7 @@ namespace InfoNido_Admin {
             asiloString = "Nido";
             // asiloString is also the ?asilo parameter of the group queries, so it has to match
             // the values stored in the asilo columns.
-            if (SoftwareUtils.checkVersion() == (int)SoftwareUtils.ApplicationVersion.Materna) asiloString = "Materna";
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) asiloString = "Materna";
 
             setAsilo();
         }
@@ -982,7 +982,7 @@ namespace InfoNido_Admin {
                     "a.cognome AS adultoCognome, a.email AS adultoEmail "+
                     "FROM (bimbi AS b LEFT OUTER JOIN  adulti AS a ON b.adultoSMS=a.ID) "+
                     "JOIN contratti AS c ON c.bimboID=b.ID "+
-                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID") +
+                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") +
                     "WHERE "+SediUtils.queryCondition(false, true)+" c.asilo = ?asilo AND CURDATE() >= c.dataInizio AND CURDATE() <= c.dataFine");
                 cmd.Parameters.AddWithValue("?asilo", asiloString);
 
@@ -1081,7 +1081,7 @@ namespace InfoNido_Admin {
                 MySqlCommand cmd = new MySqlCommand(
                     "SELECT DISTINCT b.ID AS bimboID, b.nome AS bimboNome, b.cognome AS bimboCognome, a.ID AS adultoID, "+
                     "a.nome AS adultoNome, a.cognome AS adultoCognome, a.email AS adultoEmail FROM (bimbi AS b " +
-                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID") +
+                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") +
                     " JOIN pagamenti AS p ON b.ID=p.bimboID) JOIN intestatari AS i ON p.ID=i.pagamentoID " +
                     "LEFT OUTER JOIN adulti AS a ON b.adultoSMS=a.ID WHERE " + SediUtils.queryCondition(false,true) +
                     RagSocialiUtils.queryCondition_inTable(true, "p.ragSocialeID", false, true) +
@@ -1130,7 +1130,7 @@ namespace InfoNido_Admin {
                     "a.email AS adultoEmail, m.ID, m.tipo, m.nome AS moduloNome FROM " +
                     "contratti AS c JOIN moduli AS m ON c.moduloID=m.ID JOIN bimbi AS b ON c.bimboID=b.ID " +
                     "LEFT OUTER JOIN adulti AS a ON b.adultoSMS=a.ID " +
-                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID") +
+                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") +
                     "WHERE "+SediUtils.queryCondition(false,true)+" c.asilo=?asilo AND m.ricarica='1' "+
                     "AND c.dataFine>=?dataInizio ORDER BY b.cognome ASC, b.nome ASC"
                 );
@@ -1161,7 +1161,7 @@ namespace InfoNido_Admin {
                     "contratti AS c JOIN contrattiServizi AS cs ON c.ID=cs.contrattoID JOIN servizi AS s ON cs.servizioID=s.ID " +
                     "JOIN bimbi AS b ON c.bimboID=b.ID " +
                     "LEFT OUTER JOIN adulti AS a ON b.adultoSMS=a.ID " +
-                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbi, "b.ID") +
+                    SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") +
                     "WHERE "+SediUtils.queryCondition_SediInUso(false,true)+" c.asilo=?asilo AND cs.tipo='PR' "+
                     "AND c.dataFine>=?dataInizio ORDER BY b.cognome ASC, b.nome ASC");
                 cmd.Parameters.AddWithValue("?asilo", asiloString);

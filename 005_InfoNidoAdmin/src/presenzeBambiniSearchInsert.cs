@@ -524,7 +524,7 @@ namespace InfoNido_Admin
 			this.periodoFilterCoBox.SelezioneMultipla = false;
 			this.periodoFilterCoBox.Size = new System.Drawing.Size(145, 21);
 			this.periodoFilterCoBox.TabIndex = 31;
-			this.periodoFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.periodi;
+			this.periodoFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.AnnoSolare;
 			this.periodoFilterCoBox.SelectionChangeCommitted += new System.EventHandler(this.avanzateFilterCoBox_SelectionChangeCommitted);
 			// 
 			// sezioneFilterCoBox
@@ -539,7 +539,7 @@ namespace InfoNido_Admin
 			this.sezioneFilterCoBox.SelezioneMultipla = true;
 			this.sezioneFilterCoBox.Size = new System.Drawing.Size(145, 21);
 			this.sezioneFilterCoBox.TabIndex = 30;
-			this.sezioneFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.sezioni;
+			this.sezioneFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.Sezione;
 			this.sezioneFilterCoBox.SelectionChangeCommitted += new System.EventHandler(this.avanzateFilterCoBox_SelectionChangeCommitted);
 			// 
 			// moduloFilterCoBox
@@ -554,7 +554,7 @@ namespace InfoNido_Admin
 			this.moduloFilterCoBox.SelezioneMultipla = true;
 			this.moduloFilterCoBox.Size = new System.Drawing.Size(145, 21);
 			this.moduloFilterCoBox.TabIndex = 29;
-			this.moduloFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.moduli;
+			this.moduloFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.Modulo;
 			this.moduloFilterCoBox.SelectionChangeCommitted += new System.EventHandler(this.avanzateFilterCoBox_SelectionChangeCommitted);
 			// 
 			// servizioFilterCoBox
@@ -569,7 +569,7 @@ namespace InfoNido_Admin
 			this.servizioFilterCoBox.SelezioneMultipla = true;
 			this.servizioFilterCoBox.Size = new System.Drawing.Size(145, 21);
 			this.servizioFilterCoBox.TabIndex = 10;
-			this.servizioFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.servizi;
+			this.servizioFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.Servizio;
 			this.servizioFilterCoBox.SelectionChangeCommitted += new System.EventHandler(this.avanzateFilterCoBox_SelectionChangeCommitted);
 			// 
 			// label72
@@ -624,7 +624,7 @@ namespace InfoNido_Admin
 			this.convenzioneFilterCoBox.SelezioneMultipla = true;
 			this.convenzioneFilterCoBox.Size = new System.Drawing.Size(145, 21);
 			this.convenzioneFilterCoBox.TabIndex = 104;
-			this.convenzioneFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.convenzioni;
+			this.convenzioneFilterCoBox.TipoSelezione = InfoAsiloComponents.SelectBox.TipoSelect.Cliente;
 			this.convenzioneFilterCoBox.SelectionChangeCommitted += new System.EventHandler(this.avanzateFilterCoBox_SelectionChangeCommitted);
 			// 
 			// label73
@@ -726,7 +726,7 @@ namespace InfoNido_Admin
 			if (contrattoAttFilter.Checked)
 			{
 				queryLoad = "SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta "+
-					"FROM bimbi AS b JOIN contratti AS c ON (c.bimboID = b.ID AND c.asilo=?asilo) " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbo, "b.ID") +
+					"FROM bimbi AS b JOIN contratti AS c ON (c.bimboID = b.ID AND c.asilo=?asilo) " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") +
 					"WHERE "+SediUtils.queryCondition(false, true)+" (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) AND "+
 					"CURDATE() >= c.dataInizio AND CURDATE() <= c.dataFine "+
 					"ORDER BY b.cognome ASC, b.nome ASC";
@@ -737,7 +737,7 @@ namespace InfoNido_Admin
 				Dictionary<string, string> filtroParams = new Dictionary<string, string>();
 				string paramName;
 				queryLoad = "SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta "+
-					"FROM bimbi AS b LEFT OUTER JOIN contratti AS c ON (c.bimboID = b.ID AND c.asilo=?asilo) " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbo, "b.ID") +
+					"FROM bimbi AS b LEFT OUTER JOIN contratti AS c ON (c.bimboID = b.ID AND c.asilo=?asilo) " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") +
 					" LEFT OUTER JOIN parentele AS p ON b.ID=p.bimboID " +
 					" LEFT OUTER JOIN contrattiServizi AS cs ON cs.contrattoID=c.ID " +
 					" LEFT OUTER JOIN contrattiModuli AS cm ON cm.contrattoID=c.ID " +
@@ -833,7 +833,7 @@ namespace InfoNido_Admin
 			else
 			{
 				queryLoad = "SELECT DISTINCT b.ID, b.cognome, b.nome, b.citta "+
-					"FROM bimbi  AS b "  + SediUtils.queryJoin(SediBoxUtils.TipoTabella.bimbo, "b.ID") +
+					"FROM bimbi  AS b "  + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID") +
 					"WHERE "+SediUtils.queryCondition(false, true)+" (b.nome LIKE ?nome OR b.cognome LIKE ?cognome OR b.citta LIKE ?citta) ORDER BY cognome ASC, nome ASC";
 				queryLoadNoSave = new MySqlCommand(queryLoad);
 			}
@@ -1106,9 +1106,9 @@ namespace InfoNido_Admin
 			{
 				switch(ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
 				{
-					case ServiziUMUtils.BoxType.servizioInt: boxInt = true; break;
-					case ServiziUMUtils.BoxType.servizioDecimal: boxDouble = true; break;
-					case ServiziUMUtils.BoxType.servizioTime: boxTime = true; break;
+					case ServiziUMUtils.BoxType.INT: boxInt = true; break;
+					case ServiziUMUtils.BoxType.DECIMAL: boxDouble = true; break;
+					case ServiziUMUtils.BoxType.TEXT: boxTime = true; break;
 				}
 			}
 			for (int i = 0; i < dayBlock.Length; i++)
@@ -1227,9 +1227,9 @@ namespace InfoNido_Admin
 					// with no row shows zero.
 					switch(ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
 					{
-						case ServiziUMUtils.BoxType.servizioInt: tempTot = "0"; break;
-						case ServiziUMUtils.BoxType.servizioDecimal: tempTot = "0,00"; break;
-						case ServiziUMUtils.BoxType.servizioTime: tempTot = "00:00"; break;
+						case ServiziUMUtils.BoxType.INT: tempTot = "0"; break;
+						case ServiziUMUtils.BoxType.DECIMAL: tempTot = "0,00"; break;
+						case ServiziUMUtils.BoxType.TEXT: tempTot = "00:00"; break;
 					}
 					foreach(DataRow _tempRow in serviziMese.dataTable.Rows)
 					{
@@ -1242,9 +1242,9 @@ namespace InfoNido_Admin
 					}
 					switch(ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
 					{
-						case ServiziUMUtils.BoxType.servizioInt: dayBlock[i].servizioInt.Value = decimal.Parse(tempTot); break;
-						case ServiziUMUtils.BoxType.servizioDecimal: dayBlock[i].servizioDecimal.Value = decimal.Parse(tempTot); break;
-						case ServiziUMUtils.BoxType.servizioTime: dayBlock[i].servizioText.Text = tempTot; break;
+						case ServiziUMUtils.BoxType.INT: dayBlock[i].servizioInt.Value = decimal.Parse(tempTot); break;
+						case ServiziUMUtils.BoxType.DECIMAL: dayBlock[i].servizioDecimal.Value = decimal.Parse(tempTot); break;
+						case ServiziUMUtils.BoxType.TEXT: dayBlock[i].servizioText.Text = tempTot; break;
 					}
 				}
 				dayBlock[i].servizioInt.ValueChanged += new EventHandler(servizioBox_ValueChanged);
@@ -1302,14 +1302,14 @@ namespace InfoNido_Admin
 			// With no selected row the option is returned without either parameter being set.
 			if (id == 1)
 			{
-				option.singleParam = new PresBambiniParam(bimbiDataGrid.SelectedRows[0].Cells["ID"].Value.ToString(), ((ServiziComboBox)servizio.SelectedItem).id, null, tempST, tempSP);
+				option.singleParam = new PresBambiniParam(bimbiDataGrid.SelectedRows[0].Cells["ID"].Value.ToString(), tempST, tempSP);
 			} else if (id > 1)
 			{
 				option.multipleParam = new object[id];
 				for(int i=0; i<id; i++)
 				{
 					// Every child is printed for the same service, the one currently selected.
-					option.multipleParam[i] = new PresBambiniParam(bimbiDataGrid.SelectedRows[i].Cells["ID"].Value.ToString(), ((ServiziComboBox)servizio.SelectedItem).id, null, tempST, tempSP);
+					option.multipleParam[i] = new PresBambiniParam(bimbiDataGrid.SelectedRows[i].Cells["ID"].Value.ToString(), tempST, tempSP);
 				}
 			}
 			
@@ -1359,7 +1359,7 @@ namespace InfoNido_Admin
 				}
 			}
 
-			option.singleParam = new PresBambiniParam(null, null, _tempIDsTable, tempST, tempSP);
+			option.singleParam = new PresBambiniParam(null, tempST, tempSP);
 			return option;
 		}
 
@@ -1380,7 +1380,7 @@ namespace InfoNido_Admin
 			error.Clear();
 
 			//Controllo la validità se il servizio è di tipo orario
-			if (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um) == ServiziUMUtils.BoxType.servizioTime)
+			if (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um) == ServiziUMUtils.BoxType.TEXT)
 			{
 				bool iStatus = true;
 				foreach(_dayBlock _tempDayBlock in dayBlock)
@@ -1430,7 +1430,7 @@ namespace InfoNido_Admin
 			}
 			
 			InfoNidoDB.SaveResultStatus saveRes = database.saveResult(serviziMese);
-			if (saveRes == InfoNidoDB.SaveResultStatus.error)
+			if (saveRes == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
 			{
 				MessageBox.Show(Resources.presenzeBambiniSaveServiziError, "Presenze bambini", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
@@ -1514,7 +1514,7 @@ namespace InfoNido_Admin
 			
 			//prendo i servizi dai contratti del bambino
 			queryDayCount = new MySqlCommand("SELECT DISTINCT cs.servizioId, cs.prezzo AS prezzoSingolo " +
-				"FROM contratti AS c JOIN contrattiServizi AS cs ON c.ID=cs.contrattoID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.servizio, "cs.servizioID") +
+				"FROM contratti AS c JOIN contrattiServizi AS cs ON c.ID=cs.contrattoID " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "cs.servizioID") +
 				"WHERE "+SediUtils.queryCondition(false, true)+" (cs.tipo='PS' || cs.tipo='PR') AND c.bimboID=?bimboID AND c.asilo=?asilo AND ((c.dataInizio>=?dataStart " +
 				"AND c.dataInizio<=?dataStop) OR (c.dataFine>=?dataStart AND c.dataFine<=?dataStop) " +
 				"OR (c.dataInizio<=?dataStart AND c.dataFine>=?dataStop))");
@@ -1571,7 +1571,7 @@ namespace InfoNido_Admin
 			
 			
 			//cerco i servizi standard per tutti (prezzo != 0)
-			queryDayCount = new MySqlCommand("SELECT DISTINCT id, nome, um, prezzoSingolo, iva, ricarica FROM servizi "+SediUtils.queryJoin(SediBoxUtils.TipoTabella.servizio, "ID")+"WHERE "+SediUtils.queryCondition(false, true)+" asilo=?asilo AND prezzoSingolo!=0 AND ricarica='0' AND obsoleto='0' ORDER BY nome ASC");
+			queryDayCount = new MySqlCommand("SELECT DISTINCT id, nome, um, prezzoSingolo, iva, ricarica FROM servizi "+SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "ID")+"WHERE "+SediUtils.queryCondition(false, true)+" asilo=?asilo AND prezzoSingolo!=0 AND ricarica='0' AND obsoleto='0' ORDER BY nome ASC");
 			if (SoftwareUtils.checkVersion() == 0)
 			{
 				queryDayCount.Parameters.AddWithValue("?asilo", "Nido");
@@ -1660,7 +1660,7 @@ namespace InfoNido_Admin
 		{
 			// The prompt appears only with the presenzeBimbi permission. Choosing Yes with a
 			// failed save blocks navigation. Choosing No discards the edits.
-			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.presenzeBimbi))
+			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PresBimbiS))
 			{
 				//Se va a buon fine il salvataggio(proposto all'utente che vuole salvare), altrimenti non permetto il cambio pagina
 				if (MessageBox.Show(Resources.presenzeBambiniServiziUnsaved, "Presenze bimbi", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -1724,14 +1724,14 @@ namespace InfoNido_Admin
 
 					// Example: price 5.50 × quantity 4 = 22.00 before IVA.
 					decimal temp = totalePresenze.prezzo * totalePresenze.qta;
-					string strIva = PagamentiUtils.getTotaleIvatoString(temp, ivaModulo, true);
+					string strIva = PagamentiUtils.getTotaleIvatoString(temp, ivaModulo, true, true, false);
 
 					// An empty string leads to the plain price without the IVA breakdown.
 					if (strIva != "")
 					{
-						aggraviMex.Text = "Visualizza il dettaglio del totale relativo alle presenze pari a " + strIva + "  " + PagamentiUtils.getTotaleScorporatoString(temp, ivaModulo, false, true);
+						aggraviMex.Text = "Visualizza il dettaglio del totale relativo alle presenze pari a " + strIva + "  " + PagamentiUtils.getTotaleScorporatoString(temp, ivaModulo, true, true, true);
 					} else {
-						aggraviMex.Text = "Visualizza il dettaglio del totale relativo alle presenze pari a " + PagamentiUtils.getPrezzoString(temp, true);
+						aggraviMex.Text = "Visualizza il dettaglio del totale relativo alle presenze pari a " + PagamentiUtils.getPrezzoString(temp, true, false, false, false);
 					}
 
 					aggraviMex.ForeColor = Color.DimGray;
@@ -1779,7 +1779,7 @@ namespace InfoNido_Admin
 		/// <param name="e"></param>
 		private void searchBox_TextChangedDelay(object sender, EventArgs e)
 		{
-			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.presenzeBimbi))
+			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PresBimbiS))
 			{
 				//Se va a buon fine il salvataggio(proposto all'utente che vuole salvare), altrimenti non permetto il cambio pagina
 				if (MessageBox.Show(Resources.presenzeBambiniServiziUnsaved, "Presenze bimbi", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -1955,7 +1955,7 @@ namespace InfoNido_Admin
 			}
 
 			//Se non ho le autorità necessarie per salvare non posso nemmeno entrare
-            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.presenzeBimbi))
+            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PresBimbiS))
 			{
 				MessageBox.Show(Resources.loginAccessDenied.Replace("$$$", this.ParentForm.Text + " (Salvataggio modifiche)"), this.ParentForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
@@ -1983,7 +1983,7 @@ namespace InfoNido_Admin
 					return;
 				}
 				presenzeForm.BimboID = selId;
-				presenzeForm.SelType = GestPresenzeBimboForm.SelectionType.entrate;
+				presenzeForm.SelType = GestPresenzeBimboForm.SelectionType.NO_SEL;
 				presenzeForm.ShowDialog();
 				
 				//Rinforzo il blocco su uscita
@@ -2044,7 +2044,7 @@ namespace InfoNido_Admin
 			}
 
 			//Se non ho le autorità necessarie per salvare non posso nemmeno entrare
-            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.moduli))
+            if (!LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.ModuliS))
 			{
 				MessageBox.Show(Resources.loginAccessDenied.Replace("$$$", this.ParentForm.Text + " (Salvataggio modifiche)"), this.ParentForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
@@ -2078,9 +2078,9 @@ namespace InfoNido_Admin
 				
 				switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
 				{
-					case ServiziUMUtils.BoxType.servizioInt: prezzoForm.qtaZero = "0"; break;
-					case ServiziUMUtils.BoxType.servizioDecimal: prezzoForm.qtaZero = "0.00"; break;
-					case ServiziUMUtils.BoxType.servizioTime: prezzoForm.qtaZero = "00:00"; break;
+					case ServiziUMUtils.BoxType.INT: prezzoForm.qtaZero = "0"; break;
+					case ServiziUMUtils.BoxType.DECIMAL: prezzoForm.qtaZero = "0.00"; break;
+					case ServiziUMUtils.BoxType.TEXT: prezzoForm.qtaZero = "00:00"; break;
 				}
 				
 				bool prezzoTrovato = false;
@@ -2122,7 +2122,7 @@ namespace InfoNido_Admin
 		/// </summary>
 		private void bambiniDataGrid_SelectionChanged(object sender, System.EventArgs e)
 		{	
-			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.presenzeBimbi))
+			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PresBimbiS))
 			{
 				//Se va a buon fine il salvataggio(proposto all'utente che vuole salvare), altrimenti non permetto il cambio pagina
 				if (MessageBox.Show(Resources.presenzeBambiniServiziUnsaved, "Presenze bimbi", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -2165,7 +2165,7 @@ namespace InfoNido_Admin
 				PreferenzeUtils.setValoreText("1", "presBimbi_lastSearch", database);
 			}
 			
-			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.presenzeBimbi))
+			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PresBimbiS))
 			{
 				//Se va a buon fine il salvataggio(proposto all'utente che vuole salvare), altrimenti non permetto il cambio pagina
 				if (MessageBox.Show(Resources.presenzeBambiniServiziUnsaved, "Presenze bimbi", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -2211,17 +2211,17 @@ namespace InfoNido_Admin
 				string prezzo = "0.00";
 				switch (ServiziUMUtils.DBValueToBoxType(((ServiziComboBox)servizio.SelectedItem).um))
 				{
-					case ServiziUMUtils.BoxType.servizioInt:
+					case ServiziUMUtils.BoxType.INT:
 						qta = ((int)((NumericUpDown)sender).Value).ToString();
 						// Price = quantity × unit price with two decimals, for example 3 × 4.50 =
 						// 13.50.
 						prezzo = (((NumericUpDown)sender).Value * ((ServiziComboBox)servizio.SelectedItem).prezzoSingolo).ToString("0.00");
 						break;
-					case ServiziUMUtils.BoxType.servizioDecimal:
+					case ServiziUMUtils.BoxType.DECIMAL:
 						qta = (((NumericUpDown)sender).Value).ToString("0.00");
 						prezzo = (((NumericUpDown)sender).Value * ((ServiziComboBox)servizio.SelectedItem).prezzoSingolo).ToString("0.00");
 						break;
-					case ServiziUMUtils.BoxType.servizioTime:
+					case ServiziUMUtils.BoxType.TEXT:
 						qta = ((TextBox)sender).Text;
 						TimeSpan tempQta;
 						// If the time text does not parse, qta keeps the raw text and the price
@@ -2263,7 +2263,7 @@ namespace InfoNido_Admin
 			}
 
 			//Controllo le modifiche non salvate
-			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.presenzeBimbi))
+			if (insert && LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.PresBimbiS))
 			{
 				//Se va a buon fine il salvataggio(proposto all'utente che vuole salvare), altrimenti non permetto il cambio pagina
 				if (MessageBox.Show(Resources.presenzeBambiniServiziUnsaved, "Presenze bimbi", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -101,7 +101,7 @@ namespace InfoNido_Admin
             }
 
             cmd = new MySqlCommand(
-                "SELECT DISTINCT ID, cognome, nome, professione FROM adulti " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Dipendenti, "ID")
+                "SELECT DISTINCT ID, cognome, nome, professione FROM adulti " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Adulti, "ID")
                     + "WHERE " + SediUtils.queryCondition(false, true) + " (nome LIKE ?nome OR cognome LIKE ?cognome OR professione LIKE ?mansione) AND tipo != 'Accompagnatore' " + escludiBloccatiFilterString +
                         "AND dipAsilo != ?asiloContr ORDER BY cognome ASC, nome ASC");
             // The same text is matched anywhere inside name, surname or job. An empty box gives
@@ -111,7 +111,7 @@ namespace InfoNido_Admin
             cmd.Parameters.AddWithValue("?mansione", "%" + searchBox.Text + "%");
             // Staff tied to the other kind of school are left out. The Nido version hides
             // "Materna" staff, and any other version hides "Nido" staff.
-            if (SoftwareUtils.checkVersion() == SoftwareUtils.standAloneVersions.Nido)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 cmd.Parameters.AddWithValue("?asiloContr", "Materna");
             }
@@ -259,7 +259,7 @@ namespace InfoNido_Admin
                     temp.dayWeek.MouseLeave += new EventHandler(this.dayBlock_MouseLeave);
                     // The permission is read only while building. The weekday and day-number
                     // labels open the editor only if the user had it at that moment.
-                    if (LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdminSec.PresenzeDipUP))
+                    if (LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdminSec.PresDipS))
                     {
                         temp.dayWeek.Cursor = Cursors.Hand;
                         temp.dayWeek.MouseUp += new MouseEventHandler(this.dayBlock_MouseUp);
@@ -277,7 +277,7 @@ namespace InfoNido_Admin
                     temp.day.Text = (i + 1).ToString();
                     temp.day.MouseEnter += new EventHandler(this.dayBlock_MouseEnter);
                     temp.day.MouseLeave += new EventHandler(this.dayBlock_MouseLeave);
-                    if (LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdminSec.PresenzeDipUP))
+                    if (LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdminSec.PresDipS))
                     {
                         temp.day.Cursor = Cursors.Hand;
                         temp.day.MouseUp += new MouseEventHandler(this.dayBlock_MouseUp);
@@ -713,7 +713,7 @@ namespace InfoNido_Admin
                 paramArray = new object[selectedRows];
                 for (j = 0; j < selectedRows; j++)
                 {
-                    paramArray[j] = new FoglioPresDipParam(this.dipendentiDataGrid.SelectedRows[j].Cells["ID"].Value.ToString(), null, start, stop);
+                    paramArray[j] = new FoglioPresDipParam(this.dipendentiDataGrid.SelectedRows[j].Cells["ID"].Value.ToString(), start, stop);
                 }
             }
             return paramArray;
@@ -760,7 +760,7 @@ namespace InfoNido_Admin
                 }
             }
 
-            option.singleParam = new FoglioPresDipParam(null, table, start, stop);
+            option.singleParam = new FoglioPresDipParam(null, start, stop);
 
             return option;
         }

@@ -289,12 +289,12 @@ namespace InfoNido_Admin
             row["data"] = time;
 
             InfoNidoDB.SaveResultStatus ret = database.saveResult(result);
-            if (ret == InfoNidoDB.SaveResultStatus.ERROR_CONCURRENCY)
+            if (ret == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             {
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
-            else if (ret == InfoNidoDB.SaveResultStatus.ERROR_UNKNOWN)
+            else if (ret == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
             {
                 MessageBox.Show(Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
@@ -358,12 +358,12 @@ namespace InfoNido_Admin
             row["esito"] = esito;            
 
             InfoNidoDB.SaveResultStatus ret = database.saveResult(result);
-            if (ret == InfoNidoDB.SaveResultStatus.ERROR_CONCURRENCY)
+            if (ret == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             {
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
-            else if (ret == InfoNidoDB.SaveResultStatus.ERROR_UNKNOWN)
+            else if (ret == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
             {
                 MessageBox.Show(Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
@@ -482,6 +482,17 @@ namespace InfoNido_Admin
 
             mittenteCBox.Items.Clear();
             mittenteCBox.Items.AddRange(df);
+        }
+
+        /// <summary>
+        /// Numeri di cellulare dei destinatari della lista, nell'ordine della lista.
+        /// </summary>
+        public string[] getListaDestinatariSMS()
+        {
+            string[] numeri = new string[destDT.Rows.Count];
+            for (int i = 0; i < destDT.Rows.Count; i++)
+                numeri[i] = destDT.Rows[i]["n"].ToString();
+            return numeri;
         }
 
         public string getTestoSMS()
@@ -763,7 +774,7 @@ namespace InfoNido_Admin
                 at.Show();
                 at.Refresh();
                 MySqlCommand command = new MySqlCommand("SELECT DISTINCT b.ID AS bimboID, b.nome AS bimboNome, b.cognome AS bimboCognome, a.ID AS adultoID, a.nome AS adultoNome, a.cognome AS adultoCognome, a.cellulare AS adultoCellulare FROM (bimbi AS b LEFT OUTER JOIN  adulti AS a ON b.adultoSMS=a.ID) JOIN contratti AS c ON c.bimboID=b.ID "
-                    + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BAMBINI, "b.ID")
+                    + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                     + "WHERE " + SediUtils.queryCondition(false, true)
                     + " c.asilo = ?asilo AND CURDATE() >= c.dataInizio AND CURDATE() <= c.dataFine");
                 command.Parameters.AddWithValue("?asilo", asiloString);
@@ -841,7 +852,7 @@ namespace InfoNido_Admin
                 Decimal pagPostGiorni = Decimal.Parse(OpzioniUtils.getValue("notifiche", "pagPostGiorni") ?? "0");
 
                 MySqlCommand command = new MySqlCommand("SELECT DISTINCT b.ID AS bimboID, b.nome AS bimboNome, b.cognome AS bimboCognome, a.ID AS adultoID, a.nome AS adultoNome, a.cognome AS adultoCognome, a.cellulare AS adultoCellulare FROM (bimbi AS b "
-                    + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BAMBINI, "b.ID")
+                    + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                     + " JOIN pagamenti AS p ON b.ID=p.bimboID) "
                     + "JOIN intestatari AS i ON p.ID=i.pagamentoID LEFT OUTER JOIN adulti AS a ON b.adultoSMS=a.ID"
                     + " WHERE " + SediUtils.queryCondition(false, true)
@@ -878,7 +889,7 @@ namespace InfoNido_Admin
                 resultFinal.dataTable = result.dataTable.Clone();
 
                 string sMerged = "SELECT DISTINCT b.ID AS bimboID, b.nome AS bimboNome, b.cognome AS bimboCognome, a.ID AS adultoID, a.nome AS adultoNome, a.cognome AS adultoCognome, a.cellulare AS adultoCellulare, m.ID, m.tipo, m.nome AS moduloNome FROM contratti AS c JOIN moduli AS m ON c.moduloID=m.ID JOIN bimbi AS b ON c.bimboID=b.ID LEFT OUTER JOIN adulti AS a ON b.adultoSMS=a.ID "
-                        + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BAMBINI, "b.ID")
+                        + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                         + "WHERE " + SediUtils.queryCondition(false, true)
                         + " c.asilo=?asilo AND m.ricarica='1' AND c.dataFine>=?dataInizio ORDER BY b.cognome ASC, b.nome ASC";
                 command = new MySqlCommand(sMerged);
@@ -895,7 +906,7 @@ namespace InfoNido_Admin
                 }
 
                 command = new MySqlCommand("SELECT DISTINCT b.ID AS bimboID, b.nome AS bimboNome, b.cognome AS bimboCognome, a.ID AS adultoID, a.nome AS adultoNome, a.cognome AS adultoCognome, a.cellulare AS adultoCellulare, s.ID, s.nome AS servizioNome FROM contratti AS c JOIN contrattiServizi AS cs ON c.ID=cs.contrattoID JOIN servizi AS s ON cs.servizioID=s.ID JOIN bimbi AS b ON c.bimboID=b.ID LEFT OUTER JOIN adulti AS a ON b.adultoSMS=a.ID "
-                        + SediUtils.queryJoin(SediBoxUtils.TipoTabella.BAMBINI, "b.ID")
+                        + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Bimbi, "b.ID")
                         + "WHERE " + SediUtils.queryCondition_SediInUso(false, true)
                         + " c.asilo=?asilo AND cs.tipo='PR' AND c.dataFine>=?dataInizio ORDER BY b.cognome ASC, b.nome ASC");
                 command.Parameters.AddWithValue("?asilo", asiloString);

@@ -255,7 +255,7 @@ namespace InfoNido_Admin
 
                 /* modifichiamo il db */
                 InfoNidoDB.SaveResultStatus s = database.saveResult(stampListResult);
-                if (s != InfoNidoDB.SaveResultStatus.ok)
+                if (s != InfoNidoDB.SaveResultStatus.OK)
                 { 
                     MessageBox.Show(Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     attesa.Close();
@@ -360,7 +360,7 @@ namespace InfoNido_Admin
 
                 /* modifichiamo il db */
                 InfoNidoDB.SaveResultStatus s = database.saveResult(stampListResult);
-                if (s != InfoNidoDB.SaveResultStatus.ok)
+                if (s != InfoNidoDB.SaveResultStatus.OK)
                 { 
                     MessageBox.Show(Properties.Resources.stampeDeleteError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;

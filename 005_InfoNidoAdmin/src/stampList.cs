@@ -696,7 +696,7 @@ namespace InfoNido_Admin {
 
 			MySqlCommand readCommand = new MySqlCommand("SELECT " +
 				"DISTINCT stampe.* FROM stampe " +
-				SediUtils.queryJoin(SediBoxUtils.TipoTabella.stampe, "stampe.ID") +
+				SediUtils.queryJoin(SediBoxUtils.TipoTabella.Stampe, "stampe.ID") +
 				"WHERE " + SediUtils.queryCondition(false, true) + " categoria=?categoria AND tipo=?tipo AND asilo=?asilo ORDER BY nome");
 			readCommand.Parameters.AddWithValue("?categoria", categoriaStampa);
 			readCommand.Parameters.AddWithValue("?tipo", tipoStampa);
@@ -817,9 +817,9 @@ namespace InfoNido_Admin {
 						// parameters. Other names, and categories with no case, leave nomeFile
 						// empty, which shows the locked-print message below.
 						if (currRow["nome"].ToString().CompareTo("Intestazione") == 0) {	// <- stampa foglio presenze (solo intestazione)
-							ParserRtf parser = new ParserRtf(Stamp.FoglioPresenzeDip, currRow["rtf"].ToString(), currRow["attributi"].ToString(), database);
+							ParserRtf parser = new ParserRtf(Stamp.FoglioPresenze, currRow["rtf"].ToString(), currRow["attributi"].ToString(), database);
 							if (parser.parserCreated) {
-								FoglioPresDipParam param = new FoglioPresDipParam("", null, new DateTime(), new DateTime());
+								FoglioPresDipParam param = new FoglioPresDipParam("", new DateTime(), new DateTime());
 								nomeFile = parser.getPdf(param);
 							} else {
 								stampaError = true;
@@ -1166,7 +1166,7 @@ namespace InfoNido_Admin {
 			}
 
 			InfoNidoDB.SaveResultStatus status = database.saveResult(stampListResult);
-			if (status != InfoNidoDB.SaveResultStatus.Ok) {
+			if (status != InfoNidoDB.SaveResultStatus.OK) {
 				MessageBox.Show(Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
@@ -1188,7 +1188,7 @@ namespace InfoNido_Admin {
 			}
 
 			InfoNidoDB.SaveResultStatus status = database.saveResult(stampListResult);
-			if (status != InfoNidoDB.SaveResultStatus.Ok) {
+			if (status != InfoNidoDB.SaveResultStatus.OK) {
 				MessageBox.Show(Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
