@@ -4,9 +4,9 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using InfoMaterna_Edu;
+using InfoNido_Admin;
 using InfoNido;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -22,9 +22,9 @@ namespace InfoAsilo.Tests
     public class EduTests
     {
         const string Schema = "infoasilo_edu";
-        static readonly string Sezione = AppDomain.CurrentDomain.IsDefaultAppDomain() ? Load() : null;
+        static bool caricato;
 
-        static string Load()
+        static bool Load()
         {
             using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
                 p.WaitForExit();
@@ -32,7 +32,7 @@ namespace InfoAsilo.Tests
             Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (1, 'Rossi', 'Anna'), (2, 'Verdi', 'Luca'), (3, 'Bianchi', 'Sara')");
             Exec("INSERT INTO bimbiSezioni (bimboID, sezioneID, gruppo) VALUES (1, 1, 'A'), (2, 1, 'B'), (3, 2, '')");
             Exec("INSERT INTO contratti (asilo, bimboID, dataInizio, dataFine) VALUES ('Materna', 1, '2000-01-01', '2099-12-31'), ('Materna', 2, '2000-01-01', '2099-12-31'), ('Materna', 3, '2000-01-01', '2099-12-31')");
-            return "1";
+            return true;
         }
 
         static void Exec(string sql)
@@ -53,12 +53,12 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Open();
             var gest = new GestSchede();
-            Host(gest);
             Answering(DialogResult.No, () =>
             {
                 gest.setDatabase(db);
                 gest.loadOpzioni();
                 gest.selScheda(GestSchede.Page.Attivita);
+                Host(gest);
                 var ass = Get<assTipiUC>(gest, "assTipiUC");
                 var lista = Get<listaBimbi>(ass, "listaBimbi");
                 var grid = Get<DataGridView>(lista, "bambiniDGView");
@@ -83,13 +83,13 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Open();
             var ass = new assTipiUC();
-            Host(ass);
             Answering(DialogResult.OK, () =>
             {
                 ass.setDatabase(db);
                 ass.loadOpzioni();
                 ass.setTipo(TipoEdit.Attivita);
                 ass.aggListaBambiniESchede();
+                Host(ass);
             });
             var grid = Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView");
             var ids = new List<string>();
@@ -117,7 +117,7 @@ namespace InfoAsilo.Tests
                 Get<TextBox>(note, "editTBox").Text = "Di nuovo";
                 Call(note, "salvaButton_Click", null, EventArgs.Empty);
             });
-            Assert.Equal("Ha mangiato poco", Scalar("SELECT testo FROM note WHERE bimboID=1"));
+            Assert.True("Ha mangiato poco".Equals(Scalar("SELECT testo FROM note WHERE bimboID=1")), string.Join(" | ", testi));
             Assert.Contains(NoteText("noteSaveDuplicate"), testi);
             Answering(DialogResult.OK, () =>
             {
@@ -135,11 +135,11 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Open();
             var ass = new assTipiUC();
-            Host(ass);
             Answering(DialogResult.OK, () =>
             {
                 ass.setDatabase(db);
                 ass.setTipo(TipoEdit.Attivita);
+                Host(ass);
                 var tipi = Get<TipiUC>(ass, "tipiUC");
                 Get<RadioButton>(tipi, "nuovoRButton").Checked = true;
                 Get<TextBox>(tipi, "editTBox").Text = "Canto";
@@ -165,8 +165,7 @@ namespace InfoAsilo.Tests
             });
             Assert.Equal("False", OpzioniUtils.getValue("schede", "pranzo"));
             var gest = new GestSchede();
-            Host(gest);
-            Answering(DialogResult.OK, () => { gest.setDatabase(db); gest.loadOpzioni(); });
+            Answering(DialogResult.OK, () => { gest.setDatabase(db); gest.loadOpzioni(); Host(gest); });
             Assert.False(Get<ToolStripButton>(gest, "pranzoTSButton").Visible);
         }
 
@@ -258,39 +257,25 @@ namespace InfoAsilo.Tests
             foreach (Form f in Application.OpenForms) yield return f;
         }
 
-        /// <summary>
-        /// Runs a body in an AppDomain whose entry assembly is titled "InfoMaterna Edu" with the
-        /// program's product and version (SoftwareUtils and OpzioniUtils read them).
-        /// </summary>
+        /// <summary>Loads the schema once, then runs a body as the program "InfoMaterna Edu" (SchemaTests.RunAs).</summary>
         static void RunAsEdu(string body)
         {
-            string dir = Suite.TempDir();
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = new Version(1, 0, 0, 0) }, AssemblyBuilderAccess.Save, dir);
-            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoMaterna Edu" }));
-            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyProductAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "ME1" }));
-            TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
-            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
-            ILGenerator il = main.GetILGenerator();
-            il.Emit(OpCodes.Ldarg_0);
-            il.Emit(OpCodes.Call, typeof(EduTests).GetMethod(nameof(Enter)));
-            il.Emit(OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("entry.exe");
-            AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
-            try
-            {
-                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { body });
-                Assert.Equal("OK", domain.GetData("esito"));
-            }
-            finally { AppDomain.Unload(domain); }
+            if (!caricato)
+                caricato = Load();
+            string esito = SchemaTests.RunAs("InfoMaterna Edu", new Version(1, 0, 0, 0), typeof(EduTests).GetMethod(nameof(Enter)), body);
+            Assert.True(esito == "InfoMaterna Edu: OK", esito);
         }
 
         public static int Enter(string[] args)
         {
             string esito = "OK";
+            // The program's dates and times are Italian (dd/MM/yyyy), as on the PCs it runs on;
+            // the thread goes back to the test host with its own culture.
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
             try { typeof(EduTests).GetMethod(args[0]).Invoke(null, null); }
             catch (TargetInvocationException e) { esito = e.InnerException.ToString(); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
             foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
             AppDomain.CurrentDomain.SetData("esito", esito);
             return 0;

@@ -32,9 +32,10 @@ namespace InfoAsilo.Tests
 
         /// <summary>
         /// Runs Connect in an AppDomain whose entry assembly has the program's AssemblyTitle and
-        /// version (InfoNidoDB.Connect checks them; the test host has no entry assembly).
+        /// version (InfoNidoDB.Connect checks them; the test host has no entry assembly). Another
+        /// body (a static int M(string[])) may run in its place with its own argument.
         /// </summary>
-        static string RunAs(string title, Version version)
+        internal static string RunAs(string title, Version version, MethodInfo body = null, string arg = Schema)
         {
             string dir = Suite.TempDir();
             var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = version }, AssemblyBuilderAccess.Save, dir);
@@ -43,7 +44,7 @@ namespace InfoAsilo.Tests
             MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
             ILGenerator il = main.GetILGenerator();
             il.Emit(OpCodes.Ldarg_0);
-            il.Emit(OpCodes.Call, typeof(SchemaTests).GetMethod(nameof(Connetti)));
+            il.Emit(OpCodes.Call, body ?? typeof(SchemaTests).GetMethod(nameof(Connetti)));
             il.Emit(OpCodes.Ret);
             tb.CreateType();
             ab.SetEntryPoint(main);
@@ -51,10 +52,11 @@ namespace InfoAsilo.Tests
             AppDomain domain = AppDomain.CreateDomain(title, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             try
             {
-                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { Schema });
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { arg });
                 return title + ": " + domain.GetData("esito");
             }
-            finally { AppDomain.Unload(domain); }
+            // A domain that has run WinForms stays loaded: Mono crashes unloading it.
+            finally { if (body == null) AppDomain.Unload(domain); }
         }
 
         public static int Connetti(string[] args)

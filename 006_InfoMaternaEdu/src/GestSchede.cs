@@ -434,11 +434,12 @@ namespace InfoMaterna_Edu
             int count = 0;
             foreach (ToolStripButton button in schedeToolStrip.Items)
             {
-                if (button.Visible)
+                if (button.Available)
                     ++count;
 
             }
-            // At least one button must be visible, or the division by count throws. Each visible
+            // Buttons shown by loadOpzioni count even while the strip itself is not on screen yet
+            // (Visible is false then for every button). Each shown
             // button keeps 24 px for its text and spacing, and the rest of the height is shared
             // out as the icon size. Example: height 641 with 9 buttons gives (641 - 216) / 9 = 47,
             // which is capped at 43, so buttons are 63 px tall. Height 400 with 9 buttons gives

@@ -338,7 +338,8 @@ namespace InfoMaterna_Edu
             {
                 for (int i = noteDGView.SelectedRows.Count - 1; i >= 0; i--)
                 {
-                    noteDGView.Rows.RemoveAt(noteDGView.SelectedRows[i].Index);
+                    // The grid row's own DataRow is deleted (Mono's grid does not remove bound rows).
+                    ((DataRowView)noteDGView.SelectedRows[i].DataBoundItem).Row.Delete();
                 }
             }
             if (database.saveResult(listaResult) != InfoNidoDB.SaveResultStatus.OK)
