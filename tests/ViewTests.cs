@@ -1,3 +1,4 @@
+extern alias view;
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -6,7 +7,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Text;
-using InfoAsilo;
+using view::InfoAsilo;
 using InfoNido;
 using MySql.Data.MySqlClient;
 using Xunit;
