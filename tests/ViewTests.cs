@@ -50,6 +50,63 @@ namespace InfoAsilo.Tests
             }
         }
 
+        // ---------------------------------------------------------------- start
+
+        [Fact]
+        public void The_kiosk_starts_its_server_on_41111_and_stops_at_the_licence_check()
+        {
+            loaded = loaded || Load();
+            // A copy of the program's folder: its options, log and licence files are the test's own.
+            string dir = Suite.TempDir();
+            foreach (string f in Directory.GetFiles(Suite.Bin))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            foreach (string f in Directory.GetFiles(Path.Combine(Suite.Bin, "web"), "*", SearchOption.AllDirectories))
+            {
+                string copia = Path.Combine(dir, f.Substring(Suite.Bin.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copia));
+                File.Copy(f, copia);
+            }
+            RunAsView(nameof(Opzioni), dir);
+            // HKLM\SOFTWARE\InfoAsilo "InfoAsilo Sync": the folder the start launches Sync from.
+            string reg = Path.Combine(dir, "registry", "LocalMachine", "software", "infoasilo");
+            Directory.CreateDirectory(reg);
+            File.WriteAllText(Path.Combine(reg, "values.xml"), "<values><value name=\"InfoAsilo Sync\" type=\"string\">" + dir + "</value></values>");
+
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "InfoNido View.exe") + "\"") { UseShellExecute = false, WorkingDirectory = dir };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
+            Process view = Process.Start(psi);
+            try
+            {
+                string log = Path.Combine(dir, "InfoNido View.exe_log.txt"), testo = "";
+                for (int i = 0; i < 120 && !testo.Contains("verifica locale della licenza"); i++)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    if (File.Exists(log)) testo = File.ReadAllText(log);
+                }
+                // No licence on this machine: the start stops at the registration (the trial waits to be chosen).
+                Assert.Contains("START ROUTINE: Errore durante la verifica locale della licenza.", testo);
+                Assert.False(view.HasExited);
+                Assert.Contains("view.js", Get("/", 41111).Body);
+                Assert.StartsWith("HTTP/1.1 200", Get("/virtual-view/refreshClock.xml", 41111).Status);
+            }
+            finally
+            {
+                // The program and the Sync it launched.
+                var ps = Process.Start(new ProcessStartInfo("ps", "-o pid= --ppid " + view.Id) { UseShellExecute = false, RedirectStandardOutput = true });
+                foreach (string pid in ps.StandardOutput.ReadToEnd().Split(new[] { '\n', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                    try { Process.GetProcessById(int.Parse(pid)).Kill(); } catch (Exception) { }
+                view.Kill();
+            }
+        }
+
+        public static void Opzioni()
+        {
+            Assert.True(OpzioniUtils.setValue("database", "host", "127.0.0.1") && OpzioniUtils.setValue("database", "user", "infoasilo")
+                && OpzioniUtils.setValue("database", "pass", "infoasilo") && OpzioniUtils.setValue("database", "schema", Schema)
+                && OpzioniUtils.setValue("infoView", "suggerimenti", "0"));
+        }
+
         // ---------------------------------------------------------------- route groups
 
         [Fact]
@@ -178,11 +235,11 @@ namespace InfoAsilo.Tests
 
         class Response { public string Status, Headers, Body; }
 
-        static Response Get(string path) { return Request("GET " + path + " HTTP/1.1\r\nHost: localhost\r\n\r\n"); }
+        static Response Get(string path, int port = 0) { return Request("GET " + path + " HTTP/1.1\r\nHost: localhost\r\n\r\n", port); }
 
-        static Response Request(string request)
+        static Response Request(string request, int port = 0)
         {
-            using (var client = new TcpClient("127.0.0.1", Port))
+            using (var client = new TcpClient("127.0.0.1", port == 0 ? Port : port))
             {
                 NetworkStream stream = client.GetStream();
                 byte[] req = Encoding.ASCII.GetBytes(request);
@@ -204,14 +261,16 @@ namespace InfoAsilo.Tests
 
         /// <summary>
         /// Runs a body in an AppDomain whose entry assembly is titled "InfoNido View" with the
-        /// program's product and version (InfoNidoDB.Connect checks them), with the server started
-        /// on the program's web folder and the test database in the options.
+        /// program's product and version (InfoNidoDB.Connect checks them), with the test database in
+        /// the server's options and the server started on the program's web folder; given a folder,
+        /// the entry assembly stands there (the options file goes beside it) and no server starts.
         /// </summary>
-        static void RunAsView(string body)
+        static void RunAsView(string body, string dir = null)
         {
             loaded = loaded || Load();
             Version version = AssemblyName.GetAssemblyName(Path.Combine(Suite.Bin, "InfoNido View.exe")).Version;
-            string dir = Suite.TempDir();
+            bool serve = dir == null;
+            dir = dir ?? Suite.TempDir();
             var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = version }, AssemblyBuilderAccess.Save, dir);
             ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoNido View" }));
             ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyProductAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "NV1" }));
@@ -227,7 +286,7 @@ namespace InfoAsilo.Tests
             AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             try
             {
-                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { body });
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), serve ? new[] { body } : new[] { body, "" });
                 Assert.Equal("OK", domain.GetData("esito"));
             }
             finally { AppDomain.Unload(domain); }
@@ -243,7 +302,8 @@ namespace InfoAsilo.Tests
             string esito = "OK";
             try
             {
-                Assert.True(server.Init(Port, Path.Combine(Suite.Bin, "web")) && server.Start());
+                if (args.Length == 1)
+                    Assert.True(server.Init(Port, Path.Combine(Suite.Bin, "web")) && server.Start());
                 typeof(ViewTests).GetMethod(args[0]).Invoke(null, null);
             }
             catch (TargetInvocationException e) { esito = e.InnerException.ToString(); }
