@@ -13,7 +13,7 @@ namespace InfoAsilo.Tests
     {
         // One schema per checkout, so that test runs of several checkouts on one server do not
         // reload each other's data.
-        static readonly string Schema = "infoasilo_comp_" + new string(Array.FindAll(Path.GetFileName(Suite.Root).ToLowerInvariant().ToCharArray(), char.IsLetterOrDigit));
+        static readonly string Schema = Suite.Schema("infoasilo_comp");
 
         static readonly Lazy<int> caricamento = new Lazy<int>(() =>
         {

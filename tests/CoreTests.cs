@@ -9,7 +9,7 @@ namespace InfoAsilo.Tests
     /// <summary>The core library (003) as the programs call it.</summary>
     public class CoreTests
     {
-        const string Schema = "infoasilo_coretest";
+        static readonly string Schema = Suite.Schema("infoasilo_coretest");
         const string Compat = "<licenza><software><nome>InfoNido Admin</nome><ver>{1}</ver></software>"
             + "<compatibilita><nome>InfoNido Admin</nome><ver>{0}</ver></compatibilita></licenza>";
 

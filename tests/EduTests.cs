@@ -21,7 +21,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class EduTests
     {
-        const string Schema = "infoasilo_edu";
+        static readonly string Schema = Suite.Schema("infoasilo_edu");
         static bool caricato;
 
         static bool Load()

@@ -16,7 +16,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class LicenceTests
     {
-        const string Schema = "infoasilo_licence";
+        static readonly string Schema = Suite.Schema("infoasilo_licence");
         static readonly string Dir = Install();
         static readonly string Registry = Suite.TempDir();
         static readonly string Demo = Run("getDemoSerial");

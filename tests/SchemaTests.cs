@@ -11,7 +11,7 @@ namespace InfoAsilo.Tests
     /// <summary>The schema and seed of 003_InfoNido/sql, loaded by .ci/db-load, as each program's start connects to them.</summary>
     public class SchemaTests
     {
-        const string Schema = "infoasilo_schematest";
+        static readonly string Schema = Suite.Schema("infoasilo_schematest");
 
         [Fact]
         public void Each_built_program_connects_to_the_seeded_database_its_buffer_copy_and_the_update_database()
@@ -35,7 +35,7 @@ namespace InfoAsilo.Tests
         /// version (InfoNidoDB.Connect checks them; the test host has no entry assembly). Another
         /// body (a static int M(string[])) may run in its place with its own argument.
         /// </summary>
-        internal static string RunAs(string title, Version version, MethodInfo body = null, string arg = Schema)
+        internal static string RunAs(string title, Version version, MethodInfo body = null, string arg = null)
         {
             string dir = Suite.TempDir();
             var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = version }, AssemblyBuilderAccess.Save, dir);
@@ -52,7 +52,7 @@ namespace InfoAsilo.Tests
             AppDomain domain = AppDomain.CreateDomain(title, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             try
             {
-                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { arg });
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { arg ?? Schema });
                 return title + ": " + domain.GetData("esito");
             }
             // A domain that has run WinForms stays loaded: Mono crashes unloading it.

@@ -18,7 +18,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class StampTests
     {
-        const string Schema = "infoasilo_stamp";
+        static readonly string Schema = Suite.Schema("infoasilo_stamp");
         static readonly object caricamento = new object();
         static bool caricato;
 

@@ -39,6 +39,13 @@ namespace InfoAsilo.Tests
             }
         }
 
+        /// <summary>A schema name of this checkout's own, so that runs from other checkouts on the
+        /// same MariaDB server do not reload or empty each other's data.</summary>
+        public static string Schema(string name)
+        {
+            return name + "_" + new string(Array.FindAll(Path.GetFileName(Root).ToLowerInvariant().ToCharArray(), char.IsLetterOrDigit));
+        }
+
         public static string TempDir()
         {
             string d = Path.Combine(Path.GetTempPath(), "infoasilo-test-" + Guid.NewGuid().ToString("N"));

@@ -23,7 +23,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class SyncTests : IDisposable
     {
-        const string Schema = "infoasilo_sync";
+        static readonly string Schema = Suite.Schema("infoasilo_sync");
         const string Licenza = "XXXX-XXNA-1XXX";   // segnaposto Admin di DBUtils.getDatabaseList
         const string LicenzaWeb = "XXXX-XXNW-1XXX";
         readonly string dati = Suite.TempDir();

@@ -23,7 +23,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class ViewTests
     {
-        const string Schema = "infoasilo_viewtest";
+        static readonly string Schema = Suite.Schema("infoasilo_viewtest");
         static bool loaded;
         static readonly int Port = int.TryParse(Environment.GetEnvironmentVariable("INFOASILO_VIEW_PORT"), out int p) ? p : 41111;
 
