@@ -110,5 +110,52 @@ namespace InfoAsilo.Tests
             Answering(DialogResult.Yes, () => Call(servizi, "saveButton_Click", null, EventArgs.Empty));
             Assert.Single(Found(servizi, "Mensa").Rows);
         }
+
+        [Fact]
+        public void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre() { RunAsAdmin(GetType(), nameof(A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_)); }
+
+        public static void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_()
+        {
+            InfoNidoDB db = Database();
+            Exec(db, "INSERT INTO conti (nome, descrizione, asilo) VALUES ('Cassa', '', 'NidoMaterna')");
+            string conto = Scalar(db, "SELECT MAX(ID) FROM conti").ToString();
+            Exec(db, "INSERT INTO centriCosto (nome, descrizione, asilo) VALUES ('Cucina', '', 'NidoMaterna')");
+            string centro = Scalar(db, "SELECT MAX(ID) FROM centriCosto").ToString();
+            var form = new PrimaNota();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pn = Get<primaNotaSearchInsert>(form, "primaNotaSearchInsert");
+            var grid = Get<DataGridView>(pn, "opDGView");
+
+            Call(pn, "addOpButton_Click", null, EventArgs.Empty);
+            int riga = grid.Rows.Count - 1;
+            // An entry without description and amount keeps its errors and is not saved.
+            List<string> shown = Answering(DialogResult.OK, () => Assert.False(pn.saveModify()));
+            Assert.Contains(ResourceText("InfoNido_Admin.Prima_Nota.ResourcePrimaNota", "errorDGView"), shown);
+
+            grid["operazione", riga].Value = "Spesa alimentare";
+            grid["uscite", riga].Value = "120,50";
+            // The account picker writes the account as the cell's combo does.
+            grid["contoID", riga].Value = conto;
+            grid["contoNome", riga].Value = "Cassa";
+            Call(pn, "controlOperazione", riga);
+            Call(pn, "controlUscite", riga);
+            Driving<InfoAsiloComponents.CentriCosto>(cc =>
+            {
+                foreach (ListViewItem item in Get<ListView>(cc, "listView").Items) item.Checked = true;
+                cc.saveButton_Click(null, EventArgs.Empty);
+            }, () => Call(pn, "opDGView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["centriCosto"].Index, riga)));
+            bool saved = false;
+            shown = Answering(DialogResult.OK, () => saved = pn.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+
+            string id = Scalar(db, "SELECT ID FROM primaNota WHERE descrizione='Spesa alimentare'").ToString();
+            Assert.Equal(conto, Scalar(db, "SELECT contoID FROM primaNota WHERE ID=?p0", id).ToString());
+            Assert.Equal(-1m, Scalar(db, "SELECT segno FROM primaNota WHERE ID=?p0", id));
+            Assert.Equal(120.50m, Scalar(db, "SELECT imponibile FROM primaNota WHERE ID=?p0", id));
+            Assert.Equal(centro, Scalar(db, "SELECT cCostoID FROM cCostoPrimaNota WHERE rifID=?p0", id).ToString());
+            form.Close();
+        }
     }
 }

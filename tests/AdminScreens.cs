@@ -98,7 +98,12 @@ namespace InfoAsilo.Tests
         /// <summary>A text of the admin program's resources (as its message boxes show it).</summary>
         public static string AdminText(string key)
         {
-            return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(InfoNido_Admin.Bambini).Assembly).GetString(key);
+            return ResourceText("InfoNido_Admin.Properties.Resources", key);
+        }
+
+        public static string ResourceText(string resources, string key)
+        {
+            return new System.Resources.ResourceManager(resources, typeof(InfoNido_Admin.Bambini).Assembly).GetString(key);
         }
 
         /// <summary>A child, his mother, a monthly module and a monthly service as the registries store them.</summary>
@@ -197,6 +202,23 @@ namespace InfoAsilo.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        /// <summary>
+        /// Runs an action and lets a handler work each modal window of type T that it opens (as the
+        /// user would fill and confirm it).
+        /// </summary>
+        public static void Driving<T>(Action<T> user, Action action) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(EnumerateForms()))
+                    if (f is T && f.Visible) { timer.Stop(); user((T)f); }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
         }
 
         static IEnumerable<Form> EnumerateForms()

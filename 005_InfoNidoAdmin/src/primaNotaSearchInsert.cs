@@ -1497,7 +1497,10 @@ namespace InfoNido_Admin
                 opDGView["uscite", e.RowIndex].ToolTipText = "";
             }
 
-            opDGView.Rows[e.RowIndex].Cells["modify"].Value = true;
+            // Setting the flag raises this event again; under Mono that happens even when the value
+            // does not change, so it is only set when not already true.
+            if (!true.Equals(opDGView.Rows[e.RowIndex].Cells["modify"].Value))
+                opDGView.Rows[e.RowIndex].Cells["modify"].Value = true;
         }
 
         private void opDGView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
