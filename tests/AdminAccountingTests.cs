@@ -157,5 +157,48 @@ namespace InfoAsilo.Tests
             Assert.Equal(centro, Scalar(db, "SELECT cCostoID FROM cCostoPrimaNota WHERE rifID=?p0", id).ToString());
             form.Close();
         }
+
+        [Fact]
+        public void A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled() { RunAsAdmin(GetType(), nameof(A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled_)); }
+
+        public static void A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            // What the new-document dialog and the child picker hand on: an invoice for the child,
+            // made out to the mother, of the seeded company.
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Bambino,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.MinValue,
+                dataInizio = DateTime.Today,
+                dataFine = DateTime.Today,
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                metodoPagDBValue = "CONT",
+                cancel = false,
+            };
+            var intestatario = new NewClienteBimboParam(ids[1], null, null) { cancel = false };
+            Answering(DialogResult.OK, () => Call(form, "formControl_New", ids[0], intestatario, param));
+            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            ins.aggiungiVoceGenerica("Retta di settembre", 1m, 350.00m, 0);
+            ins.aggiungiVoceGenerica("Pasti", 20m, 4.50m, 4);
+            List<string> shown = Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+
+            object doc = Scalar(db, "SELECT ID FROM docFiscali");
+            Assert.True(doc != null, string.Join(" | ", shown));
+            Assert.Equal("F", Scalar(db, "SELECT tipo FROM docFiscali WHERE ID=?p0", doc));
+            Assert.Equal(1, Convert.ToInt32(Scalar(db, "SELECT numero FROM docFiscali WHERE ID=?p0", doc)));
+            Assert.Equal(2L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM pagamenti WHERE ID IN (SELECT pagamentoID FROM intestatari WHERE docID=?p0)", doc)));
+            Assert.Equal(ids[1], Scalar(db, "SELECT DISTINCT adulto1ID FROM intestatari WHERE docID=?p0", doc).ToString());
+            // 350.00 + 20 x 4.50 (VAT included)
+            Assert.Equal(440.00m, Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc));
+            Answering(DialogResult.No, () => form.Close());
+        }
     }
 }

@@ -173,8 +173,9 @@ namespace InfoNido_Admin
         public void executeSearch()
         {
             // With enableSearch off the grid keeps its current rows, so a summary print sees the
-            // same data.
-            if (!enableSearch)
+            // same data. Under Mono the payment-method list binds in the constructor and raises
+            // its change event before setDatabase, so no search runs without a database.
+            if (!enableSearch || database == null)
                 return;
 
             //Fenetre d'attente
