@@ -99,16 +99,16 @@ namespace InfoAsilo.Tests
 
             Servizi servizi = Open<Servizi>(db);
             var serv = Get<serviziInsert>(servizi, "insert");
-            Text(serv, "nome", "Mensa");
+            Text(serv, "nome", "Laboratorio musica");
             List<string> shown = Answering(DialogResult.OK, () => Call(servizi, "saveButton_Click", null, EventArgs.Empty));
             Assert.NotEmpty(shown);
-            Assert.Null(Scalar(db, "SELECT ID FROM servizi WHERE nome=?p0", "Mensa"));
+            Assert.Null(Scalar(db, "SELECT ID FROM servizi WHERE nome=?p0", "Laboratorio musica"));
 
             Get<ComboBox>(serv, "tipologiaCoBox").SelectedIndex = 1;
-            Text(serv, "descDFBase", "Mensa");
+            Text(serv, "descDFBase", "Laboratorio musica");
             Text(serv, "descDFSingolo", "Pasti");
             Answering(DialogResult.Yes, () => Call(servizi, "saveButton_Click", null, EventArgs.Empty));
-            Assert.Single(Found(servizi, "Mensa").Rows);
+            Assert.Single(Found(servizi, "Laboratorio musica").Rows);
         }
 
         [Fact]
