@@ -200,5 +200,82 @@ namespace InfoAsilo.Tests
             Assert.Equal(440.00m, Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc));
             Answering(DialogResult.No, () => form.Close());
         }
+
+        /// <summary>An invoice for the child made out to one adult, through the fiscal documents screen.</summary>
+        static void Invoice(InfoNidoDB db, string bimbo, string adulto, string metodoPag, string servizio)
+        {
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Bambino,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.Today.AddDays(10),
+                dataInizio = DateTime.Today,
+                dataFine = DateTime.Today,
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                metodoPagDBValue = null,
+                cancel = false,
+            };
+            Answering(DialogResult.OK, () => Call(form, "formControl_New", bimbo, new NewClienteBimboParam(adulto, null, null) { cancel = false }, param));
+            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            // The child's monthly fee of the service, as the add-line dialog adds it, and the
+            // payment method picked on the document.
+            ins.aggiungiVoceNuovoPagamento(bimbo, servizio, null, "PB");
+            Get<ComboBox>(ins, "metodoPagComboBox").Text = MetodiPagUtils.DBValueToString(metodoPag);
+            Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
+        public void A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it() { RunAsAdmin(GetType(), nameof(A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it_)); }
+
+        public static void A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            // The school's creditor data (Opzioni di sistema) and two debtors with their IBANs.
+            Exec(db, "INSERT INTO preferenze (chiave, valoreText, asilo) VALUES ('codiceSiaAsilo', 'A1B2C', 'Nido'), ('ibanAsilo', 'IT60X0542811101000000123456', 'Nido'), ('nomeAsilo', 'Nido Arcobaleno', 'Nido')");
+            Exec(db, "UPDATE adulti SET indirizzo='Via Po 1', cap='10123', citta='Torino', prov='TO', IBAN='IT00X0306909606100000012345' WHERE ID=?p0", ids[1]);
+            Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, indirizzo, cap, citta, prov, IBAN, condizione, bannato) " +
+                "VALUES ('Accompagnatore', 'ND', 'Neri', 'Ugo', 'Maschile', 'Italiana', 'Nessuno', 'Via Po 1', '10123', 'Torino', 'TO', 'IT56L0542811101000000654321', 'Altro', '0')");
+            string padre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
+            Exec(db, "INSERT INTO sediAdulti (rifID, sedeID) VALUES (?p0, 1)", padre);
+            Invoice(db, ids[0], ids[1], "RID", ids[3]);
+            Invoice(db, ids[0], padre, "RID", ids[3]);
+            var gen = new DocFiscaliFlussiGenerator();
+            gen.setDatabase(db);
+            gen.Show();
+            Application.DoEvents();
+            Get<ComboBox>(gen, "tipologiaFlussoCBox").SelectedIndex = 2;
+            Text(gen, "causaleRIDTBox", "Rette");
+            Get<ComboBox>(gen, "tipoIncassoRIDCBox").SelectedIndex = 0;
+            List<string> shown = Answering(DialogResult.OK, () => Call(gen, "avantiButton_Click", null, EventArgs.Empty));
+            Text(gen, "dataInizioTBox", DateTime.Today.ToString("dd/MM/yyyy"));
+            shown.AddRange(Answering(DialogResult.OK, () => Call(gen, "aggiungiDocFiscaliButton_Click", null, EventArgs.Empty)));
+            Assert.Equal(2, Get<DataGridView>(gen, "docFiscaliDGView").Rows.Count);
+            shown.AddRange(Answering(DialogResult.OK, () => Call(gen, "avantiButton_Click", null, EventArgs.Empty)));
+            // The mother's IBAN fails the check: no flow, and the error names her.
+            Assert.Equal("", Get<string>(gen, "flussoGenerato"));
+            Assert.Contains("Error 012", Get<TextBox>(gen, "erroriTBox").Text);
+            Assert.Contains("Neri Paola", Get<TextBox>(gen, "erroriTBox").Text);
+
+            Exec(db, "UPDATE adulti SET IBAN='IT61X0306909606100000012345' WHERE ID=?p0", ids[1]);
+            Call(gen, "generaFlussoEControllaErrori");
+            string flusso = Get<string>(gen, "flussoGenerato");
+            Assert.True(flusso.Length > 0, string.Join(" | ", shown) + Get<TextBox>(gen, "erroriTBox").Text);
+            // Two debits of 83.20 (the service's 80.00 monthly fee plus 4% VAT), each to its
+            // debtor and the debtor's bank (ABI of each IBAN), and their total in the trailer.
+            Assert.Equal(2, flusso.Split(new[] { "000000008320-" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("Neri Paola", flusso);
+            Assert.Contains("Neri Ugo", flusso);
+            Assert.Contains("603069 ", flusso);
+            Assert.Contains("605428 ", flusso);
+            Assert.Contains("000000000016640", flusso);
+            Answering(DialogResult.Yes, () => gen.Close());
+        }
     }
 }

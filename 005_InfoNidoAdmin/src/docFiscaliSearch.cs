@@ -1121,6 +1121,9 @@ namespace InfoNido_Admin
                 if (row.Cells["delete"].Value == null || !(bool)row.Cells["delete"].Value)
                     atLeastOneNotDeleted = true;
             }
+            // Mono also raises this while the window is being disposed, when it has no parent.
+            if (this.ParentForm == null)
+                return;
             if (docFiscaliDGView.SelectedRows.Count == 0 || atLeastOneNotDeleted)
                 ((DocFiscali)this.ParentForm).setElimina();
             else
