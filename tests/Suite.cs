@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
+// The tests share one MariaDB server and the programs' bin/ folder: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace InfoAsilo.Tests
 {
     /// <summary>Where the suite's programs are built, and how a test runs one under Mono.</summary>
@@ -34,6 +37,13 @@ namespace InfoAsilo.Tests
                 if (!p.WaitForExit(timeoutMs)) { p.Kill(); throw new TimeoutException(exe); }
                 return p.ExitCode;
             }
+        }
+
+        /// <summary>A schema name of this checkout's own, so that runs from other checkouts on the
+        /// same MariaDB server do not reload or empty each other's data.</summary>
+        public static string Schema(string name)
+        {
+            return name + "_" + new string(Array.FindAll(Path.GetFileName(Root).ToLowerInvariant().ToCharArray(), char.IsLetterOrDigit));
         }
 
         public static string TempDir()

@@ -81,11 +81,12 @@ namespace InfoAsiloStamp
         }
 
         /// <summary>
-        /// Il testo del campo di un adulto se imageString è uno dei suoi segnaposto, altrimenti null.
+        /// Il testo del campo di un adulto se imageString è uno dei suoi segnaposto (codici 1-ultimo;
+        /// il 23, indirizzo postale, c'è solo nella stampa dell'adulto), altrimenti null.
         /// </summary>
-        internal static string campoAdulto(string imageString, string dirByteData, int scostamento, DataRow adulto)
+        internal static string campoAdulto(string imageString, string dirByteData, int scostamento, DataRow adulto, int ultimo = 22)
         {
-            for (int i = 1; i < colonneAdulto.Length; i++)
+            for (int i = 1; i <= ultimo; i++)
             {
                 if (!segnaposto(imageString, dirByteData, i + scostamento))
                     continue;
@@ -124,8 +125,17 @@ namespace InfoAsiloStamp
                         cmd.Parameters.AddWithValue("?ID", bimbo["ID"]);
                         row = riga(cmd, database);
                         return StampUtils.formatPictText(valore(row, i == 7 ? "nome" : "gruppo"), textFormat, attributi);
-                    case 13: // dati domicilio
-                        return StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domIndirizzo"] + " - " + bimbo["domCap"] + " " + bimbo["domCitta"] + " (" + bimbo["domProv"] + ")"), textFormat, attributi);
+                    case 13: // dati domicilio, come nella stampa dei pagamenti
+                        if ((bimbo["domIndirizzo"].ToString() + bimbo["domCitta"] + bimbo["domCap"] + bimbo["domProv"]).Length == 0)
+                            return StampUtils.formatPictText("(vedi residenza)", textFormat, attributi);
+                        return StampUtils.formatText("Indirizzo ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domIndirizzo"].ToString()), textFormat, attributi)
+                            + StampUtils.formatText(" Città ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domCitta"].ToString()), textFormat, attributi)
+                            + StampUtils.formatText(" Provincia ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domProv"].ToString()), textFormat, attributi)
+                            + StampUtils.formatText(" CAP ", textFormat)
+                            + StampUtils.formatPictText(HttpUtility.HtmlEncode(bimbo["domCap"].ToString()), textFormat, attributi);
                     case 24: // consenso foto
                         return StampUtils.formatPictText(bimbo["consensoFoto"].ToString().CompareTo("1") == 0 ? "Sì" : "No", textFormat, attributi);
                     case 26: // pediatra
@@ -148,11 +158,42 @@ namespace InfoAsiloStamp
                             tab += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" + HttpUtility.HtmlEncode(dr["tipo"].ToString()) + "</TESTOCELL></CELLNOBORDER></ROW>";
                         }
                         return tab + "</TABLE>";
+                    case 14: // nucleo familiare
+                        return tabella(BambiniUtils.nucleoFamToDataSet(database, bimbo["ID"].ToString(), bimbo["nucleoFamXML"].ToString()).Tables["elenco"],
+                            new string[] { "Parentela", "Cognome", "Nome", "dataNascita", "cittaNascita", "codFiscale" },
+                            new string[] { "Parentela", "Cognome", "Nome", "Data di nascita", "Città di nascita", "Codice fiscale" });
+                    case 15: // recapiti di riferimento
+                        return tabella(BambiniUtils.recapitiToDataSet(bimbo["recapitiXML"].ToString(), database).Tables["elenco"],
+                            new string[] { "Riferimento", "Recapito" }, new string[] { "Riferimento", "Recapito" });
+                    case 21: // vaccinazioni
+                        return tabella(BambiniUtils.vaccinazioniToDataSet(bimbo["vaccinazioniXML"].ToString()).Tables["elenco"],
+                            new string[] { "Vaccinazione", "Data" }, new string[] { "Vaccinazione", "Data" });
+                    case 22: // intolleranze alimentari
+                        return tabella(BambiniUtils.intolleranzeToDataSet(bimbo["intolleranzeXML"].ToString()).Tables["elenco"],
+                            new string[] { "Alimento", "Note" }, new string[] { "Alimento", "Note" });
                 }
-                // tabelle dei dati in XML (nucleo familiare, recapiti, vaccinazioni, intolleranze)
                 return "";
             }
             return null;
+        }
+
+        /// <summary>
+        /// Tabella con una riga di titoli e una riga per ogni riga di dati, nelle colonne date.
+        /// </summary>
+        internal static string tabella(DataTable dati, string[] colonne, string[] titoli)
+        {
+            string tab = "<TABLE columns=\"" + colonne.Length + "\" width=\"100%\" align=\"center\"><ROW>";
+            foreach (string titolo in titoli)
+                tab += "<CELLBOTTOMBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL><BOLD>" + HttpUtility.HtmlEncode(titolo) + "</BOLD></TESTOCELL></CELLBOTTOMBORDER>";
+            tab += "</ROW>";
+            foreach (DataRow dr in dati.Rows)
+            {
+                tab += "<ROW>";
+                foreach (string colonna in colonne)
+                    tab += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" + HttpUtility.HtmlEncode(dr[colonna].ToString()) + "</TESTOCELL></CELLNOBORDER>";
+                tab += "</ROW>";
+            }
+            return tab + "</TABLE>";
         }
 
         /// <summary>
@@ -234,7 +275,7 @@ namespace InfoAsiloStamp
             AdultoParam param = (AdultoParam)parameters;
             MySqlCommand cmd = new MySqlCommand("SELECT * FROM adulti WHERE ID=?ID");
             cmd.Parameters.AddWithValue("?ID", param.adultoID);
-            string testo = AnagraficaStampUtils.campoAdulto(imageString, dirByteData, 0, AnagraficaStampUtils.riga(cmd, database));
+            string testo = AnagraficaStampUtils.campoAdulto(imageString, dirByteData, 0, AnagraficaStampUtils.riga(cmd, database), 23);
             return testo == null ? "" : StampUtils.formatPictText(testo, textFormat, attributi);
         }
 
@@ -323,7 +364,16 @@ namespace InfoAsiloStamp
             if (AnagraficaStampUtils.segnaposto(imageString, dirByteData, 301))
                 return StampUtils.formatPictText(contratto.IsNull("moduloTipo") ? "non inserito" : HttpUtility.HtmlEncode(contratto["moduloTipo"].ToString()), textFormat, attributi);
             if (AnagraficaStampUtils.segnaposto(imageString, dirByteData, 302))
-                return "";
+            {
+                // fasce orarie del modulo, dal suo XML come le legge l'editor dei moduli
+                DataSet fasce = new DataSet();
+                string fasceXML = contratto.IsNull("moduloID") ? null : DocFiscaliUtils.getPianificazione(database, contratto["moduloID"].ToString());
+                if (fasceXML != null && fasceXML.Length > 0)
+                    fasce.ReadXml(new StringReader(fasceXML));
+                if (fasce.Tables.Count == 0 || !fasce.Tables[0].Columns.Contains("giorno"))
+                    return "";
+                return AnagraficaStampUtils.tabella(fasce.Tables[0], new string[] { "giorno", "inizio", "fine" }, new string[] { "Giorno", "Dalle", "Alle" });
+            }
 
             string bimboID = contratto["bimboID"].ToString();
             cmd = new MySqlCommand("SELECT * FROM bimbi WHERE ID=?ID");
