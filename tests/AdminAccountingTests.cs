@@ -1,9 +1,10 @@
+extern alias admin;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using InfoNido;
-using InfoNido_Admin;
+using admin::InfoNido_Admin;
 using Xunit;
 using static InfoAsilo.Tests.AdminScreens;
 
