@@ -278,5 +278,61 @@ namespace InfoAsilo.Tests
             Assert.Contains("000000000016640", flusso);
             Answering(DialogResult.Yes, () => gen.Close());
         }
+
+        [Fact]
+        public void A_payment_recorded_for_a_child_is_split_between_mother_and_father() { RunAsAdmin(GetType(), nameof(A_payment_recorded_for_a_child_is_split_between_mother_and_father_)); }
+
+        public static void A_payment_recorded_for_a_child_is_split_between_mother_and_father_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, condizione, bannato) VALUES ('Accompagnatore', 'ND', 'Neri', 'Ugo', 'Maschile', 'Italiana', 'Nessuno', 'Altro', '0')");
+            string padre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
+            Exec(db, "INSERT INTO sediAdulti (rifID, sedeID) VALUES (?p0, 1)", padre);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
+            var form = new Pagamenti_form();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
+            var bimbi = Get<DataGridView>(pag, "bimbiDataGrid");
+            foreach (DataGridViewRow r in bimbi.Rows)
+                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
+
+            // A new payment of the service, picked in the new-payment dialog.
+            Driving<PagamentiNewInsert>(d =>
+            {
+                var tipi = Get<ComboBox>(d, "tipoCoBox");
+                foreach (objTipoPagItem t in tipi.Items)
+                    if (t.servizioID == ids[3]) tipi.SelectedItem = t;
+                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
+                d.Close();
+            }, () => pag.insertPagamento());
+            bool saved = false;
+            List<string> shown = Answering(DialogResult.OK, () => saved = pag.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+            string pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3]).ToString();
+            Assert.Equal(ids[1], Scalar(db, "SELECT adulto1ID FROM intestatari WHERE pagamentoID=?p0", pagamento).ToString());
+
+            // Split: the father pays half, in the payers' dialog.
+            var grid = Get<DataGridView>(pag, "pagamentiDataGrid");
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            Driving<PagamentiSplitInsert>(d =>
+            {
+                var split = Get<pagamentiSplit>(d, "split");
+                Get<Button>(split, "adulto2").Tag = padre;
+                Get<CheckBox>(split, "splitDividiAdulti").Checked = true;
+                Get<NumericUpDown>(split, "splitPercAdulto1").Value = 50;
+                shown.AddRange(Answering(DialogResult.OK, () => Call(d, "salvaButton_Click", null, EventArgs.Empty)));
+                if (d.Visible) d.Close();
+            }, () => Call(pag, "modificaIntestatariTSMenuItem_Click", null, EventArgs.Empty));
+            shown.AddRange(Answering(DialogResult.OK, () => saved = pag.saveModify()));
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, ids[1])));
+            Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, padre)));
+            Answering(DialogResult.No, () => form.Close());
+        }
     }
 }

@@ -282,7 +282,7 @@ namespace InfoNido_Admin
             // Pagamento
             // 
             this.Pagamento.HeaderText = "pagamento";
-            this.Pagamento.Name = "Pagamento";
+            this.Pagamento.Name = "pagamento";
             this.Pagamento.Visible = false;
             // 
             // freccia
