@@ -334,5 +334,46 @@ namespace InfoAsilo.Tests
             Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, padre)));
             Answering(DialogResult.No, () => form.Close());
         }
+
+        [Fact]
+        public void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date() { RunAsAdmin(GetType(), nameof(A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_)); }
+
+        public static void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "UPDATE servizi SET prezzoSingolo=4.50 WHERE ID=?p0", ids[3]);
+            // Giulia's contract is active today and holds the service per delivery; Sara's ended.
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 0, 0)", ids[0], ids[1]);
+            Exec(db, "INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso) VALUES ((SELECT MAX(ID) FROM contratti), ?p0, 'PS', 4.50, 0, 0)", ids[3]);
+            Exec(db, "INSERT INTO bimbi (cognome, nome, sesso, cittadinanza, dataNascita, cittaNascita, provNascita, codFiscale, indirizzo, cap, citta, prov, gruppoSang, consensoFoto) " +
+                "VALUES ('Blu', 'Sara', 'Femminile', 'Italiana', '2023-05-01', 'Torino', 'TO', '', 'Via Po 2', '10123', 'Torino', 'TO', 'Non specificato', '0')");
+            string sara = Scalar(db, "SELECT MAX(ID) FROM bimbi").ToString();
+            Exec(db, "INSERT INTO sediBimbi (rifID, sedeID) VALUES (?p0, 1)", sara);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE() - INTERVAL 1 YEAR, CURDATE() - INTERVAL 1 YEAR, CURDATE() - INTERVAL 1 DAY, ?p1, 100, 0, 0)", sara, ids[1]);
+            Exec(db, "INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso) VALUES ((SELECT MAX(ID) FROM contratti), ?p0, 'PS', 4.50, 0, 0)", ids[3]);
+
+            var form = new serviziAutoInsert();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var servizio = Get<ComboBox>(form, "servizio");
+            servizio.SelectedIndex = 1;
+            // Executing with no child listed does nothing; the list is loaded first.
+            Answering(DialogResult.OK, () => Call(form, "updateListaButton_Click", null, EventArgs.Empty));
+            var bimbi = Get<DataGridView>(form, "bimbiDGView");
+            Assert.Single(bimbi.Rows);
+            Assert.Equal(ids[0], bimbi["bimboID", 0].Value.ToString());
+
+            Get<RadioButton>(form, "impostaNumRButton").Checked = true;
+            Get<NumericUpDown>(form, "impInt").Value = 2;
+            List<string> shown = Answering(DialogResult.OK, () => Call(form, "executeButton_Click", null, EventArgs.Empty));
+            Assert.Equal("2", Scalar(db, "SELECT qta FROM bimbiServizi WHERE bimboID=?p0 AND servizioID=?p1 AND data=CURDATE()", ids[0], ids[3]));
+            Assert.Equal(9.00m, Convert.ToDecimal(Scalar(db, "SELECT prezzo FROM bimbiServizi WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3])));
+            Assert.Null(Scalar(db, "SELECT qta FROM bimbiServizi WHERE bimboID=?p0", sara));
+            Answering(DialogResult.Yes, () => form.Close());
+        }
     }
 }
