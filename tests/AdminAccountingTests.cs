@@ -197,7 +197,7 @@ namespace InfoAsilo.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar(db, "SELECT numero FROM docFiscali WHERE ID=?p0", doc)));
             Assert.Equal(2L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM pagamenti WHERE ID IN (SELECT pagamentoID FROM intestatari WHERE docID=?p0)", doc)));
             Assert.Equal(ids[1], Scalar(db, "SELECT DISTINCT adulto1ID FROM intestatari WHERE docID=?p0", doc).ToString());
-            // 350.00 + 20 x 4.50 (VAT included)
+            // 350.00 + 20 x 4.50 (net of VAT)
             Assert.Equal(440.00m, Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc));
             Answering(DialogResult.No, () => form.Close());
         }
@@ -374,6 +374,62 @@ namespace InfoAsilo.Tests
             Assert.Equal(9.00m, Convert.ToDecimal(Scalar(db, "SELECT prezzo FROM bimbiServizi WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3])));
             Assert.Null(Scalar(db, "SELECT qta FROM bimbiServizi WHERE bimboID=?p0", sara));
             Answering(DialogResult.Yes, () => form.Close());
+        }
+
+        [Fact]
+        public void The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period() { RunAsAdmin(GetType(), nameof(The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period_)); }
+
+        public static void The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            // A contract with the monthly service, saved in Contratti: its fees are due payments.
+            var contratti = new Contratti();
+            contratti.setDatabase(db);
+            contratti.Show();
+            Application.DoEvents();
+            contratti.formControl(Contratti.Form_State.STATE_NEW, "");
+            var ins = Get<contrattiInsert>(contratti, "contrattiInsert");
+            ins.setBimbo(ids[0]);
+            ins.setSottoscrittore(ids[1]);
+            var picker = new Form();
+            Call(Get<contrattiServMod>(ins, "contrattiServ"), "servizio_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[3], new[] { ids[3] }, picker));
+            Answering(DialogResult.OK, () => Assert.True(ins.newInsert()));
+            Answering(DialogResult.No, () => contratti.Close());
+
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            DateTime mese = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Automatico,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.MinValue,
+                dataInizio = mese,
+                dataFine = mese.AddMonths(1).AddDays(-1),
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                cancel = false,
+            };
+            var auto = new docFiscaliAutoInsert();
+            auto.setDatabase(db);
+            auto.setUserControlSearch(Get<docFiscaliSearch>(form, "docFiscaliSearch"));
+            auto.setUserControlInsert(Get<docFiscaliInsert>(form, "docFiscaliInsert"));
+            auto.setMdiParent(form);
+            List<string> shown = Answering(DialogResult.OK, () => { auto.setForm(param); auto.Show(); Application.DoEvents(); });
+            Assert.Single(Get<DataGridView>(auto, "docDGView").Rows);
+            shown.AddRange(Answering(DialogResult.OK, () => Call(auto, "generaButton_Click", null, EventArgs.Empty)));
+
+            object doc = Scalar(db, "SELECT ID FROM docFiscali");
+            Assert.True(doc != null, string.Join(" | ", shown));
+            Assert.Equal(1, Convert.ToInt32(Scalar(db, "SELECT numero FROM docFiscali WHERE ID=?p0", doc)));
+            Assert.Equal(ids[1], Scalar(db, "SELECT DISTINCT adulto1ID FROM intestatari WHERE docID=?p0", doc).ToString());
+            // The month's fee of the service (amounts are stored net of VAT).
+            Assert.Equal(80.00m, Convert.ToDecimal(Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc)));
+            Answering(DialogResult.OK, () => auto.Close());
+            Answering(DialogResult.No, () => form.Close());
         }
     }
 }
