@@ -1,9 +1,10 @@
+extern alias admin;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using InfoNido;
-using InfoNido_Admin;
+using admin::InfoNido_Admin;
 using Xunit;
 using static InfoAsilo.Tests.AdminScreens;
 
@@ -99,16 +100,336 @@ namespace InfoAsilo.Tests
 
             Servizi servizi = Open<Servizi>(db);
             var serv = Get<serviziInsert>(servizi, "insert");
-            Text(serv, "nome", "Mensa");
+            Text(serv, "nome", "Laboratorio musica");
             List<string> shown = Answering(DialogResult.OK, () => Call(servizi, "saveButton_Click", null, EventArgs.Empty));
             Assert.NotEmpty(shown);
-            Assert.Null(Scalar(db, "SELECT ID FROM servizi WHERE nome=?p0", "Mensa"));
+            Assert.Null(Scalar(db, "SELECT ID FROM servizi WHERE nome=?p0", "Laboratorio musica"));
 
             Get<ComboBox>(serv, "tipologiaCoBox").SelectedIndex = 1;
-            Text(serv, "descDFBase", "Mensa");
+            Text(serv, "descDFBase", "Laboratorio musica");
             Text(serv, "descDFSingolo", "Pasti");
             Answering(DialogResult.Yes, () => Call(servizi, "saveButton_Click", null, EventArgs.Empty));
-            Assert.Single(Found(servizi, "Mensa").Rows);
+            Assert.Single(Found(servizi, "Laboratorio musica").Rows);
+        }
+
+        [Fact]
+        public void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre() { RunAsAdmin(GetType(), nameof(A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_)); }
+
+        public static void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_()
+        {
+            InfoNidoDB db = Database();
+            Exec(db, "INSERT INTO conti (nome, descrizione, asilo) VALUES ('Cassa', '', 'NidoMaterna')");
+            string conto = Scalar(db, "SELECT MAX(ID) FROM conti").ToString();
+            Exec(db, "INSERT INTO centriCosto (nome, descrizione, asilo) VALUES ('Cucina', '', 'NidoMaterna')");
+            string centro = Scalar(db, "SELECT MAX(ID) FROM centriCosto").ToString();
+            var form = new PrimaNota();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pn = Get<primaNotaSearchInsert>(form, "primaNotaSearchInsert");
+            var grid = Get<DataGridView>(pn, "opDGView");
+
+            Call(pn, "addOpButton_Click", null, EventArgs.Empty);
+            int riga = grid.Rows.Count - 1;
+            // An entry without description and amount keeps its errors and is not saved.
+            List<string> shown = Answering(DialogResult.OK, () => Assert.False(pn.saveModify()));
+            Assert.Contains(ResourceText("InfoNido_Admin.Prima_Nota.ResourcePrimaNota", "errorDGView"), shown);
+
+            grid["operazione", riga].Value = "Spesa alimentare";
+            grid["uscite", riga].Value = "120,50";
+            // The account picker writes the account as the cell's combo does.
+            grid["contoID", riga].Value = conto;
+            grid["contoNome", riga].Value = "Cassa";
+            Call(pn, "controlOperazione", riga);
+            Call(pn, "controlUscite", riga);
+            Driving<InfoAsiloComponents.CentriCosto>(cc =>
+            {
+                foreach (ListViewItem item in Get<ListView>(cc, "listView").Items) item.Checked = true;
+                cc.saveButton_Click(null, EventArgs.Empty);
+            }, () => Call(pn, "opDGView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["centriCosto"].Index, riga)));
+            bool saved = false;
+            shown = Answering(DialogResult.OK, () => saved = pn.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+
+            string id = Scalar(db, "SELECT ID FROM primaNota WHERE descrizione='Spesa alimentare'").ToString();
+            Assert.Equal(conto, Scalar(db, "SELECT contoID FROM primaNota WHERE ID=?p0", id).ToString());
+            Assert.Equal(-1m, Scalar(db, "SELECT segno FROM primaNota WHERE ID=?p0", id));
+            Assert.Equal(120.50m, Scalar(db, "SELECT imponibile FROM primaNota WHERE ID=?p0", id));
+            Assert.Equal(centro, Scalar(db, "SELECT cCostoID FROM cCostoPrimaNota WHERE rifID=?p0", id).ToString());
+            form.Close();
+        }
+
+        [Fact]
+        public void A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled() { RunAsAdmin(GetType(), nameof(A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled_)); }
+
+        public static void A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            // What the new-document dialog and the child picker hand on: an invoice for the child,
+            // made out to the mother, of the seeded company.
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Bambino,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.MinValue,
+                dataInizio = DateTime.Today,
+                dataFine = DateTime.Today,
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                metodoPagDBValue = "CONT",
+                cancel = false,
+            };
+            var intestatario = new NewClienteBimboParam(ids[1], null, null) { cancel = false };
+            Answering(DialogResult.OK, () => Call(form, "formControl_New", ids[0], intestatario, param));
+            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            ins.aggiungiVoceGenerica("Retta di settembre", 1m, 350.00m, 0);
+            ins.aggiungiVoceGenerica("Pasti", 20m, 4.50m, 4);
+            List<string> shown = Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+
+            object doc = Scalar(db, "SELECT ID FROM docFiscali");
+            Assert.True(doc != null, string.Join(" | ", shown));
+            Assert.Equal("F", Scalar(db, "SELECT tipo FROM docFiscali WHERE ID=?p0", doc));
+            Assert.Equal(1, Convert.ToInt32(Scalar(db, "SELECT numero FROM docFiscali WHERE ID=?p0", doc)));
+            Assert.Equal(2L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM pagamenti WHERE ID IN (SELECT pagamentoID FROM intestatari WHERE docID=?p0)", doc)));
+            Assert.Equal(ids[1], Scalar(db, "SELECT DISTINCT adulto1ID FROM intestatari WHERE docID=?p0", doc).ToString());
+            // 350.00 + 20 x 4.50 (net of VAT)
+            Assert.Equal(440.00m, Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        /// <summary>An invoice for the child made out to one adult, through the fiscal documents screen.</summary>
+        static void Invoice(InfoNidoDB db, string bimbo, string adulto, string metodoPag, string servizio)
+        {
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Bambino,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.Today.AddDays(10),
+                dataInizio = DateTime.Today,
+                dataFine = DateTime.Today,
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                metodoPagDBValue = null,
+                cancel = false,
+            };
+            Answering(DialogResult.OK, () => Call(form, "formControl_New", bimbo, new NewClienteBimboParam(adulto, null, null) { cancel = false }, param));
+            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            // The child's monthly fee of the service, as the add-line dialog adds it, and the
+            // payment method picked on the document.
+            ins.aggiungiVoceNuovoPagamento(bimbo, servizio, null, "PB");
+            Get<ComboBox>(ins, "metodoPagComboBox").Text = MetodiPagUtils.DBValueToString(metodoPag);
+            Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
+        public void A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it() { RunAsAdmin(GetType(), nameof(A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it_)); }
+
+        public static void A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            // The school's creditor data (Opzioni di sistema) and two debtors with their IBANs.
+            Exec(db, "INSERT INTO preferenze (chiave, valoreText, asilo) VALUES ('codiceSiaAsilo', 'A1B2C', 'Nido'), ('ibanAsilo', 'IT60X0542811101000000123456', 'Nido'), ('nomeAsilo', 'Nido Arcobaleno', 'Nido')");
+            Exec(db, "UPDATE adulti SET indirizzo='Via Po 1', cap='10123', citta='Torino', prov='TO', IBAN='IT00X0306909606100000012345' WHERE ID=?p0", ids[1]);
+            Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, indirizzo, cap, citta, prov, IBAN, condizione, bannato) " +
+                "VALUES ('Accompagnatore', 'ND', 'Neri', 'Ugo', 'Maschile', 'Italiana', 'Nessuno', 'Via Po 1', '10123', 'Torino', 'TO', 'IT56L0542811101000000654321', 'Altro', '0')");
+            string padre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
+            Exec(db, "INSERT INTO sediAdulti (rifID, sedeID) VALUES (?p0, 1)", padre);
+            Invoice(db, ids[0], ids[1], "RID", ids[3]);
+            Invoice(db, ids[0], padre, "RID", ids[3]);
+            var gen = new DocFiscaliFlussiGenerator();
+            gen.setDatabase(db);
+            gen.Show();
+            Application.DoEvents();
+            Get<ComboBox>(gen, "tipologiaFlussoCBox").SelectedIndex = 2;
+            Text(gen, "causaleRIDTBox", "Rette");
+            Get<ComboBox>(gen, "tipoIncassoRIDCBox").SelectedIndex = 0;
+            List<string> shown = Answering(DialogResult.OK, () => Call(gen, "avantiButton_Click", null, EventArgs.Empty));
+            Text(gen, "dataInizioTBox", DateTime.Today.ToString("dd/MM/yyyy"));
+            shown.AddRange(Answering(DialogResult.OK, () => Call(gen, "aggiungiDocFiscaliButton_Click", null, EventArgs.Empty)));
+            Assert.Equal(2, Get<DataGridView>(gen, "docFiscaliDGView").Rows.Count);
+            shown.AddRange(Answering(DialogResult.OK, () => Call(gen, "avantiButton_Click", null, EventArgs.Empty)));
+            // The mother's IBAN fails the check: no flow, and the error names her.
+            Assert.Equal("", Get<string>(gen, "flussoGenerato"));
+            Assert.Contains("Error 012", Get<TextBox>(gen, "erroriTBox").Text);
+            Assert.Contains("Neri Paola", Get<TextBox>(gen, "erroriTBox").Text);
+
+            Exec(db, "UPDATE adulti SET IBAN='IT61X0306909606100000012345' WHERE ID=?p0", ids[1]);
+            Call(gen, "generaFlussoEControllaErrori");
+            string flusso = Get<string>(gen, "flussoGenerato");
+            Assert.True(flusso.Length > 0, string.Join(" | ", shown) + Get<TextBox>(gen, "erroriTBox").Text);
+            // Two debits of 83.20 (the service's 80.00 monthly fee plus 4% VAT), each to its
+            // debtor and the debtor's bank (ABI of each IBAN), and their total in the trailer.
+            Assert.Equal(2, flusso.Split(new[] { "000000008320-" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("Neri Paola", flusso);
+            Assert.Contains("Neri Ugo", flusso);
+            Assert.Contains("603069 ", flusso);
+            Assert.Contains("605428 ", flusso);
+            Assert.Contains("000000000016640", flusso);
+            Answering(DialogResult.Yes, () => gen.Close());
+        }
+
+        [Fact]
+        public void A_payment_recorded_for_a_child_is_split_between_mother_and_father() { RunAsAdmin(GetType(), nameof(A_payment_recorded_for_a_child_is_split_between_mother_and_father_)); }
+
+        public static void A_payment_recorded_for_a_child_is_split_between_mother_and_father_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, condizione, bannato) VALUES ('Accompagnatore', 'ND', 'Neri', 'Ugo', 'Maschile', 'Italiana', 'Nessuno', 'Altro', '0')");
+            string padre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
+            Exec(db, "INSERT INTO sediAdulti (rifID, sedeID) VALUES (?p0, 1)", padre);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
+            var form = new Pagamenti_form();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
+            var bimbi = Get<DataGridView>(pag, "bimbiDataGrid");
+            foreach (DataGridViewRow r in bimbi.Rows)
+                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
+
+            // A new payment of the service, picked in the new-payment dialog.
+            Driving<PagamentiNewInsert>(d =>
+            {
+                var tipi = Get<ComboBox>(d, "tipoCoBox");
+                foreach (objTipoPagItem t in tipi.Items)
+                    if (t.servizioID == ids[3]) tipi.SelectedItem = t;
+                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
+                d.Close();
+            }, () => pag.insertPagamento());
+            bool saved = false;
+            List<string> shown = Answering(DialogResult.OK, () => saved = pag.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+            string pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3]).ToString();
+            Assert.Equal(ids[1], Scalar(db, "SELECT adulto1ID FROM intestatari WHERE pagamentoID=?p0", pagamento).ToString());
+
+            // Split: the father pays half, in the payers' dialog.
+            var grid = Get<DataGridView>(pag, "pagamentiDataGrid");
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            Driving<PagamentiSplitInsert>(d =>
+            {
+                var split = Get<pagamentiSplit>(d, "split");
+                Get<Button>(split, "adulto2").Tag = padre;
+                Get<CheckBox>(split, "splitDividiAdulti").Checked = true;
+                Get<NumericUpDown>(split, "splitPercAdulto1").Value = 50;
+                shown.AddRange(Answering(DialogResult.OK, () => Call(d, "salvaButton_Click", null, EventArgs.Empty)));
+                if (d.Visible) d.Close();
+            }, () => Call(pag, "modificaIntestatariTSMenuItem_Click", null, EventArgs.Empty));
+            shown.AddRange(Answering(DialogResult.OK, () => saved = pag.saveModify()));
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, ids[1])));
+            Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, padre)));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
+        public void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date() { RunAsAdmin(GetType(), nameof(A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_)); }
+
+        public static void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "UPDATE servizi SET prezzoSingolo=4.50 WHERE ID=?p0", ids[3]);
+            // Giulia's contract is active today and holds the service per delivery; Sara's ended.
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 0, 0)", ids[0], ids[1]);
+            Exec(db, "INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso) VALUES ((SELECT MAX(ID) FROM contratti), ?p0, 'PS', 4.50, 0, 0)", ids[3]);
+            Exec(db, "INSERT INTO bimbi (cognome, nome, sesso, cittadinanza, dataNascita, cittaNascita, provNascita, codFiscale, indirizzo, cap, citta, prov, gruppoSang, consensoFoto) " +
+                "VALUES ('Blu', 'Sara', 'Femminile', 'Italiana', '2023-05-01', 'Torino', 'TO', '', 'Via Po 2', '10123', 'Torino', 'TO', 'Non specificato', '0')");
+            string sara = Scalar(db, "SELECT MAX(ID) FROM bimbi").ToString();
+            Exec(db, "INSERT INTO sediBimbi (rifID, sedeID) VALUES (?p0, 1)", sara);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE() - INTERVAL 1 YEAR, CURDATE() - INTERVAL 1 YEAR, CURDATE() - INTERVAL 1 DAY, ?p1, 100, 0, 0)", sara, ids[1]);
+            Exec(db, "INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso) VALUES ((SELECT MAX(ID) FROM contratti), ?p0, 'PS', 4.50, 0, 0)", ids[3]);
+
+            var form = new serviziAutoInsert();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var servizio = Get<ComboBox>(form, "servizio");
+            servizio.SelectedIndex = 1;
+            // Executing with no child listed does nothing; the list is loaded first.
+            Answering(DialogResult.OK, () => Call(form, "updateListaButton_Click", null, EventArgs.Empty));
+            var bimbi = Get<DataGridView>(form, "bimbiDGView");
+            Assert.Single(bimbi.Rows);
+            Assert.Equal(ids[0], bimbi["bimboID", 0].Value.ToString());
+
+            Get<RadioButton>(form, "impostaNumRButton").Checked = true;
+            Get<NumericUpDown>(form, "impInt").Value = 2;
+            List<string> shown = Answering(DialogResult.OK, () => Call(form, "executeButton_Click", null, EventArgs.Empty));
+            Assert.Equal("2", Scalar(db, "SELECT qta FROM bimbiServizi WHERE bimboID=?p0 AND servizioID=?p1 AND data=CURDATE()", ids[0], ids[3]));
+            Assert.Equal(9.00m, Convert.ToDecimal(Scalar(db, "SELECT prezzo FROM bimbiServizi WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3])));
+            Assert.Null(Scalar(db, "SELECT qta FROM bimbiServizi WHERE bimboID=?p0", sara));
+            Answering(DialogResult.Yes, () => form.Close());
+        }
+
+        [Fact]
+        public void The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period() { RunAsAdmin(GetType(), nameof(The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period_)); }
+
+        public static void The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            // A contract with the monthly service, saved in Contratti: its fees are due payments.
+            var contratti = new Contratti();
+            contratti.setDatabase(db);
+            contratti.Show();
+            Application.DoEvents();
+            contratti.formControl(Contratti.Form_State.STATE_NEW, "");
+            var ins = Get<contrattiInsert>(contratti, "contrattiInsert");
+            ins.setBimbo(ids[0]);
+            ins.setSottoscrittore(ids[1]);
+            var picker = new Form();
+            Call(Get<contrattiServMod>(ins, "contrattiServ"), "servizio_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[3], new[] { ids[3] }, picker));
+            Answering(DialogResult.OK, () => Assert.True(ins.newInsert()));
+            Answering(DialogResult.No, () => contratti.Close());
+
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            DateTime mese = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Automatico,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.MinValue,
+                dataInizio = mese,
+                dataFine = mese.AddMonths(1).AddDays(-1),
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                cancel = false,
+            };
+            var auto = new docFiscaliAutoInsert();
+            auto.setDatabase(db);
+            auto.setUserControlSearch(Get<docFiscaliSearch>(form, "docFiscaliSearch"));
+            auto.setUserControlInsert(Get<docFiscaliInsert>(form, "docFiscaliInsert"));
+            auto.setMdiParent(form);
+            List<string> shown = Answering(DialogResult.OK, () => { auto.setForm(param); auto.Show(); Application.DoEvents(); });
+            Assert.Single(Get<DataGridView>(auto, "docDGView").Rows);
+            shown.AddRange(Answering(DialogResult.OK, () => Call(auto, "generaButton_Click", null, EventArgs.Empty)));
+
+            object doc = Scalar(db, "SELECT ID FROM docFiscali");
+            Assert.True(doc != null, string.Join(" | ", shown));
+            Assert.Equal(1, Convert.ToInt32(Scalar(db, "SELECT numero FROM docFiscali WHERE ID=?p0", doc)));
+            Assert.Equal(ids[1], Scalar(db, "SELECT DISTINCT adulto1ID FROM intestatari WHERE docID=?p0", doc).ToString());
+            // The month's fee of the service (amounts are stored net of VAT).
+            Assert.Equal(80.00m, Convert.ToDecimal(Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc)));
+            Answering(DialogResult.OK, () => auto.Close());
+            Answering(DialogResult.No, () => form.Close());
         }
     }
 }
