@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using InfoAsiloComponents;
+using InfoNido;
+using InfoNido_Admin;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace InfoAsilo.Tests
+{
+    /// <summary>
+    /// The admin program's (005) attendance, sections, kitchen, notifications, e-mail, SMS, web,
+    /// print templates, printing, export and import screens (issues 12 and 13) on the schema
+    /// infoasilo_admin3 loaded by .ci/db-load. Each body runs behind the program's own trial (the
+    /// licence's modules read by MainForm), in an AppDomain whose entry assembly carries the
+    /// program's title and product; message boxes are answered as they open and their texts kept.
+    /// </summary>
+    public class AdminToolsTests
+    {
+        const string Schema = "infoasilo_admin3";
+        static readonly bool Loaded = AppDomain.CurrentDomain.GetData("figlio") != null || Load();
+
+        static bool Load()
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
+                p.WaitForExit();
+            return true;
+        }
+
+        // ---------------------------------------------------------------- sections (job 18)
+
+        [Fact]
+        public void A_group_keeps_its_children_and_its_educator() { RunAsAdmin(nameof(Gruppi)); }
+
+        public static void Gruppi()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (1, 'Rossi', 'Anna', '2024-03-01'), (2, 'Verdi', 'Luca', '2024-05-10')");
+            Exec("INSERT INTO adulti (ID, cognome, nome, tipo) VALUES (10, 'Bianchi', 'Carla', 'Educatore')");
+            string id = null;
+            sezioniSearchInsert uc = null;
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                var sezioni = (Sezioni)Aperta(main, typeof(Sezioni));
+                Assert.Equal("Gruppi", sezioni.Text);                               // InfoNido: groups
+                id = sezioni.nuovaSezione();
+                uc = Get<sezioniSearchInsert>(sezioni, "sezioniSearchInsert");
+                Get<TextBox>(uc, "nomeBox").Text = "Coccinelle";
+                Call(uc, "bambino_selezionaId", null, Scelta("1"));
+                Call(uc, "bambino_selezionaId", null, Scelta("2"));
+                Call(uc, "educatore_selezionaId", null, Scelta("10"));
+                Assert.True(sezioni.Edit_State);
+                Assert.True(uc.saveModify());
+            });
+            Assert.Empty(testi);
+            Assert.Equal("Coccinelle", Scalar("SELECT nome FROM sezioni WHERE ID=" + id));
+            Assert.Equal("Nido", Scalar("SELECT asilo FROM sezioni WHERE ID=" + id));
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM bimbiSezioni WHERE sezioneID=" + id)));
+            Assert.Equal("10", Scalar("SELECT eduID FROM eduSez WHERE sezID=" + id).ToString());
+
+            // An empty name is refused and nothing is written.
+            testi = Answering(DialogResult.OK, () =>
+            {
+                Get<TextBox>(uc, "nomeBox").Text = "";
+                Assert.False(uc.saveModify());
+            });
+            Assert.Equal(new[] { Testo("gruppiNomeEmpty") }, testi);
+            Assert.Equal("Coccinelle", Scalar("SELECT nome FROM sezioni WHERE ID=" + id));
+        }
+
+        // ---------------------------------------------------------------- notifications (job 31)
+
+        [Fact]
+        public void An_overdue_payment_shows_in_the_notifications() { RunAsAdmin(nameof(NotificaPagamento)); }
+
+        public static void NotificaPagamento()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (3, 'Neri', 'Marco')");
+            Exec("INSERT INTO pagamenti (ID, bimboID, asilo, modalita, dataInizio, dataFine, ragSocialeID) VALUES (1, 3, 'Nido', 'Anticipato', DATE_SUB(CURRENT_DATE, INTERVAL 20 DAY), DATE_SUB(CURRENT_DATE, INTERVAL 1 DAY), 1)");
+            Exec("INSERT INTO intestatari (pagamentoID, pagato) VALUES (1, '0')");
+            MainForm.pagamenti_Abilitata = true;
+            List<string> testi = Answering(DialogResult.OK, () => Call(main, "notificheButton_Click", null, EventArgs.Empty));
+            Assert.Empty(testi);
+            var notifiche = (Notifiche)Aperta(main, typeof(Notifiche));
+            var pagamenti = Get<TabControl>(notifiche, "tabControl").TabPages["pag"];
+            var righe = (DataTable)((DataGridView)pagamenti.Controls[0]).DataSource;
+            Assert.Single(righe.Rows);
+            Assert.Equal("Neri Marco", righe.Rows[0]["nome"]);
+            Assert.Equal("Presenta un pagamento arretrato", righe.Rows[0]["notifica"]);
+
+            // Paid, it leaves the list at the next search.
+            Exec("UPDATE intestatari SET pagato='1'");
+            notifiche.executeSearch();
+            pagamenti = Get<TabControl>(notifiche, "tabControl").TabPages["pag"];
+            Assert.Empty(((DataTable)((DataGridView)pagamenti.Controls[0]).DataSource).Rows);
+        }
+
+        // ---------------------------------------------------------------- helpers
+
+        /// <summary>
+        /// The program's start as far as these screens need it: the trial registered by
+        /// LicenseRegMode, the main window on the test schema, its modules read from the licence
+        /// (MainForm.attivazioneModuli) and its sites and companies set. The tables the tests
+        /// fill are emptied.
+        /// </summary>
+        static MainForm Avvio()
+        {
+            InfoNidoDB db = Open();
+            foreach (string t in new[] { "licenze", "bimbi", "adulti", "parentele", "sezioni", "bimbiSezioni", "eduSez", "pagamenti", "intestatari",
+                "presenzeBimbi", "presenzeDipendenti", "fogliPresenzeDipendenti", "bimbiServizi", "menu", "calMenu", "sms", "sediSMS", "stampe", "sediStampe", "contratti" })
+                Exec("DELETE FROM " + t);
+            File.Copy(Path.Combine(Suite.Bin, "SolreLor.exe"), Path.Combine(Application.StartupPath, "SolreLor.exe"), true);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Suite.TempDir());
+            var reg = new LicenseRegMode();
+            reg.setDatabase(db);
+            reg.Show();
+            Answering(DialogResult.OK, () => Call(reg, "demoButton_Click", null, EventArgs.Empty));
+            Assert.True(reg.Result.regOk);
+            reg.Dispose();
+            var main = new MainForm();
+            main.setDatabase(db);
+            Call(main, "attivazioneModuli");
+            Assert.True(MainForm.moduliAttivi.presenze && MainForm.moduliAttivi.gestEconomica && MainForm.moduliAttivi.contrattualistica);
+            // Shown without its start routine (issue 8: sync service, splash, login, updates).
+            main.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainForm_Shown");
+            main.Show();
+            Call(main, "impostaSediERagioniSociali");
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>The MDI child of the given type that MainForm opened.</summary>
+        static Form Aperta(MainForm main, Type tipo)
+        {
+            Application.DoEvents();
+            foreach (Form f in main.MdiChildren)
+                if (f.GetType() == tipo) return f;
+            throw new InvalidOperationException(tipo.Name + " non aperta");
+        }
+
+        /// <summary>What a select dialog hands back when the user picks the given records.</summary>
+        static SelectEventArgs Scelta(params string[] ids)
+        {
+            var finestra = new Form();
+            var e = new SelectEventArgs(finestra);
+            if (ids.Length == 1) e.id = ids[0];
+            e.ids = ids;
+            return e;
+        }
+
+        /// <summary>Connects as the program does, with the options file pointing at the test schema.</summary>
+        static InfoNidoDB Open()
+        {
+            OpzioniUtils.setValue("database", "host", "127.0.0.1");
+            OpzioniUtils.setValue("database", "user", "infoasilo");
+            OpzioniUtils.setValue("database", "pass", "infoasilo");
+            OpzioniUtils.setValue("database", "schema", Schema);
+            var db = new InfoNidoDB();
+            Assert.True(db.Connect("127.0.0.1", "infoasilo", "infoasilo", Schema));
+            return db;
+        }
+
+        static void Exec(string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                new MySqlCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        static object Scalar(string sql)
+        {
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                object o = new MySqlCommand(sql, conn).ExecuteScalar();
+                return o is DBNull ? null : o;
+            }
+        }
+
+        /// <summary>A message of the program's resources.</summary>
+        static string Testo(string key)
+        {
+            return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(o, args);
+            }
+            throw new MissingMethodException(o.GetType().Name, name);
+        }
+
+        /// <summary>Runs an action answering each message box it opens; returns their texts.</summary>
+        static List<string> Answering(DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") || !f.Visible) continue;
+                    string best = f.Text;
+                    foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                        if (fi.FieldType == typeof(string) && fi.GetValue(f) is string s && s.Length > best.Length) best = s;
+                    texts.Add(best);
+                    f.DialogResult = answer;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        /// <summary>
+        /// Runs a body in an AppDomain whose entry assembly is titled "InfoNido Admin" with the
+        /// program's product (SoftwareUtils, CodLicenzeUtils and OpzioniUtils read them).
+        /// </summary>
+        static void RunAsAdmin(string body)
+        {
+            Assert.True(Loaded);
+            string dir = Suite.TempDir();
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = new Version(1, 6, 2, 0) }, AssemblyBuilderAccess.Save, dir);
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "InfoNido Admin" }));
+            ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyProductAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "NA1" }));
+            TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(AdminToolsTests).GetMethod(nameof(Enter)));
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("entry.exe");
+            AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            domain.SetData("figlio", "1");
+            try
+            {
+                domain.ExecuteAssembly(Path.Combine(dir, "entry.exe"), new[] { body });
+                Assert.Equal("OK", domain.GetData("esito"));
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        public static int Enter(string[] args)
+        {
+            string esito = "OK";
+            try { typeof(AdminToolsTests).GetMethod(args[0]).Invoke(null, null); }
+            catch (TargetInvocationException e) { esito = e.InnerException.ToString(); }
+            Answering(DialogResult.No, () => { foreach (Form f in new List<Form>(OpenForms())) f.Dispose(); });
+            AppDomain.CurrentDomain.SetData("esito", esito);
+            return 0;
+        }
+    }
+}
