@@ -431,5 +431,61 @@ namespace InfoAsilo.Tests
             Answering(DialogResult.OK, () => auto.Close());
             Answering(DialogResult.No, () => form.Close());
         }
+
+        [Fact]
+        public void A_top_up_is_sold_to_a_child_and_invoiced() { RunAsAdmin(GetType(), nameof(A_top_up_is_sold_to_a_child_and_invoiced_)); }
+
+        public static void A_top_up_is_sold_to_a_child_and_invoiced_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            // A prepaid service (top-up) in the child's active contract.
+            Exec(db, "UPDATE servizi SET nome='Pasti prepagati', ricarica='1', prezzoSingolo=5.00 WHERE ID=?p0", ids[3]);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
+            Exec(db, "INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso, perc, fisso, metodoPag) VALUES ((SELECT MAX(ID) FROM contratti), ?p0, 'PR', 0, 0, 0, 0, 0, 'CONT')", ids[3]);
+            // The top-ups window runs in the program's main window, where the invoice opens too.
+            var main = new Form { Name = "MainForm", IsMdiContainer = true, Width = 1200, Height = 900 };
+            main.Show();
+            var form = new Ricariche_form { MdiParent = main };
+            form.setDatabase(db);
+            form.Show();
+            ricaricheSearchInsert.inizializzazioneInCorso = false;
+            form.executeSearch();
+            Application.DoEvents();
+            var search = Get<ricaricheSearchInsert>(form, "ricaricheSearchInsert");
+            search.selectBimboID(ids[0]);
+            Application.DoEvents();
+
+            // Sold: a new top-up of 50.00 for the prepaid service.
+            List<string> shown = new List<string>();
+            Driving<RicaricheInsert>(ricarica =>
+            {
+                Get<NumericUpDown>(ricarica, "importoNUDown").Value = 50.00m;
+                shown.AddRange(Answering(DialogResult.Yes, () => Call(ricarica, "saveButton_Click", null, EventArgs.Empty)));
+                if (ricarica.Visible) ricarica.Close();
+            }, () => { Call(form, "nuovaButton_Click", null, EventArgs.Empty); Application.DoEvents(); });
+            object pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1 AND tipo='PR'", ids[0], ids[3]);
+            Assert.True(pagamento != null, string.Join(" | ", shown));
+            Assert.Equal(50.00m, Convert.ToDecimal(Scalar(db, "SELECT prezzoTotale FROM intestatari WHERE pagamentoID=?p0", pagamento)));
+
+            // Invoiced: the document column of the top-up row, "Fattura" in the choice dialog.
+            var righe = Get<DataGridView>(search, "ricaricheDGView");
+            int riga = -1;
+            foreach (DataGridViewRow r in righe.Rows)
+                if (r.Cells["ID"].Value.ToString() == "R" + pagamento) riga = r.Index;
+            Assert.True(riga >= 0);
+            Driving<RicaricheEmettiFattRic>(scelta => { scelta.DialogResult = DialogResult.Yes; },
+                () => Answering(DialogResult.OK, () => Call(search, "emettiDocFiscale", righe.Rows[riga])));
+            DocFiscali docFiscali = null;
+            foreach (Form f in main.MdiChildren)
+                if (f is DocFiscali) docFiscali = (DocFiscali)f;
+            Assert.NotNull(docFiscali);
+            shown = Answering(DialogResult.Yes, () => Call(docFiscali, "saveButton_Click", null, EventArgs.Empty));
+            object doc = Scalar(db, "SELECT docID FROM intestatari WHERE pagamentoID=?p0", pagamento);
+            Assert.True(doc != null && doc != DBNull.Value, string.Join(" | ", shown));
+            Assert.Equal("F", Scalar(db, "SELECT tipo FROM docFiscali WHERE ID=?p0", doc));
+            Answering(DialogResult.No, () => main.Close());
+        }
     }
 }

@@ -99,12 +99,27 @@ namespace InfoNido_Admin
         private InfoNidoDB database;
         private ricaricheSearchInsert ricaricheSearchInsert;
 
+        private Button nuovaButton;
+
         public Ricariche_form()
         {
             ricaricheSearchInsert = new ricaricheSearchInsert();
             ricaricheSearchInsert.Dock = DockStyle.Fill;
+            FlowLayoutPanel buttonPanel = new FlowLayoutPanel();
+            buttonPanel.Dock = DockStyle.Top;
+            buttonPanel.FlowDirection = FlowDirection.RightToLeft;
+            buttonPanel.Height = 40;
+            buttonPanel.BackColor = SystemColors.ControlLightLight;
+            nuovaButton = new Button();
+            nuovaButton.Text = "Nuova ricarica";
+            nuovaButton.Image = Properties.Resources.New_small;
+            nuovaButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+            nuovaButton.AutoSize = true;
+            nuovaButton.Click += new EventHandler(nuovaButton_Click);
+            buttonPanel.Controls.Add(nuovaButton);
             Controls.Add(ricaricheSearchInsert);
-            ClientSize = new Size(ricaricheSearchInsert.Width, ricaricheSearchInsert.Height);
+            Controls.Add(buttonPanel);
+            ClientSize = new Size(ricaricheSearchInsert.Width, ricaricheSearchInsert.Height + buttonPanel.Height);
             Name = "Ricariche_form";
             Text = "Ricariche";
             Icon = Properties.Resources.InfoNidoAdmin;
@@ -135,6 +150,18 @@ namespace InfoNido_Admin
         private void Ricariche_form_Load(object sender, EventArgs e)
         {
             ricaricheSearchInsert.setDatabase(database);
+            nuovaButton.Enabled = LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdminSec.RicaricheS);
+        }
+
+        /// <summary>
+        /// Nuova ricarica per il bambino e la voce scelti nella ricerca
+        /// </summary>
+        private void nuovaButton_Click(object sender, EventArgs e)
+        {
+            RicaricheInsert form = new RicaricheInsert();
+            form.setDatabase(database);
+            form.setNew(ricaricheSearchInsert.getNewParam(), ricaricheSearchInsert);
+            form.Show();
         }
 
         private void Ricariche_form_Shown(object sender, EventArgs e)
