@@ -1,10 +1,10 @@
-extern alias admin;
+extern alias Admin;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using InfoNido;
-using admin::InfoNido_Admin;
+using Admin::InfoNido_Admin;
 using Xunit;
 using static InfoAsilo.Tests.AdminScreens;
 

@@ -1,4 +1,4 @@
-extern alias admin;
+extern alias Admin;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -104,7 +104,7 @@ namespace InfoAsilo.Tests
 
         public static string ResourceText(string resources, string key)
         {
-            return new System.Resources.ResourceManager(resources, typeof(admin::InfoNido_Admin.Bambini).Assembly).GetString(key);
+            return new System.Resources.ResourceManager(resources, typeof(Admin::InfoNido_Admin.Bambini).Assembly).GetString(key);
         }
 
         /// <summary>A child, his mother, a monthly module and a monthly service as the registries store them.</summary>
