@@ -487,5 +487,50 @@ namespace InfoAsilo.Tests
             Assert.Equal("F", Scalar(db, "SELECT tipo FROM docFiscali WHERE ID=?p0", doc));
             Answering(DialogResult.No, () => main.Close());
         }
+
+        [Fact]
+        public void Removing_a_service_from_a_contract_previews_the_payments_that_stay_and_drops_the_others() { RunAsAdmin(GetType(), nameof(Removing_a_service_from_a_contract_previews_the_payments_that_stay_and_drops_the_others_)); }
+
+        public static void Removing_a_service_from_a_contract_previews_the_payments_that_stay_and_drops_the_others_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new Contratti();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            form.formControl(Contratti.Form_State.STATE_NEW, "");
+            var ins = Get<contrattiInsert>(form, "contrattiInsert");
+            ins.setBimbo(ids[0]);
+            ins.setSottoscrittore(ids[1]);
+            var picker = new Form();
+            Call(Get<contrattiServMod>(ins, "contrattiServ"), "servizio_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[3], new[] { ids[3] }, picker));
+            Answering(DialogResult.OK, () => Assert.True(ins.newInsert()));
+            string contratto = Scalar(db, "SELECT ID FROM contratti WHERE bimboID=?p0", ids[0]).ToString();
+            // The first monthly fee has been paid; the others are still due.
+            string pagato = Scalar(db, "SELECT MIN(ID) FROM pagamenti WHERE contrattoID=?p0", contratto).ToString();
+            Exec(db, "UPDATE intestatari SET pagato='1' WHERE pagamentoID=?p0", pagato);
+            Assert.True(Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM pagamenti WHERE contrattoID=?p0", contratto)) > 1);
+
+            // The contract is opened again and its service removed.
+            form.formControl(Contratti.Form_State.STATE_EDIT, contratto);
+            var serv = Get<contrattiServMod>(Get<contrattiInsert>(form, "contrattiInsert"), "contrattiServ");
+            var righe = Get<DataGridView>(serv, "servizi");
+            righe.ClearSelection();
+            righe.Rows[0].Selected = true;
+            Answering(DialogResult.Yes, () => Call(serv, "cancellaServizioButton_Click", null, EventArgs.Empty));
+            var anteprima = new List<string>();
+            Driving<ContrattiPreviewUpdate>(preview =>
+            {
+                foreach (DataGridViewRow r in Get<DataGridView>(preview, "anteprimaDGView").Rows)
+                    anteprima.Add(r.Cells["ID"].Value.ToString());
+                Call(preview, "avantiButton_Click", null, EventArgs.Empty);
+            }, () => Answering(DialogResult.OK, () => Assert.True(Get<contrattiInsert>(form, "contrattiInsert").saveModify(Get<InfoNidoResult>(form, "form_result")))));
+            // The preview showed the paid fee, the one payment that stays; the due ones are gone.
+            Assert.Equal(new[] { "E" + pagato }, anteprima.ToArray());
+            Assert.Equal(pagato, Scalar(db, "SELECT GROUP_CONCAT(ID) FROM pagamenti WHERE contrattoID=?p0", contratto).ToString());
+            Assert.Null(Scalar(db, "SELECT servizioID FROM contrattiServizi WHERE contrattoID=?p0", contratto));
+            Answering(DialogResult.No, () => form.Close());
+        }
     }
 }
