@@ -103,6 +103,126 @@ namespace InfoAsilo.Tests
             Assert.Empty(((DataTable)((DataGridView)pagamenti.Controls[0]).DataSource).Rows);
         }
 
+        // ---------------------------------------------------------------- e-mail (job 20)
+
+        [Fact]
+        public void An_email_to_two_adults_reaches_the_smtp_server_with_its_attachment() { RunAsAdmin(nameof(Email)); }
+
+        public static void Email()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO adulti (ID, cognome, nome, email) VALUES (20, 'Rossi', 'Mario', 'mario.rossi@example.org'), " +
+                "(21, 'Verdi', 'Giulia', 'giulia.verdi@example.org'), (22, 'Neri', 'Paolo', NULL)");
+            var sink = new SmtpSink.SmtpSink(0, Suite.TempDir());
+            sink.Start();
+            foreach (var o in new[] { new[] { "mail", "segreteria@example.org" }, new[] { "nome", "Nido Girasole" }, new[] { "smtpAddr", "127.0.0.1" },
+                new[] { "smtpPort", sink.Port.ToString() }, new[] { "smtpSsl", "0" }, new[] { "smtpUser", "" }, new[] { "smtpPass", "" } })
+                OpzioniUtils.setValue("email", o[0], o[1]);
+            string allegato = Path.Combine(Suite.TempDir(), "circolare.txt");
+            File.WriteAllText(allegato, "Calendario delle chiusure");
+            try
+            {
+                Email_form form = null;
+                emailInsert uc = null;
+                List<string> testi = Answering(DialogResult.OK, () =>
+                {
+                    Call(main, "emailButton_Click", null, EventArgs.Empty);
+                    form = (Email_form)Aperta(main, typeof(Email_form));
+                    uc = Get<emailInsert>(form, "emailInsert");
+                    Assert.True(form.addDestListaAdulti(new[] { "20", "21" }));
+                    Get<TextBox>(uc, "oggettoTBox").Text = "Chiusure";
+                    Get<TextBox>(uc, "messaggioTBox").Text = "In allegato il calendario.";
+                    DataTable allegati = Get<DataTable>(uc, "allegatiDT");               // as "Aggiungi allegato" adds a file
+                    allegati.Rows.Add("File", "circolare.txt", null, allegato);
+                    Call(form, "inviaButton_Click", null, EventArgs.Empty);
+                });
+                Assert.Empty(testi);
+                Assert.Equal(2, sink.Messaggi.Count);
+                var destinatari = new List<string>();
+                foreach (var m in sink.Messaggi)
+                {
+                    destinatari.AddRange(m.destinatari);
+                    Assert.Equal("segreteria@example.org", m.mittente);
+                    Assert.Contains("Subject: Chiusure", m.dati);
+                    Assert.Contains("circolare.txt", m.dati);                               // the attachment
+                }
+                Assert.Equal(new[] { "giulia.verdi@example.org", "mario.rossi@example.org" }, Ordinati(destinatari));
+                foreach (DataRow r in Get<DataTable>(uc, "destDT").Rows)
+                    Assert.Equal("1", r["i"].ToString());                                   // marked as received
+
+                // A recipient without an address stops the sending before anything goes out.
+                testi = Answering(DialogResult.OK, () =>
+                {
+                    form.formControl(Email_form.Form_State.STATE_NEW, null);
+                    form.addDestListaAdulti(new[] { "22" });
+                    Get<TextBox>(uc, "oggettoTBox").Text = "Chiusure";
+                    Get<TextBox>(uc, "messaggioTBox").Text = "In allegato il calendario.";
+                    form.inviaEmail();
+                });
+                Assert.Equal(new[] { TestoEmail("errDestSenzaEmail").Replace("***", "\n- Neri Paolo") }, testi);
+                Assert.Equal(2, sink.Messaggi.Count);
+            }
+            finally { sink.Stop(); }
+        }
+
+        // ---------------------------------------------------------------- SMS (job 21)
+
+        [Fact]
+        public void An_sms_sent_takes_its_cost_from_the_gateway_credits() { RunAsAdmin(nameof(Sms)); }
+
+        public static void Sms()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            string prefix = "http://127.0.0.1:" + ((System.Net.IPEndPoint)l.LocalEndpoint).Port + "/";
+            l.Stop();
+            var gateway = new SmsGateway.SmsGateway(prefix, Suite.TempDir(), 3, "segreta1");
+            gateway.Start();
+            Environment.SetEnvironmentVariable("INFOASILO_URL_SMS", prefix);
+            try
+            {
+                MainForm main = Avvio();
+                OpzioniUtils.setValue("sms", "password", "segreta1");
+                Exec("INSERT INTO adulti (ID, cognome, nome, cellulare) VALUES (30, 'Rossi', 'Mario', '+39 333 1112222'), (31, 'Verdi', 'Giulia', '3334445555')");
+                Exec("INSERT INTO bimbi (ID, cognome, nome, adultoSMS) VALUES (4, 'Rossi', 'Anna', 30), (5, 'Verdi', 'Luca', 31)");
+                string cliente = CodLicenzeUtils.getCodCliente();
+                SMS_form form = null;
+                List<string> testi = Answering(DialogResult.Yes, () =>
+                {
+                    Call(main, "smsButton_Click", null, EventArgs.Empty);
+                    form = (SMS_form)Aperta(main, typeof(SMS_form));
+                    Attendi(() => Get<System.Windows.Forms.Label>(form, "creditiLabel").Text == "3");             // credits asked at opening
+                    Call(form, "newButton_Click", null, EventArgs.Empty);
+                    var uc = Get<smsInsert>(form, "smsInsert");
+                    Call(uc, "bambino_selezionaId", null, Scelta("4", "5"));
+                    Get<ComboBox>(uc, "mittenteCBox").Text = "Nido";
+                    Get<TextBox>(uc, "testoTBox").Text = "Domani il nido resta chiuso.";
+                    Call(form, "sendButton_Click", null, EventArgs.Empty);
+                    Attendi(() => Get<System.Windows.Forms.Label>(form, "creditiLabel").Text == "1");
+                });
+                Assert.Equal(new[] { TestoSms("invioMessCreditiNecessari").Replace("***", "2 crediti"), TestoSms("invioEffettuato") }, testi);
+                Assert.Single(gateway.Inviati);
+                Assert.Equal(new[] { "+393331112222", "3334445555" }, gateway.Inviati[0].destinatari);
+                Assert.Equal("Domani il nido resta chiuso.", gateway.Inviati[0].testo);
+                Assert.Equal(1, gateway.Crediti(cliente));
+                Assert.Equal("1", Scalar("SELECT inviato FROM sms").ToString());
+
+                // With one credit left the same message is refused by the gateway: nothing sent,
+                // the failure kept with the message.
+                string insufficienti = TestoSms("errCreditiInsufficienti").Replace("***", "1");
+                testi = Answering(t => t == insufficienti ? DialogResult.No : DialogResult.Yes, () =>   // No: no shop page
+                {
+                    Call(form, "forwardButton_Click", null, EventArgs.Empty);
+                    Call(form, "sendButton_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(insufficienti, testi[testi.Count - 1]);
+                Assert.Single(gateway.Inviati);
+                Assert.Equal(1, gateway.Crediti(cliente));
+                Assert.StartsWith("Mx08", Scalar("SELECT esito FROM sms ORDER BY ID DESC LIMIT 1").ToString());
+            }
+            finally { gateway.Stop(); }
+        }
+
         // ---------------------------------------------------------------- helpers
 
         /// <summary>
@@ -135,6 +255,12 @@ namespace InfoAsilo.Tests
             Call(main, "impostaSediERagioniSociali");
             Application.DoEvents();
             return main;
+        }
+
+        static string[] Ordinati(List<string> l)
+        {
+            l.Sort(StringComparer.Ordinal);
+            return l.ToArray();
         }
 
         /// <summary>The MDI child of the given type that MainForm opened.</summary>
@@ -193,6 +319,28 @@ namespace InfoAsilo.Tests
             return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
         }
 
+        static string TestoEmail(string key)
+        {
+            return new System.Resources.ResourceManager("InfoNido_Admin.Email.ResourceEmail", typeof(MainForm).Assembly).GetString(key);
+        }
+
+        static string TestoSms(string key)
+        {
+            return new System.Resources.ResourceManager("InfoNido_Admin.SMS.ResourceSMS", typeof(MainForm).Assembly).GetString(key);
+        }
+
+        /// <summary>Lets the window work (replies of other threads) until the condition holds.</summary>
+        static void Attendi(Func<bool> condizione)
+        {
+            DateTime limite = DateTime.Now.AddSeconds(20);
+            while (!condizione())
+            {
+                Assert.True(DateTime.Now < limite, "condizione non raggiunta");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
         static T Get<T>(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -216,6 +364,12 @@ namespace InfoAsilo.Tests
         /// <summary>Runs an action answering each message box it opens; returns their texts.</summary>
         static List<string> Answering(DialogResult answer, Action action)
         {
+            return Answering(t => answer, action);
+        }
+
+        /// <summary>As above, the answer chosen from the message's text.</summary>
+        static List<string> Answering(Func<string, DialogResult> answer, Action action)
+        {
             var texts = new List<string>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -227,7 +381,7 @@ namespace InfoAsilo.Tests
                     foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
                         if (fi.FieldType == typeof(string) && fi.GetValue(f) is string s && s.Length > best.Length) best = s;
                     texts.Add(best);
-                    f.DialogResult = answer;
+                    f.DialogResult = answer(best);
                     f.Close();
                 }
             };

@@ -111,11 +111,6 @@ namespace InfoNido_Admin
                 MessageBox.Show(Resources.cucinaSelMenu, Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return null;
             }
-            if (!menuCheck.Checked && !noteCheck.Checked)
-            {
-                MessageBox.Show("Selezionare almeno una voce da recuperare (menu o note)", Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return null;
-            }
             return menu.listaID[menuCBox.SelectedIndex];
         }
 

@@ -98,7 +98,6 @@ namespace InfoNido_Admin
                 if (row.Cells["ID"].Value.ToString() == id)
                 {
                     row.Selected = true;
-                    resultDGView.FirstDisplayedScrollingRowIndex = row.Index;
                     break;
                 }
             }
