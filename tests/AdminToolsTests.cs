@@ -223,6 +223,59 @@ namespace InfoAsilo.Tests
             finally { gateway.Stop(); }
         }
 
+        // ---------------------------------------------------------------- kitchen (job 19)
+
+        [Fact]
+        public void A_week_menu_saved_is_copied_into_the_next_week() { RunAsAdmin(nameof(Cucina)); }
+
+        public static void Cucina()
+        {
+            MainForm main = Avvio();
+            // Without a menu the week copy is refused.
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                var vuota = (Cucina)Aperta(main, typeof(Cucina));
+                Call(vuota, "recuperaWeekButton_Click", null, EventArgs.Empty);
+                vuota.Close();
+                vuota.Dispose();
+            });
+            Assert.Equal(new[] { Testo("cucinaSelMenu") }, testi);
+
+            Exec("INSERT INTO menu (ID, nome, asilo) VALUES (1, 'Menu invernale', 'Nido')");
+            DateTime lunedi = DateTime.MinValue;
+            testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                var cucina = (Cucina)Aperta(main, typeof(Cucina));
+                var giorni = Get<DataGridView[]>(cucina, "dayDGView");
+                var note = Get<RichTextBox[]>(cucina, "dayNoteRTBox");
+                lunedi = Get<DateTime[]>(cucina, "dayDateTime")[0].Date;
+                int r = giorni[0].Rows.Add();
+                giorni[0].Rows[r].Cells["Pasto"].Value = "Pranzo";
+                giorni[0].Rows[r].Cells["Alimento"].Value = "Pasta al pomodoro";
+                Call(cucina, "noteRTBox_Enter", note[2], EventArgs.Empty);
+                note[2].Text = "Festa di compleanno";
+                Call(cucina, "noteRTBox_KeyPress", note[2], new KeyPressEventArgs('a'));
+                Call(cucina, "saveButton_Click", null, EventArgs.Empty);
+
+                Call(cucina, "piùSettTSButton_Click", null, EventArgs.Empty);           // the next week, empty
+                Assert.Equal(0, giorni[0].Rows.Count);
+                Con<RecuperaWeek>(rw =>
+                {
+                    Get<DateTimePicker>(rw, "dataPicker").Value = lunedi.AddDays(3);     // any day of the week to copy
+                    Call(rw, "recuperaButton_Click", null, EventArgs.Empty);
+                }, () => Call(cucina, "recuperaWeekButton_Click", null, EventArgs.Empty));
+                Assert.Equal("Pasta al pomodoro", giorni[0].Rows[0].Cells["Alimento"].Value);
+                Call(cucina, "saveButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Empty(testi);
+            string settimana = "SELECT {0} FROM calMenu WHERE menuID=1 AND data='{1:yyyy-MM-dd}'";
+            Assert.Contains("Pasta al pomodoro", Scalar(string.Format(settimana, "alimentiXML", lunedi.AddDays(7))).ToString());
+            Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(9))));
+            Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
+        }
+
         // ---------------------------------------------------------------- helpers
 
         /// <summary>
@@ -389,6 +442,26 @@ namespace InfoAsilo.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        /// <summary>Runs an action; a window of type T that it opens (modal) is handed to azione.</summary>
+        static void Con<T>(Action<T> azione, Action action) where T : Form
+        {
+            bool fatto = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                    if (!fatto && f is T && f.Visible)
+                    {
+                        fatto = true;
+                        azione((T)f);
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Assert.True(fatto, typeof(T).Name + " non aperta");
         }
 
         static IEnumerable<Form> OpenForms()
