@@ -276,6 +276,47 @@ namespace InfoAsilo.Tests
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
         }
 
+        // ---------------------------------------------------------------- staff attendance (job 16)
+
+        [Fact]
+        public void A_staff_member_s_clockings_are_exported_to_payroll_with_their_hours() { RunAsAdmin(nameof(PresenzeDipendenti)); }
+
+        public static void PresenzeDipendenti()
+        {
+            MainForm main = Avvio();
+            DateTime primo = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            Exec("INSERT INTO adulti (ID, cognome, nome, tipo, dipAsilo) VALUES (40, 'Gialli', 'Sara', 'Dipendente', 'Nido')");
+            Exec(string.Format("INSERT INTO presenzeDipendenti (adultoID, inData, outData) VALUES (40, '{0:yyyy-MM-dd} 08:00', '{0:yyyy-MM-dd} 12:30'), " +
+                "(40, '{0:yyyy-MM-dd} 13:30', '{0:yyyy-MM-dd} 16:00'), (40, '{1:yyyy-MM-dd} 08:00', '{1:yyyy-MM-dd} 13:45')", primo, primo.AddDays(1)));
+            OpzioniUtils.setValue("presDip", "arr", "15");                                 // clockings rounded down to 15 minutes
+            string file = Path.Combine(Suite.TempDir(), "PresenzeDipendenti.txt");
+            List<string> testi = Answering(DialogResult.Yes, () =>
+            {
+                Call(main, "presenzeDipendentiButton_Click", null, EventArgs.Empty);
+                var form = (InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(InfoNido_Admin.PresenzeDipendenti));
+                var griglia = Get<DataGridView>(Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert"), "dipendentiDataGrid");
+                Assert.Single(griglia.Rows);
+                griglia.Rows[0].Selected = true;
+                form.calcoloOrdinarieButton_Click(null, EventArgs.Empty);               // ordinary hours of the month's sheets
+                form.Activate();
+                Con<Esporta>(esporta =>
+                {
+                    Assert.Equal("TRRIPA Zucchetti (*.txt)", Get<ComboBox>(esporta, "formatList").SelectedItem.ToString());
+                    Call(esporta, "executeExport", file);
+                    esporta.Close();
+                }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            Assert.Equal(new[] { Testo("presenzeDipendentiCalcOrdinarieAuto") }, testi);
+            string atteso = "00" + "40".PadLeft(21, '0') + new string(' ', 8) + "000N" + new string(' ', 65)
+                + "01     01" + primo.ToString("yyyyMMdd") + "070000  0" + new string(' ', 74)
+                + "01     01" + primo.AddDays(1).ToString("yyyyMMdd") + "054575  0" + new string(' ', 74);
+            string testo = File.ReadAllText(file);
+            Assert.Equal(atteso, testo.Substring(0, 300));
+            // The calculation writes a sheet for every day of the month: the other days at 0 hours.
+            Assert.Equal(100 * (1 + DateTime.DaysInMonth(primo.Year, primo.Month)), testo.Length);
+            Assert.Equal("01     01" + primo.AddDays(2).ToString("yyyyMMdd") + "000000  0", testo.Substring(300, 26));
+        }
+
         // ---------------------------------------------------------------- helpers
 
         /// <summary>
