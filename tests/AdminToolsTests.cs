@@ -317,6 +317,58 @@ namespace InfoAsilo.Tests
             Assert.Equal("01     01" + primo.AddDays(2).ToString("yyyyMMdd") + "000000  0", testo.Substring(300, 26));
         }
 
+        // ---------------------------------------------------------------- export (job 24)
+
+        [Fact]
+        public void The_children_exported_to_xml_are_read_back() { RunAsAdmin(nameof(EsportaBambini)); }
+
+        public static void EsportaBambini()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (6, 'Rossi', 'Anna', '2024-03-01'), (7, 'Verdi', 'Luca', '2024-05-10')");
+            string file = Path.Combine(Suite.TempDir(), "Bambini.xml");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "bambiniButton_Click", null, EventArgs.Empty);
+                var bambini = (Bambini)Aperta(main, typeof(Bambini));
+                var griglia = Get<DataGridView>(Get<bambiniSearch>(bambini, "bambiniSearch"), "resultDataGrid");
+                Assert.Equal(2, griglia.Rows.Count);
+                griglia.SelectAll();
+                bambini.Activate();
+                Con<Esporta>(esporta =>
+                {
+                    Call(esporta, "executeExport", file);
+                    esporta.Close();
+                }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            Assert.Empty(testi);
+            var letto = new DataSet();
+            letto.ReadXml(file);
+            Assert.Equal("bambini", letto.DataSetName);
+            var nomi = new List<string>();
+            foreach (DataRow r in letto.Tables["bambino"].Rows)
+                nomi.Add(r["cognome"] + " " + r["nome"]);
+            Assert.Equal(new[] { "Rossi Anna", "Verdi Luca" }, Ordinati(nomi));
+        }
+
+        // ---------------------------------------------------------------- web area (job 22)
+
+        [Fact]
+        public void The_web_area_does_not_open_without_a_web_licence() { RunAsAdmin(nameof(WebSenzaLicenza)); }
+
+        public static void WebSenzaLicenza()
+        {
+            MainForm main = Avvio();
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "webButton_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+            });
+            Assert.Equal(new[] { Testo("webNoLicense") }, testi);
+            foreach (Form f in main.MdiChildren)
+                Assert.False(f is Web && f.Visible);
+        }
+
         // ---------------------------------------------------------------- helpers
 
         /// <summary>
