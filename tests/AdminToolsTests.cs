@@ -1,3 +1,4 @@
+extern alias admin;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +9,8 @@ using System.Reflection.Emit;
 using System.Windows.Forms;
 using InfoAsiloComponents;
 using InfoNido;
-using InfoNido_Admin;
+using admin::InfoNido_Admin;
+using Email_form = admin::InfoAsiloComponents.Email_form;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -17,13 +19,13 @@ namespace InfoAsilo.Tests
     /// <summary>
     /// The admin program's (005) attendance, sections, kitchen, notifications, e-mail, SMS, web,
     /// print templates, printing, export and import screens (issues 12 and 13) on the schema
-    /// infoasilo_admin3 loaded by .ci/db-load. Each body runs behind the program's own trial (the
+    /// infoasilo_admin3 (of this checkout) loaded by .ci/db-load. Each body runs behind the program's own trial (the
     /// licence's modules read by MainForm), in an AppDomain whose entry assembly carries the
     /// program's title and product; message boxes are answered as they open and their texts kept.
     /// </summary>
     public class AdminToolsTests
     {
-        const string Schema = "infoasilo_admin3";
+        static readonly string Schema = Suite.Schema("infoasilo_admin3");
         static readonly bool Loaded = AppDomain.CurrentDomain.GetData("figlio") != null || Load();
 
         static bool Load()
@@ -293,7 +295,7 @@ namespace InfoAsilo.Tests
             List<string> testi = Answering(DialogResult.Yes, () =>
             {
                 Call(main, "presenzeDipendentiButton_Click", null, EventArgs.Empty);
-                var form = (InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(InfoNido_Admin.PresenzeDipendenti));
+                var form = (admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(admin::InfoNido_Admin.PresenzeDipendenti));
                 var griglia = Get<DataGridView>(Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert"), "dipendentiDataGrid");
                 Assert.Single(griglia.Rows);
                 griglia.Rows[0].Selected = true;
