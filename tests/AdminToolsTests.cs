@@ -371,6 +371,69 @@ namespace InfoAsilo.Tests
                 Assert.False(f is Web && f.Visible);
         }
 
+        // ---------------------------------------------------------------- print templates and printing (job 23)
+
+        [Fact]
+        public void A_template_is_saved_by_the_editor_and_a_child_printed_to_pdf() { RunAsAdmin(nameof(Modelli)); }
+
+        public static void Modelli()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (8, 'Rossi', 'Giulia', '2021-03-05')");
+            // A child's template with the surname and name fields (the editor's pictures, which
+            // Mono's RichTextBox cannot show, so it comes in as a stored template).
+            string rtf = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}";
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', ?rtf, '')", conn);
+                cmd.Parameters.AddWithValue("?rtf", rtf);
+                cmd.ExecuteNonQuery();
+            }
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                // The editor: a new text template of the same category; an empty title is refused.
+                Call(main, "persStampeButton_Click", null, EventArgs.Empty);
+                var edit = (StampEdit)Aperta(main, typeof(StampEdit));
+                Call(Get<stampList>(edit, "stampList"), "selectCategoriaTipo", "Bambini", "Stampa singola");
+                Call(edit, "newButton_Click", null, EventArgs.Empty);
+                var editor = Get<stampEditor>(edit, "stampEditor");
+                Get<RichTextBox>(editor, "RtfBox").Text = "Avviso ai genitori";
+                Call(edit, "saveButton_Click", null, EventArgs.Empty);
+                Get<TextBox>(editor, "titoloTBox").Text = "Avviso";
+                Call(edit, "saveButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { Testo("stampeTitoloEmpty") }, testi);
+            Assert.Contains("Avviso ai genitori", Scalar("SELECT rtf FROM stampe WHERE nome='Avviso'").ToString());
+
+            // File -> Stampa on the children's registry: the chosen template becomes a PDF.
+            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
+            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
+            testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "bambiniButton_Click", null, EventArgs.Empty);
+                var bambini = (Bambini)Aperta(main, typeof(Bambini));
+                Get<DataGridView>(Get<bambiniSearch>(bambini, "bambiniSearch"), "resultDataGrid").Rows[0].Selected = true;
+                bambini.Activate();
+                Con<StampeSelect>(scelta =>
+                {
+                    var elenco = Get<ListView>(scelta, "listView");
+                    foreach (ListViewItem item in elenco.Items)
+                        item.Checked = item.Text == "Scheda bambino";
+                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
+                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            string pdf = null;
+            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
+                if (!prima.Contains(f)) pdf = f;
+            Assert.NotNull(pdf);
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+            reader.Close();
+            Assert.Contains("Rossi", pagina);
+            Assert.Contains("Giulia", pagina);
+        }
+
         // ---------------------------------------------------------------- helpers
 
         /// <summary>
@@ -428,6 +491,12 @@ namespace InfoAsilo.Tests
             if (ids.Length == 1) e.id = ids[0];
             e.ids = ids;
             return e;
+        }
+
+        /// <summary>A field's picture as the element tree inserts it (the .iap shipped in bin/Stamp).</summary>
+        static string Pict(string codice)
+        {
+            return File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "BambinoIcon", "Pict", codice + ".iap"));
         }
 
         /// <summary>Connects as the program does, with the options file pointing at the test schema.</summary>
@@ -584,6 +653,8 @@ namespace InfoAsilo.Tests
             tb.CreateType();
             ab.SetEntryPoint(main);
             ab.Save("entry.exe");
+            // The print engine reads its field files from Stamp beside the program.
+            Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(dir, "Stamp") + "\"").WaitForExit();
             AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             domain.SetData("figlio", "1");
             try
