@@ -1,3 +1,4 @@
+extern alias admin;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +9,8 @@ using System.Reflection.Emit;
 using System.Windows.Forms;
 using InfoAsiloComponents;
 using InfoNido;
-using InfoNido_Admin;
+using admin::InfoNido_Admin;
+using Email_form = admin::InfoAsiloComponents.Email_form;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -17,13 +19,13 @@ namespace InfoAsilo.Tests
     /// <summary>
     /// The admin program's (005) attendance, sections, kitchen, notifications, e-mail, SMS, web,
     /// print templates, printing, export and import screens (issues 12 and 13) on the schema
-    /// infoasilo_admin3 loaded by .ci/db-load. Each body runs behind the program's own trial (the
+    /// infoasilo_admin3 (of this checkout) loaded by .ci/db-load. Each body runs behind the program's own trial (the
     /// licence's modules read by MainForm), in an AppDomain whose entry assembly carries the
     /// program's title and product; message boxes are answered as they open and their texts kept.
     /// </summary>
     public class AdminToolsTests
     {
-        const string Schema = "infoasilo_admin3";
+        static readonly string Schema = Suite.Schema("infoasilo_admin3");
         static readonly bool Loaded = AppDomain.CurrentDomain.GetData("figlio") != null || Load();
 
         static bool Load()
@@ -103,6 +105,335 @@ namespace InfoAsilo.Tests
             Assert.Empty(((DataTable)((DataGridView)pagamenti.Controls[0]).DataSource).Rows);
         }
 
+        // ---------------------------------------------------------------- e-mail (job 20)
+
+        [Fact]
+        public void An_email_to_two_adults_reaches_the_smtp_server_with_its_attachment() { RunAsAdmin(nameof(Email)); }
+
+        public static void Email()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO adulti (ID, cognome, nome, email) VALUES (20, 'Rossi', 'Mario', 'mario.rossi@example.org'), " +
+                "(21, 'Verdi', 'Giulia', 'giulia.verdi@example.org'), (22, 'Neri', 'Paolo', NULL)");
+            var sink = new SmtpSink.SmtpSink(0, Suite.TempDir());
+            sink.Start();
+            foreach (var o in new[] { new[] { "mail", "segreteria@example.org" }, new[] { "nome", "Nido Girasole" }, new[] { "smtpAddr", "127.0.0.1" },
+                new[] { "smtpPort", sink.Port.ToString() }, new[] { "smtpSsl", "0" }, new[] { "smtpUser", "" }, new[] { "smtpPass", "" } })
+                OpzioniUtils.setValue("email", o[0], o[1]);
+            string allegato = Path.Combine(Suite.TempDir(), "circolare.txt");
+            File.WriteAllText(allegato, "Calendario delle chiusure");
+            try
+            {
+                Email_form form = null;
+                emailInsert uc = null;
+                List<string> testi = Answering(DialogResult.OK, () =>
+                {
+                    Call(main, "emailButton_Click", null, EventArgs.Empty);
+                    form = (Email_form)Aperta(main, typeof(Email_form));
+                    uc = Get<emailInsert>(form, "emailInsert");
+                    Assert.True(form.addDestListaAdulti(new[] { "20", "21" }));
+                    Get<TextBox>(uc, "oggettoTBox").Text = "Chiusure";
+                    Get<TextBox>(uc, "messaggioTBox").Text = "In allegato il calendario.";
+                    DataTable allegati = Get<DataTable>(uc, "allegatiDT");               // as "Aggiungi allegato" adds a file
+                    allegati.Rows.Add("File", "circolare.txt", null, allegato);
+                    Call(form, "inviaButton_Click", null, EventArgs.Empty);
+                });
+                Assert.Empty(testi);
+                Assert.Equal(2, sink.Messaggi.Count);
+                var destinatari = new List<string>();
+                foreach (var m in sink.Messaggi)
+                {
+                    destinatari.AddRange(m.destinatari);
+                    Assert.Equal("segreteria@example.org", m.mittente);
+                    Assert.Contains("Subject: Chiusure", m.dati);
+                    Assert.Contains("circolare.txt", m.dati);                               // the attachment
+                }
+                Assert.Equal(new[] { "giulia.verdi@example.org", "mario.rossi@example.org" }, Ordinati(destinatari));
+                foreach (DataRow r in Get<DataTable>(uc, "destDT").Rows)
+                    Assert.Equal("1", r["i"].ToString());                                   // marked as received
+
+                // A recipient without an address stops the sending before anything goes out.
+                testi = Answering(DialogResult.OK, () =>
+                {
+                    form.formControl(Email_form.Form_State.STATE_NEW, null);
+                    form.addDestListaAdulti(new[] { "22" });
+                    Get<TextBox>(uc, "oggettoTBox").Text = "Chiusure";
+                    Get<TextBox>(uc, "messaggioTBox").Text = "In allegato il calendario.";
+                    form.inviaEmail();
+                });
+                Assert.Equal(new[] { TestoEmail("errDestSenzaEmail").Replace("***", "\n- Neri Paolo") }, testi);
+                Assert.Equal(2, sink.Messaggi.Count);
+            }
+            finally { sink.Stop(); }
+        }
+
+        // ---------------------------------------------------------------- SMS (job 21)
+
+        [Fact]
+        public void An_sms_sent_takes_its_cost_from_the_gateway_credits() { RunAsAdmin(nameof(Sms)); }
+
+        public static void Sms()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            string prefix = "http://127.0.0.1:" + ((System.Net.IPEndPoint)l.LocalEndpoint).Port + "/";
+            l.Stop();
+            var gateway = new SmsGateway.SmsGateway(prefix, Suite.TempDir(), 3, "segreta1");
+            gateway.Start();
+            Environment.SetEnvironmentVariable("INFOASILO_URL_SMS", prefix);
+            try
+            {
+                MainForm main = Avvio();
+                OpzioniUtils.setValue("sms", "password", "segreta1");
+                Exec("INSERT INTO adulti (ID, cognome, nome, cellulare) VALUES (30, 'Rossi', 'Mario', '+39 333 1112222'), (31, 'Verdi', 'Giulia', '3334445555')");
+                Exec("INSERT INTO bimbi (ID, cognome, nome, adultoSMS) VALUES (4, 'Rossi', 'Anna', 30), (5, 'Verdi', 'Luca', 31)");
+                string cliente = CodLicenzeUtils.getCodCliente();
+                SMS_form form = null;
+                List<string> testi = Answering(DialogResult.Yes, () =>
+                {
+                    Call(main, "smsButton_Click", null, EventArgs.Empty);
+                    form = (SMS_form)Aperta(main, typeof(SMS_form));
+                    Attendi(() => Get<System.Windows.Forms.Label>(form, "creditiLabel").Text == "3");             // credits asked at opening
+                    Call(form, "newButton_Click", null, EventArgs.Empty);
+                    var uc = Get<smsInsert>(form, "smsInsert");
+                    Call(uc, "bambino_selezionaId", null, Scelta("4", "5"));
+                    Get<ComboBox>(uc, "mittenteCBox").Text = "Nido";
+                    Get<TextBox>(uc, "testoTBox").Text = "Domani il nido resta chiuso.";
+                    Call(form, "sendButton_Click", null, EventArgs.Empty);
+                    Attendi(() => Get<System.Windows.Forms.Label>(form, "creditiLabel").Text == "1");
+                });
+                Assert.Equal(new[] { TestoSms("invioMessCreditiNecessari").Replace("***", "2 crediti"), TestoSms("invioEffettuato") }, testi);
+                Assert.Single(gateway.Inviati);
+                Assert.Equal(new[] { "+393331112222", "3334445555" }, gateway.Inviati[0].destinatari);
+                Assert.Equal("Domani il nido resta chiuso.", gateway.Inviati[0].testo);
+                Assert.Equal(1, gateway.Crediti(cliente));
+                Assert.Equal("1", Scalar("SELECT inviato FROM sms").ToString());
+
+                // With one credit left the same message is refused by the gateway: nothing sent,
+                // the failure kept with the message.
+                string insufficienti = TestoSms("errCreditiInsufficienti").Replace("***", "1");
+                testi = Answering(t => t == insufficienti ? DialogResult.No : DialogResult.Yes, () =>   // No: no shop page
+                {
+                    Call(form, "forwardButton_Click", null, EventArgs.Empty);
+                    Call(form, "sendButton_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(insufficienti, testi[testi.Count - 1]);
+                Assert.Single(gateway.Inviati);
+                Assert.Equal(1, gateway.Crediti(cliente));
+                Assert.StartsWith("Mx08", Scalar("SELECT esito FROM sms ORDER BY ID DESC LIMIT 1").ToString());
+            }
+            finally { gateway.Stop(); }
+        }
+
+        // ---------------------------------------------------------------- kitchen (job 19)
+
+        [Fact]
+        public void A_week_menu_saved_is_copied_into_the_next_week() { RunAsAdmin(nameof(Cucina)); }
+
+        public static void Cucina()
+        {
+            MainForm main = Avvio();
+            // Without a menu the week copy is refused.
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                var vuota = (Cucina)Aperta(main, typeof(Cucina));
+                Call(vuota, "recuperaWeekButton_Click", null, EventArgs.Empty);
+                vuota.Close();
+                vuota.Dispose();
+            });
+            Assert.Equal(new[] { Testo("cucinaSelMenu") }, testi);
+
+            Exec("INSERT INTO menu (ID, nome, asilo) VALUES (1, 'Menu invernale', 'Nido')");
+            DateTime lunedi = DateTime.MinValue;
+            testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                var cucina = (Cucina)Aperta(main, typeof(Cucina));
+                var giorni = Get<DataGridView[]>(cucina, "dayDGView");
+                var note = Get<RichTextBox[]>(cucina, "dayNoteRTBox");
+                lunedi = Get<DateTime[]>(cucina, "dayDateTime")[0].Date;
+                int r = giorni[0].Rows.Add();
+                giorni[0].Rows[r].Cells["Pasto"].Value = "Pranzo";
+                giorni[0].Rows[r].Cells["Alimento"].Value = "Pasta al pomodoro";
+                Call(cucina, "noteRTBox_Enter", note[2], EventArgs.Empty);
+                note[2].Text = "Festa di compleanno";
+                Call(cucina, "noteRTBox_KeyPress", note[2], new KeyPressEventArgs('a'));
+                Call(cucina, "saveButton_Click", null, EventArgs.Empty);
+
+                Call(cucina, "piùSettTSButton_Click", null, EventArgs.Empty);           // the next week, empty
+                Assert.Equal(0, giorni[0].Rows.Count);
+                Con<RecuperaWeek>(rw =>
+                {
+                    Get<DateTimePicker>(rw, "dataPicker").Value = lunedi.AddDays(3);     // any day of the week to copy
+                    Call(rw, "recuperaButton_Click", null, EventArgs.Empty);
+                }, () => Call(cucina, "recuperaWeekButton_Click", null, EventArgs.Empty));
+                Assert.Equal("Pasta al pomodoro", giorni[0].Rows[0].Cells["Alimento"].Value);
+                Call(cucina, "saveButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Empty(testi);
+            string settimana = "SELECT {0} FROM calMenu WHERE menuID=1 AND data='{1:yyyy-MM-dd}'";
+            Assert.Contains("Pasta al pomodoro", Scalar(string.Format(settimana, "alimentiXML", lunedi.AddDays(7))).ToString());
+            Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(9))));
+            Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
+        }
+
+        // ---------------------------------------------------------------- staff attendance (job 16)
+
+        [Fact]
+        public void A_staff_member_s_clockings_are_exported_to_payroll_with_their_hours() { RunAsAdmin(nameof(PresenzeDipendenti)); }
+
+        public static void PresenzeDipendenti()
+        {
+            MainForm main = Avvio();
+            DateTime primo = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            Exec("INSERT INTO adulti (ID, cognome, nome, tipo, dipAsilo) VALUES (40, 'Gialli', 'Sara', 'Dipendente', 'Nido')");
+            Exec(string.Format("INSERT INTO presenzeDipendenti (adultoID, inData, outData) VALUES (40, '{0:yyyy-MM-dd} 08:00', '{0:yyyy-MM-dd} 12:30'), " +
+                "(40, '{0:yyyy-MM-dd} 13:30', '{0:yyyy-MM-dd} 16:00'), (40, '{1:yyyy-MM-dd} 08:00', '{1:yyyy-MM-dd} 13:45')", primo, primo.AddDays(1)));
+            OpzioniUtils.setValue("presDip", "arr", "15");                                 // clockings rounded down to 15 minutes
+            string file = Path.Combine(Suite.TempDir(), "PresenzeDipendenti.txt");
+            List<string> testi = Answering(DialogResult.Yes, () =>
+            {
+                Call(main, "presenzeDipendentiButton_Click", null, EventArgs.Empty);
+                var form = (admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(admin::InfoNido_Admin.PresenzeDipendenti));
+                var griglia = Get<DataGridView>(Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert"), "dipendentiDataGrid");
+                Assert.Single(griglia.Rows);
+                griglia.Rows[0].Selected = true;
+                form.calcoloOrdinarieButton_Click(null, EventArgs.Empty);               // ordinary hours of the month's sheets
+                form.Activate();
+                Con<Esporta>(esporta =>
+                {
+                    Assert.Equal("TRRIPA Zucchetti (*.txt)", Get<ComboBox>(esporta, "formatList").SelectedItem.ToString());
+                    Call(esporta, "executeExport", file);
+                    esporta.Close();
+                }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            Assert.Equal(new[] { Testo("presenzeDipendentiCalcOrdinarieAuto") }, testi);
+            string atteso = "00" + "40".PadLeft(21, '0') + new string(' ', 8) + "000N" + new string(' ', 65)
+                + "01     01" + primo.ToString("yyyyMMdd") + "070000  0" + new string(' ', 74)
+                + "01     01" + primo.AddDays(1).ToString("yyyyMMdd") + "054575  0" + new string(' ', 74);
+            string testo = File.ReadAllText(file);
+            Assert.Equal(atteso, testo.Substring(0, 300));
+            // The calculation writes a sheet for every day of the month: the other days at 0 hours.
+            Assert.Equal(100 * (1 + DateTime.DaysInMonth(primo.Year, primo.Month)), testo.Length);
+            Assert.Equal("01     01" + primo.AddDays(2).ToString("yyyyMMdd") + "000000  0", testo.Substring(300, 26));
+        }
+
+        // ---------------------------------------------------------------- export (job 24)
+
+        [Fact]
+        public void The_children_exported_to_xml_are_read_back() { RunAsAdmin(nameof(EsportaBambini)); }
+
+        public static void EsportaBambini()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (6, 'Rossi', 'Anna', '2024-03-01'), (7, 'Verdi', 'Luca', '2024-05-10')");
+            string file = Path.Combine(Suite.TempDir(), "Bambini.xml");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "bambiniButton_Click", null, EventArgs.Empty);
+                var bambini = (Bambini)Aperta(main, typeof(Bambini));
+                var griglia = Get<DataGridView>(Get<bambiniSearch>(bambini, "bambiniSearch"), "resultDataGrid");
+                Assert.Equal(2, griglia.Rows.Count);
+                griglia.SelectAll();
+                bambini.Activate();
+                Con<Esporta>(esporta =>
+                {
+                    Call(esporta, "executeExport", file);
+                    esporta.Close();
+                }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            Assert.Empty(testi);
+            var letto = new DataSet();
+            letto.ReadXml(file);
+            Assert.Equal("bambini", letto.DataSetName);
+            var nomi = new List<string>();
+            foreach (DataRow r in letto.Tables["bambino"].Rows)
+                nomi.Add(r["cognome"] + " " + r["nome"]);
+            Assert.Equal(new[] { "Rossi Anna", "Verdi Luca" }, Ordinati(nomi));
+        }
+
+        // ---------------------------------------------------------------- web area (job 22)
+
+        [Fact]
+        public void The_web_area_does_not_open_without_a_web_licence() { RunAsAdmin(nameof(WebSenzaLicenza)); }
+
+        public static void WebSenzaLicenza()
+        {
+            MainForm main = Avvio();
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "webButton_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+            });
+            Assert.Equal(new[] { Testo("webNoLicense") }, testi);
+            foreach (Form f in main.MdiChildren)
+                Assert.False(f is Web && f.Visible);
+        }
+
+        // ---------------------------------------------------------------- print templates and printing (job 23)
+
+        [Fact]
+        public void A_template_is_saved_by_the_editor_and_a_child_printed_to_pdf() { RunAsAdmin(nameof(Modelli)); }
+
+        public static void Modelli()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (8, 'Rossi', 'Giulia', '2021-03-05')");
+            // A child's template with the surname and name fields (the editor's pictures, which
+            // Mono's RichTextBox cannot show, so it comes in as a stored template).
+            string rtf = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}";
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', ?rtf, '')", conn);
+                cmd.Parameters.AddWithValue("?rtf", rtf);
+                cmd.ExecuteNonQuery();
+            }
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                // The editor: a new text template of the same category; an empty title is refused.
+                Call(main, "persStampeButton_Click", null, EventArgs.Empty);
+                var edit = (StampEdit)Aperta(main, typeof(StampEdit));
+                Call(Get<stampList>(edit, "stampList"), "selectCategoriaTipo", "Bambini", "Stampa singola");
+                Call(edit, "newButton_Click", null, EventArgs.Empty);
+                var editor = Get<stampEditor>(edit, "stampEditor");
+                Get<RichTextBox>(editor, "RtfBox").Text = "Avviso ai genitori";
+                Call(edit, "saveButton_Click", null, EventArgs.Empty);
+                Get<TextBox>(editor, "titoloTBox").Text = "Avviso";
+                Call(edit, "saveButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { Testo("stampeTitoloEmpty") }, testi);
+            Assert.Contains("Avviso ai genitori", Scalar("SELECT rtf FROM stampe WHERE nome='Avviso'").ToString());
+
+            // File -> Stampa on the children's registry: the chosen template becomes a PDF.
+            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
+            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
+            testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "bambiniButton_Click", null, EventArgs.Empty);
+                var bambini = (Bambini)Aperta(main, typeof(Bambini));
+                Get<DataGridView>(Get<bambiniSearch>(bambini, "bambiniSearch"), "resultDataGrid").Rows[0].Selected = true;
+                bambini.Activate();
+                Con<StampeSelect>(scelta =>
+                {
+                    var elenco = Get<ListView>(scelta, "listView");
+                    foreach (ListViewItem item in elenco.Items)
+                        item.Checked = item.Text == "Scheda bambino";
+                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
+                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            string pdf = null;
+            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
+                if (!prima.Contains(f)) pdf = f;
+            Assert.NotNull(pdf);
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+            reader.Close();
+            Assert.Contains("Rossi", pagina);
+            Assert.Contains("Giulia", pagina);
+        }
+
         // ---------------------------------------------------------------- helpers
 
         /// <summary>
@@ -137,6 +468,12 @@ namespace InfoAsilo.Tests
             return main;
         }
 
+        static string[] Ordinati(List<string> l)
+        {
+            l.Sort(StringComparer.Ordinal);
+            return l.ToArray();
+        }
+
         /// <summary>The MDI child of the given type that MainForm opened.</summary>
         static Form Aperta(MainForm main, Type tipo)
         {
@@ -154,6 +491,12 @@ namespace InfoAsilo.Tests
             if (ids.Length == 1) e.id = ids[0];
             e.ids = ids;
             return e;
+        }
+
+        /// <summary>A field's picture as the element tree inserts it (the .iap shipped in bin/Stamp).</summary>
+        static string Pict(string codice)
+        {
+            return File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "BambinoIcon", "Pict", codice + ".iap"));
         }
 
         /// <summary>Connects as the program does, with the options file pointing at the test schema.</summary>
@@ -193,6 +536,28 @@ namespace InfoAsilo.Tests
             return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
         }
 
+        static string TestoEmail(string key)
+        {
+            return new System.Resources.ResourceManager("InfoNido_Admin.Email.ResourceEmail", typeof(MainForm).Assembly).GetString(key);
+        }
+
+        static string TestoSms(string key)
+        {
+            return new System.Resources.ResourceManager("InfoNido_Admin.SMS.ResourceSMS", typeof(MainForm).Assembly).GetString(key);
+        }
+
+        /// <summary>Lets the window work (replies of other threads) until the condition holds.</summary>
+        static void Attendi(Func<bool> condizione)
+        {
+            DateTime limite = DateTime.Now.AddSeconds(20);
+            while (!condizione())
+            {
+                Assert.True(DateTime.Now < limite, "condizione non raggiunta");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
         static T Get<T>(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -216,6 +581,12 @@ namespace InfoAsilo.Tests
         /// <summary>Runs an action answering each message box it opens; returns their texts.</summary>
         static List<string> Answering(DialogResult answer, Action action)
         {
+            return Answering(t => answer, action);
+        }
+
+        /// <summary>As above, the answer chosen from the message's text.</summary>
+        static List<string> Answering(Func<string, DialogResult> answer, Action action)
+        {
             var texts = new List<string>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -227,7 +598,7 @@ namespace InfoAsilo.Tests
                     foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
                         if (fi.FieldType == typeof(string) && fi.GetValue(f) is string s && s.Length > best.Length) best = s;
                     texts.Add(best);
-                    f.DialogResult = answer;
+                    f.DialogResult = answer(best);
                     f.Close();
                 }
             };
@@ -235,6 +606,26 @@ namespace InfoAsilo.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        /// <summary>Runs an action; a window of type T that it opens (modal) is handed to azione.</summary>
+        static void Con<T>(Action<T> azione, Action action) where T : Form
+        {
+            bool fatto = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                    if (!fatto && f is T && f.Visible)
+                    {
+                        fatto = true;
+                        azione((T)f);
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Assert.True(fatto, typeof(T).Name + " non aperta");
         }
 
         static IEnumerable<Form> OpenForms()
@@ -262,6 +653,8 @@ namespace InfoAsilo.Tests
             tb.CreateType();
             ab.SetEntryPoint(main);
             ab.Save("entry.exe");
+            // The print engine reads its field files from Stamp beside the program.
+            Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(dir, "Stamp") + "\"").WaitForExit();
             AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             domain.SetData("figlio", "1");
             try
