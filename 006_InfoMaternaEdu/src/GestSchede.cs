@@ -108,6 +108,12 @@ namespace InfoMaterna_Edu
             attesa.Close();
         }
 
+        /// <summary>Bambino selezionato nella pagina corrente (Presenze o lista delle schede).</summary>
+        public string getBimboSelID()
+        {
+            return currentPage == Page.Presenze ? presenzeUC.getBimboSelID() : listaBimbi.bimboSelID;
+        }
+
         public void loadOpzioni()
         {
             presenzeUC.loadOpzioni();

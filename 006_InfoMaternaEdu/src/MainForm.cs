@@ -180,14 +180,15 @@ namespace InfoMaterna_Edu
         private void noteButton_Click(object sender, EventArgs e)
         {
             gestSchede.saveModify();
-            if (listaBimbi.bimboSelID == null)
+            string bimboID = gestSchede.getBimboSelID();
+            if (bimboID == null)
             {
                 MessageBox.Show("Selezionare un bambino nella lista per gestirne le note.", nomeSuite, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             NoteEdit noteEdit = new NoteEdit();
             noteEdit.setDatabase(database);
-            noteEdit.setForm(listaBimbi.bimboSelID);
+            noteEdit.setForm(bimboID);
             noteEdit.ShowDialog();
         }
 

@@ -141,7 +141,7 @@ namespace InfoMaterna_Edu
             }
         }
 
-        private string getBimboSelID()
+        public string getBimboSelID()
         {
             if (bambiniDGView.SelectedRows.Count > 0)
                 return bambiniDGView.SelectedRows[0].Cells["ID"].Value.ToString();
