@@ -1,5 +1,5 @@
 // 005 is referenced with the alias Admin: 006 and 011 link its licence screens too.
-extern alias admin;
+extern alias Admin;
 
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ using System.Reflection.Emit;
 using System.Windows.Forms;
 using InfoAsiloComponents;
 using InfoNido;
-using admin::InfoNido_Admin;
+using Admin::InfoNido_Admin;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -336,7 +336,7 @@ namespace InfoAsilo.Tests
         /// <summary>A message of the program's resources.</summary>
         static string Testo(string key)
         {
-            return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(admin::InfoNido_Admin.BackupDatabase).Assembly).GetString(key);
+            return new System.Resources.ResourceManager("InfoNido_Admin.Properties.Resources", typeof(Admin::InfoNido_Admin.BackupDatabase).Assembly).GetString(key);
         }
 
         static T Get<T>(object o, string name)

@@ -1,4 +1,4 @@
-extern alias admin;
+extern alias Admin;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,8 +9,8 @@ using System.Reflection.Emit;
 using System.Windows.Forms;
 using InfoAsiloComponents;
 using InfoNido;
-using admin::InfoNido_Admin;
-using Email_form = admin::InfoAsiloComponents.Email_form;
+using Admin::InfoNido_Admin;
+using Email_form = Admin::InfoAsiloComponents.Email_form;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -295,7 +295,7 @@ namespace InfoAsilo.Tests
             List<string> testi = Answering(DialogResult.Yes, () =>
             {
                 Call(main, "presenzeDipendentiButton_Click", null, EventArgs.Empty);
-                var form = (admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(admin::InfoNido_Admin.PresenzeDipendenti));
+                var form = (Admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(Admin::InfoNido_Admin.PresenzeDipendenti));
                 var griglia = Get<DataGridView>(Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert"), "dipendentiDataGrid");
                 Assert.Single(griglia.Rows);
                 griglia.Rows[0].Selected = true;
