@@ -532,5 +532,72 @@ namespace InfoAsilo.Tests
             Assert.Null(Scalar(db, "SELECT servizioID FROM contrattiServizi WHERE contrattoID=?p0", contratto));
             Answering(DialogResult.No, () => form.Close());
         }
+
+        [Fact]
+        public void A_MAv_return_file_marks_the_paid_document_paid_and_leaves_the_returned_one() { RunAsAdmin(GetType(), nameof(A_MAv_return_file_marks_the_paid_document_paid_and_leaves_the_returned_one_)); }
+
+        public static void A_MAv_return_file_marks_the_paid_document_paid_and_leaves_the_returned_one_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "INSERT INTO preferenze (chiave, valoreText, asilo) VALUES ('codiceSiaAsilo', 'A1B2C', 'Nido'), ('ibanAsilo', 'IT60X0542811101000000123456', 'Nido'), ('nomeAsilo', 'Nido Arcobaleno', 'Nido')");
+            Exec(db, "UPDATE adulti SET indirizzo='Via Po 1', cap='10123', citta='Torino', prov='TO' WHERE ID=?p0", ids[1]);
+            Invoice(db, ids[0], ids[1], "MAV", ids[3]);
+            Invoice(db, ids[0], ids[1], "MAV", ids[3]);
+
+            // The MAv request for both documents, as the generator writes it.
+            var gen = new DocFiscaliFlussiGenerator();
+            gen.setDatabase(db);
+            gen.Show();
+            Application.DoEvents();
+            Get<ComboBox>(gen, "tipologiaFlussoCBox").SelectedIndex = 1;
+            Text(gen, "causaleMAvTBox", "Rette");
+            Get<ComboBox>(gen, "tipoBollettinoMAvCBox").SelectedIndex = 0;
+            Answering(DialogResult.OK, () => Call(gen, "avantiButton_Click", null, EventArgs.Empty));
+            Text(gen, "dataInizioTBox", DateTime.Today.ToString("dd/MM/yyyy"));
+            Answering(DialogResult.OK, () => Call(gen, "aggiungiDocFiscaliButton_Click", null, EventArgs.Empty));
+            string richiesta = Get<string>(gen, "flussoGenerato");
+            Assert.True(richiesta.Length > 0, Get<TextBox>(gen, "erroriTBox").Text);
+            Answering(DialogResult.Yes, () => gen.Close());
+
+            // The bank's return: sender and receiver swapped in head and tail, the first disposition
+            // paid (causale 07000), the second returned unpaid (07006).
+            string[] righe = richiesta.Split('\n');
+            int disposizioni = 0;
+            for (int i = 0; i < righe.Length; i++)
+            {
+                if (righe[i].StartsWith(" IM") || righe[i].StartsWith(" EF"))
+                    righe[i] = righe[i].Substring(0, 3) + righe[i].Substring(8, 5) + righe[i].Substring(3, 5) + righe[i].Substring(13);
+                // The collecting bank (the same one) before the issuing bank's ABI/CAB.
+                if (righe[i].StartsWith(" 14"))
+                    righe[i] = righe[i].Substring(0, 69) + righe[i].Substring(47, 10) + righe[i].Substring(79);
+                if (righe[i].StartsWith(" 14") && ++disposizioni == 2)
+                    righe[i] = righe[i].Substring(0, 28) + "07006" + righe[i].Substring(33);
+                // The date the bank collected the payment.
+                if (righe[i].StartsWith(" 51"))
+                    righe[i] = righe[i].Substring(0, 109) + DateTime.Today.ToString("ddMMyy") + righe[i].Substring(115);
+            }
+            Assert.Equal(2, disposizioni);
+            string file = System.IO.Path.Combine(Suite.TempDir(), "ritorno.cbi");
+            System.IO.File.WriteAllText(file, string.Join("\n", righe));
+
+            var reader = new DocFiscaliFlussiReader();
+            reader.setDatabase(db);
+            reader.setForm();
+            reader.Show();
+            Application.DoEvents();
+            // The file is picked in the open-file dialog.
+            var dialog = Get<OpenFileDialog>(reader, "openFileDialog");
+            dialog.FileName = file;
+            Driving<Form>(f => f.AcceptButton.PerformClick(), () => Call(reader, "apriButton_Click", null, EventArgs.Empty), "DialogForm");
+            Assert.Equal(file, Get<TextBox>(reader, "fileTBox").Text);
+            List<string> shown = Answering(DialogResult.OK, () => Call(reader, "avantiButton_Click", null, EventArgs.Empty));
+            Assert.Equal(2, Get<DataGridView>(reader, "dispMAvDGView").Rows.Count);
+            shown.AddRange(Answering(DialogResult.OK, () => Call(reader, "avantiButton_Click", null, EventArgs.Empty)));
+            // The document of the first disposition is paid on the bank's date, the other is not.
+            Assert.Equal(1L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM docFiscali WHERE pagato='1' AND dataPagamento=CURDATE()")));
+            Assert.Equal(1L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM docFiscali WHERE pagato='0'")));
+            Answering(DialogResult.Yes, () => reader.Close());
+        }
     }
 }

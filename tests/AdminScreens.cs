@@ -209,13 +209,13 @@ namespace InfoAsilo.Tests
         /// Runs an action and lets a handler work each modal window of type T that it opens (as the
         /// user would fill and confirm it).
         /// </summary>
-        public static void Driving<T>(Action<T> user, Action action) where T : Form
+        public static void Driving<T>(Action<T> user, Action action, string typeName = null) where T : Form
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form f in new List<Form>(EnumerateForms()))
-                    if (f is T && f.Visible) { timer.Stop(); user((T)f); }
+                    if (f is T && f.Visible && (typeName == null || f.GetType().Name == typeName)) { timer.Stop(); user((T)f); }
             };
             timer.Start();
             try { action(); }

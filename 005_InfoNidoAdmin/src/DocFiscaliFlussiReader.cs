@@ -276,9 +276,9 @@ namespace InfoNido_Admin
 
 					// The child's surname and name go in front of the bracketed payer text set
 					// above.
-					dispMAvDGView["bambino", newRow].Value = fiscalRow["cognomeBimbo"].ToString()  + " " + fiscalRow["nomeBimbo"].ToString() + " " + dispMAvDGView["bambino", newRow].Value.ToString();
+					dispMAvDGView["bambino", newRow].Value = fiscalRow["bimboCognome"].ToString()  + " " + fiscalRow["bimboNome"].ToString() + " " + dispMAvDGView["bambino", newRow].Value.ToString();
 					
-					Decimal totale    = Decimal.Parse(fiscalRow["imponibile"].ToString()) + Decimal.Parse(fiscalRow["totaleIva"].ToString());
+					Decimal totale    = Decimal.Parse(fiscalRow["totale"].ToString()) + Decimal.Parse(fiscalRow["totaleIva"].ToString());
 					// Reads back the comma text built above, so the amount check relies on the
 					// current culture using ',' as the decimal separator.
 					Decimal totaleMAv = Decimal.Parse(dispMAvDGView["totale", newRow].Value.ToString());
@@ -295,7 +295,7 @@ namespace InfoNido_Admin
 					// the code must equal clienteID, e.g. "A123" matches client 123.
 					if((clienteMAv != null) && (clienteMAv.Length > 0) && (clienteMAv.Substring(0, 1).CompareTo("A") == 0) && (fiscalRow["clienteID"].ToString().CompareTo(clienteMAv.Substring(1)) != 0))
 					{
-						errore += "- Il cliente debitore indicato nel MAv non corrisponde col primo cliente indicato nel doc.fiscale ("+fiscalRow["cognomeCliente"].ToString()+" "+fiscalRow["nomeCliente"].ToString()+").\r\n";
+						errore += "- Il cliente debitore indicato nel MAv non corrisponde col primo cliente indicato nel doc.fiscale ("+fiscalRow["clienteCognome"].ToString()+" "+fiscalRow["clienteNome"].ToString()+").\r\n";
 						countDisposizioniErrori++;
 					}
 					
