@@ -35,6 +35,48 @@ namespace InfoAsilo.Tests
             return true;
         }
 
+        // ---------------------------------------------------------------- child attendance (job 17)
+
+        [Fact]
+        public void A_child_s_attendance_shows_by_day_and_its_services_are_saved_with_their_price() { RunAsAdmin(nameof(PresenzeBambini)); }
+
+        public static void PresenzeBambini()
+        {
+            MainForm main = Avvio();
+            DateTime primo = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (9, 'Bianchi', 'Marta')");
+            Exec(string.Format("INSERT INTO presenzeBimbi (bimboID, inAccompagnatore, inData, outData) VALUES (9, 'Madre', '{0:yyyy-MM-dd} 08:30', '{0:yyyy-MM-dd} 16:00')", primo));
+            Exec("DELETE FROM servizi");
+            Exec("INSERT INTO servizi (ID, asilo, nome, prezzoSingolo, um, iva) VALUES (1, 'Nido', 'Pasto', 4.50, 'nr', 0)");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "presenzeBambiniButton_Click", null, EventArgs.Empty);
+                var form = (admin::InfoNido_Admin.PresenzeBambini)Aperta(main, typeof(admin::InfoNido_Admin.PresenzeBambini));
+                var uc = Get<presenzeBambiniSearchInsert>(form, "presenzeBambiniSearchInsert");
+                var griglia = Get<DataGridView>(uc, "bimbiDataGrid");
+                Assert.Single(griglia.Rows);
+                griglia.Rows[0].Selected = true;
+                Application.DoEvents();
+                var servizio = Get<ComboBox>(uc, "servizio");
+                Assert.Equal("Pasto", servizio.Items[0].ToString());
+                servizio.SelectedIndex = 0;
+                Call(uc, "servizio_SelectionChangeCommitted", servizio, EventArgs.Empty);
+                var giorni = (Array)Get<object>(uc, "dayBlock");
+                Func<int, string, object> campo = (i, nome) => giorni.GetValue(i).GetType().GetField(nome).GetValue(giorni.GetValue(i));
+                Assert.Contains("08:30", ((RichTextBox)campo(0, "elenco")).Text);          // the day's entry
+                ((NumericUpDown)campo(0, "servizioInt")).Value = 1;
+                ((NumericUpDown)campo(1, "servizioInt")).Value = 2;
+                Assert.True(form.Edit_State);
+                // No contract says who pays the services: the program asks, the test declines.
+                Con<PagamentiSplitInsert>(split => Call(split, "annullaButton_Click", null, EventArgs.Empty),
+                    () => Call(form, "salvaButton_Click", null, EventArgs.Empty));
+            });
+            Assert.DoesNotContain(Testo("presenzeBambiniSaveServiziError"), testi);
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM bimbiServizi WHERE bimboID=9 AND servizioID=1")));
+            Assert.Equal(9.00m, Convert.ToDecimal(Scalar(string.Format("SELECT prezzo FROM bimbiServizi WHERE bimboID=9 AND data='{0:yyyy-MM-dd}'", primo.AddDays(1)))));
+            Assert.Equal(13.50m, Convert.ToDecimal(Scalar("SELECT SUM(prezzo) FROM bimbiServizi WHERE bimboID=9")));
+        }
+
         // ---------------------------------------------------------------- sections (job 18)
 
         [Fact]
@@ -608,24 +650,24 @@ namespace InfoAsilo.Tests
             return texts;
         }
 
-        /// <summary>Runs an action; a window of type T that it opens (modal) is handed to azione.</summary>
+        /// <summary>Runs an action; each window of type T that it opens (modal) is handed to azione.</summary>
         static void Con<T>(Action<T> azione, Action action) where T : Form
         {
-            bool fatto = false;
+            var fatti = new List<Form>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form f in new List<Form>(OpenForms()))
-                    if (!fatto && f is T && f.Visible)
+                    if (f is T && f.Visible && !fatti.Contains(f))
                     {
-                        fatto = true;
+                        fatti.Add(f);
                         azione((T)f);
                     }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
-            Assert.True(fatto, typeof(T).Name + " non aperta");
+            Assert.True(fatti.Count > 0, typeof(T).Name + " non aperta");
         }
 
         static IEnumerable<Form> OpenForms()
