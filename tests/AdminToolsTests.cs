@@ -395,6 +395,36 @@ namespace InfoAsilo.Tests
             Assert.Equal(new[] { "Rossi Anna", "Verdi Luca" }, Ordinati(nomi));
         }
 
+        // ---------------------------------------------------------------- template export and import (job 24)
+
+        [Fact]
+        public void A_template_exported_to_a_file_is_imported_under_a_new_name() { RunAsAdmin(nameof(EsportaImportaModello)); }
+
+        public static void EsportaImportaModello()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', '{\\\\rtf1 Scheda}', '')");
+            string file = Path.Combine(Suite.TempDir(), "Scheda bambino.ias");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "persStampeButton_Click", null, EventArgs.Empty);
+                var edit = (StampEdit)Aperta(main, typeof(StampEdit));
+                var lista = Get<stampList>(edit, "stampList");
+                Call(lista, "selectCategoriaTipo", "Bambini", "Stampa singola");
+                // Nothing chosen: the export is refused.
+                Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty);
+                lista.selectStampItem("Scheda bambino");
+                edit.Activate();
+                Con<Form>(dialogo => Scegli(dialogo, Get<FileDialog>(lista, "saveFileDialog"), file),
+                    () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
+                Con<Form>(dialogo => Scegli(dialogo, Get<FileDialog>(lista, "openFileDialog"), file),
+                    () => Call(main, "importaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            Assert.Equal(Testo("stampeEspSelecterError"), testi[0]);
+            Assert.Equal(Testo("stampeImpOk").Replace("***1", "Bambini - Stampa singola").Replace("***2", "Scheda bambino 01"), testi[1]);
+            Assert.Equal("{\\rtf1 Scheda}", Scalar("SELECT rtf FROM stampe WHERE nome='Scheda bambino 01'"));
+        }
+
         // ---------------------------------------------------------------- web area (job 22)
 
         [Fact]
@@ -668,6 +698,14 @@ namespace InfoAsilo.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             Assert.True(fatti.Count > 0, typeof(T).Name + " non aperta");
+        }
+
+        /// <summary>Types a path in Mono's open/save dialog and confirms it, as the user does.</summary>
+        static void Scegli(Form finestra, FileDialog dialogo, string percorso)
+        {
+            if (finestra != Get<Form>(dialogo, "form")) return;                          // another window
+            Get<ComboBox>(dialogo, "fileNameComboBox").Text = percorso;
+            Get<Button>(dialogo, "openSaveButton").PerformClick();
         }
 
         static IEnumerable<Form> OpenForms()
