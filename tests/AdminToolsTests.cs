@@ -159,9 +159,7 @@ namespace InfoAsilo.Tests
                 "(21, 'Verdi', 'Giulia', 'giulia.verdi@example.org'), (22, 'Neri', 'Paolo', NULL)");
             var sink = new SmtpSink.SmtpSink(0, Suite.TempDir());
             sink.Start();
-            foreach (var o in new[] { new[] { "mail", "segreteria@example.org" }, new[] { "nome", "Nido Girasole" }, new[] { "smtpAddr", "127.0.0.1" },
-                new[] { "smtpPort", sink.Port.ToString() }, new[] { "smtpSsl", "0" }, new[] { "smtpUser", "" }, new[] { "smtpPass", "" } })
-                OpzioniUtils.setValue("email", o[0], o[1]);
+            OpzioniEmail(sink);
             string allegato = Path.Combine(Suite.TempDir(), "circolare.txt");
             File.WriteAllText(allegato, "Calendario delle chiusure");
             try
@@ -395,6 +393,54 @@ namespace InfoAsilo.Tests
             Assert.Equal(new[] { "Rossi Anna", "Verdi Luca" }, Ordinati(nomi));
         }
 
+        [Fact]
+        public void A_child_s_print_is_mailed_to_its_adult_as_a_pdf() { RunAsAdmin(nameof(StampaPerEmail)); }
+
+        public static void StampaPerEmail()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO adulti (ID, cognome, nome, email) VALUES (51, 'Rossi', 'Mario', 'mario.rossi@example.org')");
+            Exec("INSERT INTO bimbi (ID, cognome, nome, adultoSMS) VALUES (8, 'Rossi', 'Giulia', 51)");
+            ModelloBambino();
+            var sink = new SmtpSink.SmtpSink(0, Suite.TempDir());
+            sink.Start();
+            OpzioniEmail(sink);
+            try
+            {
+                List<string> testi = Answering(DialogResult.OK, () =>
+                {
+                    Call(main, "bambiniButton_Click", null, EventArgs.Empty);
+                    var bambini = (Bambini)Aperta(main, typeof(Bambini));
+                    Get<DataGridView>(Get<bambiniSearch>(bambini, "bambiniSearch"), "resultDataGrid").Rows[0].Selected = true;
+                    bambini.Activate();
+                    Con<StampeSelect>(scelta =>
+                    {
+                        foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
+                            item.Checked = item.Text == "Scheda bambino";
+                        Call(scelta, "selezionaButton_Click", null, EventArgs.Empty);
+                    }, () => Call(main, "inviaStampaTramiteMailToolStripMenuItem_Click", null, EventArgs.Empty));
+                    var form = (Email_form)Aperta(main, typeof(Email_form));
+                    var uc = Get<emailInsert>(form, "emailInsert");
+                    Get<TextBox>(uc, "oggettoTBox").Text = "Scheda";
+                    Get<TextBox>(uc, "messaggioTBox").Text = "In allegato la scheda di Giulia.";
+                    form.inviaEmail();
+                });
+                Assert.Empty(testi);
+                Assert.Single(sink.Messaggi);
+                Assert.Equal(new[] { "mario.rossi@example.org" }, sink.Messaggi[0].destinatari.ToArray());
+                // The attachment is the child's print, made for him.
+                string dati = sink.Messaggi[0].dati;
+                int parte = dati.IndexOf("\r\n\r\n", dati.IndexOf(".pdf")) + 4;
+                byte[] pdf = Convert.FromBase64String(dati.Substring(parte, dati.IndexOf("--", parte) - parte).Replace("\r\n", ""));
+                var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+                string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+                reader.Close();
+                Assert.Contains("Rossi", pagina);
+                Assert.Contains("Giulia", pagina);
+            }
+            finally { sink.Stop(); }
+        }
+
         // ---------------------------------------------------------------- template export and import (job 24)
 
         [Fact]
@@ -452,16 +498,9 @@ namespace InfoAsilo.Tests
         {
             MainForm main = Avvio();
             Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (8, 'Rossi', 'Giulia', '2021-03-05')");
-            // A child's template with the surname and name fields (the editor's pictures, which
-            // Mono's RichTextBox cannot show, so it comes in as a stored template).
-            string rtf = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}";
-            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
-            {
-                conn.Open();
-                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', ?rtf, '')", conn);
-                cmd.Parameters.AddWithValue("?rtf", rtf);
-                cmd.ExecuteNonQuery();
-            }
+            // A child's template with fields (the editor's pictures, which Mono's RichTextBox cannot
+            // show, so it comes in as a stored template).
+            ModelloBambino();
             List<string> testi = Answering(DialogResult.OK, () =>
             {
                 // The editor: a new text template of the same category; an empty title is refused.
@@ -563,6 +602,27 @@ namespace InfoAsilo.Tests
             if (ids.Length == 1) e.id = ids[0];
             e.ids = ids;
             return e;
+        }
+
+        /// <summary>The e-mail options (Opzioni) pointing at the SMTP stand-in.</summary>
+        static void OpzioniEmail(SmtpSink.SmtpSink sink)
+        {
+            foreach (var o in new[] { new[] { "mail", "segreteria@example.org" }, new[] { "nome", "Nido Girasole" }, new[] { "smtpAddr", "127.0.0.1" },
+                new[] { "smtpPort", sink.Port.ToString() }, new[] { "smtpSsl", "0" }, new[] { "smtpUser", "" }, new[] { "smtpPass", "" } })
+                OpzioniUtils.setValue("email", o[0], o[1]);
+        }
+
+        /// <summary>A child's template with its surname and name fields, stored as the editor saves it.</summary>
+        static void ModelloBambino()
+        {
+            string rtf = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}";
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', ?rtf, '')", conn);
+                cmd.Parameters.AddWithValue("?rtf", rtf);
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>A field's picture as the element tree inserts it (the .iap shipped in bin/Stamp).</summary>
