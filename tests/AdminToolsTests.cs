@@ -329,16 +329,27 @@ namespace InfoAsilo.Tests
             DateTime primo = DateTime.Today.AddDays(1 - DateTime.Today.Day);
             Exec("INSERT INTO adulti (ID, cognome, nome, tipo, dipAsilo) VALUES (40, 'Gialli', 'Sara', 'Dipendente', 'Nido')");
             Exec(string.Format("INSERT INTO presenzeDipendenti (adultoID, inData, outData) VALUES (40, '{0:yyyy-MM-dd} 08:00', '{0:yyyy-MM-dd} 12:30'), " +
-                "(40, '{0:yyyy-MM-dd} 13:30', '{0:yyyy-MM-dd} 16:00'), (40, '{1:yyyy-MM-dd} 08:00', '{1:yyyy-MM-dd} 13:45')", primo, primo.AddDays(1)));
+                "(40, '{0:yyyy-MM-dd} 13:30', '{0:yyyy-MM-dd} 16:00')", primo));
             OpzioniUtils.setValue("presDip", "arr", "15");                                 // clockings rounded down to 15 minutes
             string file = Path.Combine(Suite.TempDir(), "PresenzeDipendenti.txt");
             List<string> testi = Answering(DialogResult.Yes, () =>
             {
                 Call(main, "presenzeDipendentiButton_Click", null, EventArgs.Empty);
                 var form = (admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(admin::InfoNido_Admin.PresenzeDipendenti));
-                var griglia = Get<DataGridView>(Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert"), "dipendentiDataGrid");
+                var uc = Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert");
+                var griglia = Get<DataGridView>(uc, "dipendentiDataGrid");
                 Assert.Single(griglia.Rows);
                 griglia.Rows[0].Selected = true;
+                // The second day's clocking entered in the day's sheet (a click on the day).
+                object giorno2 = ((Array)Get<object>(uc, "dayBlock")).GetValue(1);
+                Con<PresenzeDipendentiEdit>(foglio =>
+                {
+                    Call(foglio, "aggiungiTimbraturaButton_Click", null, EventArgs.Empty);
+                    var timbrature = Get<DataGridView>(foglio, "timbrature");
+                    timbrature.Rows[timbrature.Rows.Count - 1].Cells["Entrata"].Value = "08:00";
+                    timbrature.Rows[timbrature.Rows.Count - 1].Cells["Uscita"].Value = "13:45";
+                    Call(foglio, "salvaButton_Click", null, EventArgs.Empty);
+                }, () => Call(uc, "dayBlock_MouseUp", giorno2.GetType().GetField("day").GetValue(giorno2), EventArgs.Empty));
                 form.calcoloOrdinarieButton_Click(null, EventArgs.Empty);               // ordinary hours of the month's sheets
                 form.Activate();
                 Con<Esporta>(esporta =>
@@ -349,6 +360,7 @@ namespace InfoAsilo.Tests
                 }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
             });
             Assert.Equal(new[] { Testo("presenzeDipendentiCalcOrdinarieAuto") }, testi);
+            Assert.Equal(3L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM presenzeDipendenti WHERE adultoID=40")));
             string atteso = "00" + "40".PadLeft(21, '0') + new string(' ', 8) + "000N" + new string(' ', 65)
                 + "01     01" + primo.ToString("yyyyMMdd") + "070000  0" + new string(' ', 74)
                 + "01     01" + primo.AddDays(1).ToString("yyyyMMdd") + "054575  0" + new string(' ', 74);

@@ -1867,14 +1867,15 @@ namespace InfoNido_Admin
 				return;
 			}
 		
-			// Only the entry and exit columns drive the correction panel; other selections leave
-			// it showing its previous contents.
+			// Mono raises this while a row added by aggiungiTimbraturaButton_Click has no values
+			// yet, hence Convert.ToString. Only the entry and exit columns drive the correction
+			// panel; other selections leave it showing its previous contents.
 			if (timbrature.SelectedCells[0].ColumnIndex == 1)
 			{
 				// correzioni
-				corr.Text = timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["corrEntrata"].Value.ToString();
-				corrNote.Text = timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["noteCorrEntrata"].Value.ToString();
-				if (timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["delEntrata"].Value.ToString().CompareTo("1") == 0)
+				corr.Text = Convert.ToString(timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["corrEntrata"].Value);
+				corrNote.Text = Convert.ToString(timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["noteCorrEntrata"].Value);
+				if (Convert.ToString(timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["delEntrata"].Value).CompareTo("1") == 0)
 				{
 					this.corrDel.Checked = true;
 				}
@@ -1894,9 +1895,9 @@ namespace InfoNido_Admin
 			if (timbrature.SelectedCells[0].ColumnIndex == 7)
 			{
 				// correzioni
-				corr.Text = timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["corrUscita"].Value.ToString();
-				corrNote.Text = timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["noteCorrUscita"].Value.ToString();
-				if (timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["delUscita"].Value.ToString().CompareTo("1") == 0)
+				corr.Text = Convert.ToString(timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["corrUscita"].Value);
+				corrNote.Text = Convert.ToString(timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["noteCorrUscita"].Value);
+				if (Convert.ToString(timbrature.Rows[timbrature.SelectedCells[0].RowIndex].Cells["delUscita"].Value).CompareTo("1") == 0)
 				{
 					this.corrDel.Checked = true;
 				}
