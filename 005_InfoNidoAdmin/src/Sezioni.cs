@@ -146,7 +146,7 @@ namespace InfoNido_Admin
                 MessageBox.Show(Resources.databaseUpdateError, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
-            string id = database.getResult(new MySqlCommand("SELECT MAX(ID) AS ID FROM sezioni")).dataTable.Rows[0]["ID"].ToString();
+            string id = cmd.LastInsertedId.ToString();
             sezioniSearchInsert.executeSearch();
             sezioniSearchInsert.selectID(id);
             return id;

@@ -100,21 +100,13 @@ namespace InfoNido_Admin
         }
 
         /// <summary>
-        /// Salva abilitazioni e codici; gli adulti abilitati devono avere username e password di
-        /// almeno 6 caratteri (come verifica la procedura guidata di iscrizione).
+        /// Salva abilitazioni e codici di accesso modificati (la procedura di verifica
+        /// dell'iscrizione segnala i codici più corti di 6 caratteri).
         /// </summary>
         public bool saveModify()
         {
             accessiDGView.EndEdit();
             DataTable dt = accessiResult.dataTable;
-            foreach (DataRow r in dt.Rows)
-            {
-                if ((bool)r["web"] && (r["username"].ToString().Length < 6 || r["password"].ToString().Length < 6))
-                {
-                    MessageBox.Show("I codici di accesso (username e password) di " + r["adulto"] + " devono essere di almeno 6 caratteri", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    return false;
-                }
-            }
             foreach (DataRow r in dt.Rows)
             {
                 if (r.RowState != DataRowState.Modified)
