@@ -1,4 +1,4 @@
-extern alias admin;
+extern alias Admin;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,8 +9,8 @@ using System.Reflection.Emit;
 using System.Windows.Forms;
 using InfoAsiloComponents;
 using InfoNido;
-using admin::InfoNido_Admin;
-using Email_form = admin::InfoAsiloComponents.Email_form;
+using Admin::InfoNido_Admin;
+using Email_form = Admin::InfoAsiloComponents.Email_form;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -51,7 +51,7 @@ namespace InfoAsilo.Tests
             List<string> testi = Answering(DialogResult.OK, () =>
             {
                 Call(main, "presenzeBambiniButton_Click", null, EventArgs.Empty);
-                var form = (admin::InfoNido_Admin.PresenzeBambini)Aperta(main, typeof(admin::InfoNido_Admin.PresenzeBambini));
+                var form = (Admin::InfoNido_Admin.PresenzeBambini)Aperta(main, typeof(Admin::InfoNido_Admin.PresenzeBambini));
                 var uc = Get<presenzeBambiniSearchInsert>(form, "presenzeBambiniSearchInsert");
                 var griglia = Get<DataGridView>(uc, "bimbiDataGrid");
                 Assert.Single(griglia.Rows);
@@ -335,7 +335,7 @@ namespace InfoAsilo.Tests
             List<string> testi = Answering(DialogResult.Yes, () =>
             {
                 Call(main, "presenzeDipendentiButton_Click", null, EventArgs.Empty);
-                var form = (admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(admin::InfoNido_Admin.PresenzeDipendenti));
+                var form = (Admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(Admin::InfoNido_Admin.PresenzeDipendenti));
                 var uc = Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert");
                 var griglia = Get<DataGridView>(uc, "dipendentiDataGrid");
                 Assert.Single(griglia.Rows);
