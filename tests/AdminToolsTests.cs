@@ -35,6 +35,48 @@ namespace InfoAsilo.Tests
             return true;
         }
 
+        // ---------------------------------------------------------------- child attendance (job 17)
+
+        [Fact]
+        public void A_child_s_attendance_shows_by_day_and_its_services_are_saved_with_their_price() { RunAsAdmin(nameof(PresenzeBambini)); }
+
+        public static void PresenzeBambini()
+        {
+            MainForm main = Avvio();
+            DateTime primo = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (9, 'Bianchi', 'Marta')");
+            Exec(string.Format("INSERT INTO presenzeBimbi (bimboID, inAccompagnatore, inData, outData) VALUES (9, 'Madre', '{0:yyyy-MM-dd} 08:30', '{0:yyyy-MM-dd} 16:00')", primo));
+            Exec("DELETE FROM servizi");
+            Exec("INSERT INTO servizi (ID, asilo, nome, prezzoSingolo, um, iva) VALUES (1, 'Nido', 'Pasto', 4.50, 'nr', 0)");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "presenzeBambiniButton_Click", null, EventArgs.Empty);
+                var form = (Admin::InfoNido_Admin.PresenzeBambini)Aperta(main, typeof(Admin::InfoNido_Admin.PresenzeBambini));
+                var uc = Get<presenzeBambiniSearchInsert>(form, "presenzeBambiniSearchInsert");
+                var griglia = Get<DataGridView>(uc, "bimbiDataGrid");
+                Assert.Single(griglia.Rows);
+                griglia.Rows[0].Selected = true;
+                Application.DoEvents();
+                var servizio = Get<ComboBox>(uc, "servizio");
+                Assert.Equal("Pasto", servizio.Items[0].ToString());
+                servizio.SelectedIndex = 0;
+                Call(uc, "servizio_SelectionChangeCommitted", servizio, EventArgs.Empty);
+                var giorni = (Array)Get<object>(uc, "dayBlock");
+                Func<int, string, object> campo = (i, nome) => giorni.GetValue(i).GetType().GetField(nome).GetValue(giorni.GetValue(i));
+                Assert.Contains("08:30", ((RichTextBox)campo(0, "elenco")).Text);          // the day's entry
+                ((NumericUpDown)campo(0, "servizioInt")).Value = 1;
+                ((NumericUpDown)campo(1, "servizioInt")).Value = 2;
+                Assert.True(form.Edit_State);
+                // No contract says who pays the services: the program asks, the test declines.
+                Con<PagamentiSplitInsert>(split => Call(split, "annullaButton_Click", null, EventArgs.Empty),
+                    () => Call(form, "salvaButton_Click", null, EventArgs.Empty));
+            });
+            Assert.DoesNotContain(Testo("presenzeBambiniSaveServiziError"), testi);
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM bimbiServizi WHERE bimboID=9 AND servizioID=1")));
+            Assert.Equal(9.00m, Convert.ToDecimal(Scalar(string.Format("SELECT prezzo FROM bimbiServizi WHERE bimboID=9 AND data='{0:yyyy-MM-dd}'", primo.AddDays(1)))));
+            Assert.Equal(13.50m, Convert.ToDecimal(Scalar("SELECT SUM(prezzo) FROM bimbiServizi WHERE bimboID=9")));
+        }
+
         // ---------------------------------------------------------------- sections (job 18)
 
         [Fact]
@@ -117,9 +159,7 @@ namespace InfoAsilo.Tests
                 "(21, 'Verdi', 'Giulia', 'giulia.verdi@example.org'), (22, 'Neri', 'Paolo', NULL)");
             var sink = new SmtpSink.SmtpSink(0, Suite.TempDir());
             sink.Start();
-            foreach (var o in new[] { new[] { "mail", "segreteria@example.org" }, new[] { "nome", "Nido Girasole" }, new[] { "smtpAddr", "127.0.0.1" },
-                new[] { "smtpPort", sink.Port.ToString() }, new[] { "smtpSsl", "0" }, new[] { "smtpUser", "" }, new[] { "smtpPass", "" } })
-                OpzioniUtils.setValue("email", o[0], o[1]);
+            OpzioniEmail(sink);
             string allegato = Path.Combine(Suite.TempDir(), "circolare.txt");
             File.WriteAllText(allegato, "Calendario delle chiusure");
             try
@@ -289,16 +329,27 @@ namespace InfoAsilo.Tests
             DateTime primo = DateTime.Today.AddDays(1 - DateTime.Today.Day);
             Exec("INSERT INTO adulti (ID, cognome, nome, tipo, dipAsilo) VALUES (40, 'Gialli', 'Sara', 'Dipendente', 'Nido')");
             Exec(string.Format("INSERT INTO presenzeDipendenti (adultoID, inData, outData) VALUES (40, '{0:yyyy-MM-dd} 08:00', '{0:yyyy-MM-dd} 12:30'), " +
-                "(40, '{0:yyyy-MM-dd} 13:30', '{0:yyyy-MM-dd} 16:00'), (40, '{1:yyyy-MM-dd} 08:00', '{1:yyyy-MM-dd} 13:45')", primo, primo.AddDays(1)));
+                "(40, '{0:yyyy-MM-dd} 13:30', '{0:yyyy-MM-dd} 16:00')", primo));
             OpzioniUtils.setValue("presDip", "arr", "15");                                 // clockings rounded down to 15 minutes
             string file = Path.Combine(Suite.TempDir(), "PresenzeDipendenti.txt");
             List<string> testi = Answering(DialogResult.Yes, () =>
             {
                 Call(main, "presenzeDipendentiButton_Click", null, EventArgs.Empty);
                 var form = (Admin::InfoNido_Admin.PresenzeDipendenti)Aperta(main, typeof(Admin::InfoNido_Admin.PresenzeDipendenti));
-                var griglia = Get<DataGridView>(Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert"), "dipendentiDataGrid");
+                var uc = Get<presenzeDipendentiSearchInsert>(form, "presenzeDipendentiSearchInsert");
+                var griglia = Get<DataGridView>(uc, "dipendentiDataGrid");
                 Assert.Single(griglia.Rows);
                 griglia.Rows[0].Selected = true;
+                // The second day's clocking entered in the day's sheet (a click on the day).
+                object giorno2 = ((Array)Get<object>(uc, "dayBlock")).GetValue(1);
+                Con<PresenzeDipendentiEdit>(foglio =>
+                {
+                    Call(foglio, "aggiungiTimbraturaButton_Click", null, EventArgs.Empty);
+                    var timbrature = Get<DataGridView>(foglio, "timbrature");
+                    timbrature.Rows[timbrature.Rows.Count - 1].Cells["Entrata"].Value = "08:00";
+                    timbrature.Rows[timbrature.Rows.Count - 1].Cells["Uscita"].Value = "13:45";
+                    Call(foglio, "salvaButton_Click", null, EventArgs.Empty);
+                }, () => Call(uc, "dayBlock_MouseUp", giorno2.GetType().GetField("day").GetValue(giorno2), EventArgs.Empty));
                 form.calcoloOrdinarieButton_Click(null, EventArgs.Empty);               // ordinary hours of the month's sheets
                 form.Activate();
                 Con<Esporta>(esporta =>
@@ -309,6 +360,7 @@ namespace InfoAsilo.Tests
                 }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
             });
             Assert.Equal(new[] { Testo("presenzeDipendentiCalcOrdinarieAuto") }, testi);
+            Assert.Equal(3L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM presenzeDipendenti WHERE adultoID=40")));
             string atteso = "00" + "40".PadLeft(21, '0') + new string(' ', 8) + "000N" + new string(' ', 65)
                 + "01     01" + primo.ToString("yyyyMMdd") + "070000  0" + new string(' ', 74)
                 + "01     01" + primo.AddDays(1).ToString("yyyyMMdd") + "054575  0" + new string(' ', 74);
@@ -353,6 +405,84 @@ namespace InfoAsilo.Tests
             Assert.Equal(new[] { "Rossi Anna", "Verdi Luca" }, Ordinati(nomi));
         }
 
+        [Fact]
+        public void A_child_s_print_is_mailed_to_its_adult_as_a_pdf() { RunAsAdmin(nameof(StampaPerEmail)); }
+
+        public static void StampaPerEmail()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO adulti (ID, cognome, nome, email) VALUES (51, 'Rossi', 'Mario', 'mario.rossi@example.org')");
+            Exec("INSERT INTO bimbi (ID, cognome, nome, adultoSMS) VALUES (8, 'Rossi', 'Giulia', 51)");
+            ModelloBambino();
+            var sink = new SmtpSink.SmtpSink(0, Suite.TempDir());
+            sink.Start();
+            OpzioniEmail(sink);
+            try
+            {
+                List<string> testi = Answering(DialogResult.OK, () =>
+                {
+                    Call(main, "bambiniButton_Click", null, EventArgs.Empty);
+                    var bambini = (Bambini)Aperta(main, typeof(Bambini));
+                    Get<DataGridView>(Get<bambiniSearch>(bambini, "bambiniSearch"), "resultDataGrid").Rows[0].Selected = true;
+                    bambini.Activate();
+                    Con<StampeSelect>(scelta =>
+                    {
+                        foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
+                            item.Checked = item.Text == "Scheda bambino";
+                        Call(scelta, "selezionaButton_Click", null, EventArgs.Empty);
+                    }, () => Call(main, "inviaStampaTramiteMailToolStripMenuItem_Click", null, EventArgs.Empty));
+                    var form = (Email_form)Aperta(main, typeof(Email_form));
+                    var uc = Get<emailInsert>(form, "emailInsert");
+                    Get<TextBox>(uc, "oggettoTBox").Text = "Scheda";
+                    Get<TextBox>(uc, "messaggioTBox").Text = "In allegato la scheda di Giulia.";
+                    form.inviaEmail();
+                });
+                Assert.Empty(testi);
+                Assert.Single(sink.Messaggi);
+                Assert.Equal(new[] { "mario.rossi@example.org" }, sink.Messaggi[0].destinatari.ToArray());
+                // The attachment is the child's print, made for him.
+                string dati = sink.Messaggi[0].dati;
+                int parte = dati.IndexOf("\r\n\r\n", dati.IndexOf(".pdf")) + 4;
+                byte[] pdf = Convert.FromBase64String(dati.Substring(parte, dati.IndexOf("--", parte) - parte).Replace("\r\n", ""));
+                var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+                string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+                reader.Close();
+                Assert.Contains("Rossi", pagina);
+                Assert.Contains("Giulia", pagina);
+            }
+            finally { sink.Stop(); }
+        }
+
+        // ---------------------------------------------------------------- template export and import (job 24)
+
+        [Fact]
+        public void A_template_exported_to_a_file_is_imported_under_a_new_name() { RunAsAdmin(nameof(EsportaImportaModello)); }
+
+        public static void EsportaImportaModello()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', '{\\\\rtf1 Scheda}', '')");
+            string file = Path.Combine(Suite.TempDir(), "Scheda bambino.ias");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "persStampeButton_Click", null, EventArgs.Empty);
+                var edit = (StampEdit)Aperta(main, typeof(StampEdit));
+                var lista = Get<stampList>(edit, "stampList");
+                Call(lista, "selectCategoriaTipo", "Bambini", "Stampa singola");
+                // Nothing chosen: the export is refused.
+                Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty);
+                lista.selectStampItem("Scheda bambino");
+                edit.Activate();
+                Con<Form>(dialogo => Scegli(dialogo, Get<FileDialog>(lista, "saveFileDialog"), file),
+                    () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
+                Con<Form>(dialogo => Scegli(dialogo, Get<FileDialog>(lista, "openFileDialog"), file),
+                    () => Call(main, "importaToolStripMenuItem_Click", null, EventArgs.Empty));
+            });
+            Assert.Equal(Testo("stampeEspSelecterError"), testi[0]);
+            Assert.Equal(Testo("stampeImpOk").Replace("***1", "Bambini - Stampa singola").Replace("***2", "Scheda bambino 01"), testi[1]);
+            Assert.Equal("{\\rtf1 Scheda}", Scalar("SELECT rtf FROM stampe WHERE nome='Scheda bambino 01'"));
+        }
+
         // ---------------------------------------------------------------- web area (job 22)
 
         [Fact]
@@ -380,16 +510,9 @@ namespace InfoAsilo.Tests
         {
             MainForm main = Avvio();
             Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (8, 'Rossi', 'Giulia', '2021-03-05')");
-            // A child's template with the surname and name fields (the editor's pictures, which
-            // Mono's RichTextBox cannot show, so it comes in as a stored template).
-            string rtf = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}";
-            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
-            {
-                conn.Open();
-                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', ?rtf, '')", conn);
-                cmd.Parameters.AddWithValue("?rtf", rtf);
-                cmd.ExecuteNonQuery();
-            }
+            // A child's template with fields (the editor's pictures, which Mono's RichTextBox cannot
+            // show, so it comes in as a stored template).
+            ModelloBambino();
             List<string> testi = Answering(DialogResult.OK, () =>
             {
                 // The editor: a new text template of the same category; an empty title is refused.
@@ -491,6 +614,27 @@ namespace InfoAsilo.Tests
             if (ids.Length == 1) e.id = ids[0];
             e.ids = ids;
             return e;
+        }
+
+        /// <summary>The e-mail options (Opzioni) pointing at the SMTP stand-in.</summary>
+        static void OpzioniEmail(SmtpSink.SmtpSink sink)
+        {
+            foreach (var o in new[] { new[] { "mail", "segreteria@example.org" }, new[] { "nome", "Nido Girasole" }, new[] { "smtpAddr", "127.0.0.1" },
+                new[] { "smtpPort", sink.Port.ToString() }, new[] { "smtpSsl", "0" }, new[] { "smtpUser", "" }, new[] { "smtpPass", "" } })
+                OpzioniUtils.setValue("email", o[0], o[1]);
+        }
+
+        /// <summary>A child's template with its surname and name fields, stored as the editor saves it.</summary>
+        static void ModelloBambino()
+        {
+            string rtf = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}";
+            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', ?rtf, '')", conn);
+                cmd.Parameters.AddWithValue("?rtf", rtf);
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>A field's picture as the element tree inserts it (the .iap shipped in bin/Stamp).</summary>
@@ -608,24 +752,32 @@ namespace InfoAsilo.Tests
             return texts;
         }
 
-        /// <summary>Runs an action; a window of type T that it opens (modal) is handed to azione.</summary>
+        /// <summary>Runs an action; each window of type T that it opens (modal) is handed to azione.</summary>
         static void Con<T>(Action<T> azione, Action action) where T : Form
         {
-            bool fatto = false;
+            var fatti = new List<Form>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form f in new List<Form>(OpenForms()))
-                    if (!fatto && f is T && f.Visible)
+                    if (f is T && f.Visible && !fatti.Contains(f))
                     {
-                        fatto = true;
+                        fatti.Add(f);
                         azione((T)f);
                     }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
-            Assert.True(fatto, typeof(T).Name + " non aperta");
+            Assert.True(fatti.Count > 0, typeof(T).Name + " non aperta");
+        }
+
+        /// <summary>Types a path in Mono's open/save dialog and confirms it, as the user does.</summary>
+        static void Scegli(Form finestra, FileDialog dialogo, string percorso)
+        {
+            if (finestra != Get<Form>(dialogo, "form")) return;                          // another window
+            Get<ComboBox>(dialogo, "fileNameComboBox").Text = percorso;
+            Get<Button>(dialogo, "openSaveButton").PerformClick();
         }
 
         static IEnumerable<Form> OpenForms()
