@@ -129,7 +129,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void A_type_added_to_the_types_list_is_stored() { RunAsEdu(nameof(Tipi)); }
+        public void A_type_added_to_the_types_list_is_stored_and_deleted() { RunAsEdu(nameof(Tipi)); }
 
         public static void Tipi()
         {
@@ -146,6 +146,17 @@ namespace InfoAsilo.Tests
                 Call(tipi, "salvaButton_Click", null, EventArgs.Empty);
             });
             Assert.Equal("Canto", Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome='Canto'"));
+            Answering(DialogResult.OK, () =>
+            {
+                var tipi = Get<TipiUC>(ass, "tipiUC");
+                Get<RadioButton>(tipi, "modificaRButton").Checked = true;
+                var grid = Get<DataGridView>(tipi, "tipiDGView");
+                grid.ClearSelection();
+                foreach (DataGridViewRow r in grid.Rows)
+                    r.Selected = r.Cells["nome"].Value.ToString() == "Canto";
+                Call(tipi, "eliminaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Null(Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome='Canto'"));
         }
 
         [Fact]

@@ -222,7 +222,8 @@ namespace InfoNido_Admin {
                 // Removes from the last selected entry backwards because each RemoveAt shrinks
                 // SelectedRows; a forward loop would skip entries or go out of range.
                 for (int i = tipiDGView.SelectedRows.Count - 1; i >= 0; i--) {
-                    tipiDGView.Rows.RemoveAt(tipiDGView.SelectedRows[i].Index);
+                    // The grid row's own DataRow is deleted (Mono's grid does not remove bound rows).
+                    ((System.Data.DataRowView)tipiDGView.SelectedRows[i].DataBoundItem).Row.Delete();
                 }
             }
             focusTipiDGView();
