@@ -98,7 +98,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void A_note_is_saved_and_deleted_and_a_duplicate_is_refused() { RunAsEdu(nameof(Note)); }
+        public void A_note_is_saved_and_deleted_and_a_bad_date_or_duplicate_is_refused() { RunAsEdu(nameof(Note)); }
 
         public static void Note()
         {
@@ -110,15 +110,18 @@ namespace InfoAsilo.Tests
                 note.setDatabase(db);
                 note.setForm("1");
                 Get<RadioButton>(note, "nuovoRButton").Checked = true;
-                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToShortDateString();
+                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToString("yyyy-MM-dd");   // not dd/mm/yyyy: refused
                 Get<TextBox>(note, "oreTBox").Text = "10:30";
                 Get<TextBox>(note, "editTBox").Text = "Ha mangiato poco";
+                Call(note, "salvaButton_Click", null, EventArgs.Empty);
+                Assert.Null(Scalar("SELECT testo FROM note WHERE bimboID=1"));
+                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToShortDateString();
                 Call(note, "salvaButton_Click", null, EventArgs.Empty);
                 Get<TextBox>(note, "editTBox").Text = "Di nuovo";
                 Call(note, "salvaButton_Click", null, EventArgs.Empty);
             });
-            Assert.True("Ha mangiato poco".Equals(Scalar("SELECT testo FROM note WHERE bimboID=1")), string.Join(" | ", testi));
-            Assert.Contains(NoteText("noteSaveDuplicate"), testi);
+            Assert.Equal("Ha mangiato poco", Scalar("SELECT testo FROM note WHERE bimboID=1"));
+            Assert.Equal(new[] { NoteText("dateFormatError"), NoteText("noteSaveDuplicate") }, testi);
             Answering(DialogResult.OK, () =>
             {
                 var grid = Get<DataGridView>(note, "noteDGView");
