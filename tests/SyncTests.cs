@@ -23,11 +23,12 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class SyncTests : IDisposable
     {
-        const string Schema = "infoasilo_sync";
+        static readonly string Schema = Suite.Schema("infoasilo_sync");
         const string Licenza = "XXXX-XXNA-1XXX";   // segnaposto Admin di DBUtils.getDatabaseList
         const string LicenzaWeb = "XXXX-XXNW-1XXX";
         readonly string dati = Suite.TempDir();
         readonly SyncServer.SyncServer server;
+        readonly string urlSync = Environment.GetEnvironmentVariable("INFOASILO_URL_SYNC");
 
         public SyncTests()
         {
@@ -45,6 +46,7 @@ namespace InfoAsilo.Tests
         public void Dispose()
         {
             server.Stop();
+            Environment.SetEnvironmentVariable("INFOASILO_URL_SYNC", urlSync);
         }
 
         [Fact]
