@@ -240,6 +240,21 @@ namespace InfoMaterna_Edu
             {
             }
 
+            // Aggiornamento appena concluso (uc.ias lasciato dall'installazione)
+            if (File.Exists(Application.StartupPath + "\\uc.ias"))
+            {
+                LogUtils.WriteLocal("START ROUTINE: Rilevato aggiornamento appena concluso.");
+                try
+                {
+                    File.Delete(Application.StartupPath + "\\uc.ias");
+                }
+                catch (Exception)
+                {
+                    LogUtils.WriteLocal("START ROUTINE: Errore durante l'eliminazione del file di notifica aggiornamento concluso.");
+                }
+                new AggiornamentoComplete().ShowDialog();
+            }
+
             // Primo avvio
             if (File.Exists(Application.StartupPath + "\\fs.ias"))
             {
