@@ -98,7 +98,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void A_note_is_saved_and_deleted_and_a_duplicate_is_refused() { RunAsEdu(nameof(Note)); }
+        public void A_note_is_saved_and_deleted_and_a_bad_date_or_duplicate_is_refused() { RunAsEdu(nameof(Note)); }
 
         public static void Note()
         {
@@ -110,15 +110,18 @@ namespace InfoAsilo.Tests
                 note.setDatabase(db);
                 note.setForm("1");
                 Get<RadioButton>(note, "nuovoRButton").Checked = true;
-                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToShortDateString();
+                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToString("yyyy-MM-dd");   // not dd/mm/yyyy: refused
                 Get<TextBox>(note, "oreTBox").Text = "10:30";
                 Get<TextBox>(note, "editTBox").Text = "Ha mangiato poco";
+                Call(note, "salvaButton_Click", null, EventArgs.Empty);
+                Assert.Null(Scalar("SELECT testo FROM note WHERE bimboID=1"));
+                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToShortDateString();
                 Call(note, "salvaButton_Click", null, EventArgs.Empty);
                 Get<TextBox>(note, "editTBox").Text = "Di nuovo";
                 Call(note, "salvaButton_Click", null, EventArgs.Empty);
             });
-            Assert.True("Ha mangiato poco".Equals(Scalar("SELECT testo FROM note WHERE bimboID=1")), string.Join(" | ", testi));
-            Assert.Contains(NoteText("noteSaveDuplicate"), testi);
+            Assert.Equal("Ha mangiato poco", Scalar("SELECT testo FROM note WHERE bimboID=1"));
+            Assert.Equal(new[] { NoteText("dateFormatError"), NoteText("noteSaveDuplicate") }, testi);
             Answering(DialogResult.OK, () =>
             {
                 var grid = Get<DataGridView>(note, "noteDGView");
@@ -129,7 +132,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void A_type_added_to_the_types_list_is_stored() { RunAsEdu(nameof(Tipi)); }
+        public void A_type_added_to_the_types_list_is_stored_and_deleted() { RunAsEdu(nameof(Tipi)); }
 
         public static void Tipi()
         {
@@ -146,6 +149,17 @@ namespace InfoAsilo.Tests
                 Call(tipi, "salvaButton_Click", null, EventArgs.Empty);
             });
             Assert.Equal("Canto", Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome='Canto'"));
+            Answering(DialogResult.OK, () =>
+            {
+                var tipi = Get<TipiUC>(ass, "tipiUC");
+                Get<RadioButton>(tipi, "modificaRButton").Checked = true;
+                var grid = Get<DataGridView>(tipi, "tipiDGView");
+                grid.ClearSelection();
+                foreach (DataGridViewRow r in grid.Rows)
+                    r.Selected = r.Cells["nome"].Value.ToString() == "Canto";
+                Call(tipi, "eliminaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Null(Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome='Canto'"));
         }
 
         [Fact]
