@@ -26,7 +26,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class AdminStartTests
     {
-        const string Schema = "infoasilo_admin1";
+        static readonly string Schema = Suite.Schema("infoasilo_admin1");
         static readonly bool Loaded = AppDomain.CurrentDomain.GetData("figlio") != null || Load();
 
         static bool Load()

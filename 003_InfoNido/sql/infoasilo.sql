@@ -622,7 +622,7 @@ CREATE TABLE sms (
   mittente VARCHAR(20) NULL,
   destinatari LONGTEXT NULL,
   testo TEXT NULL,
-  inviato CHAR(1) NOT NULL DEFAULT '0',
+  inviato CHAR(2) NOT NULL DEFAULT '0',
   esito TEXT NULL,
   PRIMARY KEY (ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
