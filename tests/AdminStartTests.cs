@@ -85,6 +85,89 @@ namespace InfoAsilo.Tests
             Assert.Equal("anag,cont,econ,pres", CodLicenzeUtils.getDatabaseSerialInfo(db, seriale, "codici", "moduli"));
         }
 
+        [Fact]
+        public void The_first_start_and_a_later_start_reach_the_main_window_with_the_trial()
+        {
+            Exec("DELETE FROM licenze");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Suite.TempDir());
+            RunAsAdmin(nameof(PrimoAvvio));
+            RunAsAdmin(nameof(AvvioSuccessivo));
+        }
+
+        public static void PrimoAvvio()
+        {
+            File.Copy(Path.Combine(Suite.Bin, "SolreLor.exe"), Path.Combine(Application.StartupPath, "SolreLor.exe"), true);
+            File.Delete(Path.Combine(Application.StartupPath, Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".lic"));
+            File.WriteAllText(Path.Combine(Application.StartupPath, "fs.ias"), "");   // left by the installer
+            var visti = Avvia(new Dictionary<string, Action<Form>>
+            {
+                { "Benvenuto", f => f.Close() },
+                { "LicenseRegMode", f => Call(f, "demoButton_Click", null, EventArgs.Empty) },
+            }, out MainForm main);
+            Assert.Equal(new[] { "Benvenuto", "LicenseRegMode" }, visti);
+            Assert.False(File.Exists(Path.Combine(Application.StartupPath, "fs.ias")));
+            Principale(main, "1");
+        }
+
+        public static void AvvioSuccessivo()
+        {
+            var visti = Avvia(new Dictionary<string, Action<Form>>
+            {
+                { "AvviiRimanentiDemo", f => f.Close() },
+            }, out MainForm main);
+            Assert.Equal(new[] { "AvviiRimanentiDemo" }, visti);                   // trial starts left
+            Principale(main, "2");
+        }
+
+        /// <summary>
+        /// Starts MainForm as Program.Main does, with Sync already running (its mutex held) and the
+        /// options pointing at the test schema; the dialogs of the start are handled as they open.
+        /// Returns the names of the dialogs seen.
+        /// </summary>
+        static List<string> Avvia(Dictionary<string, Action<Form>> dialoghi, out MainForm main)
+        {
+            Open();
+            var sync = new System.Threading.Mutex(true, "InfoAsilo Sync 0909198513041985");
+            var visti = new List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (!f.Visible) continue;
+                    string nome = f.GetType().Name;
+                    if (nome.Contains("MessageBox")) { f.DialogResult = DialogResult.OK; f.Close(); }
+                    else if (nome != "MainForm" && !visti.Contains(nome))
+                    {
+                        visti.Add(nome);                                            // an unexpected dialog is closed, and shows in the list
+                        Form dialogo = f;
+                        Action<Form> azione = dialoghi.ContainsKey(nome) ? dialoghi[nome] : (d => d.Close());
+                        f.BeginInvoke((Action)(() => azione(dialogo)));             // the tick returns; the dialog's own loop runs it
+                    }
+                }
+            };
+            timer.Start();
+            main = new MainForm();
+            main.Show();
+            for (int i = 0; i < 100 && Get<InfoNidoDB>(main, "database") == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            timer.Stop();
+            return visti;
+        }
+
+        /// <summary>The main window after the start: database, site and company set, modules on, trial counted.</summary>
+        static void Principale(MainForm main, string avvii)
+        {
+            Assert.False((bool)typeof(MainForm).Assembly.GetType("InfoNido_Admin.Program").GetField("exitRun").GetValue(null));
+            Assert.True(Get<InfoNidoDB>(main, "database").isConnect());
+            Assert.NotEmpty(Get<SediSelectionBox>(main, "sediSelectionBox").Items);
+            Assert.NotNull(Get<RagSocialiSelectionBox>(main, "ragSocialiSelectionBox"));
+            Assert.True(MainForm.moduliAttivi.anagrafiche && MainForm.moduliAttivi.contrattualistica && MainForm.moduliAttivi.gestEconomica && MainForm.moduliAttivi.presenze);
+            Assert.EndsWith("Versione DEMO", main.Text);
+            string seriale = CodLicenzeUtils.getLocalSerial().Rows[0]["seriale"].ToString();
+            Assert.Equal(avvii, CodLicenzeUtils.getDatabaseSerialInfo(Get<InfoNidoDB>(main, "database"), seriale, "contatori", "startParz"));
+        }
+
         // ---------------------------------------------------------------- backup, restore, empty (job 25)
 
         [Fact]
