@@ -55,6 +55,12 @@ namespace InfoAsilo.Tests
 
         public static void Prova()
         {
+            try { ProvaERinnovo(); }
+            finally { Pulisci(); }
+        }
+
+        static void ProvaERinnovo()
+        {
             InfoNidoDB db = Open();
             Exec("DELETE FROM licenze");
             // The registry is written by SolreLor.exe beside the program, into a registry of the test's own.
@@ -90,8 +96,23 @@ namespace InfoAsilo.Tests
         {
             Exec("DELETE FROM licenze");
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Suite.TempDir());
-            RunAsAdmin(nameof(PrimoAvvio));
-            RunAsAdmin(nameof(AvvioSuccessivo));
+            try
+            {
+                RunAsAdmin(nameof(PrimoAvvio));
+                RunAsAdmin(nameof(AvvioSuccessivo));
+            }
+            finally { RunAsAdmin(nameof(Pulisci)); }
+        }
+
+        /// <summary>
+        /// The program keeps its licence file and SolreLor.exe beside itself (Application.StartupPath):
+        /// in a test that is the test host's folder, cleaned here.
+        /// </summary>
+        public static void Pulisci()
+        {
+            File.Delete(Path.Combine(Application.StartupPath, "SolreLor.exe"));
+            File.Delete(Path.Combine(Application.StartupPath, Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".lic"));
+            File.Delete(Path.Combine(Application.StartupPath, "fs.ias"));
         }
 
         public static void PrimoAvvio()
