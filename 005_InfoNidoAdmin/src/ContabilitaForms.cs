@@ -19,9 +19,9 @@ namespace InfoNido_Admin
         public PrimaNota()
         {
             primaNotaSearchInsert = new primaNotaSearchInsert();
-            primaNotaSearchInsert.Dock = DockStyle.Fill;
             Controls.Add(primaNotaSearchInsert);
             ClientSize = new Size(primaNotaSearchInsert.Width, primaNotaSearchInsert.Height);
+            primaNotaSearchInsert.Dock = DockStyle.Fill;
             Name = "PrimaNota";
             Text = "Prima nota";
             Icon = Properties.Resources.InfoNidoAdmin;
@@ -102,9 +102,9 @@ namespace InfoNido_Admin
         public Ricariche_form()
         {
             ricaricheSearchInsert = new ricaricheSearchInsert();
-            ricaricheSearchInsert.Dock = DockStyle.Fill;
             Controls.Add(ricaricheSearchInsert);
             ClientSize = new Size(ricaricheSearchInsert.Width, ricaricheSearchInsert.Height);
+            ricaricheSearchInsert.Dock = DockStyle.Fill;
             Name = "Ricariche_form";
             Text = "Ricariche";
             Icon = Properties.Resources.InfoNidoAdmin;

@@ -22,7 +22,6 @@ namespace InfoNido_Admin
         public PresenzeBambini()
         {
             presenzeBambiniSearchInsert = new presenzeBambiniSearchInsert();
-            presenzeBambiniSearchInsert.Dock = DockStyle.Fill;
             toolStrip = new ToolStrip();
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             salvaButton = new ToolStripButton("Salva", Resources.Floppy_small, salvaButton_Click);
@@ -31,6 +30,7 @@ namespace InfoNido_Admin
             Controls.Add(presenzeBambiniSearchInsert);
             Controls.Add(toolStrip);
             ClientSize = new Size(presenzeBambiniSearchInsert.Width, presenzeBambiniSearchInsert.Height + toolStrip.Height);
+            presenzeBambiniSearchInsert.Dock = DockStyle.Fill;
             Name = "PresenzeBambini";
             Text = "Presenze bambini";
             Icon = Resources.PresenzeBambini;

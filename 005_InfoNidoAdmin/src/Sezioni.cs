@@ -30,7 +30,6 @@ namespace InfoNido_Admin
             tipo = SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? tipoScheda.Gruppi : tipoScheda.Sezioni;
 
             sezioniSearchInsert = new sezioniSearchInsert();
-            sezioniSearchInsert.Dock = DockStyle.Fill;
             toolStrip = new ToolStrip();
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             nuovoButton = new ToolStripButton("Nuovo", Resources.Piu_small, nuovoButton_Click);
@@ -41,6 +40,7 @@ namespace InfoNido_Admin
             Controls.Add(sezioniSearchInsert);
             Controls.Add(toolStrip);
             ClientSize = new Size(sezioniSearchInsert.Width, sezioniSearchInsert.Height + toolStrip.Height);
+            sezioniSearchInsert.Dock = DockStyle.Fill;
             Name = "Sezioni";
             Text = tipo == tipoScheda.Gruppi ? "Gruppi" : "Sezioni";
             Icon = SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? Resources.InfoNidoAdmin : Resources.InfoMaternaAdmin;
