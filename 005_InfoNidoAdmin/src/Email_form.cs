@@ -29,7 +29,6 @@ namespace InfoAsiloComponents
         public Email_form()
         {
             emailInsert = new emailInsert();
-            emailInsert.Dock = DockStyle.Fill;
             toolStrip = new ToolStrip();
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             nuovoButton = new ToolStripButton("Nuovo", Resources.New_small, nuovoButton_Click);
@@ -38,6 +37,7 @@ namespace InfoAsiloComponents
             Controls.Add(emailInsert);
             Controls.Add(toolStrip);
             ClientSize = new Size(emailInsert.Width, emailInsert.Height + toolStrip.Height);
+            emailInsert.Dock = DockStyle.Fill;
             Name = "Email_form";
             Text = "Email";
             Icon = SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? Resources.InfoNidoAdmin : Resources.InfoMaternaAdmin;
