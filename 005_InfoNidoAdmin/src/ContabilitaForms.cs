@@ -19,9 +19,9 @@ namespace InfoNido_Admin
         public PrimaNota()
         {
             primaNotaSearchInsert = new primaNotaSearchInsert();
-            primaNotaSearchInsert.Dock = DockStyle.Fill;
             Controls.Add(primaNotaSearchInsert);
             ClientSize = new Size(primaNotaSearchInsert.Width, primaNotaSearchInsert.Height);
+            primaNotaSearchInsert.Dock = DockStyle.Fill;
             Name = "PrimaNota";
             Text = "Prima nota";
             Icon = Properties.Resources.InfoNidoAdmin;
@@ -104,7 +104,6 @@ namespace InfoNido_Admin
         public Ricariche_form()
         {
             ricaricheSearchInsert = new ricaricheSearchInsert();
-            ricaricheSearchInsert.Dock = DockStyle.Fill;
             FlowLayoutPanel buttonPanel = new FlowLayoutPanel();
             buttonPanel.Dock = DockStyle.Top;
             buttonPanel.FlowDirection = FlowDirection.RightToLeft;
@@ -120,6 +119,7 @@ namespace InfoNido_Admin
             Controls.Add(ricaricheSearchInsert);
             Controls.Add(buttonPanel);
             ClientSize = new Size(ricaricheSearchInsert.Width, ricaricheSearchInsert.Height + buttonPanel.Height);
+            ricaricheSearchInsert.Dock = DockStyle.Fill;
             Name = "Ricariche_form";
             Text = "Ricariche";
             Icon = Properties.Resources.InfoNidoAdmin;
