@@ -100,6 +100,7 @@ namespace InfoAsilo.Tests
             {
                 RunAsAdmin(nameof(PrimoAvvio));
                 RunAsAdmin(nameof(AvvioSuccessivo));
+                RunAsAdmin(nameof(AvvioOltreLaProva));
             }
             finally { RunAsAdmin(nameof(Pulisci)); }
         }
@@ -138,6 +139,18 @@ namespace InfoAsilo.Tests
             }, out MainForm main);
             Assert.Equal(new[] { "AvviiRimanentiDemo" }, visti);                   // trial starts left
             Principale(main, "2");
+        }
+
+        // After the 40 starts of the trial the start stops at MaxAvviiDemo and the program ends.
+        public static void AvvioOltreLaProva()
+        {
+            string seriale = CodLicenzeUtils.getLocalSerial().Rows[0]["seriale"].ToString();
+            Assert.True(CodLicenzeUtils.refreshDatabaseSerial(Open(), seriale, "contatori", "startParz", "41"));
+            bool limite = false;
+            try { Avvia(new Dictionary<string, Action<Form>> { { "MaxAvviiDemo", f => { limite = true; f.Close(); } } }, out MainForm main); }
+            catch (NullReferenceException) { }                                      // Mono: the title set on the window Application.Exit closed
+            Assert.True(limite);
+            Assert.True((bool)typeof(MainForm).Assembly.GetType("InfoNido_Admin.Program").GetField("exitRun").GetValue(null));
         }
 
         /// <summary>
