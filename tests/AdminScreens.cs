@@ -26,12 +26,7 @@ namespace InfoAsilo.Tests
         {
             if (!loaded)
             {
-                var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false };
-                using (var p = Process.Start(psi))
-                {
-                    p.WaitForExit();
-                    Assert.Equal(0, p.ExitCode);
-                }
+                Assert.Equal(0, Suite.LoadSchema(Schema));
                 loaded = true;
             }
             // The program runs on Italian desktops: dates and amounts are read in that format.

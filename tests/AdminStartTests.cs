@@ -31,8 +31,7 @@ namespace InfoAsilo.Tests
 
         static bool Load()
         {
-            using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
-                p.WaitForExit();
+            Suite.LoadSchema(Schema);
             return true;
         }
 

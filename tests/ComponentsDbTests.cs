@@ -15,15 +15,7 @@ namespace InfoAsilo.Tests
         // reload each other's data.
         static readonly string Schema = Suite.Schema("infoasilo_comp");
 
-        static readonly Lazy<int> caricamento = new Lazy<int>(() =>
-        {
-            var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false };
-            using (var p = Process.Start(psi))
-            {
-                p.WaitForExit();
-                return p.ExitCode;
-            }
-        });
+        static readonly Lazy<int> caricamento = new Lazy<int>(() => Suite.LoadSchema(Schema));
 
         static readonly string Child = Path.Combine(Suite.Root, "tests", "CompChild", "bin", "Debug", "CompChild.exe");
 

@@ -26,8 +26,7 @@ namespace InfoAsilo.Tests
 
         static bool Load()
         {
-            using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
-                p.WaitForExit();
+            Suite.LoadSchema(Schema);
             Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine) VALUES (1, 'Materna', 'Girasoli', '2000-01-01', '2099-12-31'), (2, 'Materna', 'Tulipani', '2000-01-01', '2099-12-31')");
             Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (1, 'Rossi', 'Anna'), (2, 'Verdi', 'Luca'), (3, 'Bianchi', 'Sara')");
             Exec("INSERT INTO bimbiSezioni (bimboID, sezioneID, gruppo) VALUES (1, 1, 'A'), (2, 1, 'B'), (3, 2, '')");

@@ -23,8 +23,7 @@ namespace InfoAsilo.Tests
 
         static string Install()
         {
-            var load = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false });
-            load.WaitForExit();
+            Suite.LoadSchema(Schema);
             string dir = Suite.TempDir();
             foreach (string f in Directory.GetFiles(Path.Combine(Suite.Root, "tests", "LicenceChild", "bin", "Debug")))
                 File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));

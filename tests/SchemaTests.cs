@@ -18,12 +18,7 @@ namespace InfoAsilo.Tests
         [Fact]
         public void Each_built_program_connects_to_the_seeded_database_its_buffer_copy_and_the_update_database()
         {
-            var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false };
-            using (var p = Process.Start(psi))
-            {
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
+            Assert.Equal(0, Suite.LoadSchema(Schema));
             foreach (string title in new[] { "InfoNido Admin", "InfoMaterna Edu", "InfoNido View", "InfoAsilo Sync" })
             {
                 string exe = Path.Combine(Suite.Bin, title + ".exe");
@@ -71,8 +66,7 @@ namespace InfoAsilo.Tests
         {
             if (!caricato)
             {
-                var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + SchemaDati) { UseShellExecute = false };
-                using (var p = Process.Start(psi)) { p.WaitForExit(); Assert.Equal(0, p.ExitCode); }
+                Assert.Equal(0, Suite.LoadSchema(SchemaDati));
                 caricato = true;
             }
             var db = new InfoNidoDB();

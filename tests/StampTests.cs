@@ -161,12 +161,7 @@ namespace InfoAsilo.Tests
             {
                 if (!caricato)
                 {
-                    var load = new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false };
-                    using (var p = Process.Start(load))
-                    {
-                        p.WaitForExit();
-                        Assert.Equal(0, p.ExitCode);
-                    }
+                    Assert.Equal(0, Suite.LoadSchema(Schema));
                     caricato = true;
                 }
             }

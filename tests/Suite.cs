@@ -46,6 +46,16 @@ namespace InfoAsilo.Tests
             return name + "_" + new string(Array.FindAll(Path.GetFileName(Root).ToLowerInvariant().ToCharArray(), char.IsLetterOrDigit));
         }
 
+        /// <summary>Loads the project's schema and seed into the given schema with .ci/db-load; returns its exit code.</summary>
+        public static int LoadSchema(string schema)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Root, ".ci", "db-load") + "\" " + schema) { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        }
+
         public static string TempDir()
         {
             string d = Path.Combine(Path.GetTempPath(), "infoasilo-test-" + Guid.NewGuid().ToString("N"));

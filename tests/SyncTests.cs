@@ -32,8 +32,7 @@ namespace InfoAsilo.Tests
 
         public SyncTests()
         {
-            var load = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false });
-            load.WaitForExit();
+            Suite.LoadSchema(Schema);
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             string prefix = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";

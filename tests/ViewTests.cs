@@ -29,8 +29,7 @@ namespace InfoAsilo.Tests
 
         static bool Load()
         {
-            using (var load = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Suite.Root, ".ci", "db-load") + "\" " + Schema) { UseShellExecute = false }))
-                load.WaitForExit();
+            Suite.LoadSchema(Schema);
             Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine) VALUES (1, 'Nido', 'Pulcini', '2000-01-01', '2099-12-31')");
             Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (1, 'Rossi', 'Luca'), (2, 'Rossi', 'Anna'), (3, 'Rossi', 'Marco')");
             Exec("INSERT INTO bimbiSezioni (bimboID, sezioneID, gruppo) VALUES (1, 1, ''), (2, 1, ''), (3, 1, '')");
