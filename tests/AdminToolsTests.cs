@@ -509,24 +509,36 @@ namespace InfoAsilo.Tests
         {
             MainForm main = Avvio();
             Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (8, 'Rossi', 'Giulia', '2021-03-05')");
-            // A child's template with fields (the editor's pictures, which Mono's RichTextBox cannot
-            // show, so it comes in as a stored template).
-            ModelloBambino();
             List<string> testi = Answering(DialogResult.OK, () =>
             {
-                // The editor: a new text template of the same category; an empty title is refused.
+                // The editor: a new template of the children's category, the surname and name
+                // fields dragged in from the element tree; an empty title is refused.
                 Call(main, "persStampeButton_Click", null, EventArgs.Empty);
                 var edit = (StampEdit)Aperta(main, typeof(StampEdit));
                 Call(Get<stampList>(edit, "stampList"), "selectCategoriaTipo", "Bambini", "Stampa singola");
                 Call(edit, "newButton_Click", null, EventArgs.Empty);
                 var editor = Get<stampEditor>(edit, "stampEditor");
-                Get<RichTextBox>(editor, "RtfBox").Text = "Avviso ai genitori";
+                var testo = Get<RichTextBox>(editor, "RtfBox");
+                // The editor reads the fields' pictures from Stamp beside the program.
+                if (!Directory.Exists(Path.Combine(Application.StartupPath, "Stamp")))
+                    Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(Application.StartupPath, "Stamp") + "\"").WaitForExit();
+                testo.Text = "Scheda di ";
+                foreach (string campo in new[] { "0151", "0150" })
+                {
+                    testo.Select(testo.TextLength, 0);
+                    var dato = new DataObject(new DragElement("\\Stamp\\BambinoIcon\\Pict\\" + campo + ".iap"));
+                    Call(editor, "RtfBox_DragDrop", testo, new DragEventArgs(dato, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
+                    testo.AppendText(" ");
+                }
                 Call(edit, "saveButton_Click", null, EventArgs.Empty);
-                Get<TextBox>(editor, "titoloTBox").Text = "Avviso";
+                Get<TextBox>(editor, "titoloTBox").Text = "Scheda bambino";
                 Call(edit, "saveButton_Click", null, EventArgs.Empty);
             });
             Assert.Equal(new[] { Testo("stampeTitoloEmpty") }, testi);
-            Assert.Contains("Avviso ai genitori", Scalar("SELECT rtf FROM stampe WHERE nome='Avviso'").ToString());
+            string rtf = Scalar("SELECT rtf FROM stampe WHERE nome='Scheda bambino'").ToString();
+            Assert.Contains("Scheda di ", rtf);
+            Assert.Contains(Pict("0151"), rtf);
+            Assert.Contains(Pict("0150"), rtf);
 
             // File -> Stampa on the children's registry: the chosen template becomes a PDF.
             string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");

@@ -231,7 +231,7 @@ namespace InfoNido_Admin
                 return sp;
             }
 
-            sp.singleParam = new MenuParam(viewTime);
+            sp.singleParam = new MenuParam(menu.listaID[menuSelectedIndex], viewTime);
 
             if (sp.singleParam != null || sp.multipleParam != null)
             {

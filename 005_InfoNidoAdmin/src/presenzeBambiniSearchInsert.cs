@@ -1302,14 +1302,14 @@ namespace InfoNido_Admin
 			// With no selected row the option is returned without either parameter being set.
 			if (id == 1)
 			{
-				option.singleParam = new PresBambiniParam(bimbiDataGrid.SelectedRows[0].Cells["ID"].Value.ToString(), tempST, tempSP);
+				option.singleParam = new PresBambiniParam(bimbiDataGrid.SelectedRows[0].Cells["ID"].Value.ToString(), ((ServiziComboBox)servizio.SelectedItem).id, null, tempST, tempSP);
 			} else if (id > 1)
 			{
 				option.multipleParam = new object[id];
 				for(int i=0; i<id; i++)
 				{
 					// Every child is printed for the same service, the one currently selected.
-					option.multipleParam[i] = new PresBambiniParam(bimbiDataGrid.SelectedRows[i].Cells["ID"].Value.ToString(), tempST, tempSP);
+					option.multipleParam[i] = new PresBambiniParam(bimbiDataGrid.SelectedRows[i].Cells["ID"].Value.ToString(), ((ServiziComboBox)servizio.SelectedItem).id, null, tempST, tempSP);
 				}
 			}
 			
@@ -1359,7 +1359,7 @@ namespace InfoNido_Admin
 				}
 			}
 
-			option.singleParam = new PresBambiniParam(null, tempST, tempSP);
+			option.singleParam = new PresBambiniParam(null, null, _tempIDsTable, tempST, tempSP);
 			return option;
 		}
 

@@ -713,7 +713,7 @@ namespace InfoNido_Admin
                 paramArray = new object[selectedRows];
                 for (j = 0; j < selectedRows; j++)
                 {
-                    paramArray[j] = new FoglioPresDipParam(this.dipendentiDataGrid.SelectedRows[j].Cells["ID"].Value.ToString(), start, stop);
+                    paramArray[j] = new FoglioPresDipParam(this.dipendentiDataGrid.SelectedRows[j].Cells["ID"].Value.ToString(), null, start, stop);
                 }
             }
             return paramArray;
@@ -760,7 +760,7 @@ namespace InfoNido_Admin
                 }
             }
 
-            option.singleParam = new FoglioPresDipParam(null, start, stop);
+            option.singleParam = new FoglioPresDipParam(null, table, start, stop);
 
             return option;
         }

@@ -15,7 +15,7 @@ namespace InfoNido_Admin
 
         private void InitializeComponent()
         {
-            this.RtfBox = new System.Windows.Forms.RichTextBox();
+            this.RtfBox = new RtfPictureBox();
             this.titoloTBox = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.elementLabel = new System.Windows.Forms.Label();
@@ -540,7 +540,7 @@ namespace InfoNido_Admin
 
         }
 
-        private System.Windows.Forms.RichTextBox RtfBox;
+        private RtfPictureBox RtfBox;
         private System.Windows.Forms.TextBox titoloTBox;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label elementLabel;

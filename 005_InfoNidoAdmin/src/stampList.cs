@@ -20,7 +20,7 @@ namespace InfoNido_Admin {
 		private System.Windows.Forms.TreeView treeView;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.ListView stampListView;
-		private System.Windows.Forms.RichTextBox previewRtf;
+		private RtfPictureBox previewRtf;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.GroupBox opzioniGBox;
@@ -140,7 +140,7 @@ namespace InfoNido_Admin {
 			this.label1 = new System.Windows.Forms.Label();
 			this.stampListView = new System.Windows.Forms.ListView();
 			this.stampImageList = new System.Windows.Forms.ImageList(this.components);
-			this.previewRtf = new System.Windows.Forms.RichTextBox();
+			this.previewRtf = new RtfPictureBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
 			this.opzioniGBox = new System.Windows.Forms.GroupBox();
