@@ -519,9 +519,6 @@ namespace InfoAsilo.Tests
                 Call(edit, "newButton_Click", null, EventArgs.Empty);
                 var editor = Get<stampEditor>(edit, "stampEditor");
                 var testo = Get<RichTextBox>(editor, "RtfBox");
-                // The editor reads the fields' pictures from Stamp beside the program.
-                if (!Directory.Exists(Path.Combine(Application.StartupPath, "Stamp")))
-                    Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(Application.StartupPath, "Stamp") + "\"").WaitForExit();
                 testo.Text = "Scheda di ";
                 foreach (string campo in new[] { "0151", "0150" })
                 {
@@ -566,6 +563,56 @@ namespace InfoAsilo.Tests
             reader.Close();
             Assert.Contains("Rossi", pagina);
             Assert.Contains("Giulia", pagina);
+        }
+
+        [Fact]
+        public void A_children_list_template_prints_the_children_its_options_choose() { RunAsAdmin(nameof(ElencoBambini)); }
+
+        public static void ElencoBambini()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO bimbi (ID, cognome, nome, dataNascita) VALUES (8, 'Rossi', 'Giulia', '2021-03-05'), (9, 'Bianchi', 'Luca', '2022-01-10')");
+            Answering(DialogResult.OK, () =>
+            {
+                // A list of the Bambini/Elenco kind with the list field; its options keep the
+                // children born in 2021 and drop the active-contract filter.
+                Call(main, "persStampeButton_Click", null, EventArgs.Empty);
+                var edit = (StampEdit)Aperta(main, typeof(StampEdit));
+                Call(Get<stampList>(edit, "stampList"), "selectCategoriaTipo", "Bambini", "Elenco");
+                Call(edit, "newButton_Click", null, EventArgs.Empty);
+                var editor = Get<stampEditor>(edit, "stampEditor");
+                var testo = Get<RichTextBox>(editor, "RtfBox");
+                testo.Text = "Iscritti ";
+                testo.Select(testo.TextLength, 0);
+                var dato = new DataObject(new DragElement("\\Stamp\\ElencoBambiniIcon\\Pict\\0001.iap"));
+                Call(editor, "RtfBox_DragDrop", testo, new DragEventArgs(dato, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
+                var opzioni = Get<opzElencoBambini>(editor, "opzElencoBambini");
+                Get<CheckBox>(opzioni, "contrattoAttCBox").Checked = false;
+                Get<CheckBox>(opzioni, "dataNascitaCBox").Checked = true;
+                Get<RadioButton>(opzioni, "annoRButton").Checked = true;
+                Get<TextBox>(opzioni, "annoTBox").Text = "2021";
+                Get<TextBox>(editor, "titoloTBox").Text = "Nati 2021";
+                Call(edit, "saveButton_Click", null, EventArgs.Empty);
+            });
+
+            // File -> Stampa elenchi bambini.
+            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
+            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
+            Answering(DialogResult.OK, () => Con<StampeSelect>(scelta =>
+            {
+                foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
+                    item.Checked = item.Text == "Nati 2021";
+                Call(scelta, "stampButton_Click", null, EventArgs.Empty);
+            }, () => Call(main, "stampaElechiBambiniToolStripMenuItem_Click", null, EventArgs.Empty)));
+            string pdf = null;
+            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
+                if (!prima.Contains(f)) pdf = f;
+            Assert.NotNull(pdf);
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+            reader.Close();
+            Assert.Contains("Rossi", pagina);
+            Assert.DoesNotContain("Bianchi", pagina);
         }
 
         // ---------------------------------------------------------------- helpers
@@ -816,8 +863,11 @@ namespace InfoAsilo.Tests
             tb.CreateType();
             ab.SetEntryPoint(main);
             ab.Save("entry.exe");
-            // The print engine reads its field files from Stamp beside the program.
+            // The print engine reads its field files from Stamp beside the program, the template
+            // editor beside Application.StartupPath (the test host's folder).
             Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(dir, "Stamp") + "\"").WaitForExit();
+            if (!Directory.Exists(Path.Combine(Application.StartupPath, "Stamp")))
+                Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(Application.StartupPath, "Stamp") + "\"").WaitForExit();
             AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             domain.SetData("figlio", "1");
             try
