@@ -522,9 +522,7 @@ namespace InfoAsilo.Tests
                 testo.Text = "Scheda di ";
                 foreach (string campo in new[] { "0151", "0150" })
                 {
-                    testo.Select(testo.TextLength, 0);
-                    var dato = new DataObject(new DragElement("\\Stamp\\BambinoIcon\\Pict\\" + campo + ".iap"));
-                    Call(editor, "RtfBox_DragDrop", testo, new DragEventArgs(dato, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
+                    Trascina(editor, "\\Stamp\\BambinoIcon\\Pict\\" + campo + ".iap");
                     testo.AppendText(" ");
                 }
                 Call(edit, "saveButton_Click", null, EventArgs.Empty);
@@ -538,9 +536,7 @@ namespace InfoAsilo.Tests
             Assert.Contains(Pict("0150"), rtf);
 
             // File -> Stampa on the children's registry: the chosen template becomes a PDF.
-            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
-            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
-            testi = Answering(DialogResult.OK, () =>
+            string pagina = PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
                 Call(main, "bambiniButton_Click", null, EventArgs.Empty);
                 var bambini = (Bambini)Aperta(main, typeof(Bambini));
@@ -553,14 +549,7 @@ namespace InfoAsilo.Tests
                         item.Checked = item.Text == "Scheda bambino";
                     Call(scelta, "stampButton_Click", null, EventArgs.Empty);
                 }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
-            });
-            string pdf = null;
-            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
-                if (!prima.Contains(f)) pdf = f;
-            Assert.NotNull(pdf);
-            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
-            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
-            reader.Close();
+            }));
             Assert.Contains("Rossi", pagina);
             Assert.Contains("Giulia", pagina);
         }
@@ -581,11 +570,8 @@ namespace InfoAsilo.Tests
                 Call(Get<stampList>(edit, "stampList"), "selectCategoriaTipo", "Bambini", "Elenco");
                 Call(edit, "newButton_Click", null, EventArgs.Empty);
                 var editor = Get<stampEditor>(edit, "stampEditor");
-                var testo = Get<RichTextBox>(editor, "RtfBox");
-                testo.Text = "Iscritti ";
-                testo.Select(testo.TextLength, 0);
-                var dato = new DataObject(new DragElement("\\Stamp\\ElencoBambiniIcon\\Pict\\0001.iap"));
-                Call(editor, "RtfBox_DragDrop", testo, new DragEventArgs(dato, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
+                Get<RichTextBox>(editor, "RtfBox").Text = "Iscritti ";
+                Trascina(editor, "\\Stamp\\ElencoBambiniIcon\\Pict\\0001.iap");
                 var opzioni = Get<opzElencoBambini>(editor, "opzElencoBambini");
                 Get<CheckBox>(opzioni, "contrattoAttCBox").Checked = false;
                 Get<CheckBox>(opzioni, "dataNascitaCBox").Checked = true;
@@ -596,14 +582,33 @@ namespace InfoAsilo.Tests
             });
 
             // File -> Stampa elenchi bambini.
-            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
-            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
-            Answering(DialogResult.OK, () => Con<StampeSelect>(scelta =>
+            string pagina = PaginaStampata(() => Answering(DialogResult.OK, () => Con<StampeSelect>(scelta =>
             {
                 foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
                     item.Checked = item.Text == "Nati 2021";
                 Call(scelta, "stampButton_Click", null, EventArgs.Empty);
-            }, () => Call(main, "stampaElechiBambiniToolStripMenuItem_Click", null, EventArgs.Empty)));
+            }, () => Call(main, "stampaElechiBambiniToolStripMenuItem_Click", null, EventArgs.Empty))));
+            Assert.Contains("Rossi", pagina);
+            Assert.DoesNotContain("Bianchi", pagina);
+        }
+
+        // ---------------------------------------------------------------- helpers
+
+        /// <summary>A field dragged from the element tree and dropped at the end of the editor's text.</summary>
+        static void Trascina(stampEditor editor, string pict)
+        {
+            var testo = Get<RichTextBox>(editor, "RtfBox");
+            testo.Select(testo.TextLength, 0);
+            var dato = new DataObject(new DragElement(pict));
+            Call(editor, "RtfBox_DragDrop", testo, new DragEventArgs(dato, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
+        }
+
+        /// <summary>Runs a print; the first page of the PDF it made in the temp folder.</summary>
+        static string PaginaStampata(Action stampa)
+        {
+            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
+            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
+            stampa();
             string pdf = null;
             foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
                 if (!prima.Contains(f)) pdf = f;
@@ -611,11 +616,8 @@ namespace InfoAsilo.Tests
             var reader = new iTextSharp.text.pdf.PdfReader(pdf);
             string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
             reader.Close();
-            Assert.Contains("Rossi", pagina);
-            Assert.DoesNotContain("Bianchi", pagina);
+            return pagina;
         }
-
-        // ---------------------------------------------------------------- helpers
 
         /// <summary>
         /// The program's start as far as these screens need it: the trial registered by
