@@ -131,6 +131,41 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_selected_note_prints_to_a_pdf_through_the_shipped_diary_template() { RunAsEdu(nameof(StampaNote)); }
+
+        public static void StampaNote()
+        {
+            // The print engine reads its field files from Stamp beside the program.
+            Process.Start("ln", "-sfn \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Stamp") + "\"").WaitForExit();
+            InfoNidoDB db = Open();
+            var note = new NoteEdit();
+            note.Show();
+            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
+            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
+            Answering(DialogResult.OK, () =>
+            {
+                note.setDatabase(db);
+                note.setForm("2");
+                Get<RadioButton>(note, "nuovoRButton").Checked = true;
+                Get<TextBox>(note, "dataTBox").Text = DateTime.Today.ToShortDateString();
+                Get<TextBox>(note, "oreTBox").Text = "09:15";
+                Get<TextBox>(note, "editTBox").Text = "Ha dormito bene";
+                Call(note, "salvaButton_Click", null, EventArgs.Empty);
+                Get<DataGridView>(note, "noteDGView").Rows[0].Selected = true;
+                Call(note, "stampaButton_Click", null, EventArgs.Empty);
+            });
+            string pdf = null;
+            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
+                if (!prima.Contains(f)) pdf = f;
+            Assert.NotNull(pdf);
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+            reader.Close();
+            Assert.Contains("Diario interno di Luca Verdi", pagina);
+            Assert.Contains("Ha dormito bene", pagina);
+        }
+
+        [Fact]
         public void A_type_added_to_the_types_list_is_stored_and_deleted() { RunAsEdu(nameof(Tipi)); }
 
         public static void Tipi()

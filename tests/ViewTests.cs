@@ -1,5 +1,6 @@
 extern alias view;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -174,6 +175,45 @@ namespace InfoAsilo.Tests
 
             // The day before has no presence.
             Assert.DoesNotContain("08:15", Get("/virtual-view/schedaBimbo.xml?bimboId=2&adultoId=1&date=" + oggi.AddDays(-1).ToString("dd-MM-yyyy")).Body);
+        }
+
+        [Fact]
+        public void The_print_sheet_route_makes_a_pdf_of_the_child_s_day_through_the_shipped_template()
+        {
+            // A domain that has run WinForms stays loaded (SchemaTests.RunAs): Mono crashes unloading it.
+            loaded = loaded || Load();
+            Version version = AssemblyName.GetAssemblyName(Path.Combine(Suite.Bin, "InfoNido View.exe")).Version;
+            Assert.Equal("InfoNido View: OK", SchemaTests.RunAs("InfoNido View", version, typeof(ViewTests).GetMethod(nameof(Enter)), nameof(StampaScheda)));
+        }
+
+        public static void StampaScheda()
+        {
+            // The print engine reads its field files from Stamp beside the program.
+            Process.Start("ln", "-sfn \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Stamp") + "\"").WaitForExit();
+            var db = new InfoNidoDB();
+            Assert.True(db.Connect("127.0.0.1", "infoasilo", "infoasilo", Schema));
+            // The main window as its start leaves it: connected, the print handler on the route's event.
+            var main = new view::InfoAsilo_View.MainForm();
+            typeof(view::InfoAsilo_View.MainForm).GetField("database", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, db);
+            EventHandler stampa = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "webServer_stampaSchedaBimbo");
+            IAViewEngine.stampaSchedaBimbo += stampa;
+            IntPtr handle = main.Handle;
+            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
+            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
+            Response risposta = null;
+            var richiesta = new System.Threading.Thread(() => risposta = Get("/virtual-view/stampaSchedaBimbo.xml?bimboId=1&adultoId=1&data=" + DateTime.Today.ToString("yyyy-MM-dd")));
+            richiesta.Start();
+            while (richiesta.IsAlive) System.Windows.Forms.Application.DoEvents();
+            IAViewEngine.stampaSchedaBimbo -= stampa;
+            Assert.StartsWith("HTTP/1.1 200", risposta.Status);
+            string pdf = null;
+            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
+                if (!prima.Contains(f)) pdf = f;
+            Assert.NotNull(pdf);
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string pagina = Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+            reader.Close();
+            Assert.Contains("Scheda giornaliera di Luca Rossi", pagina);
         }
 
         [Fact]
