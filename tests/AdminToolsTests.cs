@@ -536,7 +536,7 @@ namespace InfoAsilo.Tests
             Assert.Contains(Pict("0150"), rtf);
 
             // File -> Stampa on the children's registry: the chosen template becomes a PDF.
-            string pagina = PaginaStampata(() => Answering(DialogResult.OK, () =>
+            string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
                 Call(main, "bambiniButton_Click", null, EventArgs.Empty);
                 var bambini = (Bambini)Aperta(main, typeof(Bambini));
@@ -582,7 +582,7 @@ namespace InfoAsilo.Tests
             });
 
             // File -> Stampa elenchi bambini.
-            string pagina = PaginaStampata(() => Answering(DialogResult.OK, () => Con<StampeSelect>(scelta =>
+            string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () => Con<StampeSelect>(scelta =>
             {
                 foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
                     item.Checked = item.Text == "Nati 2021";
@@ -603,21 +603,6 @@ namespace InfoAsilo.Tests
             Call(editor, "RtfBox_DragDrop", testo, new DragEventArgs(dato, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
         }
 
-        /// <summary>Runs a print; the first page of the PDF it made in the temp folder.</summary>
-        static string PaginaStampata(Action stampa)
-        {
-            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
-            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
-            stampa();
-            string pdf = null;
-            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
-                if (!prima.Contains(f)) pdf = f;
-            Assert.NotNull(pdf);
-            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
-            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
-            reader.Close();
-            return pagina;
-        }
 
         /// <summary>
         /// The program's start as far as these screens need it: the trial registered by

@@ -140,9 +140,7 @@ namespace InfoAsilo.Tests
             InfoNidoDB db = Open();
             var note = new NoteEdit();
             note.Show();
-            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
-            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
-            Answering(DialogResult.OK, () =>
+            string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
                 note.setDatabase(db);
                 note.setForm("2");
@@ -153,14 +151,7 @@ namespace InfoAsilo.Tests
                 Call(note, "salvaButton_Click", null, EventArgs.Empty);
                 Get<DataGridView>(note, "noteDGView").Rows[0].Selected = true;
                 Call(note, "stampaButton_Click", null, EventArgs.Empty);
-            });
-            string pdf = null;
-            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
-                if (!prima.Contains(f)) pdf = f;
-            Assert.NotNull(pdf);
-            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
-            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
-            reader.Close();
+            }));
             Assert.Contains("Diario interno di Luca Verdi", pagina);
             Assert.Contains("Ha dormito bene", pagina);
         }

@@ -56,6 +56,22 @@ namespace InfoAsilo.Tests
             }
         }
 
+        /// <summary>Runs a print; the first page of the PDF it made in the programs' temp folder.</summary>
+        public static string PaginaStampata(Action stampa)
+        {
+            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
+            var prima = new System.Collections.Generic.HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
+            stampa();
+            string pdf = null;
+            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
+                if (!prima.Contains(f)) pdf = f;
+            Xunit.Assert.NotNull(pdf);
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string pagina = System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
+            reader.Close();
+            return pagina;
+        }
+
         public static string TempDir()
         {
             string d = Path.Combine(Path.GetTempPath(), "infoasilo-test-" + Guid.NewGuid().ToString("N"));

@@ -198,21 +198,15 @@ namespace InfoAsilo.Tests
             EventHandler stampa = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "webServer_stampaSchedaBimbo");
             IAViewEngine.stampaSchedaBimbo += stampa;
             IntPtr handle = main.Handle;
-            string cartella = Path.Combine(Path.GetTempPath(), "InfoNido");
-            var prima = new HashSet<string>(Directory.Exists(cartella) ? Directory.GetFiles(cartella, "*.pdf") : new string[0]);
             Response risposta = null;
-            var richiesta = new System.Threading.Thread(() => risposta = Get("/virtual-view/stampaSchedaBimbo.xml?bimboId=1&adultoId=1&data=" + DateTime.Today.ToString("yyyy-MM-dd")));
-            richiesta.Start();
-            while (richiesta.IsAlive) System.Windows.Forms.Application.DoEvents();
+            string pagina = Suite.PaginaStampata(() =>
+            {
+                var richiesta = new System.Threading.Thread(() => risposta = Get("/virtual-view/stampaSchedaBimbo.xml?bimboId=1&adultoId=1&data=" + DateTime.Today.ToString("yyyy-MM-dd")));
+                richiesta.Start();
+                while (richiesta.IsAlive) System.Windows.Forms.Application.DoEvents();
+            });
             IAViewEngine.stampaSchedaBimbo -= stampa;
             Assert.StartsWith("HTTP/1.1 200", risposta.Status);
-            string pdf = null;
-            foreach (string f in Directory.GetFiles(cartella, "*.pdf"))
-                if (!prima.Contains(f)) pdf = f;
-            Assert.NotNull(pdf);
-            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
-            string pagina = Encoding.GetEncoding(1252).GetString(reader.GetPageContent(1));
-            reader.Close();
             Assert.Contains("Scheda giornaliera di Luca Rossi", pagina);
         }
 
