@@ -86,6 +86,12 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void ListeEdit_opened_modal_saves_a_new_account_once_linked_to_the_chosen_company()
+        {
+            Scenario("listemodale");
+        }
+
+        [Fact]
         public void RFIDForm_links_each_read_tag_to_the_next_selected_adult()
         {
             Scenario("rfid");

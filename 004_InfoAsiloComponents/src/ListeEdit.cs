@@ -204,6 +204,7 @@ namespace InfoAsiloComponents
             {
                 DialogResult = DialogResult.OK;
                 Close();
+                return;
             }
 
             // Only a successful save turns the result into OK.

@@ -190,8 +190,7 @@ namespace InfoAsiloComponents
                         continue;
                     }
 
-                    // Only rows loaded from the database carry a Tag with their sites or
-                    // companies, so rows added in this session skip the link saving.
+                    // A row that was never selected has no Tag, so it has no links to save.
                     if (riga.Tag == null)
                         continue;
 
@@ -468,6 +467,9 @@ namespace InfoAsiloComponents
                     else
                         this.ragSocialiBox.setParam((RagSocialiParam)contiMenuDGView.SelectedRows[0].Tag);
                 }
+                // A new row keeps the links proposed by the box; saveModify saves them under its new ID.
+                if (contiMenuDGView.SelectedRows[0].Tag == null)
+                    contiMenuDGView.SelectedRows[0].Tag = tipo == ListeEdit.TipoTabella.Menu ? (object)sediBox.param : ragSocialiBox.param;
 
             }
             else

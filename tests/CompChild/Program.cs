@@ -30,7 +30,7 @@ static class Program
                     if (!db.Connect("localhost", "infoasilo", "infoasilo", schema))
                         return Fail("connessione: " + db.LastConnectResultStatus);
                     int r = args[0] == "selezione" ? Selezione(db) : args[0] == "sedibox" ? SediBoxScen(db)
-                          : args[0] == "liste" ? Liste(db) : args[0] == "login" ? LoginScen(db)
+                          : args[0] == "liste" ? Liste(db) : args[0] == "listemodale" ? ListeModale(db) : args[0] == "login" ? LoginScen(db)
                           : args[0] == "rfid" ? Rfid(db) : Fail("scenario?");
                     db.Disconnect();
                     return r;
@@ -170,6 +170,41 @@ static class Program
         if (liste.DialogResult != DialogResult.OK)
             return Fail("DialogResult " + liste.DialogResult);
         return ScalarText(db, "SELECT COUNT(*) FROM conti WHERE nome='Conto di prova'") == (prima + 1).ToString() ? 0 : Fail("conto non salvato");
+    }
+
+    // Accounts list opened as MainForm opens it (modal), message boxes answered Yes: a new account
+    // saved with Salva is stored once and linked to the chosen company.
+    static int ListeModale(InfoNidoDB db)
+    {
+        SediUtils.setListeSedi(db);
+        new SediSelectionBox().aggiornaLista();
+        RagSocialiUtils.setListeRagSociali(db);
+        new RagSocialiSelectionBox().aggiornaLista();
+        string prima = ScalarText(db, "SELECT COUNT(*) FROM conti");
+        ListeEdit liste = new ListeEdit();
+        liste.setTipo(ListeEdit.TipoTabella.Conti);
+        liste.setDatabase(db);
+        Timer risposte = new Timer { Interval = 100 }, utente = new Timer { Interval = 300 };
+        risposte.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f.GetType().Name.Contains("MessageBox") && f.Visible) { f.DialogResult = DialogResult.Yes; f.Close(); return; }
+        };
+        utente.Tick += delegate
+        {
+            utente.Stop();
+            Bottone(liste, "addButton").PerformClick();
+            Bottone(liste, "saveButton").PerformClick();
+        };
+        risposte.Start();
+        utente.Start();
+        DialogResult esito = liste.ShowDialog();
+        risposte.Stop();
+        string dopo = ScalarText(db, "SELECT COUNT(*) FROM conti");
+        if (esito != DialogResult.OK || int.Parse(dopo) != int.Parse(prima) + 1)
+            return Fail(esito + ": conti " + prima + " -> " + dopo);
+        string legami = ScalarText(db, "SELECT GROUP_CONCAT(ragSocialeID) FROM ragSocialiConti WHERE rifID=(SELECT MAX(ID) FROM conti)");
+        return legami == string.Join(",", RagSocialiSelectionBox.itemAttuale.ID) ? 0 : Fail("ragioni sociali del conto: " + legami);
     }
 
     // Login with no administrator yet: the dialog creates it and logs in with it; then the same
