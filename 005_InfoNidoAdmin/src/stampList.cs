@@ -1053,9 +1053,10 @@ namespace InfoNido_Admin {
 					// 4. seleziona attuale
 					MessageBox.Show(Resources.stampeImpOk.Replace("***1", dr["categoria"] + " - " + dr["tipo"]).Replace("***2", nomeImportato), titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-					// Selecting the tree node raises AfterSelect, which reloads the list. That
-					// reload must happen before selectStampItem can find the new name.
+					// Selecting the tree node raises AfterSelect only when the node changes, so the
+					// list is reloaded here too before selectStampItem looks for the new name.
 					selectCategoriaTipo(dr["categoria"].ToString(), dr["tipo"].ToString());
+					updateStampeListView();
 					selectStampItem(nomeImportato);
 
 					return true;
