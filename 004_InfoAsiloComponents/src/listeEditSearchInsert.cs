@@ -363,6 +363,9 @@ namespace InfoAsiloComponents
             row.Cells["descrizione"].Value = "";
             row.Cells["asilo"].Value = asiloString;
 
+            // Mono's grid keeps the row selected before even with MultiSelect off, and the name
+            // box writes only into a single selected row.
+            contiMenuDGView.ClearSelection();
             row.Selected = true;
 
             inizializzazioneInCorso = false;

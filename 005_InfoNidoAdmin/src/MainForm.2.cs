@@ -49,7 +49,7 @@ namespace InfoNido_Admin
                     string syncPath = registryKey.GetValue("InfoAsilo Sync").ToString();
                     Process.Start(new ProcessStartInfo
                     {
-                        FileName = syncPath + "\\InfoAsilo Sync.exe",
+                        FileName = Path.Combine(syncPath, "InfoAsilo Sync.exe"),
                         WorkingDirectory = syncPath
                     });
                     registryKey.Close();

@@ -173,14 +173,15 @@ static class Program
     }
 
     // Accounts list opened as MainForm opens it (modal), message boxes answered Yes: a new account
-    // saved with Salva is stored once and linked to the chosen company.
+    // added beside an existing one and saved with Salva is stored once, under the name typed, and
+    // linked to the chosen company.
     static int ListeModale(InfoNidoDB db)
     {
         SediUtils.setListeSedi(db);
         new SediSelectionBox().aggiornaLista();
         RagSocialiUtils.setListeRagSociali(db);
         new RagSocialiSelectionBox().aggiornaLista();
-        string prima = ScalarText(db, "SELECT COUNT(*) FROM conti");
+        db.update(new MySqlCommand("INSERT INTO conti (nome, descrizione, asilo) VALUES ('Conto esistente', '', '" + LoginUtils.getAsiloVersionString() + "')"));
         ListeEdit liste = new ListeEdit();
         liste.setTipo(ListeEdit.TipoTabella.Conti);
         liste.setDatabase(db);
@@ -194,15 +195,16 @@ static class Program
         {
             utente.Stop();
             Bottone(liste, "addButton").PerformClick();
+            liste.Controls.Find("nomeTBox", true)[0].Text = "Conto modale";
             Bottone(liste, "saveButton").PerformClick();
         };
         risposte.Start();
         utente.Start();
         DialogResult esito = liste.ShowDialog();
         risposte.Stop();
-        string dopo = ScalarText(db, "SELECT COUNT(*) FROM conti");
-        if (esito != DialogResult.OK || int.Parse(dopo) != int.Parse(prima) + 1)
-            return Fail(esito + ": conti " + prima + " -> " + dopo);
+        string dopo = ScalarText(db, "SELECT COUNT(*) FROM conti WHERE nome='Conto modale'");
+        if (esito != DialogResult.OK || int.Parse(dopo) != 1)
+            return Fail(esito + ": 'Conto modale' salvato " + dopo + " volte");
         string legami = ScalarText(db, "SELECT GROUP_CONCAT(ragSocialeID) FROM ragSocialiConti WHERE rifID=(SELECT MAX(ID) FROM conti)");
         return legami == string.Join(",", RagSocialiSelectionBox.itemAttuale.ID) ? 0 : Fail("ragioni sociali del conto: " + legami);
     }

@@ -71,7 +71,7 @@ namespace InfoAsilo_View {
 
                     /* Avvio di info InfoAsilo Sync */
                     Process.Start(new ProcessStartInfo() {
-                        FileName = hInfoSyncPercorso + @"\InfoAsilo Sync.exe",
+                        FileName = Path.Combine(hInfoSyncPercorso, "InfoAsilo Sync.exe"),
                         WorkingDirectory = hInfoSyncPercorso
                     });
 
