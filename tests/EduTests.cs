@@ -208,6 +208,52 @@ namespace InfoAsilo.Tests
             Assert.False(Get<ToolStripButton>(gest, "pranzoTSButton").Visible);
         }
 
+        [Fact]
+        public void Past_the_trial_starts_leaving_MaxAvviiDemo_ends_the_start_uncounted() { RunAsEdu(nameof(OltreLaProva)); }
+
+        public static void OltreLaProva()
+        {
+            string lic = Path.Combine(Application.StartupPath, Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".lic");
+            string solreLor = Path.Combine(Application.StartupPath, "SolreLor.exe");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Suite.TempDir());
+            try
+            {
+                InfoNidoDB db = Open();
+                Exec("DELETE FROM licenze");
+                File.Copy(Path.Combine(Suite.Bin, "SolreLor.exe"), solreLor, true);
+                var reg = new LicenseRegMode();
+                reg.setDatabase(db);
+                reg.Show();
+                Answering(DialogResult.OK, () => Call(reg, "demoButton_Click", null, EventArgs.Empty));
+                string seriale = CodLicenzeUtils.getLocalSerial().Rows[0]["seriale"].ToString();
+                Assert.True(CodLicenzeUtils.refreshDatabaseSerial(db, seriale, "contatori", "startParz", "41"));
+
+                // The start as Program.Main runs it: MaxAvviiDemo is left with Esci (its question answered).
+                var visti = new List<string>();
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += delegate
+                {
+                    foreach (Form f in new List<Form>(OpenForms()))
+                    {
+                        if (!f.Visible) continue;
+                        if (f.GetType().Name.Contains("MessageBox")) { f.DialogResult = DialogResult.OK; f.Close(); }
+                        else if (!visti.Contains(f.GetType().Name)) { visti.Add(f.GetType().Name); Form d = f; f.BeginInvoke((Action)(() => d.Close())); }
+                    }
+                };
+                timer.Start();
+                try { new MainForm().programInit(); }
+                finally { timer.Stop(); }
+                Assert.Equal(new[] { "MaxAvviiDemo" }, visti);
+                Assert.True((bool)typeof(MainForm).Assembly.GetType("InfoMaterna_Edu.Program").GetField("exitRun").GetValue(null));
+                Assert.Equal("41", CodLicenzeUtils.getDatabaseSerialInfo(db, seriale, "contatori", "startParz"));
+            }
+            finally
+            {
+                File.Delete(lic);
+                File.Delete(solreLor);
+            }
+        }
+
         // ---------------------------------------------------------------- helpers
 
         /// <summary>Connects as the program does, with the options file pointing at the test schema.</summary>
@@ -296,12 +342,12 @@ namespace InfoAsilo.Tests
             foreach (Form f in Application.OpenForms) yield return f;
         }
 
-        /// <summary>Loads the schema once, then runs a body as the program "InfoMaterna Edu" (SchemaTests.RunAs).</summary>
+        /// <summary>Loads the schema once, then runs a body as the program "InfoMaterna Edu", product "ME1" (SchemaTests.RunAs).</summary>
         static void RunAsEdu(string body)
         {
             if (!caricato)
                 caricato = Load();
-            string esito = SchemaTests.RunAs("InfoMaterna Edu", new Version(1, 0, 0, 0), typeof(EduTests).GetMethod(nameof(Enter)), body);
+            string esito = SchemaTests.RunAs("InfoMaterna Edu", new Version(1, 0, 0, 0), typeof(EduTests).GetMethod(nameof(Enter)), body, "ME1");
             Assert.True(esito == "InfoMaterna Edu: OK", esito);
         }
 

@@ -32,11 +32,13 @@ namespace InfoAsilo.Tests
         /// version (InfoNidoDB.Connect checks them; the test host has no entry assembly). Another
         /// body (a static int M(string[])) may run in its place with its own argument.
         /// </summary>
-        internal static string RunAs(string title, Version version, MethodInfo body = null, string arg = null)
+        internal static string RunAs(string title, Version version, MethodInfo body = null, string arg = null, string product = null)
         {
             string dir = Suite.TempDir();
             var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("entry") { Version = version }, AssemblyBuilderAccess.Save, dir);
             ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyTitleAttribute).GetConstructor(new[] { typeof(string) }), new object[] { title }));
+            if (product != null)
+                ab.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyProductAttribute).GetConstructor(new[] { typeof(string) }), new object[] { product }));
             TypeBuilder tb = ab.DefineDynamicModule("entry", "entry.exe").DefineType("Entry", TypeAttributes.Public);
             MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
             ILGenerator il = main.GetILGenerator();

@@ -416,7 +416,9 @@ namespace InfoMaterna_Edu
                 MaxAvviiDemoResult maxAvviiDemoResult = maxAvviiDemo.Result;
                 maxAvviiDemo.setDatabase(database);
                 maxAvviiDemo.ShowDialog();
-                if (!maxAvviiDemoResult.regOk)
+                // Uscendo senza licenza MaxAvviiDemo imposta regOk (per non chiedere due volte) e
+                // Program.exitRun: l'avvio non va contato.
+                if (!maxAvviiDemoResult.regOk || Program.exitRun)
                     return false;
             }
             else if (localLicenseError || (dbLicenseError && CodLicenzeUtils.getCodCliente(seriale).CompareTo("XX002") == 0))
