@@ -98,6 +98,12 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void GestPresenzeBimboForm_lists_the_stay_of_the_day_with_its_entry_time()
+        {
+            Scenario("presenze");
+        }
+
+        [Fact]
         public void Login_creates_the_first_administrator_then_checks_the_password()
         {
             Scenario("login");

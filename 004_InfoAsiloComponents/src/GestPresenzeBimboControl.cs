@@ -105,6 +105,10 @@ namespace InfoAsiloComponents
 
         public void loadPresenze(GestPresenzeBimboForm.SelectionType selType)
         {
+            // Mono creates the BindingContext at the first use of the combo columns' items, and the
+            // grid then ends the edit begun on the first row, writing its empty text over the
+            // loaded entry time: it is created here, before any row.
+            _ = BindingContext;
             presenze.Rows.Clear();
             this.inAdulto.Items.Clear();
             this.outAdulto.Items.Clear();

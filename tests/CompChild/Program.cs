@@ -31,7 +31,7 @@ static class Program
                         return Fail("connessione: " + db.LastConnectResultStatus);
                     int r = args[0] == "selezione" ? Selezione(db) : args[0] == "sedibox" ? SediBoxScen(db)
                           : args[0] == "liste" ? Liste(db) : args[0] == "listemodale" ? ListeModale(db) : args[0] == "login" ? LoginScen(db)
-                          : args[0] == "rfid" ? Rfid(db) : Fail("scenario?");
+                          : args[0] == "rfid" ? Rfid(db) : args[0] == "presenze" ? PresenzeScen(db) : Fail("scenario?");
                     db.Disconnect();
                     return r;
             }
@@ -253,6 +253,27 @@ static class Program
         string primo = ScalarText(db, "SELECT adultoID FROM rfid WHERE codice='00000000000777'");
         string secondo = ScalarText(db, "SELECT adultoID FROM rfid WHERE codice='00000000000888'");
         return primo == adulti[0] && secondo == adulti[1] ? 0 : Fail("tag: " + primo + "," + secondo);
+    }
+
+    // A child's day with a stay entered at 08:30: the presence dialog lists it with its entry time.
+    static int PresenzeScen(InfoNidoDB db)
+    {
+        db.insert(new MySqlCommand("INSERT INTO bimbi (cognome, nome) VALUES ('Neri', 'Ada')"));
+        string bimbo = ScalarText(db, "SELECT MAX(ID) FROM bimbi");
+        MySqlCommand cmd = new MySqlCommand("INSERT INTO presenzeBimbi (bimboID, inData, inManuale, outManuale) VALUES (?bimboID, ?inData, '1', '1')");
+        cmd.Parameters.AddWithValue("?bimboID", bimbo);
+        cmd.Parameters.AddWithValue("?inData", DateTime.Today.AddHours(8.5));
+        db.insert(cmd);
+        GestPresenzeBimboForm form = new GestPresenzeBimboForm();
+        form.setDatabase(db);
+        form.BimboID = bimbo;
+        form.Data = DateTime.Today;
+        form.SelType = GestPresenzeBimboForm.SelectionType.NEW_OUT;
+        form.Show();
+        Application.DoEvents();
+        DataGridView presenze = (DataGridView)form.Controls.Find("presenze", true)[0];
+        string entrata = presenze.Rows.Count == 1 ? presenze["inData", 0].Value as string : null;
+        return entrata == "08:30" ? 0 : Fail("righe " + presenze.Rows.Count + ", entrata [" + entrata + "]");
     }
 
     static string ScalarText(InfoNidoDB db, string sql)
