@@ -105,10 +105,6 @@ namespace InfoAsiloComponents
 
         public void loadPresenze(GestPresenzeBimboForm.SelectionType selType)
         {
-            // Mono creates the BindingContext at the first use of the combo columns' items, and the
-            // grid then ends the edit begun on the first row, writing its empty text over the
-            // loaded entry time: it is created here, before any row.
-            _ = BindingContext;
             presenze.Rows.Clear();
             this.inAdulto.Items.Clear();
             this.outAdulto.Items.Clear();
@@ -231,6 +227,9 @@ namespace InfoAsiloComponents
                 }
 
             }
+            // Mono begins the edit of the first cell when the first row is added, before its values
+            // are set: the editor is reloaded with the entry time, or ending the edit blanks it.
+            presenze.RefreshEdit();
 
             //Seleziona casella di testo data ingresso se si sta aggiungendo un'ingresso manuale.
             if (selType == GestPresenzeBimboForm.SelectionType.NEW_IN)

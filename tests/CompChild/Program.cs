@@ -255,7 +255,8 @@ static class Program
         return primo == adulti[0] && secondo == adulti[1] ? 0 : Fail("tag: " + primo + "," + secondo);
     }
 
-    // A child's day with a stay entered at 08:30: the presence dialog lists it with its entry time.
+    // A child's day with a stay entered at 08:30: the presence dialog lists it with its entry time,
+    // which stays when the edit of the first cell ends.
     static int PresenzeScen(InfoNidoDB db)
     {
         db.insert(new MySqlCommand("INSERT INTO bimbi (cognome, nome) VALUES ('Neri', 'Ada')"));
@@ -272,6 +273,7 @@ static class Program
         form.Show();
         Application.DoEvents();
         DataGridView presenze = (DataGridView)form.Controls.Find("presenze", true)[0];
+        presenze.EndEdit();                                                     // as a click on the exit cell does
         string entrata = presenze.Rows.Count == 1 ? presenze["inData", 0].Value as string : null;
         return entrata == "08:30" ? 0 : Fail("righe " + presenze.Rows.Count + ", entrata [" + entrata + "]");
     }
