@@ -118,6 +118,25 @@ namespace InfoAsilo.Tests
             Assert.Equal("Coccinelle", Scalar("SELECT nome FROM sezioni WHERE ID=" + id));
         }
 
+        [Fact]
+        public void A_new_subgroup_of_a_group_gets_a_row_to_name() { RunAsAdmin(nameof(Sottogruppo)); }
+
+        public static void Sottogruppo()
+        {
+            MainForm main = Avvio();
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                var sezioni = (Sezioni)Aperta(main, typeof(Sezioni));
+                sezioni.nuovaSezione();
+                var uc = Get<sezioniSearchInsert>(sezioni, "sezioniSearchInsert");
+                // Under Mono the new row is entered before its value is set.
+                Call(uc, "addSottogruppiButton_Click", null, EventArgs.Empty);
+                Assert.Single(Get<DataGridView>(uc, "sottogruppi").Rows);
+            });
+            Assert.Empty(testi);
+        }
+
         // ---------------------------------------------------------------- notifications (job 31)
 
         [Fact]

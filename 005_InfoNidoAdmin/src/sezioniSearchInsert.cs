@@ -983,7 +983,7 @@ namespace InfoNido_Admin
 		/// </summary>
 		private void sottogruppi_CellEnter(object sender, DataGridViewCellEventArgs e)
 		{
-			oldSottogruppo = sottogruppi[e.ColumnIndex, e.RowIndex].Value.ToString();
+			oldSottogruppo = Convert.ToString(sottogruppi[e.ColumnIndex, e.RowIndex].Value);
 		}
 
 		private void sottogruppi_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
