@@ -137,6 +137,24 @@ namespace InfoAsilo.Tests
             Assert.Empty(testi);
         }
 
+        [Fact]
+        public void The_reader_option_of_Options_names_the_virtual_COM_mode_it_turns_on() { RunAsAdmin(nameof(OpzioniRfid)); }
+
+        public static void OpzioniRfid()
+        {
+            Avvio();
+            var form = new Admin::InfoNido_Admin.Opzioni();
+            form.setType(Admin::InfoNido_Admin.Opzioni.Type.NORMAL);
+            form.Show();
+            Application.DoEvents();
+            // Checked, the option stores keyboard_vcom=1, which RFIDConnection reads as the
+            // virtual COM port; unchecked, the reader types its tags (keyboard mode).
+            var box = (CheckBox)Array.Find(Get<Control[]>(form, "controlli"), c => c.Text == "Lettore su porta COM virtuale");
+            box.Checked = true;
+            Answering(DialogResult.OK, () => Call(form, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Equal("1", OpzioniUtils.getValue("RFID", "keyboard_vcom"));
+        }
+
         // ---------------------------------------------------------------- notifications (job 31)
 
         [Fact]

@@ -62,7 +62,7 @@ namespace InfoNido_Admin
             { "RFID", "RFID", "dataBits", "Bit di dati", Campo.Testo },
             { "RFID", "RFID", "stopBits", "Bit di stop", Campo.Testo },
             { "RFID", "RFID", "handshake", "Handshake", Campo.Testo },
-            { "RFID", "RFID", "keyboard_vcom", "Lettore in modalità tastiera", Campo.Check },
+            { "RFID", "RFID", "keyboard_vcom", "Lettore su porta COM virtuale", Campo.Check },
         };
 
         private Type formType = Type.NORMAL;
