@@ -138,6 +138,30 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_group_reopened_and_saved_keeps_its_subgroups() { RunAsAdmin(nameof(SottogruppiRiaperti)); }
+
+        public static void SottogruppiRiaperti()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine, gruppiXML) VALUES (5, 'Nido', 'Api', CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, '<gruppi><elenco><Nome>Piccoli</Nome></elenco></gruppi>')");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                var sezioni = (Sezioni)Aperta(main, typeof(Sezioni));
+                var uc = Get<sezioniSearchInsert>(sezioni, "sezioniSearchInsert");
+                var griglia = Get<DataGridView>(uc, "sottogruppi");
+                griglia.Focus();
+                Application.DoEvents();
+                Get<TextBox>(uc, "nomeBox").Focus();
+                Application.DoEvents();
+                Assert.Equal("Piccoli", griglia.Rows[0].Cells[0].Value);
+                Assert.True(uc.saveModify());
+            });
+            Assert.Empty(testi);
+            Assert.Contains("<Nome>Piccoli</Nome>", Scalar("SELECT gruppiXML FROM sezioni WHERE ID=5").ToString());
+        }
+
+        [Fact]
         public void The_reader_option_of_Options_names_the_virtual_COM_mode_it_turns_on() { RunAsAdmin(nameof(OpzioniRfid)); }
 
         public static void OpzioniRfid()

@@ -746,7 +746,13 @@ namespace InfoNido_Admin
 			sottogruppi.Rows.Clear();
 			string[] sottogruppiModule = SezioniUtils.sottogruppiToArray(resultSezioni.Rows[sezioniRow]["gruppiXML"].ToString());
 			foreach (string s in sottogruppiModule)
-				sottogruppi.Rows.Add(s);
+			{
+				// The row gets its name before it is added: under Mono the first row added is
+				// entered (and edited) before Rows.Add(values) sets them.
+				DataGridViewRow riga = new DataGridViewRow();
+				riga.CreateCells(sottogruppi, s);
+				sottogruppi.Rows.Add(riga);
+			}
 
 			MySqlCommand queryEduSez = new MySqlCommand("SELECT * FROM eduSez WHERE sezID=?sezioneID");
 			queryEduSez.Parameters.AddWithValue("?sezioneID", resultSezioni.Rows[sezioniRow]["ID"]);
