@@ -118,6 +118,67 @@ namespace InfoAsilo.Tests
             Assert.Equal("Coccinelle", Scalar("SELECT nome FROM sezioni WHERE ID=" + id));
         }
 
+        [Fact]
+        public void A_new_subgroup_of_a_group_gets_a_row_to_name() { RunAsAdmin(nameof(Sottogruppo)); }
+
+        public static void Sottogruppo()
+        {
+            MainForm main = Avvio();
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                var sezioni = (Sezioni)Aperta(main, typeof(Sezioni));
+                sezioni.nuovaSezione();
+                var uc = Get<sezioniSearchInsert>(sezioni, "sezioniSearchInsert");
+                // Under Mono the new row is entered before its value is set.
+                Call(uc, "addSottogruppiButton_Click", null, EventArgs.Empty);
+                Assert.Single(Get<DataGridView>(uc, "sottogruppi").Rows);
+            });
+            Assert.Empty(testi);
+        }
+
+        [Fact]
+        public void A_group_reopened_and_saved_keeps_its_subgroups() { RunAsAdmin(nameof(SottogruppiRiaperti)); }
+
+        public static void SottogruppiRiaperti()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine, gruppiXML) VALUES (5, 'Nido', 'Api', CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, '<gruppi><elenco><Nome>Piccoli</Nome></elenco></gruppi>')");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                var sezioni = (Sezioni)Aperta(main, typeof(Sezioni));
+                var uc = Get<sezioniSearchInsert>(sezioni, "sezioniSearchInsert");
+                var griglia = Get<DataGridView>(uc, "sottogruppi");
+                griglia.Focus();
+                Application.DoEvents();
+                Get<TextBox>(uc, "nomeBox").Focus();
+                Application.DoEvents();
+                Assert.Equal("Piccoli", griglia.Rows[0].Cells[0].Value);
+                Assert.True(uc.saveModify());
+            });
+            Assert.Empty(testi);
+            Assert.Contains("<Nome>Piccoli</Nome>", Scalar("SELECT gruppiXML FROM sezioni WHERE ID=5").ToString());
+        }
+
+        [Fact]
+        public void The_reader_option_of_Options_names_the_virtual_COM_mode_it_turns_on() { RunAsAdmin(nameof(OpzioniRfid)); }
+
+        public static void OpzioniRfid()
+        {
+            Avvio();
+            var form = new Admin::InfoNido_Admin.Opzioni();
+            form.setType(Admin::InfoNido_Admin.Opzioni.Type.NORMAL);
+            form.Show();
+            Application.DoEvents();
+            // Checked, the option stores keyboard_vcom=1, which RFIDConnection reads as the
+            // virtual COM port; unchecked, the reader types its tags (keyboard mode).
+            var box = (CheckBox)Array.Find(Get<Control[]>(form, "controlli"), c => c.Text == "Lettore su porta COM virtuale");
+            box.Checked = true;
+            Answering(DialogResult.OK, () => Call(form, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Equal("1", OpzioniUtils.getValue("RFID", "keyboard_vcom"));
+        }
+
         // ---------------------------------------------------------------- notifications (job 31)
 
         [Fact]
