@@ -113,6 +113,38 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_discount_typed_on_a_contract_fee_is_rounded_and_saved()
+        {
+            RunAsAdmin(GetType(), nameof(A_discount_typed_on_a_contract_fee_is_rounded_and_saved_));
+        }
+
+        public static void A_discount_typed_on_a_contract_fee_is_rounded_and_saved_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new Contratti();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            form.formControl(Contratti.Form_State.STATE_NEW, "");
+            var ins = Get<contrattiInsert>(form, "contrattiInsert");
+            ins.setBimbo(ids[0]);
+            ins.setSottoscrittore(ids[1]);
+            var picker = new Form();
+            var serv = Get<contrattiServMod>(ins, "contrattiServ");
+            Call(serv, "servizio_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[3], new[] { ids[3] }, picker));
+            var grid = Get<DataGridView>(serv, "servizi");
+            // The typed discount is corrected in its own cell, which raises the same event again.
+            grid["sconto", 0].Value = "10,4";
+            Assert.Equal("10", grid["sconto", 0].Value);
+            bool saved = false;
+            List<string> shown = Answering(DialogResult.OK, () => saved = ins.newInsert());
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal(10m, Scalar(db, "SELECT scontoPerc FROM contrattiServizi WHERE servizioID=?p0 AND tipo='PB'", ids[3]));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre() { RunAsAdmin(GetType(), nameof(A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_)); }
 
         public static void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_()

@@ -1269,6 +1269,15 @@ namespace InfoNido_Admin
         /// which checkError reads. Writing cell.Value here can raise this event again for the same
         /// cell. So every normalisation must give the same text when applied to its own output.
         /// </summary>
+        // Writes a corrected value back into the edited cell. Mono raises CellValueChanged again
+        // even when the value does not change, so the value is written only when it differs,
+        // otherwise the handler would call itself without end.
+        private static void correggiValore(DataGridViewCell cell, string valore)
+        {
+            if (!valore.Equals(cell.Value))
+                cell.Value = valore;
+        }
+
         private void servizi_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (setFormInCorso)
@@ -1287,7 +1296,7 @@ namespace InfoNido_Admin
             {
                 if (cell.Value != null && decimal.TryParse(cell.Value.ToString(), out a))
                 {
-                    cell.Value = PagamentiUtils.getPrezzoString(a, false, false, false, false);
+                    correggiValore(cell, PagamentiUtils.getPrezzoString(a, false, false, false, false));
                     cell.ErrorText = "";
 
                     // verifica che lo sconto non superi il nuovo prezzo
@@ -1310,7 +1319,7 @@ namespace InfoNido_Admin
                 {
                     if (cell.Value != null && DateTime.TryParse(cell.Value.ToString(), out _t))
                     {
-                        cell.Value = _t.ToShortDateString();
+                        correggiValore(cell, _t.ToShortDateString());
                         cell.ErrorText = "";
                     }
                     else
@@ -1416,9 +1425,9 @@ namespace InfoNido_Admin
                     scontoPerc = servizi["tipoSconto", e.RowIndex].Value.ToString() == "%" && scontoPerc < 0 ? 0 : scontoPerc;
 
                     if (servizi["tipoSconto", e.RowIndex].Value.ToString() == "€")
-                        servizi["sconto", e.RowIndex].Value = PagamentiUtils.getPrezzoString(scontoPerc, false, false, false, false);
+                        correggiValore(servizi["sconto", e.RowIndex], PagamentiUtils.getPrezzoString(scontoPerc, false, false, false, false));
                     else
-                        servizi["sconto", e.RowIndex].Value = scontoPerc.ToString("0");
+                        correggiValore(servizi["sconto", e.RowIndex], scontoPerc.ToString("0"));
 
                     //esegui calcoli
                     if (servizi["tipoSconto", e.RowIndex].Value.ToString() == "€" && decimal.TryParse(servizi["prezzo", e.RowIndex].Value.ToString(), out prezzoSconto) && scontoPerc > prezzoSconto)
