@@ -77,6 +77,32 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void An_adult_chosen_in_the_picker_is_listed_by_name_among_the_authorised() { RunAsAdmin(GetType(), nameof(An_adult_chosen_in_the_picker_is_listed_by_name_among_the_authorised_)); }
+
+        public static void An_adult_chosen_in_the_picker_is_listed_by_name_among_the_authorised_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new Bambini();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            form.formControl(Bambini.Form_State.STATE_NEW, "");
+            var ins = Get<bambiniInsert>(form, "bambiniInsert");
+            Driving<AdultiSelect>(sel =>
+            {
+                var search = Get<adultiSearch>(sel, "adultiSearch");
+                Found(search, "Neri");
+                search.selectID(ids[1]);
+                Call(sel, "selezionaButton_Click", null, EventArgs.Empty);
+            }, () => Call(ins, "aggiungiAutorizzatoButton_Click", null, EventArgs.Empty));
+            var autorizzati = Get<DataGridView>(ins, "autorizzati");
+            Assert.Equal(ids[1], autorizzati["adultoID", 0].Value);
+            Assert.Equal("Paola Neri", autorizzati["nomeCognome", 0].Value);
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void An_adult_saved_in_Adulti_is_found_and_one_without_a_name_is_refused() { RunAsAdmin(GetType(), nameof(An_adult_saved_in_Adulti_is_found_and_one_without_a_name_is_refused_)); }
 
         public static void An_adult_saved_in_Adulti_is_found_and_one_without_a_name_is_refused_()

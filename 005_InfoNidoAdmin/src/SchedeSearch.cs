@@ -178,6 +178,15 @@ namespace InfoNido_Admin
             }
             string[] ids = getSelectedIDs();
             eventArgs = new SelectEventArgs(ids[0], multipleSelection ? ids : new string[] { ids[0] }, window);
+            // The pickers' callers show the chosen name from nome and cognome (adults, children,
+            // paediatricians) or clienteNome (customers and suppliers).
+            foreach (DataGridViewRow r in resultDataGrid.SelectedRows)
+            {
+                if (r.Cells[0].Value.ToString() != ids[0]) continue;
+                if (resultDataGrid.Columns.Contains("Nome")) eventArgs.nome = r.Cells["Nome"].Value.ToString();
+                if (resultDataGrid.Columns.Contains("Cognome")) eventArgs.cognome = r.Cells["Cognome"].Value.ToString();
+                if (resultDataGrid.Columns.Contains("Ragione sociale")) eventArgs.clienteNome = DBUtils.getNomeClienteFornitore(ids[0], database);
+            }
         }
 
         private void search_Changed(object sender, EventArgs e)
