@@ -368,6 +368,44 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_payment_date_typed_on_a_payment_is_rewritten_short_and_saved() { RunAsAdmin(GetType(), nameof(A_payment_date_typed_on_a_payment_is_rewritten_short_and_saved_)); }
+
+        public static void A_payment_date_typed_on_a_payment_is_rewritten_short_and_saved_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
+            var form = new Pagamenti_form();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
+            foreach (DataGridViewRow r in Get<DataGridView>(pag, "bimbiDataGrid").Rows)
+                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
+            Driving<PagamentiNewInsert>(d =>
+            {
+                var tipi = Get<ComboBox>(d, "tipoCoBox");
+                foreach (objTipoPagItem t in tipi.Items)
+                    if (t.servizioID == ids[3]) tipi.SelectedItem = t;
+                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
+                d.Close();
+            }, () => pag.insertPagamento());
+            Answering(DialogResult.OK, () => pag.saveModify());
+
+            // The typed date is rewritten in its own cell, which raises the same event again.
+            var grid = Get<DataGridView>(pag, "pagamentiDataGrid");
+            grid["dataPagamento", 0].Value = "3/2/2027";
+            Assert.Equal("03/02/27", grid["dataPagamento", 0].Value);
+            bool saved = false;
+            List<string> shown = Answering(DialogResult.OK, () => saved = pag.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+            string pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3]).ToString();
+            Assert.Equal(new DateTime(2027, 2, 3), Scalar(db, "SELECT dataPagamento FROM intestatari WHERE pagamentoID=?p0", pagamento));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date() { RunAsAdmin(GetType(), nameof(A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_)); }
 
         public static void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_()

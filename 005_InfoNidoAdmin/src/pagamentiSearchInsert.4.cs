@@ -369,10 +369,12 @@ namespace InfoNido_Admin
                     if (DateTime.TryParse(pagamentiDataGrid["dataPagamento", e.RowIndex].Value.ToString(), out insertTime))
                     {
                         modifyRow["dataPagamento"] = insertTime;
-                        // This rewrite raises the event again. The text then parses to the same
-                        // date, so the second pass ends without further change. Example:
-                        // "3/2/2024" becomes "03/02/24".
-                        pagamentiDataGrid["dataPagamento", e.RowIndex].Value = insertTime.ToString("dd/MM/yy");
+                        // This rewrite raises the event again; the text is written only when it
+                        // differs, since Mono raises the event even for the same text and the
+                        // handler would call itself without end. Example: "3/2/2024" becomes "03/02/24".
+                        string data = insertTime.ToString("dd/MM/yy");
+                        if (!data.Equals(pagamentiDataGrid["dataPagamento", e.RowIndex].Value))
+                            pagamentiDataGrid["dataPagamento", e.RowIndex].Value = data;
                     }
                     else
                     {
