@@ -234,6 +234,43 @@ namespace InfoAsilo.Tests
             Answering(DialogResult.No, () => form.Close());
         }
 
+        [Fact]
+        public void A_quantity_typed_on_a_fiscal_document_line_is_rounded_and_totalled() { RunAsAdmin(GetType(), nameof(A_quantity_typed_on_a_fiscal_document_line_is_rounded_and_totalled_)); }
+
+        public static void A_quantity_typed_on_a_fiscal_document_line_is_rounded_and_totalled_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Bambino,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.MinValue,
+                dataInizio = DateTime.Today,
+                dataFine = DateTime.Today,
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                metodoPagDBValue = "CONT",
+                cancel = false,
+            };
+            Answering(DialogResult.OK, () => Call(form, "formControl_New", ids[0], new NewClienteBimboParam(ids[1], null, null) { cancel = false }, param));
+            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            ins.aggiungiVoceGenerica("Pasti", 20m, 4.50m, 4);
+            // The typed quantity is rounded in its own cell, which raises the same event again.
+            var voci = Get<DataGridView>(ins, "vociDGView");
+            voci["qta", voci.Rows.Count - 1].Value = (12.345m).ToString();
+            Assert.Equal((12.34m).ToString("0.00"), voci["qta", voci.Rows.Count - 1].Value);
+            List<string> shown = Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+            object doc = Scalar(db, "SELECT ID FROM docFiscali");
+            Assert.True(doc != null, string.Join(" | ", shown));
+            Assert.Equal(55.53m, Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
         /// <summary>An invoice for the child made out to one adult, through the fiscal documents screen.</summary>
         static void Invoice(InfoNidoDB db, string bimbo, string adulto, string metodoPag, string servizio)
         {

@@ -2082,6 +2082,15 @@ namespace InfoNido_Admin
             insert = true;
         }
 
+        // Writes a corrected value back into the edited cell. Mono raises CellValueChanged again
+        // even when the value does not change, so the value is written only when it differs,
+        // otherwise the handler would call itself without end.
+        private static void correggiValore(DataGridViewCell cell, string valore)
+        {
+            if (!valore.Equals(cell.Value))
+                cell.Value = valore;
+        }
+
         private void vociDGView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             // Verifica errori
@@ -2108,10 +2117,9 @@ namespace InfoNido_Admin
                 if (vociDGView["qta", e.RowIndex].Value != null && Decimal.TryParse(this.vociDGView["qta", e.RowIndex].Value.ToString(), out _qta))
                 {
                     // Rounds to two decimals with banker's rounding: 2.345 becomes 2.34, and 2.355
-                    // becomes 2.36. The value written back is already rounded, so parsing it again
-                    // gives the same number.
+                    // becomes 2.36.
                     _qta = Decimal.Round(_qta, 2);
-                    this.vociDGView["qta", e.RowIndex].Value = _qta.ToString("0.00");
+                    correggiValore(this.vociDGView["qta", e.RowIndex], _qta.ToString("0.00"));
                     voceCont.impostaQta(_qta);
 
                     // A manual quantity or price on an erogazioni voce turns automatic counting
@@ -2135,7 +2143,7 @@ namespace InfoNido_Admin
             {
                 if (vociDGView["prezzo", e.RowIndex].Value != null && Decimal.TryParse(this.vociDGView["prezzo", e.RowIndex].Value.ToString(), out _prezzo))
                 {
-                    vociDGView["prezzo", e.RowIndex].Value = PagamentiUtils.getPrezzoString(_prezzo, false, false, false, false);
+                    correggiValore(vociDGView["prezzo", e.RowIndex], PagamentiUtils.getPrezzoString(_prezzo, false, false, false, false));
                     voceCont.impostaPrezzo(_prezzo);
 
                     if (row["tipo"].ToString() == "PS" && row["modificato"].ToString() == "0")
@@ -2147,7 +2155,7 @@ namespace InfoNido_Admin
                 else
                 {
                     _prezzo = Decimal.Parse(row["prezzo"].ToString());
-                    vociDGView["prezzo", e.RowIndex].Value = PagamentiUtils.getPrezzoString(_prezzo, false, false, false, false);
+                    correggiValore(vociDGView["prezzo", e.RowIndex], PagamentiUtils.getPrezzoString(_prezzo, false, false, false, false));
                     MessageBox.Show(ResourceDocFiscali.docFiscaliIns_PrezzoNonValido, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
@@ -2189,11 +2197,11 @@ namespace InfoNido_Admin
                     _sconto = this.vociDGView["tipoSconto", e.RowIndex].Value.ToString() == "%" && _sconto < 0 ? 0 : _sconto;
                     if (this.vociDGView["tipoSconto", e.RowIndex].Value.ToString() == "€")
                     {
-                        this.vociDGView["sconto", e.RowIndex].Value = PagamentiUtils.getPrezzoString(_sconto, false, false, false, false);
+                        correggiValore(this.vociDGView["sconto", e.RowIndex], PagamentiUtils.getPrezzoString(_sconto, false, false, false, false));
                     }
                     else
                     {
-                        this.vociDGView["sconto", e.RowIndex].Value = _sconto.ToString("0");
+                        correggiValore(this.vociDGView["sconto", e.RowIndex], _sconto.ToString("0"));
                     }
                     voceCont.impostaSconto(this.vociDGView["tipoSconto", e.RowIndex].Value.ToString(), _sconto);
                 }
@@ -2204,7 +2212,7 @@ namespace InfoNido_Admin
                     _sconto = Decimal.Parse(row["scontoFisso"].ToString());
                     if (this.vociDGView["tipoSconto", e.RowIndex].Value.ToString() == "€")
                     {
-                        this.vociDGView["sconto", e.RowIndex].Value = PagamentiUtils.getPrezzoString(_sconto, false, false, false, false);
+                        correggiValore(this.vociDGView["sconto", e.RowIndex], PagamentiUtils.getPrezzoString(_sconto, false, false, false, false));
                     }
                     else
                     {
@@ -2223,7 +2231,7 @@ namespace InfoNido_Admin
                     _iva = Decimal.Round(_iva, 0);
                     _iva = (_iva < 0 ? 0 : _iva);
                     _iva = (_iva > 100 ? 100 : _iva);
-                    vociDGView["iva", e.RowIndex].Value = _iva.ToString("0");
+                    correggiValore(vociDGView["iva", e.RowIndex], _iva.ToString("0"));
                     voceCont.impostaIva(_iva);
                 }
                 else
