@@ -301,6 +301,27 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_payment_date_typed_on_a_fiscal_document_is_rewritten_short() { RunAsAdmin(GetType(), nameof(A_payment_date_typed_on_a_fiscal_document_is_rewritten_short_)); }
+
+        public static void A_payment_date_typed_on_a_fiscal_document_is_rewritten_short_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Invoice(db, ids[0], ids[1], "CONT", ids[3]);
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var search = Get<docFiscaliSearch>(form, "docFiscaliSearch");
+            search.executeSearch();
+            // The typed date is rewritten in its own cell, which raises the same event again.
+            var grid = Get<DataGridView>(search, "docFiscaliDGView");
+            grid["dataPagamento", 0].Value = "3/2/2027";
+            Assert.Equal("03/02/27", grid["dataPagamento", 0].Value);
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it() { RunAsAdmin(GetType(), nameof(A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it_)); }
 
         public static void A_RID_flow_for_two_invoices_carries_their_amounts_and_debtors_and_a_wrong_IBAN_stops_it_()

@@ -806,14 +806,16 @@ namespace InfoNido_Admin
             if (e.ColumnIndex == delete.Index)
                 return;
 
-            //indicar que la ficha se ha modificado
-            docFiscaliDGView.Rows[e.RowIndex].Cells["modify"].Value = true;
+            //indicar que la ficha se ha modificado (setting the flag raises this event again, under
+            // Mono even when it does not change, so it is only set when not already true)
+            if (!true.Equals(docFiscaliDGView.Rows[e.RowIndex].Cells["modify"].Value))
+                docFiscaliDGView.Rows[e.RowIndex].Cells["modify"].Value = true;
 
             //procesar especificamente cada campo
             if (e.ColumnIndex == dataPagamento.Index)
             {
-                // Writing the reformatted value below raises CellValueChanged again. The second
-                // pass finds a valid dd/MM/yy string and leaves it as is.
+                // Writing the reformatted value below raises CellValueChanged again (under Mono
+                // even for the same text), so it is written only when it differs.
                 if (docFiscaliDGView["dataPagamento", e.RowIndex].Value != null && docFiscaliDGView["dataPagamento", e.RowIndex].Value.ToString().Length > 0)
                 {
                     if (docFiscaliDGView["dataPagamento", e.RowIndex].Value == null || docFiscaliDGView["dataPagamento", e.RowIndex].Value.ToString().Length == 0)
@@ -827,7 +829,8 @@ namespace InfoNido_Admin
                         if (DateTime.TryParse(docFiscaliDGView["dataPagamento", e.RowIndex].Value.ToString(), out value))
                         {
                             //value is a valid date
-                            docFiscaliDGView["dataPagamento", e.RowIndex].Value = value.ToString("dd/MM/yy");
+                            if (!value.ToString("dd/MM/yy").Equals(docFiscaliDGView["dataPagamento", e.RowIndex].Value))
+                                docFiscaliDGView["dataPagamento", e.RowIndex].Value = value.ToString("dd/MM/yy");
                         }
                         else
                         {
