@@ -145,6 +145,21 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void The_add_band_button_of_a_new_time_module_lies_inside_its_window() { RunAsAdmin(GetType(), nameof(The_add_band_button_of_a_new_time_module_lies_inside_its_window_)); }
+
+        public static void The_add_band_button_of_a_new_time_module_lies_inside_its_window_()
+        {
+            InfoNidoDB db = Database();
+            var form = Open<Moduli>(db);
+            Application.DoEvents();
+            var fasce = Get<Control>(Get<moduliInsert>(form, "insert"), "fasceViewInsert");
+            var aggiungi = Get<Button>(fasce, "aggiungiFasciaButton");
+            var finestra = form.RectangleToScreen(form.ClientRectangle);
+            Assert.True(finestra.Contains(aggiungi.RectangleToScreen(aggiungi.ClientRectangle)), finestra + " " + aggiungi.RectangleToScreen(aggiungi.ClientRectangle));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre() { RunAsAdmin(GetType(), nameof(A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_)); }
 
         public static void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_()

@@ -54,6 +54,10 @@ namespace InfoNido_Admin
             split.Dock = DockStyle.Fill;
             split.Orientation = Orientation.Horizontal;
             search.Dock = DockStyle.Fill;
+            // The detail keeps at least its designed size, and the panel scrolls: under Mono a
+            // control shrunk below it (the split starts at half height) loses its anchored bottom
+            // margins, which pushed the time bands and prices of a module below the window.
+            insertControl.MinimumSize = insertControl.Size;
             insertControl.Dock = DockStyle.Fill;
             split.Panel1.Controls.Add(search);
             split.Panel2.Controls.Add(insertControl);
