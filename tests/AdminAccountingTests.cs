@@ -113,6 +113,53 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_discount_typed_on_a_contract_fee_is_rounded_and_saved()
+        {
+            RunAsAdmin(GetType(), nameof(A_discount_typed_on_a_contract_fee_is_rounded_and_saved_));
+        }
+
+        public static void A_discount_typed_on_a_contract_fee_is_rounded_and_saved_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new Contratti();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            form.formControl(Contratti.Form_State.STATE_NEW, "");
+            var ins = Get<contrattiInsert>(form, "contrattiInsert");
+            ins.setBimbo(ids[0]);
+            ins.setSottoscrittore(ids[1]);
+            var picker = new Form();
+            var serv = Get<contrattiServMod>(ins, "contrattiServ");
+            Call(serv, "servizio_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[3], new[] { ids[3] }, picker));
+            var grid = Get<DataGridView>(serv, "servizi");
+            // The typed discount is corrected in its own cell, which raises the same event again.
+            grid["sconto", 0].Value = "10,4";
+            Assert.Equal("10", grid["sconto", 0].Value);
+            bool saved = false;
+            List<string> shown = Answering(DialogResult.OK, () => saved = ins.newInsert());
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal(10m, Scalar(db, "SELECT scontoPerc FROM contrattiServizi WHERE servizioID=?p0 AND tipo='PB'", ids[3]));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
+        public void The_add_band_button_of_a_new_time_module_lies_inside_its_window() { RunAsAdmin(GetType(), nameof(The_add_band_button_of_a_new_time_module_lies_inside_its_window_)); }
+
+        public static void The_add_band_button_of_a_new_time_module_lies_inside_its_window_()
+        {
+            InfoNidoDB db = Database();
+            var form = Open<Moduli>(db);
+            Application.DoEvents();
+            var fasce = Get<Control>(Get<moduliInsert>(form, "insert"), "fasceViewInsert");
+            var aggiungi = Get<Button>(fasce, "aggiungiFasciaButton");
+            var finestra = form.RectangleToScreen(form.ClientRectangle);
+            Assert.True(finestra.Contains(aggiungi.RectangleToScreen(aggiungi.ClientRectangle)), finestra + " " + aggiungi.RectangleToScreen(aggiungi.ClientRectangle));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre() { RunAsAdmin(GetType(), nameof(A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_)); }
 
         public static void A_prima_nota_entry_is_saved_with_its_account_and_cost_centre_()
@@ -202,6 +249,43 @@ namespace InfoAsilo.Tests
             Answering(DialogResult.No, () => form.Close());
         }
 
+        [Fact]
+        public void A_quantity_typed_on_a_fiscal_document_line_is_rounded_and_totalled() { RunAsAdmin(GetType(), nameof(A_quantity_typed_on_a_fiscal_document_line_is_rounded_and_totalled_)); }
+
+        public static void A_quantity_typed_on_a_fiscal_document_line_is_rounded_and_totalled_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var param = new NewDocFiscaleParam
+            {
+                tipologia = TipoInsDocFiscale.Bambino,
+                docFiscale = DocFiscale.Fattura,
+                data = DateTime.Today,
+                dataScadenza = DateTime.MinValue,
+                dataInizio = DateTime.Today,
+                dataFine = DateTime.Today,
+                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
+                metodoPagDBValue = "CONT",
+                cancel = false,
+            };
+            Answering(DialogResult.OK, () => Call(form, "formControl_New", ids[0], new NewClienteBimboParam(ids[1], null, null) { cancel = false }, param));
+            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            ins.aggiungiVoceGenerica("Pasti", 20m, 4.50m, 4);
+            // The typed quantity is rounded in its own cell, which raises the same event again.
+            var voci = Get<DataGridView>(ins, "vociDGView");
+            voci["qta", voci.Rows.Count - 1].Value = (12.345m).ToString();
+            Assert.Equal((12.34m).ToString("0.00"), voci["qta", voci.Rows.Count - 1].Value);
+            List<string> shown = Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+            object doc = Scalar(db, "SELECT ID FROM docFiscali");
+            Assert.True(doc != null, string.Join(" | ", shown));
+            Assert.Equal(55.53m, Scalar(db, "SELECT SUM(prezzoTotale) FROM intestatari WHERE docID=?p0", doc));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
         /// <summary>An invoice for the child made out to one adult, through the fiscal documents screen.</summary>
         static void Invoice(InfoNidoDB db, string bimbo, string adulto, string metodoPag, string servizio)
         {
@@ -228,6 +312,27 @@ namespace InfoAsilo.Tests
             ins.aggiungiVoceNuovoPagamento(bimbo, servizio, null, "PB");
             Get<ComboBox>(ins, "metodoPagComboBox").Text = MetodiPagUtils.DBValueToString(metodoPag);
             Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
+        public void A_payment_date_typed_on_a_fiscal_document_is_rewritten_short() { RunAsAdmin(GetType(), nameof(A_payment_date_typed_on_a_fiscal_document_is_rewritten_short_)); }
+
+        public static void A_payment_date_typed_on_a_fiscal_document_is_rewritten_short_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Invoice(db, ids[0], ids[1], "CONT", ids[3]);
+            var form = new DocFiscali();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var search = Get<docFiscaliSearch>(form, "docFiscaliSearch");
+            search.executeSearch();
+            // The typed date is rewritten in its own cell, which raises the same event again.
+            var grid = Get<DataGridView>(search, "docFiscaliDGView");
+            grid["dataPagamento", 0].Value = "3/2/2027";
+            Assert.Equal("03/02/27", grid["dataPagamento", 0].Value);
             Answering(DialogResult.No, () => form.Close());
         }
 
@@ -332,6 +437,44 @@ namespace InfoAsilo.Tests
             Assert.True(saved, string.Join(" | ", shown));
             Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, ids[1])));
             Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, padre)));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
+        public void A_payment_date_typed_on_a_payment_is_rewritten_short_and_saved() { RunAsAdmin(GetType(), nameof(A_payment_date_typed_on_a_payment_is_rewritten_short_and_saved_)); }
+
+        public static void A_payment_date_typed_on_a_payment_is_rewritten_short_and_saved_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
+            var form = new Pagamenti_form();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
+            foreach (DataGridViewRow r in Get<DataGridView>(pag, "bimbiDataGrid").Rows)
+                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
+            Driving<PagamentiNewInsert>(d =>
+            {
+                var tipi = Get<ComboBox>(d, "tipoCoBox");
+                foreach (objTipoPagItem t in tipi.Items)
+                    if (t.servizioID == ids[3]) tipi.SelectedItem = t;
+                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
+                d.Close();
+            }, () => pag.insertPagamento());
+            Answering(DialogResult.OK, () => pag.saveModify());
+
+            // The typed date is rewritten in its own cell, which raises the same event again.
+            var grid = Get<DataGridView>(pag, "pagamentiDataGrid");
+            grid["dataPagamento", 0].Value = "3/2/2027";
+            Assert.Equal("03/02/27", grid["dataPagamento", 0].Value);
+            bool saved = false;
+            List<string> shown = Answering(DialogResult.OK, () => saved = pag.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+            string pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3]).ToString();
+            Assert.Equal(new DateTime(2027, 2, 3), Scalar(db, "SELECT dataPagamento FROM intestatari WHERE pagamentoID=?p0", pagamento));
             Answering(DialogResult.No, () => form.Close());
         }
 
