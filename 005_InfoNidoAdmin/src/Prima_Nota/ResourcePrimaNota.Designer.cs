@@ -63,7 +63,7 @@ namespace InfoNido_Admin.Prima_Nota {
         }
 
         /// <summary>
-        ///   Ci sono modifiche non salvate alla prima nota. Uscire senza salvare?
+        ///   Ci sono modifiche non salvate alla prima nota. Salvarle?
         /// </summary>
         internal static string exitUnsaved {
             get { return ResourceManager.GetString("exitUnsaved", resourceCulture); }
