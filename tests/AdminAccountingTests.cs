@@ -213,27 +213,8 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Database();
             string[] ids = Seed(db);
-            var form = new DocFiscali();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            // What the new-document dialog and the child picker hand on: an invoice for the child,
-            // made out to the mother, of the seeded company.
-            var param = new NewDocFiscaleParam
-            {
-                tipologia = TipoInsDocFiscale.Bambino,
-                docFiscale = DocFiscale.Fattura,
-                data = DateTime.Today,
-                dataScadenza = DateTime.MinValue,
-                dataInizio = DateTime.Today,
-                dataFine = DateTime.Today,
-                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
-                metodoPagDBValue = "CONT",
-                cancel = false,
-            };
-            var intestatario = new NewClienteBimboParam(ids[1], null, null) { cancel = false };
-            Answering(DialogResult.OK, () => Call(form, "formControl_New", ids[0], intestatario, param));
-            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            // An invoice for the child, made out to the mother, of the seeded company.
+            DocFiscali form = NuovaFattura(db, ids[0], ids[1], DateTime.MinValue, "CONT", out docFiscaliInsert ins);
             ins.aggiungiVoceGenerica("Retta di settembre", 1m, 350.00m, 0);
             ins.aggiungiVoceGenerica("Pasti", 20m, 4.50m, 4);
             List<string> shown = Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
@@ -256,24 +237,7 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Database();
             string[] ids = Seed(db);
-            var form = new DocFiscali();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            var param = new NewDocFiscaleParam
-            {
-                tipologia = TipoInsDocFiscale.Bambino,
-                docFiscale = DocFiscale.Fattura,
-                data = DateTime.Today,
-                dataScadenza = DateTime.MinValue,
-                dataInizio = DateTime.Today,
-                dataFine = DateTime.Today,
-                ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
-                metodoPagDBValue = "CONT",
-                cancel = false,
-            };
-            Answering(DialogResult.OK, () => Call(form, "formControl_New", ids[0], new NewClienteBimboParam(ids[1], null, null) { cancel = false }, param));
-            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            DocFiscali form = NuovaFattura(db, ids[0], ids[1], DateTime.MinValue, "CONT", out docFiscaliInsert ins);
             ins.aggiungiVoceGenerica("Pasti", 20m, 4.50m, 4);
             // The typed quantity is rounded in its own cell, which raises the same event again.
             var voci = Get<DataGridView>(ins, "vociDGView");
@@ -286,8 +250,11 @@ namespace InfoAsilo.Tests
             Answering(DialogResult.No, () => form.Close());
         }
 
-        /// <summary>An invoice for the child made out to one adult, through the fiscal documents screen.</summary>
-        static void Invoice(InfoNidoDB db, string bimbo, string adulto, string metodoPag, string servizio)
+        /// <summary>
+        /// The fiscal documents screen with a new invoice of the seeded company for the child, made
+        /// out to one adult, as the new-document dialog and the child picker hand it on.
+        /// </summary>
+        static DocFiscali NuovaFattura(InfoNidoDB db, string bimbo, string adulto, DateTime scadenza, string metodoPag, out docFiscaliInsert ins)
         {
             var form = new DocFiscali();
             form.setDatabase(db);
@@ -298,15 +265,22 @@ namespace InfoAsilo.Tests
                 tipologia = TipoInsDocFiscale.Bambino,
                 docFiscale = DocFiscale.Fattura,
                 data = DateTime.Today,
-                dataScadenza = DateTime.Today.AddDays(10),
+                dataScadenza = scadenza,
                 dataInizio = DateTime.Today,
                 dataFine = DateTime.Today,
                 ragSociale = new RagSocialiUtils.DatiRagSociale("1", RagSocialiUtils.TipoDati.GenerazioneDF, db),
-                metodoPagDBValue = null,
+                metodoPagDBValue = metodoPag,
                 cancel = false,
             };
             Answering(DialogResult.OK, () => Call(form, "formControl_New", bimbo, new NewClienteBimboParam(adulto, null, null) { cancel = false }, param));
-            var ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            ins = Get<docFiscaliInsert>(form, "docFiscaliInsert");
+            return form;
+        }
+
+        /// <summary>An invoice for the child made out to one adult, through the fiscal documents screen.</summary>
+        static void Invoice(InfoNidoDB db, string bimbo, string adulto, string metodoPag, string servizio)
+        {
+            DocFiscali form = NuovaFattura(db, bimbo, adulto, DateTime.Today.AddDays(10), null, out docFiscaliInsert ins);
             // The child's monthly fee of the service, as the add-line dialog adds it, and the
             // payment method picked on the document.
             ins.aggiungiVoceNuovoPagamento(bimbo, servizio, null, "PB");
