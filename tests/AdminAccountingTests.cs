@@ -53,13 +53,7 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Database();
             string[] ids = Seed(db);
-            var form = new Contratti();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            form.formControl(Contratti.Form_State.STATE_NEW, "");
-            var ins = Get<contrattiInsert>(form, "contrattiInsert");
-            ins.setBimbo(ids[0]);
+            Contratti form = NuovoContratto(db, ids[0], out contrattiInsert ins);
 
             List<string> shown = Answering(DialogResult.OK, () => Assert.False(ins.newInsert()));
             Assert.Contains(AdminText("saveContrattiSottoscrittore"), shown);
@@ -79,6 +73,19 @@ namespace InfoAsilo.Tests
             Assert.Equal(ids[2], Scalar(db, "SELECT moduloID FROM contrattiModuli WHERE contrattoID=?p0", contratto).ToString());
             Assert.Equal(80.00m, Scalar(db, "SELECT prezzo FROM contrattiServizi WHERE contrattoID=?p0 AND servizioID=?p1 AND tipo='PB'", contratto, ids[3]));
             Answering(DialogResult.No, () => form.Close());
+        }
+
+        /// <summary>The contracts screen with a new contract for the child.</summary>
+        static Contratti NuovoContratto(InfoNidoDB db, string bimbo, out contrattiInsert ins)
+        {
+            var form = new Contratti();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            form.formControl(Contratti.Form_State.STATE_NEW, "");
+            ins = Get<contrattiInsert>(form, "contrattiInsert");
+            ins.setBimbo(bimbo);
+            return form;
         }
 
         [Fact]
@@ -122,13 +129,7 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Database();
             string[] ids = Seed(db);
-            var form = new Contratti();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            form.formControl(Contratti.Form_State.STATE_NEW, "");
-            var ins = Get<contrattiInsert>(form, "contrattiInsert");
-            ins.setBimbo(ids[0]);
+            Contratti form = NuovoContratto(db, ids[0], out contrattiInsert ins);
             ins.setSottoscrittore(ids[1]);
             var picker = new Form();
             var serv = Get<contrattiServMod>(ins, "contrattiServ");
@@ -612,13 +613,7 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Database();
             string[] ids = Seed(db);
-            var form = new Contratti();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            form.formControl(Contratti.Form_State.STATE_NEW, "");
-            var ins = Get<contrattiInsert>(form, "contrattiInsert");
-            ins.setBimbo(ids[0]);
+            Contratti form = NuovoContratto(db, ids[0], out contrattiInsert ins);
             ins.setSottoscrittore(ids[1]);
             var picker = new Form();
             Call(Get<contrattiServMod>(ins, "contrattiServ"), "servizio_selezionaId", picker, new InfoAsiloComponents.SelectEventArgs(ids[3], new[] { ids[3] }, picker));
