@@ -183,13 +183,17 @@ namespace InfoAsilo.Tests
             List<string> shown = Answering(DialogResult.OK, () => Assert.False(pn.saveModify()));
             Assert.Contains(ResourceText("InfoNido_Admin.Prima_Nota.ResourcePrimaNota", "errorDGView"), shown);
 
-            grid["operazione", riga].Value = "Spesa alimentare";
-            grid["uscite", riga].Value = "120,50";
+            // Description and amount typed in their cells, each cell then left.
+            foreach (var cella in new[] { new[] { "operazione", "Spesa alimentare" }, new[] { "uscite", "120,50" } })
+            {
+                grid.CurrentCell = grid[cella[0], riga];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = cella[1];
+                grid.CurrentCell = null;
+            }
             // The account picker writes the account as the cell's combo does.
             grid["contoID", riga].Value = conto;
             grid["contoNome", riga].Value = "Cassa";
-            Call(pn, "controlOperazione", riga);
-            Call(pn, "controlUscite", riga);
             Driving<InfoAsiloComponents.CentriCosto>(cc =>
             {
                 foreach (ListViewItem item in Get<ListView>(cc, "listView").Items) item.Checked = true;

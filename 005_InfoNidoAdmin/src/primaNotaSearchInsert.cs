@@ -87,6 +87,9 @@ namespace InfoNido_Admin
         {
             // The grid columns must exist before the cast of the soggettoTipo column below.
             InitializeComponent();
+            // Mono raises CellValidated before the edited value is in the cell; the row checks run
+            // again once the edit has ended, with the value in place.
+            opDGView.CellEndEdit += new DataGridViewCellEventHandler(opDGView_CellValidated);
 
             error.BlinkStyle = ErrorBlinkStyle.NeverBlink;
             tip.IsBalloon = false;
@@ -1976,6 +1979,9 @@ namespace InfoNido_Admin
             // A new row is already pending; insertState sees it even before any edit.
             opDGView["modify", nuovaRiga].Value = true;
             setListeConti_Cella(nuovaRiga);
+            // Mono enters the new row's first cell for editing while it is still empty; the edit
+            // takes the values set above, or leaving it would blank the date.
+            opDGView.RefreshEdit();
             opDGView.ClearSelection();
             opDGView["data", nuovaRiga].Selected = true;
             // The checks run at once so that the empty fields show their errors; saving is blocked
