@@ -430,24 +430,9 @@ namespace InfoAsilo.Tests
             return db;
         }
 
-        static void Exec(string sql)
-        {
-            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
-            {
-                conn.Open();
-                new MySqlCommand(sql, conn).ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql) { Suite.Exec(Schema, sql); }
 
-        static object Scalar(string sql)
-        {
-            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
-            {
-                conn.Open();
-                object o = new MySqlCommand(sql, conn).ExecuteScalar();
-                return o is DBNull ? null : o;
-            }
-        }
+        static object Scalar(string sql) { return Suite.Scalar(Schema, sql); }
 
         /// <summary>A message of the program's resources.</summary>
         static string Testo(string key)

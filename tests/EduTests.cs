@@ -34,14 +34,7 @@ namespace InfoAsilo.Tests
             return true;
         }
 
-        static void Exec(string sql)
-        {
-            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
-            {
-                conn.Open();
-                new MySqlCommand(sql, conn).ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql) { Suite.Exec(Schema, sql); }
 
         // ---------------------------------------------------------------- jobs
 
@@ -273,15 +266,7 @@ namespace InfoAsilo.Tests
             return db;
         }
 
-        static object Scalar(string sql)
-        {
-            using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
-            {
-                conn.Open();
-                object o = new MySqlCommand(sql, conn).ExecuteScalar();
-                return o is DBNull ? null : o;
-            }
-        }
+        static object Scalar(string sql) { return Suite.Scalar(Schema, sql); }
 
         static string NoteText(string key)
         {

@@ -56,6 +56,27 @@ namespace InfoAsilo.Tests
             }
         }
 
+        /// <summary>Runs one statement on a test schema of the suite's MariaDB server.</summary>
+        public static void Exec(string schema, string sql)
+        {
+            using (var conn = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + schema))
+            {
+                conn.Open();
+                new MySql.Data.MySqlClient.MySqlCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The first value a query gives on a test schema (null for none or NULL).</summary>
+        public static object Scalar(string schema, string sql)
+        {
+            using (var conn = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + schema))
+            {
+                conn.Open();
+                object o = new MySql.Data.MySqlClient.MySqlCommand(sql, conn).ExecuteScalar();
+                return o is DBNull ? null : o;
+            }
+        }
+
         /// <summary>Runs a print; the first page of the PDF it made in the programs' temp folder.</summary>
         public static string PaginaStampata(Action stampa)
         {
