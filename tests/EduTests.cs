@@ -15,7 +15,8 @@ namespace InfoAsilo.Tests
 {
     /// <summary>
     /// The educators' program (006) on the schema infoasilo_edu loaded by .ci/db-load, with one
-    /// section of two children (and a child of another section) for today. Each body runs in an
+    /// section of two children (and a child of another section) for today, written as the admin
+    /// (InfoNido Admin) writes them, asilo 'Nido'. Each body runs in an
     /// AppDomain whose entry assembly carries the program's title and product, as the program's
     /// own screens see it; its message boxes are answered as they open.
     /// </summary>
@@ -27,10 +28,10 @@ namespace InfoAsilo.Tests
         static bool Load()
         {
             Suite.LoadSchema(Schema);
-            Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine) VALUES (1, 'Materna', 'Girasoli', '2000-01-01', '2099-12-31'), (2, 'Materna', 'Tulipani', '2000-01-01', '2099-12-31')");
+            Exec("INSERT INTO sezioni (ID, asilo, nome, dataInizio, dataFine) VALUES (1, 'Nido', 'Girasoli', '2000-01-01', '2099-12-31'), (2, 'Nido', 'Tulipani', '2000-01-01', '2099-12-31')");
             Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (1, 'Rossi', 'Anna'), (2, 'Verdi', 'Luca'), (3, 'Bianchi', 'Sara')");
             Exec("INSERT INTO bimbiSezioni (bimboID, sezioneID, gruppo) VALUES (1, 1, 'A'), (2, 1, 'B'), (3, 2, '')");
-            Exec("INSERT INTO contratti (asilo, bimboID, dataInizio, dataFine) VALUES ('Materna', 1, '2000-01-01', '2099-12-31'), ('Materna', 2, '2000-01-01', '2099-12-31'), ('Materna', 3, '2000-01-01', '2099-12-31')");
+            Exec("INSERT INTO contratti (asilo, bimboID, dataInizio, dataFine) VALUES ('Nido', 1, '2000-01-01', '2099-12-31'), ('Nido', 2, '2000-01-01', '2099-12-31'), ('Nido', 3, '2000-01-01', '2099-12-31')");
             return true;
         }
 
@@ -63,9 +64,9 @@ namespace InfoAsilo.Tests
                 voci.BindingContext[voci.DataSource].EndCurrentEdit();
                 gest.saveModify();
             });
-            DataSet letta = SchedeUtils.GetSchedaBimboDSetInData("1", MainForm.date, "Materna", db);
+            DataSet letta = SchedeUtils.GetSchedaBimboDSetInData("1", MainForm.date, "Nido", db);
             Assert.Contains(letta.Tables["a"].Rows.Cast(), r => r["d"].ToString() == "Pittura");
-            Assert.Equal(0, SchedeUtils.GetSchedaBimboDSetInData("2", MainForm.date, "Materna", db).Tables["a"].Rows.Count);
+            Assert.Equal(0, SchedeUtils.GetSchedaBimboDSetInData("2", MainForm.date, "Nido", db).Tables["a"].Rows.Count);
         }
 
         [Fact]
@@ -327,13 +328,19 @@ namespace InfoAsilo.Tests
             foreach (Form f in Application.OpenForms) yield return f;
         }
 
-        /// <summary>Loads the schema once, then runs a body as the program "InfoMaterna Edu", product "ME1" (SchemaTests.RunAs).</summary>
+        /// <summary>
+        /// Loads the schema once, then runs a body as the program, with the title and product of the
+        /// built 006 assembly (SchemaTests.RunAs): its edition must read the rows the admin writes.
+        /// </summary>
         static void RunAsEdu(string body)
         {
             if (!caricato)
                 caricato = Load();
-            string esito = SchemaTests.RunAs("InfoMaterna Edu", new Version(1, 0, 0, 0), typeof(EduTests).GetMethod(nameof(Enter)), body, "ME1");
-            Assert.True(esito == "InfoMaterna Edu: OK", esito);
+            Assembly edu = typeof(MainForm).Assembly;
+            string title = ((AssemblyTitleAttribute)edu.GetCustomAttributes(typeof(AssemblyTitleAttribute), false)[0]).Title;
+            string product = ((AssemblyProductAttribute)edu.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
+            string esito = SchemaTests.RunAs(title, new Version(1, 0, 0, 0), typeof(EduTests).GetMethod(nameof(Enter)), body, product);
+            Assert.True(esito == title + ": OK", esito);
         }
 
         public static int Enter(string[] args)

@@ -19,7 +19,7 @@ namespace InfoAsilo.Tests
         public void Each_built_program_connects_to_the_seeded_database_its_buffer_copy_and_the_update_database()
         {
             Assert.Equal(0, Suite.LoadSchema(Schema));
-            foreach (string title in new[] { "InfoNido Admin", "InfoMaterna Edu", "InfoNido View", "InfoAsilo Sync" })
+            foreach (string title in new[] { "InfoNido Admin", "InfoNido Edu", "InfoNido View", "InfoAsilo Sync" })
             {
                 string exe = Path.Combine(Suite.Bin, title + ".exe");
                 if (File.Exists(exe))
