@@ -168,6 +168,8 @@ namespace InfoAsilo.Tests
                 Call(tipi, "salvaButton_Click", null, EventArgs.Empty);
             });
             Assert.Equal("Canto", Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome='Canto'"));
+            var lista = Get<DataGridView>(Get<TipiUC>(ass, "tipiUC"), "tipiDGView");
+            Assert.False(lista.Columns["ID"].Visible || lista.Columns["tipo"].Visible);   // the reloaded list shows the names only
             Answering(DialogResult.OK, () =>
             {
                 var tipi = Get<TipiUC>(ass, "tipiUC");

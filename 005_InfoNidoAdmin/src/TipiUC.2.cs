@@ -77,6 +77,7 @@ namespace InfoNido_Admin {
             c.Parameters.AddWithValue("?tipo", tipoString);
             listaResult = database.getResult(c);
             tipiDGView.DataSource = listaResult.dataTable;
+            tipiDGView.Columns["ID"].Visible = tipiDGView.Columns["tipo"].Visible = false;
         }
 
         private void searchTipo() {
@@ -87,6 +88,7 @@ namespace InfoNido_Admin {
             c.Parameters.AddWithValue("?nome", "%" + searchTBox.Text + "%");
             listaResult = database.getResult(c);
             tipiDGView.DataSource = listaResult.dataTable;
+            tipiDGView.Columns["ID"].Visible = tipiDGView.Columns["tipo"].Visible = false;
         }
 
         private void updateModifica() {
