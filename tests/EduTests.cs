@@ -150,7 +150,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void A_type_added_to_the_types_list_is_stored_and_deleted() { RunAsEdu(nameof(Tipi)); }
+        public void A_type_added_to_the_types_list_is_stored_renamed_and_deleted() { RunAsEdu(nameof(Tipi)); }
 
         public static void Tipi()
         {
@@ -175,9 +175,12 @@ namespace InfoAsilo.Tests
                 grid.ClearSelection();
                 foreach (DataGridViewRow r in grid.Rows)
                     r.Selected = r.Cells["nome"].Value.ToString() == "Canto";
+                Get<TextBox>(tipi, "editTBox").Text = "Canto corale";
+                Call(tipi, "salvaButton_Click", null, EventArgs.Empty);        // selects the renamed row again
+                Assert.Equal("Canto corale", Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome LIKE 'Canto%'"));
                 Call(tipi, "eliminaButton_Click", null, EventArgs.Empty);
             });
-            Assert.Null(Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome='Canto'"));
+            Assert.Null(Scalar("SELECT nome FROM tipi WHERE tipo='Attivita' AND nome LIKE 'Canto%'"));
         }
 
         [Fact]
