@@ -419,8 +419,8 @@ namespace InfoAsiloComponents
             foreach (DataGridViewRow row in presenze.Rows)
             {
                 DataRow dr = (DataRow)row.Cells["originalRow"].Value;
-                AdultiComboBoxSelection ain = (AdultiComboBoxSelection)row.Cells["inAdulto"].Value;
-                AdultiComboBoxSelection aout = (AdultiComboBoxSelection)row.Cells["outAdulto"].Value;
+                AdultiComboBoxSelection ain = adultiComboBoxSelectionCell(row.Cells["inAdulto"]);
+                AdultiComboBoxSelection aout = adultiComboBoxSelectionCell(row.Cells["outAdulto"]);
 
                 // A known adult is stored by id only. A free-text name goes into inAccompagnatore.
                 // The placeholder clears both.
@@ -660,6 +660,20 @@ namespace InfoAsiloComponents
                 if (o is AdultiComboBoxSelection && ((AdultiComboBoxSelection)o).CompareTo(nuovo) == 0)
                     return (AdultiComboBoxSelection)o;
 
+            return null;
+        }
+
+        /// <summary>
+        /// The cell's item. Under Mono a cell whose adult was picked from the list holds the shown
+        /// text instead: it is mapped back to the column's item of that name.
+        /// </summary>
+        AdultiComboBoxSelection adultiComboBoxSelectionCell(DataGridViewCell cell)
+        {
+            if (cell.Value is AdultiComboBoxSelection)
+                return (AdultiComboBoxSelection)cell.Value;
+            foreach (object o in ((DataGridViewComboBoxColumn)cell.OwningColumn).Items)
+                if (o.ToString() == cell.Value.ToString())
+                    return (AdultiComboBoxSelection)o;
             return null;
         }
 

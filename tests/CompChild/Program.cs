@@ -256,11 +256,18 @@ static class Program
     }
 
     // A child's day with a stay entered at 08:30: the presence dialog lists it with its entry time,
-    // which stays when the edit of the first cell ends.
+    // which stays when the edit of the first cell ends; the authorised adult then picked in the
+    // entry companion's list is saved with Salva.
     static int PresenzeScen(InfoNidoDB db)
     {
         db.insert(new MySqlCommand("INSERT INTO bimbi (cognome, nome) VALUES ('Neri', 'Ada')"));
         string bimbo = ScalarText(db, "SELECT MAX(ID) FROM bimbi");
+        db.insert(new MySqlCommand("INSERT INTO adulti (cognome, nome) VALUES ('Neri', 'Piero')"));
+        string adulto = ScalarText(db, "SELECT MAX(ID) FROM adulti");
+        MySqlCommand parente = new MySqlCommand("INSERT INTO parentele (adultoID, bimboID, tipo, autorizzato) VALUES (?adultoID, ?bimboID, 'Padre', '1')");
+        parente.Parameters.AddWithValue("?adultoID", adulto);
+        parente.Parameters.AddWithValue("?bimboID", bimbo);
+        db.insert(parente);
         MySqlCommand cmd = new MySqlCommand("INSERT INTO presenzeBimbi (bimboID, inData, inManuale, outManuale) VALUES (?bimboID, ?inData, '1', '1')");
         cmd.Parameters.AddWithValue("?bimboID", bimbo);
         cmd.Parameters.AddWithValue("?inData", DateTime.Today.AddHours(8.5));
@@ -275,7 +282,15 @@ static class Program
         DataGridView presenze = (DataGridView)form.Controls.Find("presenze", true)[0];
         presenze.EndEdit();                                                     // as a click on the exit cell does
         string entrata = presenze.Rows.Count == 1 ? presenze["inData", 0].Value as string : null;
-        return entrata == "08:30" ? 0 : Fail("righe " + presenze.Rows.Count + ", entrata [" + entrata + "]");
+        if (entrata != "08:30")
+            return Fail("righe " + presenze.Rows.Count + ", entrata [" + entrata + "]");
+        presenze.CurrentCell = presenze["inAdulto", 0];
+        presenze.BeginEdit(false);
+        ((ComboBox)presenze.EditingControl).SelectedIndex = 1;                  // Piero Neri (Padre)
+        presenze.EndEdit();
+        Bottone(form, "salvaButton").PerformClick();
+        string accompagnatore = ScalarText(db, "SELECT inAdultoID FROM presenzeBimbi WHERE bimboID=" + bimbo);
+        return accompagnatore == adulto ? 0 : Fail("accompagnatore salvato [" + accompagnatore + "]");
     }
 
     static string ScalarText(InfoNidoDB db, string sql)
