@@ -90,6 +90,32 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_child_ticked_by_hand_in_the_assign_dialog_is_assigned() { RunAsEdu(nameof(AssegnaA)); }
+
+        public static void AssegnaA()
+        {
+            InfoNidoDB db = Open();
+            var ass = new assTipiUC();
+            Answering(DialogResult.OK, () =>
+            {
+                ass.setDatabase(db);
+                ass.loadOpzioni();
+                ass.setTipo(TipoEdit.Attivita);
+                ass.aggListaBambiniESchede();
+                Host(ass);
+            });
+            var distribuzioni = new DataTable();
+            var fm = new AssPopupAvanzato();
+            fm.impostazioni(Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView").Rows, distribuzioni, false);
+            fm.Show();
+            Call(Get<DataGridView>(fm, "bambiniDGView"), "OnCellContentClick", new DataGridViewCellEventArgs(0, 1));   // Verdi's box clicked
+            Call(fm, "salvaButton_Click", null, EventArgs.Empty);
+            var assegna = new List<string>();
+            foreach (DataRow r in distribuzioni.Rows) assegna.Add(r["assegna"].ToString());
+            Assert.Equal(new[] { "false", "true" }, assegna);      // both absent: Rossi not, Verdi ticked
+        }
+
+        [Fact]
         public void A_note_is_saved_and_deleted_and_a_bad_date_or_duplicate_is_refused() { RunAsEdu(nameof(Note)); }
 
         public static void Note()

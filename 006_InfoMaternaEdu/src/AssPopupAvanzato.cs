@@ -74,9 +74,9 @@ namespace InfoMaterna_Edu
                 // Children whose presence tooltip is "Presente" start out checked; all others
                 // start unchecked.
                 if (dgvR.Cells["presenza"].ToolTipText.CompareTo("Presente") == 0)
-                    this.bambiniDGView["assegna", i].Value = "true";
+                    this.bambiniDGView["assegna", i].Value = true;
                 else
-                    this.bambiniDGView["assegna", i].Value = "false";
+                    this.bambiniDGView["assegna", i].Value = false;
                 this.bambiniDGView["assegna", i].ReadOnly = false;
 
                 for (j = 0; j < dgvR.Cells.Count; j++)
@@ -114,23 +114,23 @@ namespace InfoMaterna_Edu
                 case "Tutti":
                     foreach (DataGridViewRow dgvR in this.bambiniDGView.Rows)
                         if (dgvR.Visible)
-                            dgvR.Cells["assegna"].Value = "true";
+                            dgvR.Cells["assegna"].Value = true;
                         else
-                            dgvR.Cells["assegna"].Value = "false";
+                            dgvR.Cells["assegna"].Value = false;
                     break;
                 case "Tutti i presenti":
                         foreach (DataGridViewRow dgvR in this.bambiniDGView.Rows)
                             if (dgvR.Visible && dgvR.Cells["presenza"].ToolTipText.CompareTo("Presente")==0)
-                                dgvR.Cells["assegna"].Value = "true";
+                                dgvR.Cells["assegna"].Value = true;
                             else
-                                dgvR.Cells["assegna"].Value = "false";
+                                dgvR.Cells["assegna"].Value = false;
                         break;
                 default:
                     foreach (DataGridViewRow dgvR in this.bambiniDGView.Rows)
                         if (dgvR.Visible && dgvR.Cells["sottogruppo"].Value.ToString().CompareTo(this.assAComboBox.SelectedItem.ToString()) ==0)
-                            dgvR.Cells["assegna"].Value = "true";
+                            dgvR.Cells["assegna"].Value = true;
                         else
-                            dgvR.Cells["assegna"].Value = "false";
+                            dgvR.Cells["assegna"].Value = false;
                     break;
             }
             this.modify = false;
@@ -143,13 +143,17 @@ namespace InfoMaterna_Edu
             // Commits the checkbox edit so that the cell Value already reflects the click before
             // the presets are compared.
             this.bambiniDGView.EndEdit();
+            // Mono does not commit a clicked box, it only shows it changed: the shown state is stored.
+            DataGridViewCheckBoxCell cella = (DataGridViewCheckBoxCell)this.bambiniDGView[0, e.RowIndex];
+            if (cella.EditingCellValueChanged)
+                cella.Value = cella.EditingCellFormattedValue;
             // Any tick in column 0 first switches the list to "Personalizzato". The checks below
             // then pick the first preset that matches the visible rows exactly.
             if (e.ColumnIndex == 0)
                 this.assAComboBox.SelectedIndex = this.assAComboBox.Items.Count - 1;
             bool ok = true;
             foreach (DataGridViewRow dgvR in this.bambiniDGView.Rows)
-                if (dgvR.Visible && dgvR.Cells["assegna"].Value.ToString().CompareTo("false") == 0)
+                if (dgvR.Visible && dgvR.Cells["assegna"].Value.Equals(false))
                 {
                     ok = false;
                 }
@@ -166,9 +170,9 @@ namespace InfoMaterna_Edu
                 {
                     // Only the tooltips "Presente" and "Assente" are compared; a visible child
                     // with any other tooltip does not affect this match.
-                    if (dgvR.Cells["presenza"].ToolTipText.CompareTo("Presente") == 0 && dgvR.Cells["assegna"].Value.ToString().CompareTo("false") == 0)
+                    if (dgvR.Cells["presenza"].ToolTipText.CompareTo("Presente") == 0 && dgvR.Cells["assegna"].Value.Equals(false))
                         ok = false;
-                    if (dgvR.Cells["presenza"].ToolTipText.CompareTo("Assente") == 0 && dgvR.Cells["assegna"].Value.ToString().CompareTo("true") == 0)
+                    if (dgvR.Cells["presenza"].ToolTipText.CompareTo("Assente") == 0 && dgvR.Cells["assegna"].Value.Equals(true))
                         ok = false;
                 }
             if (ok)
@@ -183,9 +187,9 @@ namespace InfoMaterna_Edu
                 foreach (DataGridViewRow dgvR in this.bambiniDGView.Rows)
                     if (dgvR.Visible)
                     {
-                        if (dgvR.Cells["sottogruppo"].Value.ToString().CompareTo(this.assAComboBox.Items[i].ToString())==0 && dgvR.Cells["assegna"].Value.ToString().CompareTo("false") == 0)
+                        if (dgvR.Cells["sottogruppo"].Value.ToString().CompareTo(this.assAComboBox.Items[i].ToString())==0 && dgvR.Cells["assegna"].Value.Equals(false))
                             ok = false;
-                        if (dgvR.Cells["sottogruppo"].Value.ToString().CompareTo(this.assAComboBox.Items[i].ToString()) != 0 && dgvR.Cells["assegna"].Value.ToString().CompareTo("true") == 0)
+                        if (dgvR.Cells["sottogruppo"].Value.ToString().CompareTo(this.assAComboBox.Items[i].ToString()) != 0 && dgvR.Cells["assegna"].Value.Equals(true))
                             ok = false;
                     }
                 if (ok)
@@ -203,12 +207,12 @@ namespace InfoMaterna_Edu
             this.assegnDT.Columns.Add("assegna");
             this.assegnDT.Columns.Add("ID");
             DataRow dR;
-            // Every row is written, hidden ones included. "assegna" holds the strings "true" or
-            // "false" given by the column's TrueValue and FalseValue.
+            // Every row is written, hidden ones included. "assegna" gets the strings "true" or
+            // "false" for the column's TrueValue and FalseValue.
             foreach (DataGridViewRow dgvR in this.bambiniDGView.Rows)
             {
                 dR = this.assegnDT.NewRow();
-                dR["assegna"] = dgvR.Cells["assegna"].Value;
+                dR["assegna"] = dgvR.Cells["assegna"].Value.Equals(true) ? "true" : "false";
                 dR["ID"] = dgvR.Cells["ID"].Value;
                 this.assegnDT.Rows.Add(dR);
             }
@@ -351,13 +355,13 @@ namespace InfoMaterna_Edu
             // 
             // assegna
             // 
-            this.assegna.FalseValue = "false";
+            this.assegna.FalseValue = false;
             this.assegna.FillWeight = 49.81175F;
             this.assegna.HeaderText = "Assegna";
             this.assegna.MinimumWidth = 24;
             this.assegna.Name = "assegna";
             this.assegna.Resizable = DataGridViewTriState.False;
-            this.assegna.TrueValue = "true";
+            this.assegna.TrueValue = true;
             // 
             // foto
             // 
