@@ -103,9 +103,9 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void An_adult_saved_in_Adulti_is_found_and_one_without_a_name_is_refused() { RunAsAdmin(GetType(), nameof(An_adult_saved_in_Adulti_is_found_and_one_without_a_name_is_refused_)); }
+        public void An_adult_saved_in_Adulti_with_its_IBAN_is_found_and_one_without_a_name_or_with_a_wrong_IBAN_is_refused() { RunAsAdmin(GetType(), nameof(An_adult_saved_in_Adulti_with_its_IBAN_is_found_and_one_without_a_name_or_with_a_wrong_IBAN_is_refused_)); }
 
-        public static void An_adult_saved_in_Adulti_is_found_and_one_without_a_name_is_refused_()
+        public static void An_adult_saved_in_Adulti_with_its_IBAN_is_found_and_one_without_a_name_or_with_a_wrong_IBAN_is_refused_()
         {
             InfoNidoDB db = Database();
             var form = new Adulti();
@@ -123,8 +123,18 @@ namespace InfoAsilo.Tests
 
             campi["nome"].Text = "Anna";
             campi["email"].Text = "anna.verdi@example.org";
+            campi["banca"].Text = "Banca Sella";
+            campi["IBAN"].Text = "IT60X0542811101000000123457";     // a wrong check digit
+            shown = Answering(DialogResult.OK, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { AdminText("opzSistemaIbanCheckDigitError") }, shown);
+            Assert.Null(Scalar(db, "SELECT ID FROM adulti WHERE cognome=?p0", "Verdi"));
+
+            campi["IBAN"].Text = "IT60X0542811101000000123456";
             Answering(DialogResult.Yes, () => Call(form, "saveButton_Click", null, EventArgs.Empty));
             Assert.Equal("anna.verdi@example.org", Scalar(db, "SELECT email FROM adulti WHERE cognome=?p0 AND nome=?p1", "Verdi", "Anna"));
+            // The debtor's bank and IBAN, which the RID flow reads (RIDUtils, Error 012).
+            Assert.Equal("Banca Sella", Scalar(db, "SELECT banca FROM adulti WHERE cognome=?p0", "Verdi"));
+            Assert.Equal("IT60X0542811101000000123456", Scalar(db, "SELECT IBAN FROM adulti WHERE cognome=?p0", "Verdi"));
             DataTable rows = Found(Get<SchedeSearch>(form, "search"), "Verdi");
             Assert.Single(rows.Rows);
             Assert.Equal("Anna", rows.Rows[0]["Nome"]);

@@ -166,8 +166,9 @@ namespace InfoAsilo.Tests
 
         public static void OpzioniRfid()
         {
-            Avvio();
+            MainForm main = Avvio();
             var form = new Admin::InfoNido_Admin.Opzioni();
+            form.setDatabase(Get<InfoNidoDB>(main, "database"));
             form.setType(Admin::InfoNido_Admin.Opzioni.Type.NORMAL);
             form.Show();
             Application.DoEvents();
@@ -177,6 +178,41 @@ namespace InfoAsilo.Tests
             box.Checked = true;
             Answering(DialogResult.OK, () => Call(form, "salvaButton_Click", null, EventArgs.Empty));
             Assert.Equal("1", OpzioniUtils.getValue("RFID", "keyboard_vcom"));
+        }
+
+        [Fact]
+        public void The_school_s_SIA_code_and_IBAN_set_in_Options_are_the_preferences_the_bank_flows_read_and_a_wrong_IBAN_is_refused() { RunAsAdmin(nameof(OpzioniBanca)); }
+
+        public static void OpzioniBanca()
+        {
+            MainForm main = Avvio();
+            InfoNidoDB db = Get<InfoNidoDB>(main, "database");
+            var form = new Admin::InfoNido_Admin.Opzioni();
+            form.setDatabase(db);
+            form.setType(Admin::InfoNido_Admin.Opzioni.Type.NORMAL);
+            form.Show();
+            Application.DoEvents();
+            var opzioni = (object[,])typeof(Admin::InfoNido_Admin.Opzioni).GetField("opzioni", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Control[] controlli = Get<Control[]>(form, "controlli");
+            Func<string, Control> campo = chiave =>
+            {
+                for (int i = 0; i < opzioni.GetLength(0); i++)
+                    if ((string)opzioni[i, 2] == chiave) return controlli[i];
+                return null;
+            };
+            campo("nomeAsilo").Text = "Nido Arcobaleno";
+            campo("codiceSiaAsilo").Text = "A1B2C";
+            campo("ibanAsilo").Text = "IT60X0542811101000000123457";   // a wrong check digit
+            List<string> testi = Answering(DialogResult.OK, () => Call(form, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { Testo("opzSistemaIbanCheckDigitError") }, testi);
+            Assert.Equal("", PreferenzeUtils.getValoreText("codiceSiaAsilo", db));
+
+            campo("ibanAsilo").Text = "IT60X0542811101000000123456";
+            testi = Answering(DialogResult.OK, () => Call(form, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Empty(testi);
+            Assert.Equal("Nido Arcobaleno", PreferenzeUtils.getValoreText("nomeAsilo", db));
+            Assert.Equal("A1B2C", PreferenzeUtils.getValoreText("codiceSiaAsilo", db));
+            Assert.Equal("IT60X0542811101000000123456", PreferenzeUtils.getValoreText("ibanAsilo", db));
         }
 
         // ---------------------------------------------------------------- notifications (job 31)

@@ -12,7 +12,9 @@ namespace InfoNido_Admin
     /// Opzioni del programma di amministrazione, salvate nel file delle opzioni (OpzioniUtils).
     /// Sul modello delle opzioni di InfoMaterna Edu: la scheda del database è la stessa, le altre
     /// raccolgono le opzioni che questo programma legge (e-mail, notifiche, integrazioni,
-    /// documenti, presenze del personale, lettore RFID).
+    /// documenti, presenze del personale, lettore RFID). Le opzioni senza sezione sono preferenze
+    /// del database (PreferenzeUtils): i dati dell'asilo, la banca, i codici ditta delle paghe e la
+    /// stampa dei documenti fiscali.
     /// </summary>
     public class Opzioni : Form
     {
@@ -28,9 +30,10 @@ namespace InfoNido_Admin
             DB_FIXED
         };
 
-        private enum Campo { Testo, Password, Check, CheckAbilitato }
+        private enum Campo { Testo, Password, Check, CheckAbilitato, Iban }
 
         // Scheda, sezione, chiave, etichetta e tipo di ogni opzione oltre a quelle del database.
+        // Sezione null: preferenza della tabella preferenze (PreferenzeUtils).
         private static readonly object[,] opzioni = {
             { "E-mail", "email", "nome", "Nome del mittente", Campo.Testo },
             { "E-mail", "email", "mail", "Indirizzo e-mail del mittente", Campo.Testo },
@@ -49,6 +52,26 @@ namespace InfoNido_Admin
             { "Notifiche", "notifiche", "pagAntGiorni", "Giorni di anticipo (pagamenti anticipati)", Campo.Testo },
             { "Notifiche", "notifiche", "pagPostGiorni", "Giorni di anticipo (pagamenti posticipati)", Campo.Testo },
             { "Notifiche", "notifiche", "ricaricheSoglia", "Soglia del saldo ricariche", Campo.Testo },
+            { "Sistema", null, "nomeAsilo", "Nome dell'asilo", Campo.Testo },
+            { "Sistema", null, "indirizzoAsilo", "Indirizzo", Campo.Testo },
+            { "Sistema", null, "capAsilo", "CAP", Campo.Testo },
+            { "Sistema", null, "cittaAsilo", "Città", Campo.Testo },
+            { "Sistema", null, "provAsilo", "Provincia", Campo.Testo },
+            { "Sistema", null, "telAsilo", "Telefono", Campo.Testo },
+            { "Sistema", null, "faxAsilo", "Fax", Campo.Testo },
+            { "Sistema", null, "eMailAsilo", "E-mail", Campo.Testo },
+            { "Sistema", null, "partitaIvaAsilo", "Partita IVA", Campo.Testo },
+            { "Sistema", null, "codFiscaleAsilo", "Codice fiscale", Campo.Testo },
+            { "Sistema", null, "ibanAsilo", "IBAN della banca dell'asilo", Campo.Iban },
+            { "Sistema", null, "codiceSiaAsilo", "Codice SIA dell'asilo", Campo.Testo },
+            { "Sistema", null, "EssePagheCodDitta", "Codice ditta EssePaghe", Campo.Testo },
+            { "Sistema", null, "CentroPagheCodDitta", "Codice ditta Centro Paghe", Campo.Testo },
+            { "Sistema", null, "DfIntestazione_AutoImg", "Intestazione dei documenti fiscali come immagine", Campo.Check },
+            { "Sistema", null, "DfCodFatture_Enable", "Codice dopo il numero delle fatture", Campo.Check },
+            { "Sistema", null, "DfCodFatture", "Codice delle fatture", Campo.Testo },
+            { "Sistema", null, "DfModNumRicevute_RifInt", "Numero delle ricevute come riferimento interno", Campo.Check },
+            { "Sistema", null, "DfCodRicevute_Enable", "Codice dopo il numero delle ricevute", Campo.Check },
+            { "Sistema", null, "DfCodRicevute", "Codice delle ricevute", Campo.Testo },
             { "Sistema", "integrazione", "cucina", "Integrazione con la cucina", Campo.Check },
             { "Sistema", "integrazione", "primaNota", "Integrazione con la prima nota", Campo.Check },
             { "Sistema", "primaNota", "dettaglioIva", "Prima nota con dettaglio IVA", Campo.Check },
@@ -168,7 +191,9 @@ namespace InfoNido_Admin
             {
                 for (int i = 0; i < controlli.Length; i++)
                 {
-                    String val = OpzioniUtils.getValue((string)opzioni[i, 1], (string)opzioni[i, 2]);
+                    String val = (opzioni[i, 1] == null)
+                        ? PreferenzeUtils.getValoreText((string)opzioni[i, 2], database)
+                        : OpzioniUtils.getValue((string)opzioni[i, 1], (string)opzioni[i, 2]);
                     Campo campo = (Campo)opzioni[i, 4];
                     if (campo == Campo.Check)
                         ((CheckBox)controlli[i]).Checked = val != null && val.CompareTo("1") == 0;
@@ -185,8 +210,35 @@ namespace InfoNido_Admin
             databaseChange = false;
         }
 
+        /// <summary>
+        /// Il messaggio che rifiuta un IBAN errato (caratteri, lunghezza, cifre di controllo), null
+        /// se vuoto o accettato (anche di un paese che ControlUtils non verifica).
+        /// </summary>
+        internal static string erroreIban(string iban)
+        {
+            switch (ControlUtils.validateIBAN(iban))
+            {
+                case resultIBAN.ContieneCaratteriNonAmmessi: return Resources.opzSistemaIbanCharacterError;
+                case resultIBAN.LunghezzaNonValida: return (iban.Length == 0) ? null : Resources.opzSistemaIbanLengthError;
+                case resultIBAN.CheckDigitErrato: return Resources.opzSistemaIbanCheckDigitError;
+                default: return null;
+            }
+        }
+
         private void salvaButton_Click(object sender, EventArgs e)
         {
+            for (int i = 0; formType == Type.NORMAL && i < controlli.Length; i++)
+            {
+                String errore = ((Campo)opzioni[i, 4] == Campo.Iban) ? erroreIban(controlli[i].Text) : null;
+                if (errore != null)
+                {
+                    tabControl.SelectedTab = (TabPage)controlli[i].Parent;
+                    controlli[i].Focus();
+                    MessageBox.Show(errore, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+            }
+
             OpzioniUtils.setValue("database", "host", hostDatabase.Text);
             OpzioniUtils.setValue("database", "user", userDatabase.Text);
             if (databasePasswordChange)
@@ -204,7 +256,10 @@ namespace InfoNido_Admin
                     String val = (campo == Campo.Check || campo == Campo.CheckAbilitato)
                         ? (((CheckBox)controlli[i]).Checked ? "1" : "0")
                         : controlli[i].Text;
-                    OpzioniUtils.setValue((string)opzioni[i, 1], (string)opzioni[i, 2], val);
+                    if (opzioni[i, 1] == null)
+                        PreferenzeUtils.setValoreText(val, (string)opzioni[i, 2], database);
+                    else
+                        OpzioniUtils.setValue((string)opzioni[i, 1], (string)opzioni[i, 2], val);
                 }
             }
 
@@ -337,6 +392,8 @@ namespace InfoNido_Admin
                 }
                 else
                     this.controlli[i] = rigaTesto(tab, (string)opzioni[i, 3], y, campo == Campo.Password);
+                if (campo == Campo.Iban)
+                    ((TextBox)this.controlli[i]).CharacterCasing = CharacterCasing.Upper;
                 y += 30;
             }
             // 

@@ -54,6 +54,9 @@ namespace InfoNido_Admin
             addText("telLavoro", "Tel. lavoro");
             addText("cellulare", "Cellulare");
             addText("email", "Email");
+            addText("banca", "Banca");
+            addText("IBAN", "IBAN");
+            ((TextBox)campi["IBAN"]).CharacterCasing = CharacterCasing.Upper;
             addCombo("condizione", "Condizione", new string[] { "Altro", "Occupato", "Disoccupato", "Studente" });
             addText("professione", "Professione");
             addText("professioneNote", "Note professione");
@@ -209,7 +212,7 @@ namespace InfoNido_Admin
         }
 
         /// <summary>
-        /// Nome e cognome sono obbligatori
+        /// Nome e cognome sono obbligatori; un IBAN errato è rifiutato con il suo messaggio
         /// </summary>
         private bool checkCampi()
         {
@@ -225,6 +228,13 @@ namespace InfoNido_Admin
             }
             if (!ok)
                 MessageBox.Show(Properties.Resources.saveNewCampiObbligatori, "Adulti", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            string erroreIban = Opzioni.erroreIban(campi["IBAN"].Text.Trim());
+            if (ok && erroreIban != null)
+            {
+                ok = false;
+                error.SetError(campi["IBAN"], erroreIban);
+                MessageBox.Show(erroreIban, "Adulti", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
             return ok;
         }
 
