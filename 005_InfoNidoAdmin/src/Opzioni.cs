@@ -66,7 +66,7 @@ namespace InfoNido_Admin
             { "Sistema", null, "codiceSiaAsilo", "Codice SIA dell'asilo", Campo.Testo },
             { "Sistema", null, "EssePagheCodDitta", "Codice ditta EssePaghe", Campo.Testo },
             { "Sistema", null, "CentroPagheCodDitta", "Codice ditta Centro Paghe", Campo.Testo },
-            { "Sistema", null, "DfIntestazione_AutoImg", "Intestazione dei documenti fiscali come immagine", Campo.Check },
+            { "Sistema", null, "DfIntestazione_AutoImg", "Intestazione dei documenti fiscali: immagine della ragione sociale", Campo.Check },
             { "Sistema", null, "DfCodFatture_Enable", "Codice dopo il numero delle fatture", Campo.Check },
             { "Sistema", null, "DfCodFatture", "Codice delle fatture", Campo.Testo },
             { "Sistema", null, "DfModNumRicevute_RifInt", "Numero delle ricevute come riferimento interno", Campo.Check },
