@@ -208,6 +208,19 @@ namespace InfoAsilo.Tests
             Assert.Equal(-1m, Scalar(db, "SELECT segno FROM primaNota WHERE ID=?p0", id));
             Assert.Equal(120.50m, Scalar(db, "SELECT imponibile FROM primaNota WHERE ID=?p0", id));
             Assert.Equal(centro, Scalar(db, "SELECT cCostoID FROM cCostoPrimaNota WHERE rifID=?p0", id).ToString());
+
+            // "Modifica lista..." of the Conto column opens the accounts editor; closing it reloads
+            // the entries, and the reloaded entry keeps its date when the grid's edit ends.
+            Answering(DialogResult.No, () => Driving<InfoAsiloComponents.ListeEdit>(le => { Assert.Equal("Conti", le.Text); le.Close(); },
+                () => Call(pn, "contiButton_Click", null, EventArgs.Empty)));
+            grid.CurrentCell = grid["operazione", 0];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Spesa alimentare di ottobre";
+            grid.CurrentCell = null;
+            Assert.Equal(DateTime.Now.ToShortDateString(), grid["data", 0].Value);
+            shown = Answering(DialogResult.OK, () => saved = pn.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal("Spesa alimentare di ottobre", Scalar(db, "SELECT descrizione FROM primaNota WHERE ID=?p0", id));
             form.Close();
         }
 

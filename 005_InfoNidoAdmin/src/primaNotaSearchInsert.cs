@@ -772,6 +772,9 @@ namespace InfoNido_Admin
                 }
             }
 
+            // Mono begins the edit of the first cell when the first row is added, before its values
+            // are set: the editor is reloaded with them, or ending the edit blanks the date.
+            opDGView.RefreshEdit();
             // Sorting goes through opDGView_SortCompare, which parses the date text. Fiscal rows
             // and journal rows end up mixed in date order.
             opDGView.Sort(data, System.ComponentModel.ListSortDirection.Ascending);
@@ -2040,7 +2043,7 @@ namespace InfoNido_Admin
                 else if (result == DialogResult.Cancel) return;
             }
             ListeEdit liste = new ListeEdit();
-            liste.setTipo(ListeEdit.TipoTabella.CentriCosto);
+            liste.setTipo(ListeEdit.TipoTabella.Conti);
             liste.setDatabase(database);
             liste.ShowDialog();
             // Clearing the rows before the search drops pending edits, so the prompt inside
