@@ -466,6 +466,41 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void The_prima_nota_shown_is_exported_and_printed_from_the_file_menu() { RunAsAdmin(nameof(EsportaStampaPrimaNota)); }
+
+        public static void EsportaStampaPrimaNota()
+        {
+            MainForm main = Avvio();
+            Exec("DELETE FROM primaNota");
+            Exec(string.Format("INSERT INTO primaNota (data, descrizione, asilo, segno, imponibile, iva) VALUES ('{0:yyyy-MM-dd}', 'Spesa alimentare', 'NidoMaterna', -1, 120.50, 0)", DateTime.Today));
+            // A summary template with the table of the entries shown.
+            string tabella = File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "PrimaNotaIcon", "Pict", "0002.iap"));
+            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('PrimaNota', 'Stampa riepilogativa', 'Riepilogo', 'Nido', '{\\\\rtf1 " + tabella.Replace("\\", "\\\\") + "}', '')");
+            string file = Path.Combine(Suite.TempDir(), "PrimaNota.xml");
+            string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
+            {
+                Call(main, "primaNotaButton_Click", null, EventArgs.Empty);
+                Aperta(main, typeof(PrimaNota)).Activate();
+                Call(main, "fileToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+                Assert.True(Get<ToolStripMenuItem>(main, "esportaToolStripMenuItem").Enabled);
+                Assert.True(Get<ToolStripMenuItem>(main, "stampaToolStripMenuItem").Enabled);
+                Con<Esporta>(esporta =>
+                {
+                    Call(esporta, "executeExport", file);
+                    esporta.Close();
+                }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
+                Con<StampeSelect>(scelta =>
+                {
+                    foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
+                        item.Checked = item.Text == "Riepilogo";
+                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
+                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+            }));
+            Assert.Contains("Spesa alimentare", File.ReadAllText(file));
+            Assert.Contains("Spesa alimentare", pagina);
+        }
+
+        [Fact]
         public void A_child_s_print_is_mailed_to_its_adult_as_a_pdf() { RunAsAdmin(nameof(StampaPerEmail)); }
 
         public static void StampaPerEmail()

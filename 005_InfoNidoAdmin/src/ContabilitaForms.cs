@@ -50,7 +50,9 @@ namespace InfoNido_Admin
 
         public StampOption getStampOption(bool save)
         {
-            return new StampOption(null, null, Stamp.PrimaNota, "PrimaNota");
+            // As in Pagamenti_form, the multiple parameter only marks that there is something to
+            // print: MainForm then offers the summary print, which reads the grid as shown.
+            return new StampOption(null, new object[10], Stamp.PrimaNota, "PrimaNota");
         }
 
         public StampOption getStampOption_StampaRiepilogativa()
