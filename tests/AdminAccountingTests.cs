@@ -726,6 +726,8 @@ namespace InfoAsilo.Tests
             // The document of the first disposition is paid on the bank's date, the other is not.
             Assert.Equal(1L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM docFiscali WHERE pagato='1' AND dataPagamento=CURDATE()")));
             Assert.Equal(1L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM docFiscali WHERE pagato='0'")));
+            // Documenti fiscali shows it paid: its intestatari carry the payment.
+            Assert.Equal(1L, Convert.ToInt64(Scalar(db, "SELECT COUNT(DISTINCT docID) FROM intestatari WHERE pagato='1' AND dataPagamento=CURDATE()")));
             Answering(DialogResult.Yes, () => reader.Close());
         }
     }

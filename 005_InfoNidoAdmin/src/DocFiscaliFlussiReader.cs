@@ -420,6 +420,12 @@ namespace InfoNido_Admin
 						else
 						{
 							countDisposizioni++;
+							// The payment is read from the document's intestatari (the list, the check above), as Documenti fiscali writes it.
+							MySqlCommand pagatoCommand = new MySqlCommand("UPDATE intestatari SET pagato=?pagato, dataPagamento=?dataPagamento WHERE docID=?docFiscaleID");
+							pagatoCommand.Parameters.AddWithValue("?pagato", fiscaliResult.dataTable.Rows[0]["pagato"]);
+							pagatoCommand.Parameters.AddWithValue("?dataPagamento", fiscaliResult.dataTable.Rows[0]["dataPagamento"]);
+							pagatoCommand.Parameters.AddWithValue("?docFiscaleID", codiceDisposizione);
+							database.update(pagatoCommand);
 						}
 					}
 					else
