@@ -354,8 +354,10 @@ namespace InfoAsilo.Tests
                 var note = Get<RichTextBox[]>(cucina, "dayNoteRTBox");
                 lunedi = Get<DateTime[]>(cucina, "dayDateTime")[0].Date;
                 int r = giorni[0].Rows.Add();
-                giorni[0].Rows[r].Cells["Pasto"].Value = "Pranzo";
-                giorni[0].Rows[r].Cells["Alimento"].Value = "Pasta al pomodoro";
+                giorni[0].Rows[r].Cells["Alimento"].Value = "Pasta al pomodoro";        // a food dropped on Monday
+                giorni[0].CurrentCell = giorni[0]["Pasto", r];                          // its meal chosen in the cell
+                giorni[0].BeginEdit(true);
+                giorni[0].EditingControl.Text = "Pranzo";
                 Call(cucina, "noteRTBox_Enter", note[2], EventArgs.Empty);
                 note[2].Text = "Festa di compleanno";
                 Call(cucina, "noteRTBox_KeyPress", note[2], new KeyPressEventArgs('a'));
@@ -373,7 +375,9 @@ namespace InfoAsilo.Tests
             });
             Assert.Empty(testi);
             string settimana = "SELECT {0} FROM calMenu WHERE menuID=1 AND data='{1:yyyy-MM-dd}'";
-            Assert.Contains("Pasta al pomodoro", Scalar(string.Format(settimana, "alimentiXML", lunedi.AddDays(7))).ToString());
+            string copiato = Scalar(string.Format(settimana, "alimentiXML", lunedi.AddDays(7))).ToString();
+            Assert.Contains("Pasta al pomodoro", copiato);
+            Assert.Contains("<p>Pranzo</p>", copiato);                                  // with its meal
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(9))));
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
         }

@@ -83,6 +83,10 @@ namespace InfoNido_Admin
             dayNoteRTBox[4] = venNoteRTBox;
             dayNoteRTBox[5] = sabNoteRTBox;
             dayNoteRTBox[6] = domNoteRTBox;
+            // Under Mono a click on a note while a day grid's cell editor holds the focus enters
+            // the note without focusing it, and typed keys went nowhere: the click focuses it.
+            foreach (RichTextBox nota in dayNoteRTBox)
+                nota.MouseDown += delegate { if (!nota.Focused) nota.Focus(); };
 
             dayClearPBox[0] = lunClearPBox;
             dayClearPBox[1] = marClearPBox;
@@ -450,6 +454,9 @@ namespace InfoNido_Admin
                     row1.Cells["Pasto"].Value = dr["p"];
                     row1.Cells["Alimento"].Value = dr["d"];
                 }
+                // Mono begins the edit of the first row's meal as the row is added, before its value
+                // is set: the editor is reloaded, or the next save's EndEdit writes the meal empty.
+                dayDGView[i].RefreshEdit();
                 dayDGView[i].ClearSelection();
             }
 
@@ -632,6 +639,7 @@ namespace InfoNido_Admin
                 temp.Rows.RemoveAt(j);
             }
 
+            dataGridView.RefreshEdit();     // as in the load: Mono's editor of the first meal is reloaded
             dataGridView.ClearSelection();
         }
 
@@ -989,6 +997,7 @@ namespace InfoNido_Admin
                     row1.Cells["Pasto"].Value = dr["p"];
                     row1.Cells["Alimento"].Value = dr["d"];
                 }
+                dayDGView[numDayDest].RefreshEdit();     // as in the load: Mono's editor of the first meal is reloaded
                 dayDGView[numDayDest].ClearSelection();
             }
         }
