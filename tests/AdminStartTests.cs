@@ -279,11 +279,34 @@ namespace InfoAsilo.Tests
             gest.setDatabase(db);
             gest.Show();
             Application.DoEvents();
-            var tabella = (DataTable)Get<DataGridView>(gest, "sediDGView").DataSource;
-            tabella.Rows.Add(DBNull.Value, "Sede Nord", "Nord");
+            // Two sites added with the add button, their names typed in the cells.
+            var griglia = Get<DataGridView>(gest, "sediDGView");
+            foreach (string[] sede in new[] { new[] { "Sede Nord", "Nord" }, new[] { "Sede Sud", "Sud" } })
+            {
+                Call(gest, "aggiungiButton_Click", null, EventArgs.Empty);
+                int riga = griglia.CurrentCell.RowIndex;
+                for (int c = 0; c < 2; c++)
+                {
+                    griglia.CurrentCell = griglia[c == 0 ? "nome" : "nomeBreve", riga];
+                    griglia.BeginEdit(true);
+                    griglia.EditingControl.Text = sede[c];
+                }
+            }
             Get<CheckBox>(gest, "abilitaPiuSedi").Checked = true;
             List<string> testi = Answering(DialogResult.OK, () => Call(gest, "salvaButton_Click", null, EventArgs.Empty));
             Assert.Empty(testi);
+            // Reopened, the second is deleted.
+            gest = new GestioneSedi();
+            gest.setDatabase(db);
+            gest.Show();
+            Application.DoEvents();
+            griglia = Get<DataGridView>(gest, "sediDGView");
+            griglia.CurrentCell = griglia["nome", griglia.Rows.Count - 1];
+            testi = Answering(DialogResult.Yes, () => Call(gest, "eliminaButton_Click", null, EventArgs.Empty));
+            Assert.Single(testi);
+            testi = Answering(DialogResult.OK, () => Call(gest, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Empty(testi);
+            Assert.Equal("Sede principale,Sede Nord", Scalar("SELECT GROUP_CONCAT(nome ORDER BY sedeID) FROM sedi").ToString());
             Assert.True(PreferenzeUtils.getValoreBool("SediEnable", false, "ND", db));
             string nord = Scalar("SELECT sedeID FROM sedi WHERE nome='Sede Nord'").ToString();
 

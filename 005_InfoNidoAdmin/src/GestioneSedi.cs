@@ -27,6 +27,8 @@ namespace InfoNido_Admin
         private CheckBox abilitaPiuSedi;
         private DataGridView sediDGView;
         private CheckedListBox ragSocialiCLBox;
+        private Button aggiungiButton;
+        private Button eliminaButton;
         private Button salvaButton;
         private Button chiudiButton;
 
@@ -93,6 +95,30 @@ namespace InfoNido_Admin
 
         private void modifica(object sender, EventArgs e)
         {
+            modificato = true;
+        }
+
+        /// <summary>
+        /// Aggiunge e elimina le sedi con i pulsanti, come le altre liste del programma: sotto Mono
+        /// la riga nuova della griglia lasciava una riga vuota in più e il tasto Canc la chiudeva.
+        /// </summary>
+        private void aggiungiButton_Click(object sender, EventArgs e)
+        {
+            sedi.dataTable.Rows.Add(sedi.dataTable.NewRow());
+            sediDGView.CurrentCell = sediDGView.Rows[sediDGView.Rows.Count - 1].Cells["nome"];
+            sediDGView.BeginEdit(true);
+            modificato = true;
+        }
+
+        private void eliminaButton_Click(object sender, EventArgs e)
+        {
+            if (sediDGView.CurrentRow == null) return;
+            DataRow sede = ((DataRowView)sediDGView.CurrentRow.DataBoundItem).Row;
+            if (sede.RowState != DataRowState.Added && MessageBox.Show("Eliminare la sede selezionata?", Text,
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+                return;
+            if (sedeCorrente != null) ragSocialiSede[sedeCorrente].Clear();    // its companies go with it
+            sede.Delete();
             modificato = true;
         }
 
@@ -165,6 +191,8 @@ namespace InfoNido_Admin
             this.abilitaPiuSedi = new CheckBox();
             this.sediDGView = new DataGridView();
             this.ragSocialiCLBox = new CheckedListBox();
+            this.aggiungiButton = new Button();
+            this.eliminaButton = new Button();
             this.salvaButton = new Button();
             this.chiudiButton = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.sediDGView)).BeginInit();
@@ -187,6 +215,8 @@ namespace InfoNido_Admin
             // 
             // sediDGView
             // 
+            this.sediDGView.AllowUserToAddRows = false;
+            this.sediDGView.AllowUserToDeleteRows = false;
             this.sediDGView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.sediDGView.Location = new Point(12, 74);
             this.sediDGView.Name = "sediDGView";
@@ -195,7 +225,6 @@ namespace InfoNido_Admin
             this.sediDGView.MultiSelect = false;
             this.sediDGView.SelectionChanged += new EventHandler(this.sediDGView_SelectionChanged);
             this.sediDGView.CellValueChanged += new DataGridViewCellEventHandler(this.modifica);
-            this.sediDGView.UserDeletedRow += new DataGridViewRowEventHandler(this.modifica);
             // 
             // ragSocialiCLBox
             // 
@@ -204,6 +233,26 @@ namespace InfoNido_Admin
             this.ragSocialiCLBox.Name = "ragSocialiCLBox";
             this.ragSocialiCLBox.Size = new Size(154, 199);
             this.ragSocialiCLBox.ItemCheck += new ItemCheckEventHandler(this.ragSocialiCLBox_ItemCheck);
+            // 
+            // aggiungiButton
+            // 
+            this.aggiungiButton.Image = Properties.Resources.Piu_smallp;
+            this.aggiungiButton.ImageAlign = ContentAlignment.MiddleLeft;
+            this.aggiungiButton.Location = new Point(12, 284);
+            this.aggiungiButton.Name = "aggiungiButton";
+            this.aggiungiButton.Size = new Size(90, 28);
+            this.aggiungiButton.Text = "Aggiungi";
+            this.aggiungiButton.Click += new EventHandler(this.aggiungiButton_Click);
+            // 
+            // eliminaButton
+            // 
+            this.eliminaButton.Image = Properties.Resources.Meno_smallp;
+            this.eliminaButton.ImageAlign = ContentAlignment.MiddleLeft;
+            this.eliminaButton.Location = new Point(108, 284);
+            this.eliminaButton.Name = "eliminaButton";
+            this.eliminaButton.Size = new Size(90, 28);
+            this.eliminaButton.Text = "Elimina";
+            this.eliminaButton.Click += new EventHandler(this.eliminaButton_Click);
             // 
             // salvaButton
             // 
@@ -232,6 +281,8 @@ namespace InfoNido_Admin
             this.Controls.Add(this.abilitaPiuSedi);
             this.Controls.Add(this.sediDGView);
             this.Controls.Add(this.ragSocialiCLBox);
+            this.Controls.Add(this.aggiungiButton);
+            this.Controls.Add(this.eliminaButton);
             this.Controls.Add(this.salvaButton);
             this.Controls.Add(this.chiudiButton);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
