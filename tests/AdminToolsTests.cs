@@ -382,6 +382,32 @@ namespace InfoAsilo.Tests
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
         }
 
+        // ---------------------------------------------------------------- window menu (job 33)
+
+        [Fact]
+        public void Windows_reduced_to_icons_are_restored_to_their_size() { RunAsAdmin(nameof(Finestre)); }
+
+        public static void Finestre()
+        {
+            MainForm main = Avvio();
+            Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+            });
+            var dimensioni = new List<string>();
+            foreach (Form f in main.MdiChildren) dimensioni.Add(f.Size.ToString());
+            Call(main, "riduciTutteAIconaToolStripMenuItem_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            Call(main, "ripristinaTutteInAltoToolStripMenuItem_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            var ripristinate = new List<string>();
+            foreach (Form f in main.MdiChildren) ripristinate.Add(f.Size.ToString());
+            Assert.Equal(2, dimensioni.Count);
+            Assert.Equal(dimensioni, ripristinate);
+        }
+
         // ---------------------------------------------------------------- staff attendance (job 16)
 
         [Fact]

@@ -967,6 +967,13 @@ namespace InfoNido_Admin
         {
             foreach (Form form in this.MdiChildren)
             {
+                // Mono's MDI sets a minimised child straight back to Normal at its icon's size;
+                // made the active child and maximised first, it gets back its own size and place.
+                if (form.WindowState == FormWindowState.Minimized)
+                {
+                    form.Activate();
+                    form.WindowState = FormWindowState.Maximized;
+                }
                 form.WindowState = FormWindowState.Normal;
             }
         }
