@@ -390,8 +390,10 @@ namespace InfoAsilo.Tests
                 var note = Get<RichTextBox[]>(cucina, "dayNoteRTBox");
                 lunedi = Get<DateTime[]>(cucina, "dayDateTime")[0].Date;
                 int r = giorni[0].Rows.Add();
-                giorni[0].Rows[r].Cells["Pasto"].Value = "Pranzo";
-                giorni[0].Rows[r].Cells["Alimento"].Value = "Pasta al pomodoro";
+                giorni[0].Rows[r].Cells["Alimento"].Value = "Pasta al pomodoro";        // a food dropped on Monday
+                giorni[0].CurrentCell = giorni[0]["Pasto", r];                          // its meal chosen in the cell
+                giorni[0].BeginEdit(true);
+                giorni[0].EditingControl.Text = "Pranzo";
                 Call(cucina, "noteRTBox_Enter", note[2], EventArgs.Empty);
                 note[2].Text = "Festa di compleanno";
                 Call(cucina, "noteRTBox_KeyPress", note[2], new KeyPressEventArgs('a'));
@@ -409,9 +411,37 @@ namespace InfoAsilo.Tests
             });
             Assert.Empty(testi);
             string settimana = "SELECT {0} FROM calMenu WHERE menuID=1 AND data='{1:yyyy-MM-dd}'";
-            Assert.Contains("Pasta al pomodoro", Scalar(string.Format(settimana, "alimentiXML", lunedi.AddDays(7))).ToString());
+            string copiato = Scalar(string.Format(settimana, "alimentiXML", lunedi.AddDays(7))).ToString();
+            Assert.Contains("Pasta al pomodoro", copiato);
+            Assert.Contains("<p>Pranzo</p>", copiato);                                  // with its meal
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(9))));
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
+        }
+
+        // ---------------------------------------------------------------- window menu (job 33)
+
+        [Fact]
+        public void Windows_reduced_to_icons_are_restored_to_their_size() { RunAsAdmin(nameof(Finestre)); }
+
+        public static void Finestre()
+        {
+            MainForm main = Avvio();
+            Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+            });
+            var dimensioni = new List<string>();
+            foreach (Form f in main.MdiChildren) dimensioni.Add(f.Size.ToString());
+            Call(main, "riduciTutteAIconaToolStripMenuItem_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            Call(main, "ripristinaTutteInAltoToolStripMenuItem_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            var ripristinate = new List<string>();
+            foreach (Form f in main.MdiChildren) ripristinate.Add(f.Size.ToString());
+            Assert.Equal(2, dimensioni.Count);
+            Assert.Equal(dimensioni, ripristinate);
         }
 
         // ---------------------------------------------------------------- staff attendance (job 16)
