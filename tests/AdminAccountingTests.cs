@@ -458,6 +458,25 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void The_advanced_options_button_of_Pagamenti_lies_in_its_toolbar_when_the_window_opens_narrower() { RunAsAdmin(GetType(), nameof(The_advanced_options_button_of_Pagamenti_lies_in_its_toolbar_when_the_window_opens_narrower_)); }
+
+        public static void The_advanced_options_button_of_Pagamenti_lies_in_its_toolbar_when_the_window_opens_narrower_()
+        {
+            InfoNidoDB db = Database();
+            var form = new Pagamenti_form();
+            form.setDatabase(db);
+            // The main window opens it at its free width, here beside the side menu: narrower than designed.
+            form.Size = new System.Drawing.Size(900, form.Size.Height);
+            form.Show();
+            Application.DoEvents();
+            var barra = Get<TableLayoutPanel>(form, "tableLayoutPanel");
+            var avanzate = Get<Button>(form, "mostraAvanzateButton");
+            var dentro = barra.RectangleToScreen(barra.ClientRectangle);
+            Assert.True(dentro.Contains(avanzate.RectangleToScreen(avanzate.ClientRectangle)), dentro + " " + avanzate.RectangleToScreen(avanzate.ClientRectangle));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date() { RunAsAdmin(GetType(), nameof(A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_)); }
 
         public static void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_()

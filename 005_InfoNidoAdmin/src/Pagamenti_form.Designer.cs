@@ -455,7 +455,7 @@ namespace InfoNido_Admin
 			this.tableLayoutPanel.ColumnCount = 2;
 			this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-			this.tableLayoutPanel.Controls.Add(this.rightFlowLayoutPanel, 0, 0);
+			this.tableLayoutPanel.Controls.Add(this.rightFlowLayoutPanel, 1, 0);
 			this.tableLayoutPanel.Controls.Add(this.flowLayoutPanel1, 0, 0);
 			this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);
