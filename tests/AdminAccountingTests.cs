@@ -509,7 +509,9 @@ namespace InfoAsilo.Tests
             Assert.Equal(ids[0], bimbi["bimboID", 0].Value.ToString());
 
             Get<RadioButton>(form, "impostaNumRButton").Checked = true;
-            Get<NumericUpDown>(form, "impInt").Value = 2;
+            // 2 typed over the 0 the box shows: its text box takes the keystroke.
+            foreach (Control c in Get<NumericUpDown>(form, "impInt").Controls)
+                if (c is TextBox) c.Text = "2";
             List<string> shown = Answering(DialogResult.OK, () => Call(form, "executeButton_Click", null, EventArgs.Empty));
             Assert.Equal("2", Scalar(db, "SELECT qta FROM bimbiServizi WHERE bimboID=?p0 AND servizioID=?p1 AND data=CURDATE()", ids[0], ids[3]));
             Assert.Equal(9.00m, Convert.ToDecimal(Scalar(db, "SELECT prezzo FROM bimbiServizi WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3])));

@@ -873,6 +873,14 @@ namespace InfoNido_Admin
         {
             if (bimbiDGView.Rows.Count <= 0) return;
 
+            // A number typed in a box is taken as Windows' Value takes it: Mono keeps it out of
+            // Value when it replaces the text the program set last (the spin arrows are not hit).
+            foreach (NumericUpDown box in new NumericUpDown[] { incInt, decInt, impInt, incDec, decDec, impDec })
+            {
+                decimal typed;
+                if (decimal.TryParse(box.Text, out typed)) box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, typed));
+            }
+
             // + controlli
             error.Clear(); bool error_controlli;
 
