@@ -477,6 +477,50 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_price_typed_over_the_shown_one_on_a_payment_is_saved() { RunAsAdmin(GetType(), nameof(A_price_typed_over_the_shown_one_on_a_payment_is_saved_)); }
+
+        public static void A_price_typed_over_the_shown_one_on_a_payment_is_saved_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
+            var form = new Pagamenti_form();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
+            foreach (DataGridViewRow r in Get<DataGridView>(pag, "bimbiDataGrid").Rows)
+                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
+            Driving<PagamentiNewInsert>(d =>
+            {
+                var tipi = Get<ComboBox>(d, "tipoCoBox");
+                foreach (objTipoPagItem t in tipi.Items)
+                    if (t.servizioID == ids[3] && t.tipo == "PB") tipi.SelectedItem = t;
+                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
+                d.Close();
+            }, () => pag.insertPagamento());
+            Answering(DialogResult.OK, () => pag.saveModify());
+
+            // Mostra avanzate shows the chosen payment's 80,00; 7 is typed over it, and reading Value
+            // takes it as leaving the box does.
+            Call(form, "mostraAvanzateButton_Click", null, EventArgs.Empty);
+            var grid = Get<DataGridView>(pag, "pagamentiDataGrid");
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            var prezzo = Get<NumericUpDown>(pag, "vociPrezzoUDown");
+            Assert.Equal(80m, prezzo.Value);
+            foreach (Control c in prezzo.Controls)
+                if (c is TextBox) c.Text = "7";
+            Assert.Equal(7m, prezzo.Value);
+            bool saved = false;
+            List<string> shown = Answering(DialogResult.OK, () => saved = pag.saveModify());
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal(7m, Convert.ToDecimal(Scalar(db, "SELECT prezzo FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1", ids[0], ids[3])));
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date() { RunAsAdmin(GetType(), nameof(A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_)); }
 
         public static void A_service_delivery_is_recorded_for_the_children_with_an_active_contract_on_the_date_()

@@ -138,5 +138,15 @@ namespace InfoAsiloComponents
 			base.UpButton();
 		}
 
+		/// <summary>
+		/// Scrive il testo del valore e chiude la scrittura, come fa il Text di Windows: Mono la
+		/// lascia aperta se il testo non cambia, e il primo numero digitato dopo non entra in Value.
+		/// </summary>
+		protected override void UpdateEditText()
+		{
+			base.UpdateEditText();
+			ChangingText = false;
+		}
+
 	}
 }
