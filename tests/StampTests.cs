@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -52,6 +53,15 @@ namespace InfoAsilo.Tests
             Assert.Contains("150.00", pagina);
         }
 
+        [Fact]
+        public void Il_modello_del_seed_stampa_una_fattura_RID_con_il_nome_dell_asilo()
+        {
+            string pagina = string.Join("\n", Esegui(nameof(StampaFatturaRid)));
+            Assert.Contains("Asilo Girasole", pagina);
+            Assert.Contains("Retta di aprile", pagina);
+            Assert.Contains("RID", pagina);
+        }
+
         // ---- run as a program whose entry assembly sits beside the Stamp folder ----
 
         public static int StampaBambino(string[] args)
@@ -85,6 +95,22 @@ namespace InfoAsilo.Tests
                 Inserisci(db, "INSERT INTO intestatari (pagamentoID, docID, adulto1ID, perc, fisso, prezzoTotale, metodoPag, descrizione) VALUES (" + pag + ", " + doc + ", " + adulto + ", 100, 0, " + riga[1] + ", '" + MetodiPagUtils.defaultDBValue() + "', '" + riga[0] + "')");
             }
             ParserRtf parser = new ParserRtf(Stamp.DocFiscale, Modello("", Pict("DocFiscaleIcon", "0001")), "", db);
+            Esito(parser.getPdf(new DocFiscaleParam(doc, null)), args[1]);
+            db.Disconnect();
+            return 0;
+        }
+
+        /// <summary>An invoice paid by RID printed with the fiscal-document template the seed ships, as StampeSelect reads it.</summary>
+        public static int StampaFatturaRid(string[] args)
+        {
+            InfoNidoDB db = Connetti(args[0]);
+            PreferenzeUtils.setValoreText("Asilo Girasole", "nomeAsilo", db);
+            string adulto = Inserisci(db, "INSERT INTO adulti (tipo, cognome, nome) VALUES ('Accompagnatore', 'Neri', 'Carla')");
+            string doc = Inserisci(db, "INSERT INTO docFiscali (tipo, data, numero, asilo, annotazioni, testoLibero) VALUES ('F', '2024-04-30', 3, 'Nido', '', '')");
+            string pag = Inserisci(db, "INSERT INTO pagamenti (asilo, tipo, qta, prezzo, scontoPerc, scontoFisso, iva, dataInizio, dataFine) VALUES ('Nido', 'PB', 1, 100, 0, 0, 0, '2024-04-01', '2024-04-30')");
+            Inserisci(db, "INSERT INTO intestatari (pagamentoID, docID, adulto1ID, perc, fisso, prezzoTotale, metodoPag, descrizione) VALUES (" + pag + ", " + doc + ", " + adulto + ", 100, 0, 100, 'RID', 'Retta di aprile')");
+            DataRow modello = db.getResult(new MySqlCommand("SELECT * FROM stampe WHERE categoria='DocFiscali' AND tipo='Stampa singola' AND asilo='Nido'")).dataTable.Rows[0];
+            ParserRtf parser = new ParserRtf(Stamp.DocFiscale, modello["rtf"].ToString(), modello["attributi"].ToString(), db);
             Esito(parser.getPdf(new DocFiscaleParam(doc, null)), args[1]);
             db.Disconnect();
             return 0;

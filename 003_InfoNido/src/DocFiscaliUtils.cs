@@ -276,6 +276,8 @@ namespace InfoNido
                 dataSet.Tables.Add("metodoPag");
             if (!dataSet.Tables["metodoPag"].Columns.Contains("DBValue"))
                 dataSet.Tables["metodoPag"].Columns.Add("DBValue");
+            if (!dataSet.Tables["metodoPag"].Columns.Contains("testo"))
+                dataSet.Tables["metodoPag"].Columns.Add("testo");
             //speseComm
             if (!dataSet.Tables.Contains("speseComm"))
                 dataSet.Tables.Add("speseComm");
