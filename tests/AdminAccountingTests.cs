@@ -500,6 +500,8 @@ namespace InfoAsilo.Tests
                 "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
             var form = new Pagamenti_form();
             form.setDatabase(db);
+            // Opened at the main window's free width beside its side menu: narrower than designed.
+            form.Size = new System.Drawing.Size(900, form.Size.Height);
             form.Show();
             Application.DoEvents();
             var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
@@ -521,6 +523,11 @@ namespace InfoAsilo.Tests
             var grid = Get<DataGridView>(pag, "pagamentiDataGrid");
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
+            // The Altre Opzioni button, the way to the split, lies in the panel's sight.
+            var pannello = Get<Panel>(pag, "pagamentiPanel");
+            var opzioni = Get<Button>(pag, "opzAvanzateButton");
+            var dentro = pannello.RectangleToScreen(pannello.ClientRectangle);
+            Assert.True(dentro.Contains(opzioni.RectangleToScreen(opzioni.ClientRectangle)), dentro + " " + opzioni.RectangleToScreen(opzioni.ClientRectangle));
             var prezzo = Get<NumericUpDown>(pag, "vociPrezzoUDown");
             Assert.Equal(80m, prezzo.Value);
             foreach (Control c in prezzo.Controls)

@@ -590,6 +590,9 @@ namespace InfoNido_Admin {
 
             if (enable) {
 
+                // The panel takes the width of the totals panel it replaces, anchored alike: Mono lays
+                // out no hidden anchored control, so it kept its designed width in a window opened narrower.
+                panelAvanzate.Width = panelTotali.Width;
                 panelTotali.Visible = false;
 
                 panelAvanzate.Visible = avanzateEnable && (intestatarioCoBox.SelectedItem == null || ((objIntPagItem)intestatarioCoBox.SelectedItem).ID == null);

@@ -556,6 +556,7 @@ namespace InfoNido_Admin
             // 
             // opzAvanzateButton
             // 
+            this.opzAvanzateButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.opzAvanzateButton.Image = global::InfoNido_Admin.Properties.Resources.Opzioni_small;
             this.opzAvanzateButton.Location = new System.Drawing.Point(453, 12);
             this.opzAvanzateButton.Name = "opzAvanzateButton";
