@@ -154,9 +154,7 @@ namespace InfoAsilo.Tests
             var form = Open<Moduli>(db);
             Application.DoEvents();
             var fasce = Get<Control>(Get<moduliInsert>(form, "insert"), "fasceViewInsert");
-            var aggiungi = Get<Button>(fasce, "aggiungiFasciaButton");
-            var finestra = form.RectangleToScreen(form.ClientRectangle);
-            Assert.True(finestra.Contains(aggiungi.RectangleToScreen(aggiungi.ClientRectangle)), finestra + " " + aggiungi.RectangleToScreen(aggiungi.ClientRectangle));
+            Dentro(form, Get<Button>(fasce, "aggiungiFasciaButton"));
             Answering(DialogResult.No, () => form.Close());
         }
 
@@ -471,25 +469,6 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void The_advanced_options_button_of_Pagamenti_lies_in_its_toolbar_when_the_window_opens_narrower() { RunAsAdmin(GetType(), nameof(The_advanced_options_button_of_Pagamenti_lies_in_its_toolbar_when_the_window_opens_narrower_)); }
-
-        public static void The_advanced_options_button_of_Pagamenti_lies_in_its_toolbar_when_the_window_opens_narrower_()
-        {
-            InfoNidoDB db = Database();
-            var form = new Pagamenti_form();
-            form.setDatabase(db);
-            // The main window opens it at its free width, here beside the side menu: narrower than designed.
-            form.Size = new System.Drawing.Size(900, form.Size.Height);
-            form.Show();
-            Application.DoEvents();
-            var barra = Get<TableLayoutPanel>(form, "tableLayoutPanel");
-            var avanzate = Get<Button>(form, "mostraAvanzateButton");
-            var dentro = barra.RectangleToScreen(barra.ClientRectangle);
-            Assert.True(dentro.Contains(avanzate.RectangleToScreen(avanzate.ClientRectangle)), dentro + " " + avanzate.RectangleToScreen(avanzate.ClientRectangle));
-            Answering(DialogResult.No, () => form.Close());
-        }
-
-        [Fact]
         public void A_price_typed_over_the_shown_one_on_a_payment_is_saved() { RunAsAdmin(GetType(), nameof(A_price_typed_over_the_shown_one_on_a_payment_is_saved_)); }
 
         public static void A_price_typed_over_the_shown_one_on_a_payment_is_saved_()
@@ -504,6 +483,7 @@ namespace InfoAsilo.Tests
             form.Size = new System.Drawing.Size(900, form.Size.Height);
             form.Show();
             Application.DoEvents();
+            Dentro(Get<TableLayoutPanel>(form, "tableLayoutPanel"), Get<Button>(form, "mostraAvanzateButton"));
             var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
             foreach (DataGridViewRow r in Get<DataGridView>(pag, "bimbiDataGrid").Rows)
                 r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
@@ -524,10 +504,7 @@ namespace InfoAsilo.Tests
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
             // The Altre Opzioni button, the way to the split, lies in the panel's sight.
-            var pannello = Get<Panel>(pag, "pagamentiPanel");
-            var opzioni = Get<Button>(pag, "opzAvanzateButton");
-            var dentro = pannello.RectangleToScreen(pannello.ClientRectangle);
-            Assert.True(dentro.Contains(opzioni.RectangleToScreen(opzioni.ClientRectangle)), dentro + " " + opzioni.RectangleToScreen(opzioni.ClientRectangle));
+            Dentro(Get<Panel>(pag, "pagamentiPanel"), Get<Button>(pag, "opzAvanzateButton"));
             var prezzo = Get<NumericUpDown>(pag, "vociPrezzoUDown");
             Assert.Equal(80m, prezzo.Value);
             foreach (Control c in prezzo.Controls)

@@ -217,6 +217,13 @@ namespace InfoAsilo.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
+        /// <summary>Asserts that a control lies wholly in sight inside a container on screen.</summary>
+        public static void Dentro(Control contenitore, Control c)
+        {
+            var dentro = contenitore.RectangleToScreen(contenitore.ClientRectangle);
+            Assert.True(dentro.Contains(c.RectangleToScreen(c.ClientRectangle)), dentro + " " + c.RectangleToScreen(c.ClientRectangle));
+        }
+
         static IEnumerable<Form> EnumerateForms()
         {
             foreach (Form f in Application.OpenForms) yield return f;

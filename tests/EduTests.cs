@@ -74,16 +74,7 @@ namespace InfoAsilo.Tests
 
         public static void ListaSezione()
         {
-            InfoNidoDB db = Open();
-            var ass = new assTipiUC();
-            Answering(DialogResult.OK, () =>
-            {
-                ass.setDatabase(db);
-                ass.loadOpzioni();
-                ass.setTipo(TipoEdit.Attivita);
-                ass.aggListaBambiniESchede();
-                Host(ass);
-            });
+            assTipiUC ass = ListaAttivita(Open());
             var grid = Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView");
             var ids = new List<string>();
             foreach (DataGridViewRow r in grid.Rows) ids.Add(r.Cells["ID"].Value.ToString());
@@ -95,16 +86,7 @@ namespace InfoAsilo.Tests
 
         public static void AssegnaA()
         {
-            InfoNidoDB db = Open();
-            var ass = new assTipiUC();
-            Answering(DialogResult.OK, () =>
-            {
-                ass.setDatabase(db);
-                ass.loadOpzioni();
-                ass.setTipo(TipoEdit.Attivita);
-                ass.aggListaBambiniESchede();
-                Host(ass);
-            });
+            assTipiUC ass = ListaAttivita(Open());
             var distribuzioni = new DataTable();
             var fm = new AssPopupAvanzato();
             fm.impostazioni(Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView").Rows, distribuzioni, false);
@@ -296,6 +278,21 @@ namespace InfoAsilo.Tests
             var db = new InfoNidoDB();
             Assert.True(db.Connect("127.0.0.1", "infoasilo", "infoasilo", Schema));
             return db;
+        }
+
+        /// <summary>The activity types with the children list of the section and day, as the sheets show them.</summary>
+        static assTipiUC ListaAttivita(InfoNidoDB db)
+        {
+            var ass = new assTipiUC();
+            Answering(DialogResult.OK, () =>
+            {
+                ass.setDatabase(db);
+                ass.loadOpzioni();
+                ass.setTipo(TipoEdit.Attivita);
+                ass.aggListaBambiniESchede();
+                Host(ass);
+            });
+            return ass;
         }
 
         static object Scalar(string sql) { return Suite.Scalar(Schema, sql); }
