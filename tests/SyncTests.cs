@@ -95,6 +95,15 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void Buffer_sync_brings_a_check_in_made_on_the_buffer_into_the_main_database()
+        {
+            // Come la scrive il chiosco sul tampone (BambiniUtils, ingresso)
+            Query(Schema + "_tampone", "INSERT INTO presenzeBimbi (bimboID, inAdultoID, inData, inManuale, sezioneID, gruppo, webSync) VALUES (1, 1, NOW(), '0', 1, '', '1')");
+            InSync("tampone");
+            Assert.Equal("1", Query(Schema, "SELECT COUNT(*) FROM presenzeBimbi WHERE bimboID=1 AND outData IS NULL").ToString());
+        }
+
+        [Fact]
         public void Listener_answers_a_CONNETTI_request_of_RFIDConnection()
         {
             Assert.Equal("OK", InSync("rfid"));

@@ -1394,7 +1394,7 @@ namespace InfoNido
                 dictionaryChild.Keys.CopyTo(arrayIDChild, 0);
 
                 // Calcolo tutti servizi auto_erog
-                foreach (DateTime date in dictionaryServizive.Keys)
+                foreach (DateTime date in new List<DateTime>(dictionaryServizive.Keys))
                 {
                     // The table for each day is filled once here and shared by every child with a
                     // key on that day in the next loop.
