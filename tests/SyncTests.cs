@@ -64,6 +64,22 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void Daily_sheets_uploaded_are_marked_sent()
+        {
+            // Due bambini con accesso web: il server risolve la IN (SELECT ...) con una tabella temporanea
+            Query(Schema, "INSERT INTO bimbi (ID, nome, cognome) VALUES (1, 'Luca', 'Rossi'), (2, 'Sara', 'Bianchi'); " +
+                "INSERT INTO adulti (ID, nome, cognome, username, password) VALUES (1, 'Anna', 'Rossi', 'annarossi', 'segreta1'), (2, 'Paolo', 'Bianchi', 'paolobianchi', 'segreta2'); " +
+                "INSERT INTO parentele (adultoID, bimboID, webAccess) VALUES (1, 1, '1'), (2, 2, '1'); " +
+                "INSERT INTO contratti (bimboID, dataInizio, dataFine, asilo) VALUES (1, CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 DAY, 'Nido'), (2, CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 DAY, 'Nido'); " +
+                "INSERT INTO presenzeBimbi (bimboID, inData, webSync) VALUES (1, NOW() - INTERVAL 1 HOUR, '1'), (2, NOW() - INTERVAL 1 HOUR, '1'); " +
+                "INSERT INTO schedeBimbi (bimboID, data, asilo, datiXML) VALUES (1, CURDATE(), 'Nido', '<scheda><info><web>1</web></info></scheda>'), (2, CURDATE(), 'Nido', '<scheda><info><web>1</web></info></scheda>')");
+            InSync("schede");
+            Assert.Single(Directory.GetFiles(Path.Combine(dati, "schede", LicenzaWeb), "*_fileSchede.iad"));
+            Assert.Equal("0", Query(Schema, "SELECT COUNT(*) FROM presenzeBimbi WHERE webSync='1'").ToString());
+            Assert.Equal("0", Query(Schema, "SELECT COUNT(*) FROM schedeBimbi WHERE datiXML LIKE '%<web>1</web>%'").ToString());
+        }
+
+        [Fact]
         public void Update_offered_by_the_server_is_requested_downloaded_and_stored()
         {
             int id = Convert.ToInt32(Query("infoasilo_update", "SELECT IFNULL(MAX(id), 0) FROM aggiornamenti")) + 1;

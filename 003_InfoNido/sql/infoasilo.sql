@@ -316,7 +316,7 @@ CREATE TABLE schedeBimbi (
   data DATE NOT NULL,
   asilo VARCHAR(15) NOT NULL DEFAULT '',
   datiXML LONGTEXT NULL,
-  PRIMARY KEY (bimboID, data, asilo)
+  PRIMARY KEY (bimboID, data)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 CREATE TABLE schedeSezioni (

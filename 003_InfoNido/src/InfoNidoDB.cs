@@ -251,6 +251,15 @@ namespace InfoNido
             {
                 this.conn = new MySqlConnection(cs_f);
                 this.conn.Open();
+                // saveResult: MySqlCommandBuilder prende le chiavi dai flag delle colonne, che il server perde
+                // quando risolve una IN (SELECT ...) come semi-join su tabella temporanea (MariaDB, MySQL 5.6+)
+                try
+                {
+                    new MySqlCommand("SET SESSION optimizer_switch='semijoin=off'", this.conn).ExecuteNonQuery();
+                }
+                catch (MySqlException)
+                {
+                }
             }
             catch (Exception)
             {
