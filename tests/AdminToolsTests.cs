@@ -63,7 +63,14 @@ namespace InfoAsilo.Tests
                 var giorni = (Array)Get<object>(uc, "dayBlock");
                 Func<int, string, object> campo = (i, nome) => giorni.GetValue(i).GetType().GetField(nome).GetValue(giorni.GetValue(i));
                 Assert.Contains("08:30", ((RichTextBox)campo(0, "elenco")).Text);          // the day's entry
-                ((NumericUpDown)campo(0, "servizioInt")).Value = 1;
+                // 1 typed over the 0 the first day shows, and the box left for the next day's.
+                var giorno1 = (NumericUpDown)campo(0, "servizioInt");
+                giorno1.Focus();
+                Application.DoEvents();
+                foreach (Control c in giorno1.Controls)
+                    if (c is TextBox) c.Text = "1";
+                ((NumericUpDown)campo(1, "servizioInt")).Focus();
+                Application.DoEvents();
                 ((NumericUpDown)campo(1, "servizioInt")).Value = 2;
                 Assert.True(form.Edit_State);
                 // No contract says who pays the services: the program asks, the test declines.

@@ -1033,6 +1033,7 @@ namespace InfoNido_Admin
 					_tempDayBlock.servizioInt.MouseEnter += new EventHandler(dayBlock_MouseEnter);
 					_tempDayBlock.servizioInt.MouseLeave += new EventHandler(dayBlock_MouseLeave);
 					_tempDayBlock.servizioInt.ValueChanged += new EventHandler(servizioBox_ValueChanged);
+					_tempDayBlock.servizioInt.Leave += new EventHandler(servizioBox_Leave);
 					
 					//TextBox Servizio giornaliero
 					_tempDayBlock.servizioDecimal = new NumericUpDown();
@@ -1047,6 +1048,7 @@ namespace InfoNido_Admin
 					_tempDayBlock.servizioDecimal.MouseEnter += new EventHandler(dayBlock_MouseEnter);
 					_tempDayBlock.servizioDecimal.MouseLeave += new EventHandler(dayBlock_MouseLeave);
 					_tempDayBlock.servizioDecimal.ValueChanged += new EventHandler(servizioBox_ValueChanged);
+					_tempDayBlock.servizioDecimal.Leave += new EventHandler(servizioBox_Leave);
 					
 					//TextBox Servizio giornaliero
 					_tempDayBlock.servizioText = new TextBox();
@@ -2249,6 +2251,15 @@ namespace InfoNido_Admin
 					serviziMese.dataTable.Rows.Add(new object[]{selId, ((ServiziComboBox)servizio.SelectedItem).id, dayModify, qta, prezzo});
 				}
 			}
+		}
+
+		// A number typed in a box is taken into Value on leaving it, as Windows takes it: Mono keeps
+		// it out of Value when it replaces the text the program set last (the spin arrows are not hit).
+		private void servizioBox_Leave(object sender, EventArgs e)
+		{
+			NumericUpDown box = (NumericUpDown)sender;
+			decimal typed;
+			if (decimal.TryParse(box.Text, out typed)) box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, typed));
 		}
 
 		/// <summary>
