@@ -427,6 +427,16 @@ namespace InfoAsilo.Tests
             Assert.True(saved, string.Join(" | ", shown));
             Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, ids[1])));
             Assert.Equal(50m, Convert.ToDecimal(Scalar(db, "SELECT perc FROM intestatari WHERE pagamentoID=?p0 AND adulto1ID=?p1", pagamento, padre)));
+
+            // The reloaded P box of the split payment shows it unpaid; a click on it pays both
+            // payers, and the reload after saving shows it paid.
+            Assert.Equal(CheckState.Unchecked, grid["pagato", 0].FormattedValue);
+            grid.CurrentCell = grid["pagato", 0];
+            shown.AddRange(Answering(DialogResult.OK, () => Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(grid.Columns["pagato"].Index, 0))));
+            shown.AddRange(Answering(DialogResult.OK, () => saved = pag.saveModify()));
+            Assert.True(saved, string.Join(" | ", shown));
+            Assert.Equal(2L, Convert.ToInt64(Scalar(db, "SELECT COUNT(*) FROM intestatari WHERE pagamentoID=?p0 AND pagato='1'", pagamento)));
+            Assert.Equal(CheckState.Checked, grid["pagato", 0].FormattedValue);
             Answering(DialogResult.No, () => form.Close());
         }
 

@@ -285,6 +285,7 @@ namespace InfoNido_Admin {
                     } else {
                         pagatoValue = ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).Value.ToString() == "True" ? PagatoState.Pagato : PagatoState.NonPagato;
                         ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).ThreeState = true;
+                        ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).ValueType = typeof(CheckState);
                         ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).TrueValue = PagatoState.Pagato;
                         ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).FalseValue = PagatoState.NonPagato;
                         ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).IndeterminateValue = PagatoState.Parzialmente;
@@ -295,7 +296,7 @@ namespace InfoNido_Admin {
                     // the result is Parzialmente. Once Parzialmente, it stays that way for the
                     // later payers.
                     pagatoState = (rowContent["pagato"].ToString().CompareTo("1") == 0) ? PagatoState.Pagato : PagatoState.NonPagato;
-                    ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).Value = (pagatoValue == pagatoState) ? pagatoValue : PagatoState.Parzialmente;
+                    ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowPag]).Value = (CheckState)((pagatoValue == pagatoState) ? pagatoValue : PagatoState.Parzialmente);
 
                     pagamentiDataGrid["note", rowPag].ReadOnly = true;
 
@@ -412,6 +413,7 @@ namespace InfoNido_Admin {
                 pagamentiDataGrid["dataPagamento", rowIndex].ReadOnly = true;
 
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).ThreeState = true;
+                ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).ValueType = typeof(CheckState);
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).TrueValue = PagatoState.Pagato;
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).FalseValue = PagatoState.NonPagato;
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).IndeterminateValue = PagatoState.Parzialmente;
@@ -428,6 +430,7 @@ namespace InfoNido_Admin {
                 pagamentiDataGrid["dataPagamento", rowIndex].ReadOnly = true;
 
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).ThreeState = true;
+                ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).ValueType = typeof(CheckState);
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).TrueValue = PagatoState.Pagato;
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).FalseValue = PagatoState.NonPagato;
                 ((DataGridViewCheckBoxCell)pagamentiDataGrid["pagato", rowIndex]).IndeterminateValue = PagatoState.Parzialmente;

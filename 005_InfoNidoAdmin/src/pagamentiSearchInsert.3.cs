@@ -104,7 +104,7 @@ namespace InfoNido_Admin
                         pagato = "1";
                     else if ((PagatoState)((DataGridViewCheckBoxCell)row.Cells["pagato"]).Value == PagatoState.NonPagato)
                         pagato = "0";
-                    else if ((int)(PagatoState)((DataGridViewCheckBoxCell)row.Cells["pagato"]).Value == 0)
+                    else if ((PagatoState)((DataGridViewCheckBoxCell)row.Cells["pagato"]).Value == PagatoState.Parzialmente)
                         pagato = "2";
                     note = (row.Cells["note"].Value ?? "").ToString();
                     docFiscale = row.Cells["docFiscale"].Tag != null ? "1" : "0";

@@ -449,7 +449,7 @@ namespace InfoNido_Admin
                             // makes the grid take up the value just set in code.
                             if (stato != "-1")
                             {
-                                ((DataGridViewCheckBoxCell)sourceRow.Cells["pagato"]).Value = PagatoState.NonPagato;
+                                ((DataGridViewCheckBoxCell)sourceRow.Cells["pagato"]).Value = (CheckState)PagatoState.NonPagato;
                                 bimbiDataGrid.Focus();
                                 pagamentiDataGrid.Focus();
                             }
@@ -496,7 +496,7 @@ namespace InfoNido_Admin
                     // The payment row's checkbox is set in code here. The flag stops that change
                     // from re-entering this handler as if a user had edited it.
                     pagamentiDataGrid_SoftwareState = true;
-                    ((DataGridViewCheckBoxCell)pagamentiDataGrid.Rows[rowSearch].Cells["pagato"]).Value = stato == "0" ? PagatoState.NonPagato : (stato == "1" ? PagatoState.Pagato : PagatoState.Parzialmente);
+                    ((DataGridViewCheckBoxCell)pagamentiDataGrid.Rows[rowSearch].Cells["pagato"]).Value = (CheckState)(stato == "0" ? PagatoState.NonPagato : (stato == "1" ? PagatoState.Pagato : PagatoState.Parzialmente));
                     pagamentiDataGrid_SoftwareState = false;
                 }
 

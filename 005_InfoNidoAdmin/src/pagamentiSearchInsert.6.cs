@@ -14,7 +14,10 @@ namespace InfoNido_Admin
         //--------------------------------
         //------  DICHIARAZIONI   --------
         //--------------------------------
-        public enum PagatoState { Parzialmente, Pagato, NonPagato };
+        // The values of CheckState (Indeterminate, Checked, Unchecked). The three-state cells hold
+        // them as CheckState, with ValueType CheckState: Mono's check box cell paints only a bool
+        // or CheckState value (any other as indeterminate) and commits a click as its ValueType.
+        public enum PagatoState { Parzialmente = CheckState.Indeterminate, Pagato = CheckState.Checked, NonPagato = CheckState.Unchecked };
         public enum rowPagState { Invariata, Modificata, Eliminata };
 
         private struct ParamRicerca
