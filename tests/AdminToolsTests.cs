@@ -423,6 +423,23 @@ namespace InfoAsilo.Tests
             Assert.Contains("<p>Pranzo</p>", copiato);                                  // with its meal
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(9))));
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
+
+            // File -> Stampa with the kitchen open: the week's table holds the shown menu's meals.
+            OpzioniUtils.setValue("integrazione", "primaNota", "0");    // the test's options file has no integrazione group yet
+            OpzioniUtils.setValue("integrazione", "cucina", "0");
+            string tabella = File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "MenuIcon", "Pict", "0001.iap"));
+            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Cucina', 'Stampa menu', 'Menu settimana', 'Nido', '{\\\\rtf1 " + tabella.Replace("\\", "\\\\") + "}', '')");
+            string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
+            {
+                Aperta(main, typeof(Cucina)).Activate();
+                Con<StampeSelect>(scelta =>
+                {
+                    foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
+                        item.Checked = item.Text == "Menu settimana";
+                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
+                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+            }));
+            Assert.Contains("pomodoro", pagina);
         }
 
         // ---------------------------------------------------------------- window menu (job 33)

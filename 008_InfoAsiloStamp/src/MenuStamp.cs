@@ -84,28 +84,28 @@ namespace InfoAsiloStamp
             {
                 DateTime giornoLunedi = getLunedi(myParam.dataMenu);
 
-                output += stampTabSettimana(giornoLunedi, 7, database);
+                output += stampTabSettimana(giornoLunedi, 7, myParam.menuID, database);
                 return output;
             }
             else if (imageString.CompareTo(File.ReadAllText(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + dirByteData + menuSett5File)) == 0)
             {
                 DateTime giornoLunedi = getLunedi(myParam.dataMenu);
 
-                output += stampTabSettimana(giornoLunedi, 5, database);
+                output += stampTabSettimana(giornoLunedi, 5, myParam.menuID, database);
                 return output;
             }
             else if (imageString.CompareTo(File.ReadAllText(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + dirByteData + noteSettFile)) == 0)
             {
                 DateTime giornoLunedi = getLunedi(myParam.dataMenu);
 
-                output += stampNoteSettimana(giornoLunedi, 7, database);
+                output += stampNoteSettimana(giornoLunedi, 7, myParam.menuID, database);
                 return output;
             }
             else if (imageString.CompareTo(File.ReadAllText(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + dirByteData + noteSett5File)) == 0)
             {
                 DateTime giornoLunedi = getLunedi(myParam.dataMenu);
 
-                output += stampNoteSettimana(giornoLunedi, 5, database);
+                output += stampNoteSettimana(giornoLunedi, 5, myParam.menuID, database);
                 return output;
             }
             else if (imageString.CompareTo(File.ReadAllText(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + dirByteData + menuMensileFile)) == 0)
@@ -120,7 +120,7 @@ namespace InfoAsiloStamp
                 // of the previous month; the loop stops once a Monday reaches the next month.
                 while (giornoLunedi.CompareTo(lastDay) < 0)
                 {
-                    output += stampTabSettimana(giornoLunedi, 7, database);
+                    output += stampTabSettimana(giornoLunedi, 7, myParam.menuID, database);
                     giornoLunedi = giornoLunedi.AddDays(7);
                 }
 
@@ -142,7 +142,7 @@ namespace InfoAsiloStamp
                 DateTime giornoLunedi = getLunedi(firstDay);
                 while (giornoLunedi.CompareTo(lastDay) < 0)
                 {
-                    output += stampTabSettimana(giornoLunedi, 5, database);
+                    output += stampTabSettimana(giornoLunedi, 5, myParam.menuID, database);
                     giornoLunedi = giornoLunedi.AddDays(7);
                 }
 
@@ -156,7 +156,7 @@ namespace InfoAsiloStamp
                 DateTime giornoLunedi = getLunedi(firstDay);
                 while (giornoLunedi.CompareTo(lastDay) < 0)
                 {
-                    output += stampNoteSettimana(giornoLunedi, 7, database);
+                    output += stampNoteSettimana(giornoLunedi, 7, myParam.menuID, database);
                     giornoLunedi = giornoLunedi.AddDays(7);
                 }
 
@@ -177,7 +177,7 @@ namespace InfoAsiloStamp
                 DateTime giornoLunedi = getLunedi(firstDay);
                 while (giornoLunedi.CompareTo(lastDay) < 0)
                 {
-                    output += stampNoteSettimana(giornoLunedi, 5, database);
+                    output += stampNoteSettimana(giornoLunedi, 5, myParam.menuID, database);
                     giornoLunedi = giornoLunedi.AddDays(7);
                 }
 
@@ -332,9 +332,10 @@ namespace InfoAsiloStamp
 
         /// <summary>
         /// One table with numDay columns starting at day: a heading row with the dates, then one
-        /// row with each day's dishes. numDay is 5 or 7 and day is expected to be a Monday.
+        /// row with each day's dishes. numDay is 5 or 7 and day is expected to be a Monday. The days
+        /// are those of menuID (the menu 005 Cucina shows) or, without it, those saved for the asilo.
         /// </summary>
-        private static string stampTabSettimana(DateTime day, int numDay, InfoNidoDB database)
+        private static string stampTabSettimana(DateTime day, int numDay, string menuID, InfoNidoDB database)
         {
             string output = "";
             string asilo = "";
@@ -373,9 +374,10 @@ namespace InfoAsiloStamp
             DataSet[] alimenti = new DataSet[numDay];
             for (int i = 0; i < numDay; i++)
             {
-                MySqlCommand cmd = new MySqlCommand("SELECT * FROM calMenu WHERE data=?data AND asilo=?asilo");
+                MySqlCommand cmd = new MySqlCommand(menuID == null ? "SELECT * FROM calMenu WHERE data=?data AND asilo=?asilo" : "SELECT * FROM calMenu WHERE data=?data AND menuID=?menuID");
                 cmd.Parameters.AddWithValue("?data", giorno[i].Date);
                 cmd.Parameters.AddWithValue("?asilo", asilo);
+                cmd.Parameters.AddWithValue("?menuID", menuID);
 
                 InfoNidoResult result = database.getResult(cmd);
                 // A day with no calMenu row, or with more than one, gets an empty dish list rather
@@ -411,7 +413,7 @@ namespace InfoAsiloStamp
         /// Lists only the days in the range whose calMenu note is non-empty. If no day has a note
         /// it returns an empty string, so no empty table is printed.
         /// </summary>
-        private static string stampNoteSettimana(DateTime day, int numDay, InfoNidoDB database)
+        private static string stampNoteSettimana(DateTime day, int numDay, string menuID, InfoNidoDB database)
         {
             string output = "";
             string asilo = "";
@@ -447,9 +449,10 @@ namespace InfoAsiloStamp
                 // lookup.
                 giorno = day.Date;
 
-                MySqlCommand cmd = new MySqlCommand("SELECT * FROM calMenu WHERE data=?data AND asilo=?asilo");
+                MySqlCommand cmd = new MySqlCommand(menuID == null ? "SELECT * FROM calMenu WHERE data=?data AND asilo=?asilo" : "SELECT * FROM calMenu WHERE data=?data AND menuID=?menuID");
                 cmd.Parameters.AddWithValue("?data", giorno.Date);
                 cmd.Parameters.AddWithValue("?asilo", asilo);
+                cmd.Parameters.AddWithValue("?menuID", menuID);
 
                 InfoNidoResult result = database.getResult(cmd);
                 string note;
