@@ -574,6 +574,42 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void The_top_ups_shown_are_printed_from_the_file_menu() { RunAsAdmin(nameof(StampaRicariche)); }
+
+        public static void StampaRicariche()
+        {
+            MainForm main = Avvio();
+            Exec("DELETE FROM servizi");
+            Exec("DELETE FROM contrattiServizi");
+            Exec("INSERT INTO bimbi (ID, cognome, nome) VALUES (10, 'Neri', 'Giulia')");
+            Exec("INSERT INTO servizi (ID, asilo, nome, ricarica, prezzoSingolo, um, iva) VALUES (2, 'Nido', 'Pasti prepagati', '1', 5.00, 'nr', 4)");
+            Exec("INSERT INTO contratti (ID, asilo, ragSocialeID, bimboID, dataInizio, dataFine) VALUES (10, 'Nido', 1, 10, CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR)");
+            Exec("INSERT INTO contrattiServizi (contrattoID, servizioID, tipo) VALUES (10, 2, 'PR')");
+            // A top-up of 50.00 as RicaricheInsert saves it.
+            Exec("INSERT INTO pagamenti (ID, contrattoID, bimboID, ragSocialeID, asilo, dataInizio, dataFine, dataScadenza, servizioID, tipo, qta, prezzo, saldoIniziale, iva) " +
+                "VALUES (10, 10, 10, 1, 'Nido', CURDATE(), CURDATE(), CURDATE() + INTERVAL 1 YEAR, 2, 'PR', 1, 50.00, 50.00, 4)");
+            Exec("INSERT INTO intestatari (pagamentoID, perc, prezzoTotale, metodoPag) VALUES (10, 100, 50.00, 'CONT')");
+            // A summary template with the table of the top-ups shown.
+            string tabella = File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "RicaricheIcon", "Pict", "0002.iap"));
+            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Ricariche', 'Stampa riepilogativa', 'Riepilogo', 'Nido', '{\\\\rtf1 " + tabella.Replace("\\", "\\\\") + "}', '')");
+            string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
+            {
+                Call(main, "ricaricheButton_Click", null, EventArgs.Empty);
+                Get<ricaricheSearchInsert>(Aperta(main, typeof(Ricariche_form)), "ricaricheSearchInsert").selectBimboID("10");
+                Application.DoEvents();
+                Call(main, "fileToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+                Assert.True(Get<ToolStripMenuItem>(main, "stampaToolStripMenuItem").Enabled);
+                Con<StampeSelect>(scelta =>
+                {
+                    foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
+                        item.Checked = item.Text == "Riepilogo";
+                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
+                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+            }));
+            Assert.Contains("Ricarica del", pagina);
+        }
+
+        [Fact]
         public void A_child_s_print_is_mailed_to_its_adult_as_a_pdf() { RunAsAdmin(nameof(StampaPerEmail)); }
 
         public static void StampaPerEmail()

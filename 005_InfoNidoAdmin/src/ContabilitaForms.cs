@@ -141,7 +141,9 @@ namespace InfoNido_Admin
 
         public StampOption getStampOption()
         {
-            return new StampOption(null, null, Stamp.Ricariche, "Ricariche");
+            // As in PrimaNota, the multiple parameter only marks that there is something to print:
+            // MainForm then offers the summary print of the top-ups shown.
+            return new StampOption(null, new object[10], Stamp.Ricariche, "Ricariche");
         }
 
         public StampOption getStampOption_StampaRiepilogativa()
