@@ -374,6 +374,31 @@ namespace InfoAsilo.Tests
             Answering(DialogResult.Yes, () => gen.Close());
         }
 
+        /// <summary>
+        /// Pagamenti shown for the seeded child, under a contract of the mother, with a new payment
+        /// of the seeded service (of the given type, if any) picked in the new-payment dialog.
+        /// </summary>
+        static pagamentiSearchInsert NuovoPagamento(InfoNidoDB db, string[] ids, Pagamenti_form form, string tipo = null)
+        {
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
+            foreach (DataGridViewRow r in Get<DataGridView>(pag, "bimbiDataGrid").Rows)
+                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
+            Driving<PagamentiNewInsert>(d =>
+            {
+                var tipi = Get<ComboBox>(d, "tipoCoBox");
+                foreach (objTipoPagItem t in tipi.Items)
+                    if (t.servizioID == ids[3] && (tipo == null || t.tipo == tipo)) tipi.SelectedItem = t;
+                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
+                d.Close();
+            }, () => pag.insertPagamento());
+            return pag;
+        }
+
         [Fact]
         public void A_payment_recorded_for_a_child_is_split_between_mother_and_father() { RunAsAdmin(GetType(), nameof(A_payment_recorded_for_a_child_is_split_between_mother_and_father_)); }
 
@@ -384,26 +409,8 @@ namespace InfoAsilo.Tests
             Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, condizione, bannato) VALUES ('Accompagnatore', 'ND', 'Neri', 'Ugo', 'Maschile', 'Italiana', 'Nessuno', 'Altro', '0')");
             string padre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
             Exec(db, "INSERT INTO sediAdulti (rifID, sedeID) VALUES (?p0, 1)", padre);
-            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
-                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
             var form = new Pagamenti_form();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
-            var bimbi = Get<DataGridView>(pag, "bimbiDataGrid");
-            foreach (DataGridViewRow r in bimbi.Rows)
-                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
-
-            // A new payment of the service, picked in the new-payment dialog.
-            Driving<PagamentiNewInsert>(d =>
-            {
-                var tipi = Get<ComboBox>(d, "tipoCoBox");
-                foreach (objTipoPagItem t in tipi.Items)
-                    if (t.servizioID == ids[3]) tipi.SelectedItem = t;
-                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
-                d.Close();
-            }, () => pag.insertPagamento());
+            var pag = NuovoPagamento(db, ids, form);
             bool saved = false;
             List<string> shown = Answering(DialogResult.OK, () => saved = pag.saveModify());
             Assert.True(saved, string.Join(" | ", shown));
@@ -447,23 +454,8 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Database();
             string[] ids = Seed(db);
-            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
-                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
             var form = new Pagamenti_form();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
-            foreach (DataGridViewRow r in Get<DataGridView>(pag, "bimbiDataGrid").Rows)
-                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
-            Driving<PagamentiNewInsert>(d =>
-            {
-                var tipi = Get<ComboBox>(d, "tipoCoBox");
-                foreach (objTipoPagItem t in tipi.Items)
-                    if (t.servizioID == ids[3]) tipi.SelectedItem = t;
-                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
-                d.Close();
-            }, () => pag.insertPagamento());
+            var pag = NuovoPagamento(db, ids, form);
             Answering(DialogResult.OK, () => pag.saveModify());
 
             // The typed date is rewritten in its own cell, which raises the same event again.
@@ -485,26 +477,11 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Database();
             string[] ids = Seed(db);
-            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, metodoPag1, perc2, cauzione) " +
-                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 'CONT', 0, 0)", ids[0], ids[1]);
             var form = new Pagamenti_form();
-            form.setDatabase(db);
             // Opened at the main window's free width beside its side menu: narrower than designed.
             form.Size = new System.Drawing.Size(900, form.Size.Height);
-            form.Show();
-            Application.DoEvents();
+            var pag = NuovoPagamento(db, ids, form, "PB");
             Dentro(Get<TableLayoutPanel>(form, "tableLayoutPanel"), Get<Button>(form, "mostraAvanzateButton"));
-            var pag = Get<pagamentiSearchInsert>(form, "pagamentiSearchInsert");
-            foreach (DataGridViewRow r in Get<DataGridView>(pag, "bimbiDataGrid").Rows)
-                r.Selected = r.Cells["ID"].Value.ToString() == ids[0];
-            Driving<PagamentiNewInsert>(d =>
-            {
-                var tipi = Get<ComboBox>(d, "tipoCoBox");
-                foreach (objTipoPagItem t in tipi.Items)
-                    if (t.servizioID == ids[3] && t.tipo == "PB") tipi.SelectedItem = t;
-                Call(d, "selezionaButton_Click", null, EventArgs.Empty);
-                d.Close();
-            }, () => pag.insertPagamento());
             Answering(DialogResult.OK, () => pag.saveModify());
 
             // Mostra avanzate shows the chosen payment's 80,00; 7 is typed over it, and reading Value
