@@ -432,12 +432,7 @@ namespace InfoAsilo.Tests
             string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
                 Aperta(main, typeof(Cucina)).Activate();
-                Con<StampeSelect>(scelta =>
-                {
-                    foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
-                        item.Checked = item.Text == "Menu settimana";
-                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
-                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+                StampaModello(main, "Menu settimana");
             }));
             Assert.Contains("pomodoro", pagina);
         }
@@ -579,12 +574,7 @@ namespace InfoAsilo.Tests
                     Call(esporta, "executeExport", file);
                     esporta.Close();
                 }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
-                Con<StampeSelect>(scelta =>
-                {
-                    foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
-                        item.Checked = item.Text == "Riepilogo";
-                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
-                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+                StampaModello(main, "Riepilogo");
             }));
             Assert.Contains("Spesa alimentare", File.ReadAllText(file));
             Assert.Contains("Spesa alimentare", pagina);
@@ -616,12 +606,7 @@ namespace InfoAsilo.Tests
                 Application.DoEvents();
                 Call(main, "fileToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
                 Assert.True(Get<ToolStripMenuItem>(main, "stampaToolStripMenuItem").Enabled);
-                Con<StampeSelect>(scelta =>
-                {
-                    foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
-                        item.Checked = item.Text == "Riepilogo";
-                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
-                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+                StampaModello(main, "Riepilogo");
             }));
             Assert.Contains("Ricarica del", pagina);
         }
@@ -764,13 +749,7 @@ namespace InfoAsilo.Tests
                 var bambini = (Bambini)Aperta(main, typeof(Bambini));
                 Get<DataGridView>(Get<bambiniSearch>(bambini, "bambiniSearch"), "resultDataGrid").Rows[0].Selected = true;
                 bambini.Activate();
-                Con<StampeSelect>(scelta =>
-                {
-                    var elenco = Get<ListView>(scelta, "listView");
-                    foreach (ListViewItem item in elenco.Items)
-                        item.Checked = item.Text == "Scheda bambino";
-                    Call(scelta, "stampButton_Click", null, EventArgs.Empty);
-                }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+                StampaModello(main, "Scheda bambino");
             }));
             Assert.Contains("Rossi", pagina);
             Assert.Contains("Giulia", pagina);
@@ -1005,6 +984,17 @@ namespace InfoAsilo.Tests
         }
 
         /// <summary>Runs an action; each window of type T that it opens (modal) is handed to azione.</summary>
+        /// <summary>File -> Stampa on the active window: the template of that name is ticked and printed.</summary>
+        static void StampaModello(MainForm main, string nome)
+        {
+            Con<StampeSelect>(scelta =>
+            {
+                foreach (ListViewItem item in Get<ListView>(scelta, "listView").Items)
+                    item.Checked = item.Text == nome;
+                Call(scelta, "stampButton_Click", null, EventArgs.Empty);
+            }, () => Call(main, "stampaToolStripMenuItem_Click", null, EventArgs.Empty));
+        }
+
         static void Con<T>(Action<T> azione, Action action) where T : Form
         {
             var fatti = new List<Form>();
