@@ -1050,8 +1050,7 @@ namespace InfoAsilo.Tests
             // The print engine reads its field files from Stamp beside the program, the template
             // editor beside Application.StartupPath (the test host's folder).
             Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(dir, "Stamp") + "\"").WaitForExit();
-            if (!Directory.Exists(Path.Combine(Application.StartupPath, "Stamp")))
-                Process.Start("ln", "-s \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(Application.StartupPath, "Stamp") + "\"").WaitForExit();
+            Process.Start("ln", "-sfn \"" + Path.Combine(Suite.Bin, "Stamp") + "\" \"" + Path.Combine(Application.StartupPath, "Stamp") + "\"").WaitForExit();
             AppDomain domain = AppDomain.CreateDomain(body, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             domain.SetData("figlio", "1");
             try
