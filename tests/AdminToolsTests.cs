@@ -427,8 +427,7 @@ namespace InfoAsilo.Tests
             // File -> Stampa with the kitchen open: the week's table holds the shown menu's meals.
             OpzioniUtils.setValue("integrazione", "primaNota", "0");    // the test's options file has no integrazione group yet
             OpzioniUtils.setValue("integrazione", "cucina", "0");
-            string tabella = File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "MenuIcon", "Pict", "0001.iap"));
-            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Cucina', 'Stampa menu', 'Menu settimana', 'Nido', '{\\\\rtf1 " + tabella.Replace("\\", "\\\\") + "}', '')");
+            Modello("Cucina", "Stampa menu", "Menu settimana", "{\\rtf1 " + Pict("0001", "MenuIcon") + "}");
             string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
                 Aperta(main, typeof(Cucina)).Activate();
@@ -559,8 +558,7 @@ namespace InfoAsilo.Tests
             Exec("DELETE FROM primaNota");
             Exec(string.Format("INSERT INTO primaNota (data, descrizione, asilo, segno, imponibile, iva) VALUES ('{0:yyyy-MM-dd}', 'Spesa alimentare', 'NidoMaterna', -1, 120.50, 0)", DateTime.Today));
             // A summary template with the table of the entries shown.
-            string tabella = File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "PrimaNotaIcon", "Pict", "0002.iap"));
-            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('PrimaNota', 'Stampa riepilogativa', 'Riepilogo', 'Nido', '{\\\\rtf1 " + tabella.Replace("\\", "\\\\") + "}', '')");
+            Modello("PrimaNota", "Stampa riepilogativa", "Riepilogo", "{\\rtf1 " + Pict("0002", "PrimaNotaIcon") + "}");
             string file = Path.Combine(Suite.TempDir(), "PrimaNota.xml");
             string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
@@ -597,8 +595,7 @@ namespace InfoAsilo.Tests
                 "VALUES (10, 10, 10, 1, 'Nido', CURDATE(), CURDATE(), CURDATE() + INTERVAL 1 YEAR, 2, 'PR', 1, 50.00, 50.00, 4)");
             Exec("INSERT INTO intestatari (pagamentoID, perc, prezzoTotale, metodoPag) VALUES (10, 100, 50.00, 'CONT')");
             // A summary template with the table of the top-ups shown.
-            string tabella = File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "RicaricheIcon", "Pict", "0002.iap"));
-            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Ricariche', 'Stampa riepilogativa', 'Riepilogo', 'Nido', '{\\\\rtf1 " + tabella.Replace("\\", "\\\\") + "}', '')");
+            Modello("Ricariche", "Stampa riepilogativa", "Riepilogo", "{\\rtf1 " + Pict("0002", "RicaricheIcon") + "}");
             string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
                 Call(main, "ricaricheButton_Click", null, EventArgs.Empty);
@@ -667,7 +664,7 @@ namespace InfoAsilo.Tests
         public static void EsportaImportaModello()
         {
             MainForm main = Avvio();
-            Exec("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', '{\\\\rtf1 Scheda}', '')");
+            Modello("Bambini", "Stampa singola", "Scheda bambino", "{\\rtf1 Scheda}");
             string file = Path.Combine(Suite.TempDir(), "Scheda bambino.ias");
             List<string> testi = Answering(DialogResult.OK, () =>
             {
@@ -873,20 +870,29 @@ namespace InfoAsilo.Tests
         /// <summary>A child's template with its surname and name fields, stored as the editor saves it.</summary>
         static void ModelloBambino()
         {
-            string rtf = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}";
+            Modello("Bambini", "Stampa singola", "Scheda bambino",
+                "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\pard\\f0\\fs22 Bambino: " + Pict("0151") + " " + Pict("0150") + "\\par}");
+        }
+
+        /// <summary>A template of the school (Nido) with its RTF, stored as the editor saves it.</summary>
+        static void Modello(string categoria, string tipo, string nome, string rtf)
+        {
             using (var conn = new MySqlConnection("server=127.0.0.1;port=41110;user id=infoasilo;password=infoasilo;database=" + Schema))
             {
                 conn.Open();
-                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES ('Bambini', 'Stampa singola', 'Scheda bambino', 'Nido', ?rtf, '')", conn);
+                var cmd = new MySqlCommand("INSERT INTO stampe (categoria, tipo, nome, asilo, rtf, attributi) VALUES (?categoria, ?tipo, ?nome, 'Nido', ?rtf, '')", conn);
+                cmd.Parameters.AddWithValue("?categoria", categoria);
+                cmd.Parameters.AddWithValue("?tipo", tipo);
+                cmd.Parameters.AddWithValue("?nome", nome);
                 cmd.Parameters.AddWithValue("?rtf", rtf);
                 cmd.ExecuteNonQuery();
             }
         }
 
-        /// <summary>A field's picture as the element tree inserts it (the .iap shipped in bin/Stamp).</summary>
-        static string Pict(string codice)
+        /// <summary>A field's picture as the element tree inserts it (a .iap shipped in bin/Stamp, the child's by default).</summary>
+        static string Pict(string codice, string cartella = "BambinoIcon")
         {
-            return File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", "BambinoIcon", "Pict", codice + ".iap"));
+            return File.ReadAllText(Path.Combine(Suite.Bin, "Stamp", cartella, "Pict", codice + ".iap"));
         }
 
         /// <summary>Connects as the program does, with the options file pointing at the test schema.</summary>
