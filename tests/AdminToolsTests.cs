@@ -387,7 +387,7 @@ namespace InfoAsilo.Tests
             });
             Assert.Equal(new[] { Testo("cucinaSelMenu") }, testi);
 
-            Exec("INSERT INTO menu (ID, nome, asilo) VALUES (1, 'Menu invernale', 'Nido')");
+            Exec("INSERT INTO menu (ID, nome, descrizione, asilo) VALUES (1, 'Menu invernale', 'Piatti caldi', 'Nido')");
             DateTime lunedi = DateTime.MinValue;
             testi = Answering(DialogResult.OK, () =>
             {
@@ -424,16 +424,18 @@ namespace InfoAsilo.Tests
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(9))));
             Assert.Equal("Festa di compleanno", Scalar(string.Format(settimana, "note", lunedi.AddDays(2))));
 
-            // File -> Stampa with the kitchen open: the week's table holds the shown menu's meals.
+            // File -> Stampa with the kitchen open: the shown menu's name, description and meals.
             OpzioniUtils.setValue("integrazione", "primaNota", "0");    // the test's options file has no integrazione group yet
             OpzioniUtils.setValue("integrazione", "cucina", "0");
-            Modello("Cucina", "Stampa menu", "Menu settimana", "{\\rtf1 " + Pict("0001", "MenuIcon") + "}");
+            Modello("Cucina", "Stampa menu", "Menu settimana", "{\\rtf1\\pard " + Pict("0010", "MenuIcon") + Pict("0011", "MenuIcon") + Pict("0001", "MenuIcon") + "}");
             string pagina = Suite.PaginaStampata(() => Answering(DialogResult.OK, () =>
             {
                 Aperta(main, typeof(Cucina)).Activate();
                 StampaModello(main, "Menu settimana");
             }));
             Assert.Contains("pomodoro", pagina);
+            Assert.Contains("Menu invernale", pagina);
+            Assert.Contains("Piatti caldi", pagina);
         }
 
         // ---------------------------------------------------------------- window menu (job 33)

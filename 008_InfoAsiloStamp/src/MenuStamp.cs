@@ -265,6 +265,16 @@ namespace InfoAsiloStamp
                 else
                     return StampUtils.formatPictText("Nessun bambino presenta intolleranze alimentari", textFormat, attributi);
             }
+            // Nome menu (0010) e descrizione menu (0011): quelli del menu mostrato da 005 Cucina.
+            for (int i = 10; i <= 11; i++)
+            {
+                if (!AnagraficaStampUtils.segnaposto(imageString, dirByteData, i))
+                    continue;
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM menu WHERE ID=?ID");
+                cmd.Parameters.AddWithValue("?ID", myParam.menuID);
+                DataRow menu = AnagraficaStampUtils.riga(cmd, database);
+                return menu == null ? "" : StampUtils.formatPictText(HttpUtility.HtmlEncode(menu[i == 10 ? "nome" : "descrizione"].ToString()), textFormat, attributi);
+            }
             return output;
         }
 
