@@ -138,18 +138,22 @@ namespace InfoMaterna_Edu
 
         /// <summary>
         /// Cambio di giorno: la pagina corrente viene salvata con il giorno vecchio, poi le schede
-        /// vengono ricaricate per il nuovo.
+        /// vengono ricaricate per il nuovo. Un giorno senza sezioni/gruppi non si apre: resta il
+        /// giorno vecchio, con le sue schede.
         /// </summary>
         private void setData(DateTime nuovaData)
         {
             gestSchede.closeScheda();
+            DateTime vecchiaData = date;
             date = nuovaData.Date;
-            dataLabel.Text = date.ToLongDateString();
             if (!caricaSezioni())
             {
                 MessageBox.Show(Properties.Resources.accediSezNoSelError, nomeSuite, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                date = vecchiaData;
+                caricaSezioni();
                 return;
             }
+            dataLabel.Text = date.ToLongDateString();
             gestSchede.setDate();
         }
 
