@@ -70,6 +70,38 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void Giorno_precedente_to_a_day_with_no_section_stores_no_sheet_under_it() { RunAsEdu(nameof(GiornoSenzaSezione)); }
+
+        public static void GiornoSenzaSezione()
+        {
+            InfoNidoDB db = Open();
+            MainForm.date = new DateTime(2000, 1, 1);              // the sections start that day
+            var main = new MainForm();
+            typeof(MainForm).GetField("database", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, db);
+            var gest = Get<GestSchede>(main, "gestSchede");
+            var testi = Answering(DialogResult.OK, () =>
+            {
+                gest.setDatabase(db);
+                gest.loadOpzioni();
+                gest.selScheda(GestSchede.Page.Attivita);
+                main.Show();
+                var ass = Get<assTipiUC>(gest, "assTipiUC");
+                Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView").Rows[0].Selected = true;
+                Get<Button>(ass, "addButton").PerformClick();
+                var voci = Get<DataGridView>(Get<attivita>(ass, "attivita"), "vociDGView");
+                voci.EndEdit();
+                voci["d", voci.Rows.Count - 1].Value = "Pittura";
+                voci.EndEdit();
+                voci.BindingContext[voci.DataSource].EndCurrentEdit();
+                Call(main, "giornoPrecButton_Click", null, EventArgs.Empty);
+                main.Close();
+            });
+            Assert.Single(testi);                                   // no section or group that day
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM schedeBimbi WHERE data='1999-12-31'")));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM schedeBimbi WHERE data='2000-01-01' AND bimboID=1")));
+        }
+
+        [Fact]
         public void The_children_list_shows_the_section_of_the_day_only() { RunAsEdu(nameof(ListaSezione)); }
 
         public static void ListaSezione()
