@@ -17,6 +17,9 @@ namespace InfoNido_Admin {
 
         public TipiUC() {
             InitializeComponent();
+            // Mono's grid builds its bound columns again when its handle is made (first display),
+            // showing ID and tipo again: under Mono the handle is made before the list is filled.
+            if (Type.GetType("Mono.Runtime") != null) { IntPtr h = tipiDGView.Handle; }
             System.Windows.Forms.ToolTip toolTip1 = new System.Windows.Forms.ToolTip();
             toolTip1.IsBalloon = false;
             toolTip1.ToolTipIcon = ToolTipIcon.None;

@@ -18,6 +18,10 @@ namespace InfoNido_Admin {
         /// </summary>
         public emailInsert() {
             this.InitializeComponent();
+            // Mono's grids build their bound columns again when their handles are made (first
+            // display), losing the hidden columns, headers and sizes set when the lists are
+            // filled: under Mono the handles are made before.
+            if (Type.GetType("Mono.Runtime") != null) { IntPtr h = destDGView.Handle; h = allegatiDGView.Handle; }
 
             error = new ErrorProvider();
             error.BlinkStyle = ErrorBlinkStyle.NeverBlink;
