@@ -371,6 +371,29 @@ namespace InfoAsilo.Tests
         // ---------------------------------------------------------------- kitchen (job 19)
 
         [Fact]
+        public void The_foods_list_and_the_e_mail_grids_show_only_their_visible_columns_from_the_first_display() { RunAsAdmin(nameof(ColonneNascoste)); }
+
+        public static void ColonneNascoste()
+        {
+            MainForm main = Avvio();
+            Exec("INSERT INTO tipi (tipo, nome) VALUES ('Alimento', 'Minestrone')");
+            var visibili = new List<string>();
+            Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                Call(main, "emailButton_Click", null, EventArgs.Empty);
+                var uc = Get<emailInsert>(Aperta(main, typeof(Email_form)), "emailInsert");
+                Get<TabControl>(uc, "tabControl").SelectedIndex = 2;                   // Allegati shown too
+                Application.DoEvents();
+                foreach (DataGridView g in new[] { Get<DataGridView>(Get<TipiUC>(Aperta(main, typeof(Cucina)), "tipiUC"), "tipiDGView"),
+                    Get<DataGridView>(uc, "destDGView"), Get<DataGridView>(uc, "allegatiDGView") })
+                    foreach (DataGridViewColumn c in g.Columns)
+                        if (c.Visible) visibili.Add(c.HeaderText);
+            });
+            Assert.Equal(new[] { "nome", "Destinatario", "Bambino", "Email", "", "Tipologia", "Descrizione", "" }, visibili.ToArray());
+        }
+
+        [Fact]
         public void A_week_menu_saved_is_copied_into_the_next_week() { RunAsAdmin(nameof(Cucina)); }
 
         public static void Cucina()
