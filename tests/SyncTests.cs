@@ -120,6 +120,35 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void Buffer_sync_copies_a_child_with_a_site_when_no_buffer_site_is_set()
+        {
+            // Come lo iscrive la procedura guidata dell'Admin: contratto e riga sediBimbi della sede
+            Query(Schema, "INSERT INTO bimbi (ID, nome, cognome) VALUES (1, 'Luca', 'Rossi'); INSERT INTO sediBimbi (rifID, sedeID) VALUES (1, 1); " +
+                "INSERT INTO contratti (bimboID, dataInizio, dataFine, asilo) VALUES (1, CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 1 DAY, 'Nido')");
+            InSync("tampone");
+            Assert.Equal("1", Query(Schema + "_tampone", "SELECT COUNT(*) FROM bimbi WHERE ID=1").ToString());
+        }
+
+        [Fact]
+        public void Buffer_sync_keeps_the_ban_and_start_count_of_a_kiosk_licence_in_the_main_database()
+        {
+            const string LicenzaView = "XXXX-XXNV-1XXX";
+            var db = new InfoNidoDB();
+            Assert.True(db.ConnectIgnoreCloseVersion("127.0.0.1", "infoasilo", "infoasilo", Schema));
+            CodLicenzeUtils.setDatabaseProgrSerial(db, LicenzaView, "M", "A", "");
+            // La copia della riga nel tampone, come la lascia l'ultima sincronizzazione
+            Query(Schema + "_tampone", "INSERT INTO licenze SELECT * FROM " + Schema + ".licenze");
+            // Un avvio del chiosco sul principale, poi il blocco della licenza
+            foreach (string campo in new[] { "startParz", "startTot" })
+                CodLicenzeUtils.refreshDatabaseSerial(db, LicenzaView, "contatori", campo, "1");
+            CodLicenzeUtils.refreshDatabaseSerial(db, LicenzaView, "stato", "blocco", "1");
+            InSync("tampone");
+            Assert.Equal("1", CodLicenzeUtils.getDatabaseSerialInfo(db, LicenzaView, "stato", "blocco"));
+            Assert.Equal("1", CodLicenzeUtils.getDatabaseSerialInfo(db, LicenzaView, "contatori", "startParz"));
+            db.Disconnect();
+        }
+
+        [Fact]
         public void Listener_answers_a_CONNETTI_request_of_RFIDConnection()
         {
             Assert.Equal("OK", InSync("rfid"));
@@ -233,7 +262,7 @@ namespace InfoAsilo.Tests
                             form.GetNestedType("DatabaseConfig").GetField(o).SetValue(config, o == "host" ? "127.0.0.1" : o == "schema" ? Schema : "infoasilo");
                             form.GetNestedType("DatabaseConfig").GetField(o + "Tampone").SetValue(config, o == "host" ? "127.0.0.1" : o == "schema" ? Schema + "_tampone" : "infoasilo");
                         }
-                        form.GetNestedType("DatabaseConfig").GetField("sediTampone").SetValue(config, new objSedeItem(new[] { "1", "2" }, new[] { "", "" }, new[] { "", "" }));
+                        form.GetNestedType("DatabaseConfig").GetField("sediTampone").SetValue(config, new objSedeItem(new string[0], new string[0], new string[0]));
                         call(tampone, "SetDatabaseConfig", new[] { config });
                         call(tampone, "SetTimbratureConfig", new[] { Activator.CreateInstance(form.GetNestedType("TimbratureConfig")) });
                         call(tampone, "DoRoutine", null);

@@ -1426,10 +1426,22 @@ namespace InfoNido
             }
 
 
-            // Tabella 'licenze' (solo View)
+            // Tabella 'licenze' (solo View): solo licenze nuove o avviate sul tampone (startTot maggiore);
+            // una licenza bloccata nel principale resta com'e'
             cmd = new MySqlCommand("SELECT l.* FROM licenze AS l WHERE SUBSTRING(l.seriale, 8, 2)='NV'");
             DataTable tableTamponeLic = dbTampone.getResult(cmd).dataTable;
             tableTamponeLic.TableName = "licenze";
+            foreach (DataRow dr in tableTamponeLic.Select())
+            {
+                String seriale = dr["seriale"].ToString();
+                int avviiPrincipale, avviiTampone;
+                if (CodLicenzeUtils.getDatabaseSerialInfo(dbPrincipale, seriale, "codici", "seriale") != null
+                    && (CodLicenzeUtils.getDatabaseSerialInfo(dbPrincipale, seriale, "stato", "blocco") != "0"
+                    || !int.TryParse(CodLicenzeUtils.getDatabaseSerialInfo(dbPrincipale, seriale, "contatori", "startTot"), out avviiPrincipale)
+                    || !int.TryParse(CodLicenzeUtils.getDatabaseSerialInfo(dbTampone, seriale, "contatori", "startTot"), out avviiTampone)
+                    || avviiTampone <= avviiPrincipale))
+                    tableTamponeLic.Rows.Remove(dr);
+            }
             insertTableData(dbPrincipale, tableTamponeLic);
 
             // Inizio: 'giornoDiPartenza' presenze adulti

@@ -90,11 +90,14 @@ namespace InfoNido
         }
 
         /// <summary>
-        /// Ritorna la condizione per le sedi indicate (es. le sedi del database tampone)
+        /// Ritorna la condizione per le sedi indicate (es. le sedi del database tampone);
+        /// senza sedi indicate passano i record di tutte le sedi
         /// </summary>
         public static string queryCondition(bool andIniziale, bool andFinale, objSedeItem sedi)
         {
-            return queryCondition(andIniziale, andFinale, "sedi", sedi == null ? null : sedi.ID);
+            if (sedi == null || sedi.ID == null || sedi.ID.Length == 0)
+                return (andIniziale ? " AND" : "") + " TRUE " + (andFinale ? "AND " : "");
+            return queryCondition(andIniziale, andFinale, "sedi", sedi.ID);
         }
 
         /// <summary>
