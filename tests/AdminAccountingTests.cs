@@ -630,12 +630,14 @@ namespace InfoAsilo.Tests
 
             // Sold: a new top-up of 50.00 for the prepaid service.
             List<string> shown = new List<string>();
-            Driving<RicaricheInsert>(ricarica =>
-            {
-                Get<NumericUpDown>(ricarica, "importoNUDown").Value = 50.00m;
-                shown.AddRange(Answering(DialogResult.Yes, () => Call(ricarica, "saveButton_Click", null, EventArgs.Empty)));
-                if (ricarica.Visible) ricarica.Close();
-            }, () => { Call(form, "nuovaButton_Click", null, EventArgs.Empty); Application.DoEvents(); });
+            Call(form, "nuovaButton_Click", null, EventArgs.Empty);   // the top-up window is not modal
+            Application.DoEvents();
+            RicaricheInsert ricarica = null;
+            foreach (Form f in Application.OpenForms)
+                if (f is RicaricheInsert) ricarica = (RicaricheInsert)f;
+            Get<NumericUpDown>(ricarica, "importoNUDown").Value = 50.00m;
+            shown.AddRange(Answering(DialogResult.Yes, () => Call(ricarica, "saveButton_Click", null, EventArgs.Empty)));
+            if (ricarica.Visible) ricarica.Close();
             object pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1 AND tipo='PR'", ids[0], ids[3]);
             Assert.True(pagamento != null, string.Join(" | ", shown));
             Assert.Equal(50.00m, Convert.ToDecimal(Scalar(db, "SELECT prezzoTotale FROM intestatari WHERE pagamentoID=?p0", pagamento)));
