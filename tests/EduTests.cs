@@ -52,16 +52,7 @@ namespace InfoAsilo.Tests
                 gest.loadOpzioni();
                 gest.selScheda(GestSchede.Page.Attivita);
                 Host(gest);
-                var ass = Get<assTipiUC>(gest, "assTipiUC");
-                var lista = Get<listaBimbi>(ass, "listaBimbi");
-                var grid = Get<DataGridView>(lista, "bambiniDGView");
-                grid.Rows[0].Selected = true;                       // Rossi Anna
-                Get<Button>(ass, "addButton").PerformClick();
-                var voci = Get<DataGridView>(Get<attivita>(ass, "attivita"), "vociDGView");
-                voci.EndEdit();
-                voci["d", voci.Rows.Count - 1].Value = "Pittura";
-                voci.EndEdit();
-                voci.BindingContext[voci.DataSource].EndCurrentEdit();
+                AggiungiPittura(gest);
                 gest.saveModify();
             });
             DataSet letta = SchedeUtils.GetSchedaBimboDSetInData("1", MainForm.date, "Nido", db);
@@ -85,20 +76,26 @@ namespace InfoAsilo.Tests
                 gest.loadOpzioni();
                 gest.selScheda(GestSchede.Page.Attivita);
                 main.Show();
-                var ass = Get<assTipiUC>(gest, "assTipiUC");
-                Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView").Rows[0].Selected = true;
-                Get<Button>(ass, "addButton").PerformClick();
-                var voci = Get<DataGridView>(Get<attivita>(ass, "attivita"), "vociDGView");
-                voci.EndEdit();
-                voci["d", voci.Rows.Count - 1].Value = "Pittura";
-                voci.EndEdit();
-                voci.BindingContext[voci.DataSource].EndCurrentEdit();
+                AggiungiPittura(gest);
                 Call(main, "giornoPrecButton_Click", null, EventArgs.Empty);
                 main.Close();
             });
             Assert.Single(testi);                                   // no section or group that day
             Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM schedeBimbi WHERE data='1999-12-31'")));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM schedeBimbi WHERE data='2000-01-01' AND bimboID=1")));
+        }
+
+        /// <summary>On the Attivita page, "Pittura" added to the first child of the list (Rossi Anna).</summary>
+        static void AggiungiPittura(GestSchede gest)
+        {
+            var ass = Get<assTipiUC>(gest, "assTipiUC");
+            Get<DataGridView>(Get<listaBimbi>(ass, "listaBimbi"), "bambiniDGView").Rows[0].Selected = true;
+            Get<Button>(ass, "addButton").PerformClick();
+            var voci = Get<DataGridView>(Get<attivita>(ass, "attivita"), "vociDGView");
+            voci.EndEdit();
+            voci["d", voci.Rows.Count - 1].Value = "Pittura";
+            voci.EndEdit();
+            voci.BindingContext[voci.DataSource].EndCurrentEdit();
         }
 
         [Fact]
