@@ -294,6 +294,7 @@ namespace InfoAsilo.Tests
                 Assert.Equal(new[] { "giulia.verdi@example.org", "mario.rossi@example.org" }, Ordinati(destinatari));
                 foreach (DataRow r in Get<DataTable>(uc, "destDT").Rows)
                     Assert.Equal("1", r["i"].ToString());                                   // marked as received
+                Assert.Equal("2", Get<Control>(uc, "inviatiLabel").Text);                   // the "Inviate" counter
 
                 // A recipient without an address stops the sending before anything goes out.
                 testi = Answering(DialogResult.OK, () =>

@@ -735,6 +735,7 @@ namespace InfoNido_Admin {
             send.allegatiDT = this.allegatiDT;
 
             send.ShowDialog();
+            updateContatoriDest();
 
             // Subject and message are saved under the report type key whatever the dialog's
             // outcome. delBox and addStampeAllegate reload them from there.
