@@ -98,7 +98,7 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
-        public void GestPresenzeBimboForm_lists_the_stay_of_the_day_with_its_entry_time_and_saves_the_companion_picked()
+        public void GestPresenzeBimboForm_lists_the_stay_of_the_day_with_its_entry_time_and_saves_the_companion_picked_also_after_Tab_into_the_companion_cells()
         {
             Scenario("presenze");
         }

@@ -697,6 +697,10 @@ namespace InfoAsiloComponents
             e.Control.KeyUp += new System.Windows.Forms.KeyEventHandler(this.presenze_KeyUp);
             if (e.Control is DataGridViewComboBoxEditingControl)
             {
+                // Mono's editor looks the cell's shown text up among the items and so selects
+                // none: it is drawn empty and ending the edit stores the empty text in the cell.
+                if (Type.GetType("Mono.Runtime") != null)
+                    ((ComboBox)e.Control).SelectedItem = adultiComboBoxSelectionCell(presenze.CurrentCell);
                 ((DataGridViewComboBoxEditingControl)e.Control).SelectionChangeCommitted += new System.EventHandler(presenze_SelectionChangeCommitted);
                 ((DataGridViewComboBoxEditingControl)e.Control).DropDown += new System.EventHandler(presenze_DropDown);
             }

@@ -257,7 +257,8 @@ static class Program
 
     // A child's day with a stay entered at 08:30: the presence dialog lists it with its entry time,
     // which stays when the edit of the first cell ends; the authorised adult then picked in the
-    // entry companion's list is saved with Salva.
+    // entry companion's list is saved with Salva, also after Tab into the companion cells (the
+    // exit's, showing none, saves none).
     static int PresenzeScen(InfoNidoDB db)
     {
         db.insert(new MySqlCommand("INSERT INTO bimbi (cognome, nome) VALUES ('Neri', 'Ada')"));
@@ -288,9 +289,15 @@ static class Program
         presenze.BeginEdit(false);
         ((ComboBox)presenze.EditingControl).SelectedIndex = 1;                  // Piero Neri (Padre)
         presenze.EndEdit();
+        foreach (string colonna in new[] { "inAdulto", "outAdulto" })          // Tab into each companion's cell, then Salva
+        {
+            presenze.CurrentCell = presenze[colonna, 0];
+            presenze.BeginEdit(false);
+            presenze.EndEdit();
+        }
         Bottone(form, "salvaButton").PerformClick();
-        string accompagnatore = ScalarText(db, "SELECT inAdultoID FROM presenzeBimbi WHERE bimboID=" + bimbo);
-        return accompagnatore == adulto ? 0 : Fail("accompagnatore salvato [" + accompagnatore + "]");
+        string accompagnatore = ScalarText(db, "SELECT CONCAT_WS('|', inAdultoID, IFNULL(outAdultoID, '-')) FROM presenzeBimbi WHERE bimboID=" + bimbo);
+        return accompagnatore == adulto + "|-" ? 0 : Fail("accompagnatori salvati [" + accompagnatore + "]");
     }
 
     static string ScalarText(InfoNidoDB db, string sql)
