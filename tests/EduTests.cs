@@ -128,6 +128,27 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void The_notes_list_and_the_assign_dialog_s_items_show_only_their_visible_columns_from_the_first_display() { RunAsEdu(nameof(ColonneNascoste)); }
+
+        public static void ColonneNascoste()
+        {
+            InfoNidoDB db = Open();
+            var note = new NoteEdit();                             // both filled before they show, as the program opens them
+            note.setDatabase(db);
+            note.setForm("1");
+            note.Show();
+            var fm = new AssPopupAvanzato();
+            fm.setSchedaTipo(SchedeUtils.SchedaToDataSet("", "Nido"), TipoEdit.Attivita, false);
+            fm.Show();
+            Application.DoEvents();
+            var visibili = new List<string>();
+            foreach (DataGridView g in new[] { Get<DataGridView>(note, "noteDGView"), Get<DataGridView>(Get<attivita>(fm, "attivita"), "vociDGView") })
+                foreach (DataGridViewColumn c in g.Columns)
+                    if (c.Visible) visibili.Add(c.HeaderText);
+            Assert.Equal(new[] { "Data e ora", "Nota", "Inizio", "Fine", "Descrizione", "Note", "Gruppo" }, visibili.ToArray());
+        }
+
+        [Fact]
         public void A_note_is_saved_and_deleted_and_a_bad_date_or_duplicate_is_refused() { RunAsEdu(nameof(Note)); }
 
         public static void Note()

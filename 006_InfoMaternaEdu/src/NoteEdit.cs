@@ -22,6 +22,10 @@ namespace InfoMaterna_Edu
         public NoteEdit()
         {  
             InitializeComponent();
+            // Mono's grid builds its bound columns again when its handle is made (first display),
+            // showing bimboID and the raw headers again: under Mono the handle is made before the
+            // list is filled.
+            if (Type.GetType("Mono.Runtime") != null) { IntPtr h = noteDGView.Handle; }
             headerUC.setPicture(ResourceNote.note32x);
             headerUC.setTitle("Note");
             headerUC.setInfo("Inserimento e modifica delle note interne relative al bambino");

@@ -44,6 +44,10 @@ namespace InfoMaterna_Edu
             this.Size = new Size(426, 590);
             ((System.ComponentModel.ISupportInitialize)(this.vociDGView)).EndInit();
             this.ResumeLayout(false);
+            // Mono's grid builds its bound columns again when its handle is made (first display),
+            // losing the headers set by setSchedaETipo (AssPopup, AssPopupAvanzato): under Mono
+            // the handle is made before.
+            if (Type.GetType("Mono.Runtime") != null) { IntPtr h = vociDGView.Handle; }
         }
 
         /// <summary>
