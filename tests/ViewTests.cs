@@ -53,7 +53,7 @@ namespace InfoAsilo.Tests
         // ---------------------------------------------------------------- start
 
         [Fact]
-        public void The_kiosk_starts_its_server_on_41111_and_stops_at_the_licence_check()
+        public void The_kiosk_starts_its_server_on_41111_stops_at_the_licence_check_and_ends_on_its_exit_route()
         {
             loaded = loaded || Load();
             // A copy of the program's folder: its options, log and licence files are the test's own.
@@ -76,6 +76,7 @@ namespace InfoAsilo.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
             Process view = Process.Start(psi);
+            string figli = "";
             try
             {
                 string log = Path.Combine(dir, "InfoNido View.exe_log.txt"), testo = "";
@@ -89,14 +90,22 @@ namespace InfoAsilo.Tests
                 Assert.False(view.HasExited);
                 Assert.Contains("view.js", Get("/", 41111).Body);
                 Assert.StartsWith("HTTP/1.1 200", Get("/virtual-view/refreshClock.xml", 41111).Status);
+                // The Sync it launched; then the exit route (the kiosk's own exit button) ends the program.
+                figli = Process.Start(new ProcessStartInfo("ps", "-o pid= --ppid " + view.Id) { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+                using (var client = new TcpClient("127.0.0.1", 41111))
+                {
+                    byte[] req = Encoding.ASCII.GetBytes("GET /virtual-view/exitProgram.xml HTTP/1.1\r\nHost: localhost\r\n\r\n");
+                    client.GetStream().Write(req, 0, req.Length);
+                    Assert.True(view.WaitForExit(30000));
+                }
             }
             finally
             {
                 // The program and the Sync it launched.
                 var ps = Process.Start(new ProcessStartInfo("ps", "-o pid= --ppid " + view.Id) { UseShellExecute = false, RedirectStandardOutput = true });
-                foreach (string pid in ps.StandardOutput.ReadToEnd().Split(new[] { '\n', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string pid in (figli + ps.StandardOutput.ReadToEnd()).Split(new[] { '\n', ' ' }, StringSplitOptions.RemoveEmptyEntries))
                     try { Process.GetProcessById(int.Parse(pid)).Kill(); } catch (Exception) { }
-                view.Kill();
+                if (!view.HasExited) view.Kill();
             }
         }
 

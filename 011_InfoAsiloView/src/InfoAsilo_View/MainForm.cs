@@ -1053,7 +1053,11 @@ namespace InfoAsilo_View {
         private void webServer_exitProgram(Object sender, EventArgs e) {
             this.Invoke((MethodInvoker)delegate {
                 Program.exitRun = true;
-                Application.Exit();
+                // Mono's Application.Exit raises FormClosing holding its list of forms, and Environment.Exit
+                // there waits for the finalizer, which waits for that list to drop an undisposed form: under Mono
+                // FormClosing is raised directly.
+                if (Type.GetType("Mono.Runtime") != null) OnFormClosing(new FormClosingEventArgs(CloseReason.ApplicationExitCall, false));
+                else Application.Exit();
                 System.Environment.Exit(0);
             });
         }
