@@ -152,6 +152,31 @@ namespace InfoAsilo.Tests
             Assert.True((bool)typeof(MainForm).Assembly.GetType("InfoNido_Admin.Program").GetField("exitRun").GetValue(null));
         }
 
+        // A later start without the admin's own licence (fs.ias was taken by the Edu's first start
+        // in the same folder): "licence not valid", the trial, and the modules open at once.
+        [Fact]
+        public void A_start_without_its_licence_registers_the_trial_and_opens_the_modules()
+        {
+            Exec("DELETE FROM licenze");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Suite.TempDir());
+            try { RunAsAdmin(nameof(AvvioSenzaLicenza)); }
+            finally { RunAsAdmin(nameof(Pulisci)); }
+        }
+
+        public static void AvvioSenzaLicenza()
+        {
+            Pulisci();                                                              // no licence file, no fs.ias
+            File.Copy(Path.Combine(Suite.Bin, "SolreLor.exe"), Path.Combine(Application.StartupPath, "SolreLor.exe"), true);
+            var visti = Avvia(new Dictionary<string, Action<Form>>
+            {
+                { "LicenseRegMode", f => Call(f, "demoButton_Click", null, EventArgs.Empty) },
+                { "AvviiRimanentiDemo", f => f.Close() },
+            }, out MainForm main);
+            Assert.Equal(new[] { "LicenseRegMode", "AvviiRimanentiDemo" }, visti);
+            Principale(main, "1");
+            Assert.True(Get<ToolStripMenuItem>(main, "presenzeBambiniToolStripMenuItem").Enabled);
+        }
+
         /// <summary>
         /// Starts MainForm as Program.Main does, with Sync already running (its mutex held) and the
         /// options pointing at the test schema; the dialogs of the start are handled as they open.

@@ -402,6 +402,9 @@ namespace InfoNido_Admin
                         return;
                     }
                 }
+                //Moduli della licenza appena registrata
+                attivazioneModuli();
+                refreshLoginModuleContent();
             }
             if (performance)
             {
