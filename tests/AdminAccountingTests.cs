@@ -223,6 +223,31 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_prima_nota_entry_only_clicked_leaves_no_change_to_save() { RunAsAdmin(GetType(), nameof(A_prima_nota_entry_only_clicked_leaves_no_change_to_save_)); }
+
+        public static void A_prima_nota_entry_only_clicked_leaves_no_change_to_save_()
+        {
+            InfoNidoDB db = Database();
+            Exec(db, "DELETE FROM primaNota");
+            Exec(db, "INSERT INTO primaNota (ragSocialeID, data, descrizione, asilo, segno, imponibile, iva, pagato) VALUES (1, ?p0, 'Cancelleria', 'NidoMaterna', -1, 45.20, 0, '0')", DateTime.Today);
+            var form = new PrimaNota();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pn = Get<primaNotaSearchInsert>(form, "primaNotaSearchInsert");
+            var grid = Get<DataGridView>(pn, "opDGView");
+
+            // A click on the description puts it in edit (EditOnEnter); ending that edit is no change.
+            grid.CurrentCell = grid["operazione", 0];
+            grid.BeginEdit(true);
+            Assert.False(pn.insertState());
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Cancelleria ufficio";
+            Assert.True(pn.insertState());
+            Answering(DialogResult.No, () => form.Close());
+        }
+
+        [Fact]
         public void A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled() { RunAsAdmin(GetType(), nameof(A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled_)); }
 
         public static void A_fiscal_document_for_a_child_with_two_lines_is_numbered_and_totalled_()

@@ -66,6 +66,15 @@ namespace InfoNido_Admin
         private bool softwareState = true;
 
         /// <summary>
+        /// The cell and its value as CellValidating found them, before the grid commits the edit.
+        /// Mono commits the cell in edit on every EndEdit (a click on the grid, leaving it, closing
+        /// the window) and raises CellValueChanged for an equal value too, so a mere click would
+        /// mark the row as modified; CellValueChanged compares against this value under Mono.
+        /// </summary>
+        private DataGridViewCell cellaValidata;
+        private object valoreValidato;
+
+        /// <summary>
         /// Filled by the *_selezionaId handlers while a selection dialog is open and read after
         /// ShowDialog returns. A null ID means the dialog closed without a choice; an empty ID
         /// means "Non specificato".
@@ -1495,6 +1504,9 @@ namespace InfoNido_Admin
                 return;
             if (e.RowIndex < 0 || e.RowIndex >= opDGView.Rows.Count)
                 return;
+            if (Type.GetType("Mono.Runtime") != null && opDGView[e.ColumnIndex, e.RowIndex] == cellaValidata
+                && Convert.ToString(cellaValidata.Value) == Convert.ToString(valoreValidato))
+                return;
 
             //Se non ha iva, reinizializza proprietà su mousemove
             if (!opzioni.iva && ((e.ColumnIndex == entrate.Index) || (e.ColumnIndex == uscite.Index)))
@@ -1876,6 +1888,8 @@ namespace InfoNido_Admin
 
         private void opDGView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            cellaValidata = opDGView[e.ColumnIndex, e.RowIndex];
+            valoreValidato = cellaValidata.Value;
             // Only the VAT column accepts free text: a typed value not in Items would raise a
             // DataError, so it is added to Items before it is committed.
             if (opDGView.CurrentCell.ColumnIndex == iva.Index)
