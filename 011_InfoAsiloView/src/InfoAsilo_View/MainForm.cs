@@ -1053,13 +1053,19 @@ namespace InfoAsilo_View {
         private void webServer_exitProgram(Object sender, EventArgs e) {
             this.Invoke((MethodInvoker)delegate {
                 Program.exitRun = true;
-                // Mono's Application.Exit raises FormClosing holding its list of forms, and Environment.Exit
-                // there waits for the finalizer, which waits for that list to drop an undisposed form: under Mono
-                // FormClosing is raised directly.
-                if (Type.GetType("Mono.Runtime") != null) OnFormClosing(new FormClosingEventArgs(CloseReason.ApplicationExitCall, false));
-                else Application.Exit();
+                esci();
                 System.Environment.Exit(0);
             });
+        }
+
+        /// <summary>
+        /// Application.Exit of the exits (exit route, configuration menu, required database options). Mono's
+        /// Application.Exit raises FormClosing holding its list of forms, and Environment.Exit there waits for the
+        /// finalizer, which waits for that list to drop an undisposed form: under Mono FormClosing is raised directly.
+        /// </summary>
+        internal void esci() {
+            if (Type.GetType("Mono.Runtime") != null) OnFormClosing(new FormClosingEventArgs(CloseReason.ApplicationExitCall, false));
+            else Application.Exit();
         }
 
         private void webServer_loginPageShown(Object sender, EventArgs e) {

@@ -232,7 +232,7 @@ namespace InfoAsilo_View
             // close already sees the exit request.
             Program.exitRun = true;
             this.Close();
-            Application.Exit();
+            ((MainForm)mainForm).esci();
         }
 
         private void opzioniButton_Click(object sender, EventArgs e)

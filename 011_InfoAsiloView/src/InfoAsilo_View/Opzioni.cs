@@ -322,7 +322,7 @@ namespace InfoAsilo_View
             if (formType == Type.DB_FIXED)
             {
                 Program.exitRun = true;
-                Application.Exit();
+                ((MainForm)parent).esci();
             }
             else
                 formDbOk.databaseOk = true;
