@@ -168,12 +168,7 @@ namespace InfoAsilo.Tests
             string conto = Scalar(db, "SELECT MAX(ID) FROM conti").ToString();
             Exec(db, "INSERT INTO centriCosto (nome, descrizione, asilo) VALUES ('Cucina', '', 'NidoMaterna')");
             string centro = Scalar(db, "SELECT MAX(ID) FROM centriCosto").ToString();
-            var form = new PrimaNota();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            var pn = Get<primaNotaSearchInsert>(form, "primaNotaSearchInsert");
-            var grid = Get<DataGridView>(pn, "opDGView");
+            var pn = ApriPrimaNota(db, out PrimaNota form, out DataGridView grid);
 
             Call(pn, "addOpButton_Click", null, EventArgs.Empty);
             int riga = grid.Rows.Count - 1;
@@ -230,12 +225,7 @@ namespace InfoAsilo.Tests
             InfoNidoDB db = Database();
             Exec(db, "DELETE FROM primaNota");
             Exec(db, "INSERT INTO primaNota (ragSocialeID, data, descrizione, asilo, segno, imponibile, iva, pagato) VALUES (1, ?p0, 'Cancelleria', 'NidoMaterna', -1, 45.20, 0, '0')", DateTime.Today);
-            var form = new PrimaNota();
-            form.setDatabase(db);
-            form.Show();
-            Application.DoEvents();
-            var pn = Get<primaNotaSearchInsert>(form, "primaNotaSearchInsert");
-            var grid = Get<DataGridView>(pn, "opDGView");
+            var pn = ApriPrimaNota(db, out PrimaNota form, out DataGridView grid);
 
             // A click on the description puts it in edit (EditOnEnter); ending that edit is no change.
             grid.CurrentCell = grid["operazione", 0];
@@ -245,6 +235,18 @@ namespace InfoAsilo.Tests
             grid.EditingControl.Text = "Cancelleria ufficio";
             Assert.True(pn.insertState());
             Answering(DialogResult.No, () => form.Close());
+        }
+
+        /// <summary>The Prima nota window shown on the database; its entries control and grid.</summary>
+        static primaNotaSearchInsert ApriPrimaNota(InfoNidoDB db, out PrimaNota form, out DataGridView grid)
+        {
+            form = new PrimaNota();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            var pn = Get<primaNotaSearchInsert>(form, "primaNotaSearchInsert");
+            grid = Get<DataGridView>(pn, "opDGView");
+            return pn;
         }
 
         [Fact]
