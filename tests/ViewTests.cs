@@ -98,6 +98,9 @@ namespace InfoAsilo.Tests
                     client.GetStream().Write(req, 0, req.Length);
                     Assert.True(view.WaitForExit(30000));
                 }
+                // Ended by its exit, not by a crash in the finalizer of the notice it stops at, a dialog its window owns.
+                Assert.Equal(0, view.ExitCode);
+                Assert.DoesNotContain("APPLICAZIONE: Eccezione", File.ReadAllText(log));
             }
             finally
             {

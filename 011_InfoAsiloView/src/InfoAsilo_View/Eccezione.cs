@@ -50,7 +50,7 @@ namespace InfoAsilo_View
         private void Eccezione_FormClosed(object sender, FormClosedEventArgs e)
         {
             Program.exitRun = true;            
-            Application.Exit();
+            Program.esci();
             Cursor.Hide();
         }
 

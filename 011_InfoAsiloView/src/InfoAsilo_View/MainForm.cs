@@ -125,6 +125,7 @@ namespace InfoAsilo_View {
                 if (!hAutoConfigDBOk) /* Connessione non riuscita, è necessario configurarla manualmente */ {
                     hAutoConfigDB.ShowDialog();
                 }
+                hAutoConfigDB.Dispose();
 
                 /* Connessione al database */
                 this.database = new InfoNidoDB();
@@ -705,7 +706,7 @@ namespace InfoAsilo_View {
                     }
                     Process.Start(hPSI);
                     Program.exitRun = true;
-                    Application.Exit();
+                    esci();
                     System.Environment.Exit(0);
                 }
                 catch (Exception) {
@@ -1012,6 +1013,11 @@ namespace InfoAsilo_View {
             /* Eliminazione dei files temporanei */
             TempFilesUtils.deleteTempFiles();
 
+            /* Under Mono Environment.Exit finalizes every form left undisposed, and a closed dialog that another form owns (Owner = this,
+               or a MessageBox, owned by the form of the modal loop it opens in) lays its owner out from the finalizer thread, after
+               fonts and display are gone: the dialogs this form owns are disposed here */
+            if (Type.GetType("Mono.Runtime") != null) foreach (Form hOwned in OwnedForms) hOwned.Dispose();
+
             Environment.Exit(0);
         }
 
@@ -1059,7 +1065,7 @@ namespace InfoAsilo_View {
         }
 
         /// <summary>
-        /// Application.Exit of the exits (exit route, configuration menu, required database options). Mono's
+        /// Application.Exit of the exits (exit route, configuration menu, required database options, error window, update). Mono's
         /// Application.Exit raises FormClosing holding its list of forms, and Environment.Exit there waits for the
         /// finalizer, which waits for that list to drop an undisposed form: under Mono FormClosing is raised directly.
         /// </summary>

@@ -322,6 +322,7 @@ namespace InfoAsilo_View
             if (formType == Type.DB_FIXED)
             {
                 Program.exitRun = true;
+                if (System.Type.GetType("Mono.Runtime") != null) Dispose(); // the question asked on closing is a form this one owns: see MainForm_FormClosing
                 ((MainForm)parent).esci();
             }
             else

@@ -17,6 +17,7 @@ namespace InfoAsilo_View
 		/// </summary>
 		public static bool exitRun = false;
 		private static Mutex appMutex = null;
+		private static MainForm mainForm = null;
 		private static bool SingleIstance
 		{
 			get
@@ -46,7 +47,7 @@ namespace InfoAsilo_View
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 
-			Application.Run(new MainForm());
+			Application.Run(mainForm = new MainForm());
 
 			Application.ThreadException -= new ThreadExceptionEventHandler(Application_ThreadException);
 			AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
@@ -80,7 +81,16 @@ namespace InfoAsilo_View
 			}
 
 			exitRun = true;
-			Application.Exit();
+			esci();
+		}
+
+		/// <summary>
+		/// Application.Exit, or, while the main form is open, its esci (under Mono it raises the main form's FormClosing directly).
+		/// </summary>
+		internal static void esci()
+		{
+			if (mainForm != null && mainForm.IsHandleCreated) mainForm.esci();
+			else Application.Exit();
 		}
 	}
 }
