@@ -76,7 +76,9 @@ namespace InfoAsilo.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
             Process view = Process.Start(psi);
-            string figli = "";
+            // The pids of the processes the kiosk launched (its Sync).
+            Func<string> figli = () => Process.Start(new ProcessStartInfo("ps", "-o pid= --ppid " + view.Id) { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            string sync = "";
             try
             {
                 string log = Path.Combine(dir, "InfoNido View.exe_log.txt"), testo = "";
@@ -91,7 +93,7 @@ namespace InfoAsilo.Tests
                 Assert.Contains("view.js", Get("/", 41111).Body);
                 Assert.StartsWith("HTTP/1.1 200", Get("/virtual-view/refreshClock.xml", 41111).Status);
                 // The Sync it launched; then the exit route (the kiosk's own exit button) ends the program.
-                figli = Process.Start(new ProcessStartInfo("ps", "-o pid= --ppid " + view.Id) { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+                sync = figli();
                 using (var client = new TcpClient("127.0.0.1", 41111))
                 {
                     byte[] req = Encoding.ASCII.GetBytes("GET /virtual-view/exitProgram.xml HTTP/1.1\r\nHost: localhost\r\n\r\n");
@@ -105,8 +107,7 @@ namespace InfoAsilo.Tests
             finally
             {
                 // The program and the Sync it launched.
-                var ps = Process.Start(new ProcessStartInfo("ps", "-o pid= --ppid " + view.Id) { UseShellExecute = false, RedirectStandardOutput = true });
-                foreach (string pid in (figli + ps.StandardOutput.ReadToEnd()).Split(new[] { '\n', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string pid in (sync + figli()).Split(new[] { '\n', ' ' }, StringSplitOptions.RemoveEmptyEntries))
                     try { Process.GetProcessById(int.Parse(pid)).Kill(); } catch (Exception) { }
                 if (!view.HasExited) view.Kill();
             }
