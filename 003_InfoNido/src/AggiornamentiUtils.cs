@@ -64,7 +64,7 @@ namespace InfoNido {
                         try {
                             dsAggs[i] = new DataSet();
                             // A row whose XML fails to parse leaves an empty DataSet with no name;
-                            // the later Tables["software"] lookup would then throw.
+                            // the later scan skips any DataSet without a software table.
                             dsAggs[i].ReadXml(new StringReader(infoResult.dataTable.Rows[i]["infoAggXML"].ToString()), XmlReadMode.InferSchema);
                             dsAggs[i].DataSetName = infoResult.dataTable.Rows[i]["id"].ToString();
                             dsAggXML[i] = infoResult.dataTable.Rows[i]["infoAggXML"].ToString();
@@ -82,6 +82,7 @@ namespace InfoNido {
                     bool dbNewInsert = false;
 
                     for (int i = 0; i < dsAggs.Length; i++) {
+                        if (!dsAggs[i].Tables.Contains("software")) continue;
                         bool dbIchek = true;
                         foreach (DataRow dr in dsAggs[i].Tables["software"].Rows) {
                             bool isInstalled = false;
@@ -102,6 +103,7 @@ namespace InfoNido {
                                     }
                                 }
                             }
+                            if (!isInstalled) dbIchek = false;
                             // Missing install rows are created only for the newest update (index
                             // 0), with status EMPTY.
                             if (!isInstalled && i == 0) {
@@ -124,7 +126,7 @@ namespace InfoNido {
                         // is at least dbVersion and whose Database compatibility is at most
                         // dbVersion.
                         if (dbVersion != null && dbLastId == null) {
-                            if (dbIchek) {
+                            if (dbIchek && dsAggs[i].Tables.Contains("compatibilita")) {
                                 foreach (DataRow drSoftware in dsAggs[i].Tables["software"].Rows) {
                                     foreach (DataRow drComp in dsAggs[i].Tables["compatibilita"].Rows) {
                                         if (drSoftware["nome"].ToString().CompareTo("Database") == 0 &&
