@@ -61,7 +61,7 @@ namespace InfoNido
 
             foreach (DataRow row in res.dataTable.Rows)
             {
-                DataSet menu = AlimentiToDataSet((string)row["alimentiXML"]);
+                DataSet menu = AlimentiToDataSet(row["alimentiXML"].ToString());
                 // Menus with no food rows are left out, so the list holds one table per menu that
                 // has foods.
                 if (menu.Tables.Count > 0 && menu.Tables[0].Rows.Count > 0)
@@ -118,7 +118,7 @@ namespace InfoNido
             // giving an empty grid and empty notes.
             if (result.dataTable.Rows.Count == 1)
             {
-                alimenti = CalMenuUtils.AlimentiToDataSet((string)result.dataTable.Rows[0]["alimentiXML"]); // alimenti
+                alimenti = CalMenuUtils.AlimentiToDataSet(result.dataTable.Rows[0]["alimentiXML"].ToString()); // alimenti
                 noteRTBox.Text = result.dataTable.Rows[0]["note"].ToString();
             }
             else

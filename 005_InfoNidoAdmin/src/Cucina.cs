@@ -412,7 +412,7 @@ namespace InfoNido_Admin
                     if (infoResult.dataTable.Rows.Count == 1)
                     {
                         dayDataSet[i] =
-                            InfoNido.CalMenuUtils.AlimentiToDataSet((String)infoResult.dataTable.Rows[0]["alimentiXML"]);
+                            InfoNido.CalMenuUtils.AlimentiToDataSet(infoResult.dataTable.Rows[0]["alimentiXML"].ToString());
 
                         // The box may still hold the grey "Note..." placeholder. Enter clears it
                         // and turns the text black first; otherwise the loaded note would stay
@@ -980,7 +980,7 @@ namespace InfoNido_Admin
                 if (infoResult.dataTable.Rows.Count == 1)
                 {
                     dayDataSet[numDayDest] =
-                        InfoNido.CalMenuUtils.AlimentiToDataSet((String)infoResult.dataTable.Rows[0]["alimentiXML"]);
+                        InfoNido.CalMenuUtils.AlimentiToDataSet(infoResult.dataTable.Rows[0]["alimentiXML"].ToString());
                 }
                 else
                 {// non ci sono dati x quel giorno

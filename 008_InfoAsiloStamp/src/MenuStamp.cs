@@ -394,7 +394,7 @@ namespace InfoAsiloStamp
                 // than an error.
                 if (result.dataTable.Rows.Count == 1)
                 {
-                    alimenti[i] = CalMenuUtils.AlimentiToDataSet((string)result.dataTable.Rows[0]["alimentiXML"]);
+                    alimenti[i] = CalMenuUtils.AlimentiToDataSet(result.dataTable.Rows[0]["alimentiXML"].ToString());
                 }
                 else
                 {
