@@ -136,7 +136,7 @@ namespace InfoNido
                 select = new MySqlCommand();
                 // sediCondition_ModServ adds its ?sede parameters to this same command, so the
                 // command has to exist before the text is built.
-                select.CommandText = "SELECT cRif.cCostoID, c.nome FROM " + (moduloServizio ? ((tipo == "PS") ? "cCostoServiziPS" : "cCostoServiziPB") : "cCostoModuli") + " AS cRif JOIN centriCosto AS c ON cRif.cCostoID=c.ID "
+                select.CommandText = "SELECT DISTINCT cRif.cCostoID, c.nome FROM " + (moduloServizio ? ((tipo == "PS") ? "cCostoServiziPS" : "cCostoServiziPB") : "cCostoModuli") + " AS cRif JOIN centriCosto AS c ON cRif.cCostoID=c.ID "
                     + "LEFT OUTER JOIN (ragSocialiCentriCosto AS rsC JOIN ragSocialiSedi AS rsS ON rsS.ragSocialeID=rsC.ragSocialeID) ON rsC.rifID=c.ID "
                     + "WHERE cRif.rifID=?rifID AND " + sediCondition_ModServ(false, false, select);
                 select.Parameters.AddWithValue("?rifID", ID);
