@@ -1635,16 +1635,17 @@ namespace InfoNido
             if (ora_locale > ora_server && (ora_locale - ora_server).TotalSeconds > 120 || ora_locale <= ora_server && (ora_server - ora_locale).TotalSeconds > 120)
             {
                 SystemTime st = new SystemTime();
-                st.Year = (ushort)ora_server.Year;
-                st.Month = (ushort)ora_server.Month;
-                st.Day = (ushort)ora_server.Day;
-                st.Hour = (ushort)ora_server.Hour;
-                st.Minute = (ushort)ora_server.Minute;
-                st.Second = (ushort)ora_server.Second;
-                st.Millisecond = (ushort)ora_server.Millisecond;
+                DateTime ora_server_utc = ora_server.ToUniversalTime();
+                st.Year = (ushort)ora_server_utc.Year;
+                st.Month = (ushort)ora_server_utc.Month;
+                st.Day = (ushort)ora_server_utc.Day;
+                st.Hour = (ushort)ora_server_utc.Hour;
+                st.Minute = (ushort)ora_server_utc.Minute;
+                st.Second = (ushort)ora_server_utc.Second;
+                st.Millisecond = (ushort)ora_server_utc.Millisecond;
                 // DayOfWeek converts with Sunday as 0, which is the numbering the struct field
                 // takes.
-                st.DayOfWeek = (ushort)ora_server.DayOfWeek;
+                st.DayOfWeek = (ushort)ora_server_utc.DayOfWeek;
 
                 // Imposta ora sistema
                 if (Win32SetSystemTime(ref st))
