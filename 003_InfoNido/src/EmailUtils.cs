@@ -227,8 +227,15 @@ namespace InfoNido
             mail.From = new MailAddress(MAIL_MAIL, MAIL_NOME);
 
             // più di un destinatario
-            foreach (string mailTo in destEmail.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
-                mail.To.Add(new MailAddress(mailTo, destDescrizione));
+            try
+            {
+                foreach (string mailTo in destEmail.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    mail.To.Add(new MailAddress(mailTo, destDescrizione));
+            }
+            catch (FormatException)
+            {
+                return destDescrizione + " (Indirizzo email del destinatario non valido)";
+            }
 
             // The body is always sent as plain text.
             mail.Subject = oggetto;
