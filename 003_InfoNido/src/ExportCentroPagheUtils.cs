@@ -91,6 +91,7 @@ namespace InfoNido
           // Adds up every scheduled slot whose day name matches the date being checked. A name
           // outside the seven listed matches every day. When no adult row was found, orariDS is
           // null here.
+          if( orariDS != null )
           foreach( DataRow row in orariDS.Tables[ "elenco" ].Rows )
           {
             String checkGiorno = row[ "Giorno" ].ToString();
