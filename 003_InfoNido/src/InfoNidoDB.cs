@@ -298,6 +298,7 @@ namespace InfoNido
                     catch (Exception)
                     {
                     }
+                    this.transaction = null;
                 }
 
                 this.conn.Dispose();
@@ -313,7 +314,7 @@ namespace InfoNido
         {
             // Tries a full Connect only when Ping fails. When Connect fails, the listed editions
             // show a reconnection dialog. Other editions return without a usable connection.
-            if (!this.isConnect() && !this.Connect(connectionParams.host, connectionParams.username, connectionParams.password, connectionParams.schema))
+            if (!this.isConnect() && !this.Connect(connectionParams.host, connectionParams.username, connectionParams.password, connectionParams.schema, this.databaseType))
             {
                 if (SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.PRINCIPALE
                     || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.PRINCIPALE_DEMO
