@@ -157,7 +157,7 @@ namespace InfoNido
                     "FROM programUsers u LEFT OUTER JOIN adulti a " +
                     "ON u.adultoID=a.ID " +
                     "WHERE u.asilo=?asilo " +
-                    "AND u.user LIKE ?user " +
+                    "AND u.user=?user " +
                     "AND u.pass=?pass " +
                     "AND (u.tipo='Admin' OR (a.tipo='Educatore' " +
                     "AND (a.dipAsilo=?asilo OR a.dipAsilo='NidoMaterna')))");
@@ -182,7 +182,7 @@ namespace InfoNido
             }
             else
             {
-                MySqlCommand selectCmd = new MySqlCommand("SELECT id, tipo, priv, adultoID FROM programUsers WHERE asilo=?asilo AND user LIKE ?user AND pass=?pass");
+                MySqlCommand selectCmd = new MySqlCommand("SELECT id, tipo, priv, adultoID FROM programUsers WHERE asilo=?asilo AND user=?user AND pass=?pass");
                 selectCmd.Parameters.AddWithValue("?asilo", getAsiloVersionString());
                 selectCmd.Parameters.AddWithValue("?user", username);
                 selectCmd.Parameters.AddWithValue("?pass", CodLicenzeUtils.getMD5(password, System.Text.Encoding.ASCII));
