@@ -467,23 +467,21 @@ namespace InfoNido {
         }
 
         /// <summary>
-        /// When promemoriaContabile is true, only the progressive number is read, and the other
-        /// fields keep their defaults.
+        /// The slip type, reserved field and control keys are read for an order's record, as
+        /// toStringLine writes them, and for an accounting memo's record alike.
         /// </summary>
         public static MAv_R_70 parseStringLine(string line, bool promemoriaContabile) {
             if (line.Length != 120 || line.Substring(1, 2).CompareTo(tipoRecord_o_V) != 0) return null;
             MAv_R_70 r = new MAv_R_70();
             r.numeroProgressivo_o_V = System.Int32.Parse(line.Substring(3, 7));
-            if (!promemoriaContabile) {
-                // Any other character leaves the default enum value.
-                switch (line.Substring(93, 1)) {
-                    case " ": r.tipoBollettino_f_V = tipoBollettino.AccordiBilaterali; break;
-                    case "P": r.tipoBollettino_f_V = tipoBollettino.Postale; break;
-                    case "B": r.tipoBollettino_f_V = tipoBollettino.Bancario; break;
-                }
-                r.campoADisposizione_f_N = line.Substring(95, 5).TrimEnd();
-                r.chiaviDiControllo_f_N = line.Substring(100, 20).TrimEnd();
+            // Any other character leaves the default enum value.
+            switch (line.Substring(93, 1)) {
+                case " ": r.tipoBollettino_f_V = tipoBollettino.AccordiBilaterali; break;
+                case "P": r.tipoBollettino_f_V = tipoBollettino.Postale; break;
+                case "B": r.tipoBollettino_f_V = tipoBollettino.Bancario; break;
             }
+            r.campoADisposizione_f_N = line.Substring(95, 5).TrimEnd();
+            r.chiaviDiControllo_f_N = line.Substring(100, 20).TrimEnd();
             return r;
         }
     }
