@@ -651,11 +651,14 @@ namespace InfoNido {
 			// On any failure below, error is set and the object is returned with the records read
 			// so far.
 			flusso.promemoriaContabile = new PromemoriaContabileMAv[numPromemoriaContabile];
-			// Accounting notes are searched only after the last order's 70 record, so notes placed
-			// before the orders are not found by this loop.
+			// Accounting notes are searched from the IM record onwards, so notes placed before or
+			// between the orders are found by this loop.
+			rem = flussoString.IndexOf(" IM");
 			for(int i=0; i<numPromemoriaContabile; i++) {
 				// Cerco il Record 10. Esco se il record non è presente o non è valido.
 				rem = flussoString.IndexOf(" 10", rem + 120);
+				// A " 10" inside an order's data, such as an address before a CAP 10xxx, is skipped.
+				while(rem != -1 && !FlussiUtils.verifyRecord(flussoString.Substring(rem, 120))) rem = flussoString.IndexOf(" 10", rem + 1);
 				if(rem != -1 && FlussiUtils.verifyRecord(flussoString.Substring(rem, 120))) {
 					flusso.promemoriaContabile[i].r_10 = MAv_R_10.parseStringLine(flussoString.Substring(rem, 120));
 				}
