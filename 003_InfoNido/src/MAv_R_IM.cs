@@ -77,7 +77,7 @@ namespace InfoNido {
 			record.nomeSupporto_o_V = line.Substring(19, 20).TrimEnd();
 			record.campoADisposizione_f_N = line.Substring(39, 6).TrimEnd();
 			record.QF_tipoFlusso_f_V = line.Substring(104, 1).TrimEnd();
-			record.QF_qualificatoreFlusso_f_V = line.Substring(105, 2).TrimEnd();
+			record.QF_qualificatoreFlusso_f_V = line.Substring(105, 1).TrimEnd();
 			// Five blanks are read back as zero, matching how the writer encodes zero.
 			if(line.Substring(106, 5).TrimEnd().Length == 0) {
 				record.QF_soggettoVeicolatore_f_V = 0;

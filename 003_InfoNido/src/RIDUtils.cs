@@ -753,7 +753,7 @@ namespace InfoNido
       returnValue.nomeSupporto_o_V = line.Substring(19, 20).TrimEnd();
       returnValue.campoADisposizione_f_N = line.Substring(39, 6).TrimEnd();
       returnValue.QF_tipoFlusso_f_V = line.Substring(104, 1).TrimEnd();
-      returnValue.QF_qualificatoreFlusso_f_V = line.Substring(105, 2).TrimEnd();
+      returnValue.QF_qualificatoreFlusso_f_V = line.Substring(105, 1).TrimEnd();
       if (line.Substring(106, 5).TrimEnd().Length == 0) returnValue.QF_soggettoVeicolatore_f_V = 0;
       else returnValue.QF_soggettoVeicolatore_f_V = int.Parse(line.Substring(106, 5));
 
