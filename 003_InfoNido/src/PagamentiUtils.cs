@@ -1039,7 +1039,7 @@ namespace InfoNido
             string tabellaContratto = (tipoNuovoPag.servizioID != null ? "contrattiServizi" : "contrattiModuli");
             string campoRif = (tipoNuovoPag.servizioID != null ? "servizioID" : "moduloID");
 
-            // Contracts are matched on today's date (the forced time), not on the payment's date.
+            // Contracts are matched on the payment's date.
             cmd = new MySqlCommand("SELECT * FROM contratti AS c " +
                                    "JOIN " + tabellaContratto + " AS t ON c.ID=t.contrattoID " +
                                    "WHERE c.bimboID=?bimboID " +
@@ -1048,7 +1048,7 @@ namespace InfoNido
                                    "AND t." + campoRif + "=?rifID " +
                                    "AND t.tipo=?tipo");
             cmd.Parameters.AddWithValue("?bimboID", bimboID);
-            cmd.Parameters.AddWithValue("?data", database.getCurrentForcedTime().Date);
+            cmd.Parameters.AddWithValue("?data", data.Date);
             cmd.Parameters.AddWithValue("?rifID", (tipoNuovoPag.servizioID ?? tipoNuovoPag.moduloID));
             cmd.Parameters.AddWithValue("?tipo", tipoNuovoPag.tipo);
             result = database.getResult(cmd);
@@ -1060,7 +1060,7 @@ namespace InfoNido
                                        "AND c.dataInizio<=?data " +
                                        "AND c.dataFine>=?data");
                 cmd.Parameters.AddWithValue("?bimboID", bimboID);
-                cmd.Parameters.AddWithValue("?data", database.getCurrentForcedTime().Date);
+                cmd.Parameters.AddWithValue("?data", data.Date);
                 result = database.getResult(cmd);
             }
 
