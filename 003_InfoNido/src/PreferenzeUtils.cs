@@ -980,6 +980,7 @@ namespace InfoNido
             // WriteXml without a schema stores only the values, so the column types are rebuilt by
             // bannerToDataTable on the next read.
             ds.WriteXml(sw);
+            ds.Tables.Remove(bannerDT);
             string xmlString = sw.ToString();
 
             string tipoAsilo;
