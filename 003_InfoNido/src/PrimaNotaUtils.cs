@@ -170,7 +170,7 @@ namespace InfoNido
                 }
 
                 // When dfID is set and numeric, it takes precedence over pnID.
-                if (!dr.IsNull("dfID") && int.TryParse(dr["dfID"].ToString(), out index))
+                if (primaNotaExport.Columns.Contains("dfID") && !dr.IsNull("dfID") && int.TryParse(dr["dfID"].ToString(), out index))
                     command = new MySqlCommand("SELECT i.ID, IFNULL(cc.ID, 0) AS ccID, IFNULL(cc.nome, 'Senza CC') AS ccNome, i.prezzoTotale AS imponibile, ROUND(i.prezzoTotale*p.iva/100, 2) AS iva " +
                         "FROM pagamenti AS p JOIN intestatari AS i ON p.ID=i.pagamentoID LEFT OUTER JOIN cCostoIntestatari AS ccI ON ccI.rifID=i.ID LEFT OUTER JOIN centriCosto AS cc ON ccI.cCostoID=cc.ID WHERE i.docID=?ID");
                 else if (!dr.IsNull("pnID") && int.TryParse(dr["pnID"].ToString(), out index))
