@@ -92,10 +92,9 @@ namespace InfoNido
 
                     //Parity
                     seriale.Parity = Parity.None;
-                    // Parity is read from the "dataBits" key, so only a dataBits value that is
-                    // also one of the parity names below changes it; a numeric dataBits leaves
-                    // Parity at None.
-                    opzione = OpzioniUtils.getValue("RFID", "dataBits");
+                    // Parity is read from the "parity" key; a value other than the names below
+                    // leaves Parity at None.
+                    opzione = OpzioniUtils.getValue("RFID", "parity");
                     if (opzione != null)
                     {
                         switch (opzione)
