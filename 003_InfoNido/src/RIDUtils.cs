@@ -545,7 +545,7 @@ namespace InfoNido
 
       #region inizializzo i record
       //conteggi per verificare i dati in R_EF
-      int numeroPromemoriaContabile = (returnValue.r_EF.numeroRecord_o_V - 2) % 7;   //numero dei record che contengono i promemoria contabili
+      int numeroPromemoriaContabile = ((returnValue.r_EF.numeroDisposizioni_o_V * 7 - (returnValue.r_EF.numeroRecord_o_V - 2)) / 5) * 2;   //numero dei record che contengono i promemoria contabili
       if (numeroPromemoriaContabile != 0) numeroPromemoriaContabile = numeroPromemoriaContabile / 2;
       // The EF disposition count also includes the memos, so they are removed to get the real
       // number of debits.
