@@ -17,7 +17,7 @@ namespace InfoNido {
 			// The table name comes only from the fixed names in getNomeTabella, never from input.
 			// The rifID filter on the joined table drops the rows where the outer join found no
 			// match.
-			MySqlCommand cmd = new MySqlCommand("SELECT s.ID, s.nomeBreve FROM ragSociali s NATURAL LEFT OUTER JOIN " + getNomeTabella(tipo) + " r WHERE r.rifID=?rifID ORDER BY s.nome ASC");
+			MySqlCommand cmd = new MySqlCommand("SELECT s.ragSocialeID, s.nomeBreve FROM ragSociali s NATURAL LEFT OUTER JOIN " + getNomeTabella(tipo) + " r WHERE r.rifID=?rifID ORDER BY s.nome ASC");
 			cmd.Parameters.AddWithValue("?rifID", riferimentoID);
 			InfoNidoResult result = database.getResult(cmd);
 			foreach(System.Data.DataRow row in result.dataTable.Rows) {
@@ -90,7 +90,8 @@ namespace InfoNido {
 					queryInsert += "\n ('" + rifIDLabel + "','" + MySqlHelper.EscapeString(RagSocialiSelectionBox.itemAttuale.ID[i] ?? "") + "'),";
 					// Hashtable.Add throws on a duplicate ID, so the selection must not repeat
 					// entities.
-					selected.Add(RagSocialiSelectionBox.itemAttuale.ID[i], RagSocialiSelectionBox.itemAttuale.nomi[i]);
+					if (RagSocialiSelectionBox.itemAttuale.ID[i] != null)
+						selected.Add(RagSocialiSelectionBox.itemAttuale.ID[i], RagSocialiSelectionBox.itemAttuale.nomi[i]);
 				}
 				queryInsert = queryInsert.Substring(0, queryInsert.Length - 1); // rimuovo l'ultima virgola
 			}

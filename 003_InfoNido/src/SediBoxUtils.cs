@@ -122,7 +122,8 @@ namespace InfoNido
                     // Each ID is escaped and quoted. The record ID stays as the placeholder until
                     // replaceRifID is called.
                     queryInsert += "\n (" + rifIDLabel + ",'" + MySqlHelper.EscapeString(InfoAsiloComponents.SediSelectionBox.itemAttuale.ID[i] ?? "") + "'),";
-                    selected.Add(InfoAsiloComponents.SediSelectionBox.itemAttuale.ID[i], InfoAsiloComponents.SediSelectionBox.itemAttuale.nomi[i]);
+                    if (InfoAsiloComponents.SediSelectionBox.itemAttuale.ID[i] != null)
+                        selected.Add(InfoAsiloComponents.SediSelectionBox.itemAttuale.ID[i], InfoAsiloComponents.SediSelectionBox.itemAttuale.nomi[i]);
                 }
                 // Removes the trailing comma after the last VALUES tuple.
                 queryInsert = queryInsert.Substring(0, queryInsert.Length - 1);
