@@ -345,8 +345,8 @@ namespace InfoNido
         {
             string valoreText = getValoreText(chiave, ragSocialeID, database);
             // getValoreText returns "" rather than null when nothing is found, so a missing value
-            // compares as false here.
-            if (valoreText != null)
+            // falls back to defaultValue here.
+            if (valoreText != null && valoreText.Length > 0)
                 return (valoreText.ToString().CompareTo("1") == 0);
             else
                 return defaultValue;
@@ -530,11 +530,10 @@ namespace InfoNido
         {
             DataSet dfVociStardardDS = new DataSet("DfVociStardard");
             // The table is renamed "elenco" and the DataSet is named "DfVociStardard", matching
-            // the names DfVociStardardToDataTable looks for when reading it back. Adding the table
-            // to this DataSet ties it to the DataSet, so the same table cannot be added to another
-            // DataSet without being removed first.
+            // the names DfVociStardardToDataTable looks for when reading it back. A copy of the
+            // table is added, because a table already tied to another DataSet cannot be added here.
             DfVociStardardDT.TableName = "elenco";
-            dfVociStardardDS.Tables.Add(DfVociStardardDT);
+            dfVociStardardDS.Tables.Add(DfVociStardardDT.Copy());
 
             StringWriter sw = new StringWriter();
             dfVociStardardDS.WriteXml(sw);
@@ -639,7 +638,7 @@ namespace InfoNido
             // The names "elenco" and "DfMetodiPag" must match what DfMetodiPagToDataTable expects
             // when it reads the XML back.
             DfMetodiPagDT.TableName = "elenco";
-            dfMetodiPagDS.Tables.Add(DfMetodiPagDT);
+            dfMetodiPagDS.Tables.Add(DfMetodiPagDT.Copy());
 
             StringWriter sw = new StringWriter();
             dfMetodiPagDS.WriteXml(sw);
@@ -735,12 +734,12 @@ namespace InfoNido
                 // usable.
                 inizializzazioneEmpty();
 
-                if (SediSelectionBox.itemAttuale == null || SediSelectionBox.itemAttuale.ID == null || SediSelectionBox.itemAttuale.ID.Length == 0)
+                if (SediSelectionBox.itemAttuale == null || SediSelectionBox.itemAttuale.ID == null || SediSelectionBox.itemAttuale.ID.Length == 0 ||
+                    RagSocialiSelectionBox.itemAttuale == null || RagSocialiSelectionBox.itemAttuale.ID == null || RagSocialiSelectionBox.itemAttuale.ID.Length == 0)
                     return;
 
-                // The company ID is read from RagSocialiSelectionBox even though the guard above
-                // checks SediSelectionBox. When the guard returns, the fields keep the empty
-                // defaults.
+                // The company ID is read from RagSocialiSelectionBox, which the guard above also
+                // checks. When the guard returns, the fields keep the empty defaults.
                 inizializzaDatiRagSociale(RagSocialiSelectionBox.itemAttuale.ID[0], dati, database);
             }
 
