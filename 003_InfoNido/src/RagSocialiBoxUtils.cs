@@ -77,7 +77,7 @@ namespace InfoNido {
 			}
 		}
 		public void setNewFromRagSocialiSelezionate(InfoNidoDB database) {
-			queryDelete = null;
+			queryDelete = rifID != null ? "DELETE FROM " + nomeTabella + " WHERE rifID='" + MySqlHelper.EscapeString(rifID) + "'" : null;
 			queryInsert = null;
 			selected.Clear();
 			// An empty selection, or a first ID that is null, leaves queryInsert null, so saving

@@ -22,7 +22,7 @@ namespace InfoNido
         public static string getListaCompleta(TipoTabella tipo, string riferimentoID, InfoNidoDB database)
         {
             string risultato = "";
-            MySqlCommand select = new MySqlCommand("SELECT s.ID, s.nomeBreve FROM sedi s NATURAL LEFT OUTER JOIN " + getNomeTabella(tipo) + " r WHERE r.rifID=?rifID ORDER BY s.nome ASC");
+            MySqlCommand select = new MySqlCommand("SELECT s.sedeID, s.nomeBreve FROM sedi s NATURAL LEFT OUTER JOIN " + getNomeTabella(tipo) + " r WHERE r.rifID=?rifID ORDER BY s.nome ASC");
             select.Parameters.AddWithValue("?rifID", riferimentoID);
             InfoNidoResult res = database.getResult(select);
             foreach (DataRow r in res.dataTable.Rows)
@@ -105,12 +105,12 @@ namespace InfoNido
         }
 
         /// <summary>
-        /// Replaces the selection with the site box's current item. queryDelete is always cleared
-        /// here, so saveToDB only inserts.
+        /// Replaces the selection with the site box's current item. When the record's ID is known,
+        /// queryDelete removes its current links before saveToDB inserts the new ones.
         /// </summary>
         public void setNewFromSediSelezionate(InfoNidoDB database)
         {
-            queryDelete = null;
+            queryDelete = rifID != null ? "DELETE FROM " + nomeTabella + " WHERE rifID='" + MySqlHelper.EscapeString(rifID) + "'" : null;
             queryInsert = null;
             selected.Clear();
 
