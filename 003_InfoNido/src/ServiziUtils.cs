@@ -231,7 +231,7 @@ namespace InfoNido
             MySqlCommand select = new MySqlCommand(query);
             select.Parameters.AddWithValue("?bimboID", bimboID);
             select.Parameters.AddWithValue("?servID", servizioID);
-            select.Parameters.AddWithValue("?data", data);
+            select.Parameters.AddWithValue("?data", data.Date);
             InfoNidoResult res = database.getResult(select);
             // Only the first matching row is used when several contracts overlap the day.
             if (res.dataTable.Rows.Count == 0)
@@ -244,8 +244,8 @@ namespace InfoNido
                 return false;
             decimal prezzoSingolo = decimal.Parse(rBimbo["prezzoSingolo"].ToString());
 
-            // DATE(?data) drops the time on the database side, but the first query compares
-            // c.dataInizio and c.dataFine with the full value of data.
+            // DATE(?data) drops the time on the database side, as the first query does by
+            // binding only the date part of data.
             select = new MySqlCommand("SELECT * FROM bimbiServizi WHERE bimboID=?bimboID AND data=DATE(?data) AND servizioID=?servID");
             select.Parameters.AddWithValue("?bimboID", bimboID);
             select.Parameters.AddWithValue("?servID", servizioID);
@@ -281,7 +281,7 @@ namespace InfoNido
                         bsRes.dataTable.Rows[0]["prezzo"] = prezzoSingolo * intQta;
                         break;
                     case ServiziUMUtils.BoxType.DECIMAL:
-                        decimal decQta = decimal.Parse(bsRes.dataTable.Rows[0]["qta"].ToString());
+                        decimal decQta = decimal.Parse(bsRes.dataTable.Rows[0]["qta"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                         bsRes.dataTable.Rows[0]["prezzo"] = prezzoSingolo * decQta;
                         break;
                     case ServiziUMUtils.BoxType.TEXT:
