@@ -121,14 +121,19 @@ namespace InfoNido {
 				
 				//Posso scrivere, aggiorno riga					
 				if(checksum.Length != 32) {
-					cmd = new MySqlCommand("UPDATE syncInfo SET data=NOW(), run='1' WHERE keySeriale=?key");
+					cmd = new MySqlCommand("UPDATE syncInfo SET data=NOW(), run='1' WHERE keySeriale=?key AND data=?data AND run=?run; SELECT ROW_COUNT()");
 					cmd.Parameters.AddWithValue("?key", key);
 				} else {
-					cmd = new MySqlCommand("UPDATE syncInfo SET data=NOW(), checksum=?checksum, run='1' WHERE keySeriale=?key");
+					cmd = new MySqlCommand("UPDATE syncInfo SET data=NOW(), checksum=?checksum, run='1' WHERE keySeriale=?key AND data=?data AND run=?run; SELECT ROW_COUNT()");
 					cmd.Parameters.AddWithValue("?checksum", checksum);
 					cmd.Parameters.AddWithValue("?key", key);
 				}
-				if(database.update(cmd)) {
+				cmd.Parameters.AddWithValue("?data", dateStart);
+				cmd.Parameters.AddWithValue("?run", result.dataTable.Rows[0]["run"].ToString());
+				InfoNidoResult updResult = database.getResult(cmd);
+				if(updResult != null && updResult.dataTable != null && updResult.dataTable.Rows.Count > 0) {
+					if(Convert.ToInt64(updResult.dataTable.Rows[0][0]) <= 0)
+						return TakeSyncInfoResult.NO;
 					if(noChangedOk)
 						return TakeSyncInfoResult.OK_NOFILE;
 					else
