@@ -106,7 +106,7 @@ namespace InfoNido
 
                 Decimal.Parse(row_M["scontoPerc"].ToString()),  //sconto
                 Decimal.Parse(row_M["scontoFisso"].ToString()),  //sconto
-                Decimal.Parse(row_M["perc"].ToString()),          //sconto
+                row_M.IsNull("perc") ? 0 : Decimal.Parse(row_M["perc"].ToString()),          //sconto
                 Decimal.Parse(row_M["fisso"].ToString()));         //sconto
 
 
@@ -123,7 +123,7 @@ namespace InfoNido
 
                 // With no customer row the customer's share counts as 0, so the adult calculation
                 // sees no part held by a customer.
-                Decimal percPosseduto2 = rowC != null ? Decimal.Parse(rowC["perc"].ToString()) : 0;
+                Decimal percPosseduto2 = rowC != null && !rowC.IsNull("perc") ? Decimal.Parse(rowC["perc"].ToString()) : 0;
                 Decimal fissoPosseduto2 = rowC != null ? Decimal.Parse(rowC["fisso"].ToString()) : 0;
 
                 PagamentiUtils.TotaliPag result = PagamentiUtils.calcolaTotAdulto(
