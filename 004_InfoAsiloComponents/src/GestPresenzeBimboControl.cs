@@ -236,8 +236,10 @@ namespace InfoAsiloComponents
             {
                 // A new row is added only after the stored stays, so the last grid row is the new
                 // one.
+                int righePrima = presenze.Rows.Count;
                 this.aggiungiButton_Click(null, null);
-                presenze.Rows[presenze.Rows.Count - 1].Cells["inData"].Selected = true;
+                if (presenze.Rows.Count > righePrima)
+                    presenze.Rows[presenze.Rows.Count - 1].Cells["inData"].Selected = true;
             }
 
             // Added last so the "not authorised" choice sits after every name loaded above.
@@ -393,9 +395,9 @@ namespace InfoAsiloComponents
                             DateTime cOut = (DateTime)controlRow["outData"];
 
                             DateTime sIn = (DateTime)row["inData"];
-                            // Strict comparisons: touching stays such as 08:00-12:00 and
-                            // 12:00-15:00 pass. An entry at 11:00 inside 08:00-12:00 fails.
-                            if (sIn.CompareTo(cIn) > 0 && sIn.CompareTo(cOut) < 0)
+                            // Touching stays such as 08:00-12:00 and 12:00-15:00 pass. An entry
+                            // at 11:00 inside 08:00-12:00, or at the same start, fails.
+                            if (sIn.CompareTo(cIn) >= 0 && sIn.CompareTo(cOut) < 0)
                                 okControlloSovrapposizioniOrari = false;
 
                             if (!(row["outData"] is DBNull))
