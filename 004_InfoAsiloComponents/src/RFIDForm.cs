@@ -109,6 +109,7 @@ namespace InfoAsiloComponents
                         Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     
                     Close();
+                    return;
                 }
             }
 
