@@ -97,8 +97,11 @@ namespace InfoAsiloComponents
             // With the multi-select entry at index 0, index 1 is the "all" entry when more than
             // one entity is in use, or the only entity otherwise; with no entities the
             // multi-select entry itself ends up selected.
-            this.SelectedItem = Items[Items.Count > 1 ? 1 : 0];
-            itemAttuale = (objRagSocialeItem)Items[Items.Count > 1 ? 1 : 0];
+            if (Items.Count > 0)
+            {
+                this.SelectedItem = Items[Items.Count > 1 ? 1 : 0];
+                itemAttuale = (objRagSocialeItem)Items[Items.Count > 1 ? 1 : 0];
+            }
         }
 
         public static string getListaRagSocialiSelezionate()
