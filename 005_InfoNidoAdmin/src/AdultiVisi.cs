@@ -26,9 +26,11 @@ namespace InfoNido_Admin {
         
         /// <summary>
         /// Load runs before Shown, so setDatabase and setId must be called before the form is
-        /// shown. The search runs here, before the permission check in Shown.
+        /// shown. The search runs here only when the same permission check used in Shown passes.
         /// </summary>
         private void AdultiVisi_Load(object sender, EventArgs e) {
+            if (MainForm.moduliAttivi.anagrafiche == false || LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Adulti) == false)
+                return;
             adultiSearch.setDatabase(database);
             adultiSearch.setVisi(form_id);
             adultiSearch.executeSearch();

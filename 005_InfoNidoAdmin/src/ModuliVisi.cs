@@ -52,10 +52,12 @@ namespace InfoNido_Admin
         #endregion //Funzioni Eventi - Pulsanti
 
         /// <summary>
-        /// Load fires before Shown, so the search runs before the access check below.
+        /// Load fires before Shown, so the search runs only when the access check below passes.
         /// </summary>
         private void ModuliVisi_Load(object sender, EventArgs e)
         {
+            if (!MainForm.moduliAttivi.contrattualistica || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.Moduli))
+                return;
             this.moduliSearch.setDatabase(this.database);
             this.moduliSearch.setVisi(form_id);
             this.moduliSearch.executeSearch();

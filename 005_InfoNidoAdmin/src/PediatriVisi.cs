@@ -36,6 +36,9 @@ namespace InfoNido_Admin {
 		}
 
 		private void PediatriVisi_Load(object sender,EventArgs e) {
+			if(!MainForm.moduliAttivi.anagrafiche ||
+			   !LoginUtils.checkPermessoCurr(database,LoginUtils.PermessiAdmin.Pediatri))
+				return;
 			pediatriSearch.setDatabase(database);
 			pediatriSearch.setVisi(form_id);
 			pediatriSearch.executeSearch();
