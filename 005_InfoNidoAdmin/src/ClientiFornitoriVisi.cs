@@ -103,18 +103,21 @@ namespace InfoNido_Admin
         #region "Load e Shown"
         /// <summary>
         /// setDatabase and setId must be called before the form is shown, because Load passes both
-        /// to the search control and runs the search right away.
+        /// to the search control and, when access is allowed, runs the search right away.
         /// </summary>
         private void ClientiFornitoriVisi_Load(object sender, EventArgs e)
         {
             this.clientiFornitoriSearch.setDatabase(this.database);
-            this.clientiFornitoriSearch.setVisi(this.form_id);
-            this.clientiFornitoriSearch.executeSearch();
+            if (MainForm.moduliAttivi.anagrafiche && LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.ClientiFornitori))
+            {
+                this.clientiFornitoriSearch.setVisi(this.form_id);
+                this.clientiFornitoriSearch.executeSearch();
+            }
         }
 
         private void ClientiFornitoriVisi_Shown(object sender, EventArgs e)
         {
-            // This runs on Shown, after Load has already searched. Access needs both the registry
+            // This runs on Shown, after Load. Access needs both the registry
             // module active and the client-management permission.
             if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(this.database, LoginUtils.PermessiAdmin.ClientiFornitori))
             {
