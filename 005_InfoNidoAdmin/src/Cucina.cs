@@ -379,9 +379,11 @@ namespace InfoNido_Admin
 
             viewTime = dateTime;
 
-            // Setting the picker raises dateTimePicker_ValueChanged again, and that handler calls
-            // setDate with this Monday.
+            // The handler is detached while the picker is set, so dateTimePicker_ValueChanged does
+            // not call setDate again with this Monday.
+            dateTimePicker.ValueChanged -= dateTimePicker_ValueChanged;
             dateTimePicker.Value = dateTime;
+            dateTimePicker.ValueChanged += dateTimePicker_ValueChanged;
 
             // k walks the seven labels in order, so dayDateTime[k] holds Monday plus k days. All
             // day arrays share this 0 = Monday to 6 = Sunday index.
