@@ -285,7 +285,7 @@ namespace InfoNido_Admin
             {
                 pagamentiDataGrid.Visible = true;
 
-                string filterTipoUtilizzo = "AND i.docID IS NULL " + getStringFilterTipo() + filterIntestatari;
+                string filterTipoUtilizzo = "AND i.docID IS NULL " + getStringFilterTipo() + filterIntestatari + filterRagSociale;
                 // Ordering by p.ID and then i.ID keeps each payment's holder rows adjacent within
                 // the same start date.
                 MySqlCommand command = new MySqlCommand(
