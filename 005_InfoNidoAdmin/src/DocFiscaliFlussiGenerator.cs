@@ -1383,9 +1383,9 @@ namespace InfoNido_Admin
         }
         
         /// <summary>
-        /// Switches the visible data box and, the first time a type is chosen, loads that type's
-        /// saved preferences. Choosing the same type again keeps whatever the user has already
-        /// edited.
+        /// Switches the visible data box and, the first time a type is chosen, empties the list
+        /// and loads that type's saved preferences. Choosing the same type again keeps whatever
+        /// the user has already edited.
         /// </summary>
         private void tipologiaFlussoCBox_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -1396,8 +1396,9 @@ namespace InfoNido_Admin
                 case 0:
                     this.emptyGBox.Visible = true;
                     this.datiMAvGBox.Visible = false;
-                    // Index 0 leaves datiRIDGBox as it is; formControl's SelezioneDocFiscali and
-                    // Esito steps hide both data boxes.
+                    this.datiRIDGBox.Visible = false;
+                    // Index 0 hides both data boxes, as formControl's SelezioneDocFiscali and
+                    // Esito steps do.
                     this.tipologia = tipologieFlusso.Nessuna;
                     break;
                 case 1:
@@ -1413,6 +1414,7 @@ namespace InfoNido_Admin
                     }
 
                     this.tipologia = tipologieFlusso.MAv;
+                    this.rimuoviDocFiscaliButton_Click(null, EventArgs.Empty);
 
                     this.causaleMAvTBox.Text = PreferenzeUtils.getValoreText("DFFGcausaleMAv", this.database);
                     this.tipoBollettinoMAvCBox.SelectedIndex = 0;
@@ -1478,6 +1480,7 @@ namespace InfoNido_Admin
                     }
 
                     this.tipologia = tipologieFlusso.RID;
+                    this.rimuoviDocFiscaliButton_Click(null, EventArgs.Empty);
 
                     this.causaleRIDTBox.Text = PreferenzeUtils.getValoreText("DFFGcausaleRID", this.database);
                     this.tipoIncassoRIDCBox.SelectedIndex = 0;
