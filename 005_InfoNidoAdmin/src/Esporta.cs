@@ -144,11 +144,23 @@ namespace InfoNido_Admin
             StreamWriter textWriter = null;
             // FileMode.Create overwrites an existing file. Closing the writer also closes the
             // stream, so the later Close does nothing further.
-            fileStream = new FileStream(fileName, FileMode.Create);
-            textWriter = new StreamWriter(fileStream);
-            textWriter.Write(text);
-            textWriter.Close();
-            fileStream.Close();
+            try
+            {
+                fileStream = new FileStream(fileName, FileMode.Create);
+                textWriter = new StreamWriter(fileStream);
+                textWriter.Write(text);
+                textWriter.Close();
+                fileStream.Close();
+            }
+            catch (IOException)
+            {
+                if (fileStream != null) fileStream.Close();
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
 
             return true;
         }
