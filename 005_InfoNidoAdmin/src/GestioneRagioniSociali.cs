@@ -633,9 +633,8 @@ namespace InfoNido_Admin
                 try
                 {
                     ImageModify custodiaImageModify = new ImageModify();
-                    System.IO.FileStream imageStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open);
-                    custodiaImageModify.SetImage(System.Drawing.Image.FromStream(imageStream), 600, 600, 2000000);
-                    imageStream.Close();
+                    using (System.IO.FileStream imageStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open))
+                        custodiaImageModify.SetImage(System.Drawing.Image.FromStream(imageStream), 600, 600, 2000000);
                     custodiaImageModify.okClick += new EventHandler(mod_okClick);
                     custodiaImageModify.ShowDialog();
                 }
@@ -799,11 +798,11 @@ namespace InfoNido_Admin
             if (rsDGView.SelectedRows.Count == 0 || rsDGView.Columns.Count == 0)
                 return;
 
-            // A row with a value in sedeID is only hidden, after confirmation, and saveModify then
+            // A row with a value in ragSocialeID is only hidden, after confirmation, and saveModify then
             // deletes it. Any other row is dropped from the grid at once and never reaches the
             // database.
-            if (rsDGView.SelectedRows[0].Cells["sedeID"].Value != null &&
-                rsDGView.SelectedRows[0].Cells["sedeID"].Value.ToString().Length > 0)
+            if (rsDGView.SelectedRows[0].Cells["ragSocialeID"].Value != null &&
+                rsDGView.SelectedRows[0].Cells["ragSocialeID"].Value.ToString().Length > 0)
             {
                 if (DialogResult.No == MessageBox.Show(Properties.Resources.ragSocialiDeleteConferma,
                     titoloForm, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation)) return;
@@ -1127,14 +1126,22 @@ namespace InfoNido_Admin
         {
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                ImageModify custodiaImageModify = new ImageModify();
-                System.IO.FileStream imageStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open);
-                // 600x220 matches the size suggested by this tab's hint text. The result arrives
-                // in modDF_okClick.
-                custodiaImageModify.SetImage(System.Drawing.Image.FromStream(imageStream), 600, 220, 2000000);
-                imageStream.Close();
-                custodiaImageModify.okClick += new EventHandler(modDF_okClick);
-                custodiaImageModify.ShowDialog();
+                try
+                {
+                    ImageModify custodiaImageModify = new ImageModify();
+                    using (System.IO.FileStream imageStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open))
+                    {
+                        // 600x220 matches the size suggested by this tab's hint text. The result arrives
+                        // in modDF_okClick.
+                        custodiaImageModify.SetImage(System.Drawing.Image.FromStream(imageStream), 600, 220, 2000000);
+                    }
+                    custodiaImageModify.okClick += new EventHandler(modDF_okClick);
+                    custodiaImageModify.ShowDialog();
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(Properties.Resources.errorLoadImgFromFile, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
             }
         }
 

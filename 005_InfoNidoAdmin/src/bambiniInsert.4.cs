@@ -273,12 +273,12 @@ namespace InfoNido_Admin
                 try
                 {
                     ImageModify md = new ImageModify();
-                    System.IO.FileStream fs = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open);
-
-                    // The loaded image goes to the ImageModify editor. The edited result comes
-                    // back through mod_okClick while the editor is open as a modal dialog.
-                    md.SetImage(System.Drawing.Image.FromStream(fs), 400, 400, 65535);
-                    fs.Close();
+                    using (System.IO.FileStream fs = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open))
+                    {
+                        // The loaded image goes to the ImageModify editor. The edited result comes
+                        // back through mod_okClick while the editor is open as a modal dialog.
+                        md.SetImage(System.Drawing.Image.FromStream(fs), 400, 400, 65535);
+                    }
                     md.okClick += new EventHandler(mod_okClick);
                     md.ShowDialog();
                 }
