@@ -556,6 +556,7 @@ namespace InfoNido_Admin
                     int rowIndex = 0;
                     foreach (string aggiornamentoID in notOkIds)
                     {
+                        rowIndex = 0;
                         while (installFileList[0].Tables["install"].Rows.Count > 0 && rowIndex < installFileList[0].Tables["install"].Rows.Count)
                         {
                             if (installFileList[0].Tables["install"].Rows[rowIndex].RowState != DataRowState.Deleted && installFileList[0].Tables["install"].Rows[rowIndex]["aggiornamentoID"].ToString().CompareTo(aggiornamentoID) == 0)
