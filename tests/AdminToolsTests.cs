@@ -529,7 +529,7 @@ namespace InfoAsilo.Tests
                     esporta.Close();
                 }, () => Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty));
             });
-            Assert.Equal(new[] { Testo("presenzeDipendentiCalcOrdinarieAuto") }, testi);
+            Assert.Equal(new[] { Testo("presenzeDipendentiAggCalcoloOreOrdinarie"), Testo("presenzeDipendentiCalcOrdinarieAuto") }, testi);
             Assert.Equal(3L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM presenzeDipendenti WHERE adultoID=40")));
             string atteso = "00" + "40".PadLeft(21, '0') + new string(' ', 8) + "000N" + new string(' ', 65)
                 + "01     01" + primo.ToString("yyyyMMdd") + "070000  0" + new string(' ', 74)

@@ -592,6 +592,7 @@ namespace InfoNido_Admin
 			this.giustificazioni.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.giustificazioni.Size = new System.Drawing.Size(206, 161);
 			this.giustificazioni.TabIndex = 28;
+			this.giustificazioni.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.boxes_EditingControlShowing);
 			// 
 			// Tipo
 			// 
@@ -1418,16 +1419,10 @@ namespace InfoNido_Admin
 	
 		private void salvaButton_Click(object sender, System.EventArgs e)
 		{
-			// On BLOCK the dialog stays open so the user can correct the highlighted field.
-			Save_Result resSave = salvaModifiche();
-			if (resSave == Save_Result.BLOCK)
-			{
-				return;
-			}
-
 			if (insert)
 			{
-				resSave = salvaModifiche();
+				// On BLOCK the dialog stays open so the user can correct the highlighted field.
+				Save_Result resSave = salvaModifiche();
 				if (resSave == Save_Result.BLOCK)
 				{
 					return;
