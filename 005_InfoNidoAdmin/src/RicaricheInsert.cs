@@ -300,7 +300,11 @@ namespace InfoNido_Admin
                     var res = MessageBox.Show(ResourceRicariche.saveDocFiscalePagError, titoloForm,
                         MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     if (res == DialogResult.Cancel) return false;
-                    if (res == DialogResult.No) Close();
+                    if (res == DialogResult.No)
+                    {
+                        Close();
+                        return false;
+                    }
                 }
 
                 pagRicarica.impostaDataInizio(dataEmissioneDTPicker.Value);
@@ -392,7 +396,7 @@ namespace InfoNido_Admin
 
             cp.dataInizioContratto = dataEmissioneDTPicker.Value;
             cp.dataFineContratto = dataEmissioneDTPicker.Value;
-            cp.dataScadenza = dataScadDTPicker.Value;
+            cp.dataScadenza = dataScadCheckBox.Checked ? (object)dataScadDTPicker.Value : null;
             cp.prezzo = importoNUDown.Value;
             // PR marks a top-up. The duplicate checks and the contract-line lookups filter on the
             // same value.
