@@ -250,14 +250,21 @@ namespace InfoNido_Admin
             // Double-clicking a search result behaves like the Modifica/Inoltra button.
             smsSearch.resultDoubleClick += new EventHandler(forwardButton_Click);
 
+            // Without the SMS right nothing is loaded; Shown then denies access and closes the form.
+            if (!LoginUtils.checkPermessoCurr(database, InfoNido.LoginUtils.PermessiAdmin.SMS))
+            {
+                form_state = Form_State.STATE_SEARCH;
+                return;
+            }
+
             verificaCrediti();
             // The form always opens on the search list.
             formControl(Form_State.STATE_SEARCH, "");
         }
 
         /// <summary>
-        /// The permission check runs on Shown, after Load has already searched and started the
-        /// credit check. The form is hidden before the message so it does not show behind it.
+        /// The permission check runs on Shown as well; Load skips the search and the credit check
+        /// when access is denied. The form is hidden before the message so it does not show behind it.
         /// </summary>
         private void SMS_form_Shown(object sender, EventArgs e)
         {
