@@ -100,7 +100,7 @@ namespace InfoNido_Admin {
                 if (tipiDGView.SelectedRows.Count == 1) {
                     try {
                         editTBox.Enabled = true;
-                        editTBox.Text = (String)listaResult.dataTable.Rows[tipiDGView.SelectedRows[0].Index]["nome"];
+                        editTBox.Text = (String)((DataRowView)tipiDGView.SelectedRows[0].DataBoundItem)["nome"];
                         eliminaButton.Enabled = true;
                     } catch (System.Data.DeletedRowInaccessibleException) {
                         editTBox.Text = "";
@@ -184,7 +184,7 @@ namespace InfoNido_Admin {
                     MessageBox.Show("In archivio è già presente una voce con lo stesso nome.", "Errore nella modifica", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 } else {
                     // prende l'ID della riga da modificare
-                    UInt32 id = (UInt32)listaResult.dataTable.Rows[tipiDGView.SelectedRows[0].Index]["ID"];
+                    UInt32 id = (UInt32)((DataRowView)tipiDGView.SelectedRows[0].DataBoundItem)["ID"];
 
                     // ricarca solo la row con l'ID presente
                     cm = new MySql.Data.MySqlClient.MySqlCommand("SELECT * FROM tipi WHERE ID=?ID");
@@ -298,7 +298,7 @@ namespace InfoNido_Admin {
                 if (editTBox.Text.Length > 0) {
                     // Saving is allowed only when the text differs from the selected row's current
                     // name; an unchanged rename would be a no-op.
-                    if (editTBox.Text.CompareTo(listaResult.dataTable.Rows[tipiDGView.SelectedRows[0].Index]["nome"]) == 0) {
+                    if (editTBox.Text.CompareTo(((DataRowView)tipiDGView.SelectedRows[0].DataBoundItem)["nome"]) == 0) {
                         salvaButton.Enabled = false;
                     } else {
                         salvaButton.Enabled = true;
