@@ -286,6 +286,8 @@ namespace InfoNido_Admin
             else
             {
                 openID = null;
+                delBox();
+                return;
             }
 
             // Torna alla prima scheda

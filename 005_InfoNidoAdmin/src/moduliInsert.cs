@@ -94,7 +94,11 @@ namespace InfoNido_Admin
             if (result.dataTable.Rows.Count > 0)
                 this.openID = result.dataTable.Rows[0]["ID"].ToString();
             else
+            {
                 this.openID = null;
+                delBox();
+                return;
+            }
 
             nome.DataBindings.Clear();
             nome.DataBindings.Add("Text", result.dataTable, "nome", true);

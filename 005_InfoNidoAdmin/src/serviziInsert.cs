@@ -161,12 +161,16 @@ namespace InfoNido_Admin
         // carica i dati restituiti dal database
         public void boxDataBind(InfoNidoResult result)
         {
-            // Expects at least one row, since the fields below read Rows[0] directly. openID is
+            // An empty result clears the form, since the fields below read Rows[0]. openID is
             // the row's ID as text and marks this as an edit of an existing service.
             if (result.dataTable.Rows.Count > 0)
                 this.openID = result.dataTable.Rows[0]["ID"].ToString();
             else
+            {
                 this.openID = null;
+                delBox();
+                return;
+            }
 
             // Generali
             nome.DataBindings.Clear();
