@@ -142,9 +142,9 @@ namespace InfoNido_Admin
             indirizzo.DataBindings.Add("Text", result.dataTable, "indirizzo", true);
             // Città, provincia and CAP are copied as plain text, not bound. Edits to them reach
             // the row only through the explicit writes in saveModify.
-            citta.Text = result.dataTable.Rows[0]["citta"].ToString();
-            prov.Text = result.dataTable.Rows[0]["prov"].ToString();
-            cap.Text = result.dataTable.Rows[0]["cap"].ToString();
+            citta.Text = result.dataTable.Rows.Count > 0 ? result.dataTable.Rows[0]["citta"].ToString() : "";
+            prov.Text = result.dataTable.Rows.Count > 0 ? result.dataTable.Rows[0]["prov"].ToString() : "";
+            cap.Text = result.dataTable.Rows.Count > 0 ? result.dataTable.Rows[0]["cap"].ToString() : "";
             tipo.DataBindings.Clear();
             tipo.DataBindings.Add("Text", result.dataTable, "tipo", true);
             codFiscale.DataBindings.Clear();
