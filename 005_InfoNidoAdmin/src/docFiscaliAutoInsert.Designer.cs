@@ -457,7 +457,10 @@ namespace InfoNido_Admin
             {
                 annullaGenerazione = true;
                 if (docID_DataTable.Rows.Count == 0)
+                {
+                    this.Close();
                     return;
+                }
 
                 if (MessageBox.Show(ResourceDocFiscali.annullaAutoInsertMantenereDocGenerati,
                     titoloForm, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
