@@ -386,7 +386,7 @@ namespace InfoNido_Admin
             // any other value is used as given.
             if (param.numero == -1)
             {
-                this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(param.docFiscale, param.data, ragSociale.ragSocialeID, this.documentoID, database);
+                this.numeroUDown.Value = DocFiscaliUtils.getNumNuovoDocFiscale(param.docFiscale, this.dataDTPicker.Value, ragSociale.ragSocialeID, this.documentoID, database);
             }
             else
             {
@@ -789,11 +789,16 @@ namespace InfoNido_Admin
                         return Properties.Resources.databaseInsertError;
                     }
 
-                    if (cCosto_M != null)
+                    if (row_M.IsNull("intestatarioID"))
                     {
+                        row_M["intestatarioID"] = sqlComm.LastInsertedId.ToString();
                         // A new intestatari row has just received its ID, so the cost-centre
                         // record is pointed at it before being saved.
-                        if (row_M.IsNull("intestatarioID")) { cCosto_M.replaceRifID(sqlComm.LastInsertedId.ToString()); }
+                        if (cCosto_M != null) { cCosto_M.replaceRifID(row_M["intestatarioID"].ToString()); }
+                    }
+
+                    if (cCosto_M != null)
+                    {
                         if (!cCosto_M.saveToDB(database)) { return Properties.Resources.databaseUpdateError; }
                     }
 
@@ -1086,6 +1091,7 @@ namespace InfoNido_Admin
                     // A new erogazioni voce is recounted before being shown, and the cells then
                     // take the updated totals.
                     this.aggiornaConteggiAutomaticiVoce(r.Index);
+                    this.setFormInCorso = true;
 
                     PagamentiUtils.TotaliPag totali = voceCont.getTotaliAggiornati();
                     r.Cells["qta"].Value = totali.qta.ToString("0.00");
