@@ -861,9 +861,9 @@ namespace InfoNido_Admin {
 
         ////////////////////////////////////////////////////////////////////
 
-        Regex re_Email = new Regex(@"^[a-z0-9,!#\$%&'\*\+/=\?\^_`\{\|}~-]+(\.[a-z0-9,!#\$%&'\*\+/=\?\^_`\{\|}~-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*\.([a-z]{2,})$", RegexOptions.Compiled);
+        Regex re_Email = new Regex(@"^[a-z0-9,!#\$%&'\*\+/=\?\^_`\{\|}~-]+(\.[a-z0-9,!#\$%&'\*\+/=\?\^_`\{\|}~-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*\.([a-z]{2,})$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
         /// <summary>
-        /// The pattern has no IgnoreCase option, so capital letters make an address fail. The
+        /// The pattern uses the IgnoreCase option, so capital letters are accepted. The
         /// top-level domain needs at least two letters.
         /// </summary>
         private bool checkFormatoEmail(string email) {
