@@ -703,8 +703,7 @@ namespace InfoNido_Admin {
             //Salvataggio risultato
             InfoNidoDB.SaveResultStatus saveResultStatus = database.saveResult(result);
 
-            // Neither failure returns false, so the method goes on to save the relatives and still
-            // returns true after showing the message.
+            // Either failure shows its message and returns false before the relatives are saved.
             if (saveResultStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY) {
                 MessageBox.Show(
                     Properties.Resources.databaseSaveResultConcurrency,
@@ -712,6 +711,7 @@ namespace InfoNido_Admin {
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Stop
                     );
+                return false;
             }
 
             if (saveResultStatus == InfoNidoDB.SaveResultStatus.GENERAL_ERROR) {
@@ -721,6 +721,7 @@ namespace InfoNido_Admin {
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Stop
                     );
+                return false;
             }
 
         #endregion
@@ -986,7 +987,6 @@ namespace InfoNido_Admin {
                 }
             }
 
-            // This runs even if the child save above failed, because neither error branch returns.
             saveResultStatus = database.saveResult(resultParenti);
 
             if (saveResultStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY) {
@@ -996,21 +996,22 @@ namespace InfoNido_Admin {
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Stop
                     );
+                return false;
             }
 
             if (saveResultStatus == InfoNidoDB.SaveResultStatus.GENERAL_ERROR) {
-                // The parent rows are already saved, or failed, by this point; an error here
-                // leaves the child record stored but its relatives unchanged.
+                // The child record is already saved by this point; an error here leaves its
+                // relatives unchanged.
                 MessageBox.Show(
                     Properties.Resources.parenteleSaveResultError,
                     "Bambini",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Stop
                     );
+                return false;
             }
 
-            // Saved last and whatever the outcome of the saves above; the method returns true once
-            // it gets here.
+            // Saved last, once both saves above succeeded.
             sediBox.saveToDB();
 
         #endregion

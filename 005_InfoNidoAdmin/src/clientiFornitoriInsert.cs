@@ -372,10 +372,13 @@ namespace InfoNido_Admin
             result.dataTable.Rows[0].EndEdit();
             InfoNidoDB.SaveResultStatus saveStatus = database.saveResult(result);
 
-            // A concurrency result only shows a message. The sedi are still saved and the method
-            // returns true.
+            // A failed save shows a message and returns false before the sedi are saved.
             if (saveStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY)
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (saveStatus == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
+                MessageBox.Show(Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (saveStatus == InfoNidoDB.SaveResultStatus.CONCURRENCY || saveStatus == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
+                return false;
 
             sediBox.saveToDB();
             return true;

@@ -695,13 +695,15 @@ namespace InfoNido_Admin
             if (contrattiServ.saveServizi(result.dataTable.Rows[0]["ID"].ToString(), getDatiPagamenti(result.dataTable.Rows[0]["ID"].ToString()), nuovoContratto: false, datiPagPrec: this.datiContrattoAttuale, anteprima: true))
             {
 
-                // A concurrency or error result is only shown. The method still sets the flag,
-                // runs the second services save and can return true.
+                // A concurrency or error result is shown and returns false before the second
+                // services save.
                 InfoNidoDB.SaveResultStatus res1 = database.saveResult(result);
                 if (res1 == InfoNidoDB.SaveResultStatus.CONCURRENCY)
                     MessageBox.Show(Resources.databaseSaveResultConcurrency, "Contratti", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (res1 == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
                     MessageBox.Show(Resources.databaseSaveResultError, "Contratti", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (res1 == InfoNidoDB.SaveResultStatus.CONCURRENCY || res1 == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
+                    return false;
 
                 if (refreshFuoriRetta)
                     SchedeUtils.setSchedePresWebFlag(database, form_rel.id_bimbo.ToString());

@@ -226,6 +226,8 @@ namespace InfoNido_Admin
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Error);
             if (status == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
                 MessageBox.Show(Properties.Resources.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (status == InfoNidoDB.SaveResultStatus.CONCURRENCY || status == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
+                return false;
 
             // Cost centres are written only when changed. Sites are always written.
             if (centriCosto.Insert)

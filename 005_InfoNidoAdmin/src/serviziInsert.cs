@@ -479,8 +479,7 @@ namespace InfoNido_Admin
             // saveResult reads the row.
             result.dataTable.Rows[0].EndEdit();
             
-            // A failed save only shows a message. The child boxes are still saved and the method
-            // still returns true, so false means only that validation failed.
+            // A failed save shows a message and returns false before the child boxes are saved.
             InfoNidoDB.SaveResultStatus status = this.database.saveResult(result);
             if (status == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             {
@@ -489,6 +488,10 @@ namespace InfoNido_Admin
             if (status == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
             {
                 MessageBox.Show(fNido.databaseSaveResultError, titoloForm, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            if (status == InfoNidoDB.SaveResultStatus.CONCURRENCY || status == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
+            {
+                return false;
             }
 
             // The cost centres are written only when changed; the site box is always saved.
