@@ -167,6 +167,7 @@ namespace InfoNido_Admin
             if (skipPosition)
             {
                 skipPosition = false;
+                pagamentiDataGrid_SoftwareState = false;
                 return;
             }
 
@@ -182,13 +183,16 @@ namespace InfoNido_Admin
                         // Reselecting the previous child raises SelectionChanged again.
                         // skipPosition makes that one nested call return without prompting a
                         // second time.
+                        pagamentiDataGrid_SoftwareState = false;
                         bimbiDataGrid.Rows[paramRicerca.bimbiRow].Selected = true;
+                        pagamentiDataGrid_SoftwareState = true;
                         // The period controls are put back from paramRicerca too, so the restored
                         // child shows the same filter that was active when the save failed.
                         periodoRButton.Checked = paramRicerca.periodoRButton_Checked;
                         periodoComboBox.SelectedIndex = paramRicerca.periodoComboBox_Index;
                         dalDTPicker.Value = paramRicerca.dalDTPicker_Value;
                         alDTPicker.Value = paramRicerca.alDTPicker_Value;
+                        pagamentiDataGrid_SoftwareState = false;
                         return;
                     }
                 }
