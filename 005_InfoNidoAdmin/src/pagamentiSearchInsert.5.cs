@@ -10,7 +10,7 @@ namespace InfoNido_Admin {
     public partial class pagamentiSearchInsert : UserControl {
 
         private void pagamentiDataGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
-            if (e.RowIndex == -1) return;
+            if (e.RowIndex == -1 || e.ColumnIndex == -1) return;
             // Only read-only cells toggle the row, so a double click on an editable cell keeps its
             // normal edit behaviour.
             if (!pagamentiDataGrid[e.ColumnIndex, e.RowIndex].ReadOnly) return;
@@ -472,7 +472,8 @@ namespace InfoNido_Admin {
             // Adult 1 is restored in place. The adult 2 and client rows are replaced by fresh
             // copies of the originals, so the open payer rows bound to the old copies are
             // discarded.
-            rowC.rowA1_M.ItemArray = rowC.rowA1_O.ItemArray;
+            if (rowC.rowA1_M != null && rowC.rowA1_O != null)
+                rowC.rowA1_M.ItemArray = rowC.rowA1_O.ItemArray;
             if (rowC.rowA2_O != null) {
                 rowC.rowA2_M = rowC.rowA2_O.Table.NewRow();
                 rowC.rowA2_M.ItemArray = rowC.rowA2_O.ItemArray;
