@@ -88,10 +88,10 @@ namespace InfoNido_Admin
                 this.ragSocialiBox.selectID(datiIn.ragSocialeID, false);
                 this.cliente.Tag = datiIn.clienteID;
                 // The mode is set before the value so the limits for percent or fixed amount are
-                // in place when the amount is assigned. A positive fixed amount means "€";
+                // in place when the amount is assigned. A non-zero fixed amount means "€";
                 // otherwise the percentage is loaded.
-                this.quotaCBox.SelectedItem = datiIn.cFisso > 0 ? "€" : "%";
-                this.quotaUDown.Value = datiIn.cFisso > 0 ? datiIn.cFisso : datiIn.cPerc;
+                this.quotaCBox.SelectedItem = datiIn.cFisso != 0 ? "€" : "%";
+                this.quotaUDown.Value = datiIn.cFisso != 0 ? datiIn.cFisso : datiIn.cPerc;
                 this.metodoPagCBox.Text = MetodiPagUtils.DBValueToString(datiIn.cMetodoPag);
                 ContiUtils.impostaConto(this.contoCBox, this.conti, datiIn.cContoID);
             }
