@@ -145,9 +145,18 @@ namespace InfoNido_Admin
             // venir salvate modifiche. Le lascia comunque editabili perchè in caso di 
             // modifiche di città al di fuori delle proposte del database vengono cambiate anche 
             // le altre ( vedi citta_Leave() )
-            this.citta.Text = result.dataTable.Rows[0]["citta"].ToString();
-            this.prov.Text = result.dataTable.Rows[0]["prov"].ToString();
-            this.cap.Text = result.dataTable.Rows[0]["cap"].ToString();
+            if (result.dataTable.Rows.Count > 0)
+            {
+                this.citta.Text = result.dataTable.Rows[0]["citta"].ToString();
+                this.prov.Text = result.dataTable.Rows[0]["prov"].ToString();
+                this.cap.Text = result.dataTable.Rows[0]["cap"].ToString();
+            }
+            else
+            {
+                this.citta.Text = "";
+                this.prov.Text = "";
+                this.cap.Text = "";
+            }
             this.telCasa.DataBindings.Clear();
             this.telCasa.DataBindings.Add("Text", result.dataTable, "telCasa", true);
             this.telStudio.DataBindings.Clear();
@@ -301,10 +310,18 @@ namespace InfoNido_Admin
             result.dataTable.Rows[0].EndEdit();
 
 
-            if (database.saveResult(result) == InfoNidoDB.SaveResultStatus.CONCURRENCY)
+            InfoNidoDB.SaveResultStatus status = database.saveResult(result);
+            if (status == InfoNidoDB.SaveResultStatus.CONCURRENCY)
             {
                 MessageBox.Show(Properties.Resources.databaseSaveResultConcurrency, "Pediatri",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            if (status == InfoNidoDB.SaveResultStatus.GENERAL_ERROR)
+            {
+                MessageBox.Show(Properties.Resources.databaseSaveResultError, "Pediatri",
+                                MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
 
