@@ -104,6 +104,7 @@ namespace InfoNido_Admin
 			saveControl.contrattoAttivo = false;
 			saveControl.servizio = null;
 			saveControl.bimbiIndex = 0;
+			saveControl.bimboID = "";
 		}
 
 		/// <summary>
@@ -1464,9 +1465,9 @@ namespace InfoNido_Admin
 
 			if (((ServiziComboBox)servizio.SelectedItem).ricarica)
 			{
-                // The balance is checked after the save, on the row remembered in
-                // saveControl.bimbiIndex. A negative balance only warns.
-                if (RicaricheUtils.getSaldoServizio(bimbiDataGrid.Rows[saveControl.bimbiIndex].Cells["ID"].Value.ToString(), ((ServiziComboBox)servizio.SelectedItem).id, false, database.getCurrentForcedTime(), database) < 0)
+                // The balance is checked after the save, for the child remembered in
+                // saveControl.bimboID. A negative balance only warns.
+                if (RicaricheUtils.getSaldoServizio(saveControl.bimboID, ((ServiziComboBox)servizio.SelectedItem).id, false, database.getCurrentForcedTime(), database) < 0)
 				{
 					MessageBox.Show(Resources.presenzeBambiniSaldoServizioNegativo.Replace("###", ((ServiziComboBox)servizio.SelectedItem).nome), "Presenze bambini", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
@@ -2150,6 +2151,7 @@ namespace InfoNido_Admin
 			{
 			    // The index is remembered so a later failed save can restore this row.
 			    saveControl.bimbiIndex = bimbiDataGrid.SelectedRows[0].Index;
+			    saveControl.bimboID = bimbiDataGrid.SelectedRows[0].Cells["ID"].Value.ToString();
 			}
 
 			changeBimbo();
@@ -2421,6 +2423,7 @@ namespace InfoNido_Admin
 			public bool contrattoAttivo;
 			public ServiziComboBox servizio;
 			public int bimbiIndex;
+			public string bimboID;
         }
 
 		/// <summary>
