@@ -1775,9 +1775,10 @@ namespace InfoNido_Admin
             }
             else
             {
-                // Any other item (the current name) leaves the row as it is. softwareState is not
-                // set back to false on this return.
+                // Any other item (the current name) leaves the row as it is. softwareState is set
+                // back to false on this return.
                 attesa.Close();
+                softwareState = false;
                 return;
             }
 
