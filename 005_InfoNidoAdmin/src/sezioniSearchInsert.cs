@@ -726,6 +726,7 @@ namespace InfoNido_Admin
 				sezioniRow = sezioniDataGrid.SelectedRows[0].Index;
 			searchFiltroSezAttive = this.sezAttiveRButton.Checked;
 			searchText = this.searchBox.Text;
+			resultSezioni = (DataTable)this.sezioniDataGrid.DataSource;
 
 			nomeBox.Text = "";
 			dataInizioBox.Value = DateTime.Now.Date;
