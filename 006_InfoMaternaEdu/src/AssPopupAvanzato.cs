@@ -230,7 +230,7 @@ namespace InfoMaterna_Edu
 
             System.Drawing.SolidBrush b = new SolidBrush(System.Drawing.Color.Black);
             // The selected row uses the highlight background, so white text is used for contrast.
-            if (this.bambiniDGView.SelectedRows[0].Index == e.RowIndex)
+            if (this.bambiniDGView.SelectedRows.Count > 0 && this.bambiniDGView.SelectedRows[0].Index == e.RowIndex)
                 b.Color = System.Drawing.Color.White;
             RectangleF rectF = new RectangleF(25, e.RowBounds.Y + 4,
                 this.bambiniDGView.Columns["nomeCognome"].Width, 18);
