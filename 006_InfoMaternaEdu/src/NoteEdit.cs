@@ -102,9 +102,8 @@ namespace InfoMaterna_Edu
                 listaCommand.Parameters.AddWithValue("?fromData", fromOraData);
                 listaResult = database.getResult(listaCommand);
             }
-            // The grid binds straight to listaResult.dataTable. Later code uses a grid row index
-            // as an index into that table, which only holds while the grid is unsorted and shows
-            // the table's rows in order.
+            // The grid binds straight to listaResult.dataTable. Later code reaches the table row
+            // through the selected grid row's bound item, so sorting the grid does not matter.
             noteDGView.DataSource = listaResult.dataTable;
             // The column names must match the aliases in the SELECT above. A missing name makes
             // the indexer return null and throws here.
@@ -113,6 +112,11 @@ namespace InfoMaterna_Edu
             noteDGView.Columns["testo"].HeaderText = "Nota";
             noteDGView.Columns["dataOra"].Width = 150;
             noteDGView.Columns["testo"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+        }
+
+        private DataRow selectedNoteRow()
+        {
+            return ((DataRowView)noteDGView.SelectedRows[0].DataBoundItem).Row;
         }
         /// <summary>
         /// Fills the edit panel from the selection, only in view/edit mode. One selected row can be
@@ -131,10 +135,10 @@ namespace InfoMaterna_Edu
                         dataTBox.Enabled = true;
                         oreTBox.Enabled = true;
                         editTBox.Enabled = true;
-                        editTBox.Text = listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["testo"].ToString();
-                        dataTBox.Text = ((DateTime)listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["dataOra"]).ToShortDateString();
-                        oreTBox.Text = ((DateTime)listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["dataOra"]).Hour.ToString("00") + ":" +
-                            ((DateTime)listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["dataOra"]).Minute.ToString("00");
+                        editTBox.Text = selectedNoteRow()["testo"].ToString();
+                        dataTBox.Text = ((DateTime)selectedNoteRow()["dataOra"]).ToShortDateString();
+                        oreTBox.Text = ((DateTime)selectedNoteRow()["dataOra"]).Hour.ToString("00") + ":" +
+                            ((DateTime)selectedNoteRow()["dataOra"]).Minute.ToString("00");
                         eliminaButton.Enabled = true;
                     }
                     catch (DeletedRowInaccessibleException)
@@ -317,6 +321,7 @@ namespace InfoMaterna_Edu
                     }
                     return;
                 }
+                insert = false;
             }
             // The period != checks skip a reload when the period has not changed, for example
             // after a reverted selection.
@@ -382,8 +387,8 @@ namespace InfoMaterna_Edu
                         // matches the hint labels (gg/mm/aaaa, hh:mm) only under a day-first
                         // culture.
                         DateTime corrente = Convert.ToDateTime(dataTBox.Text + " " + oreTBox.Text);
-                        if ((editTBox.Text.CompareTo(listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["testo"].ToString()) == 0) &&
-                            (corrente.CompareTo((DateTime)listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["dataOra"]) == 0))
+                        if ((editTBox.Text.CompareTo(selectedNoteRow()["testo"].ToString()) == 0) &&
+                            (corrente.CompareTo((DateTime)selectedNoteRow()["dataOra"]) == 0))
                             salvaButton.Enabled = false;
                         else
                             salvaButton.Enabled = true;
@@ -460,7 +465,7 @@ namespace InfoMaterna_Edu
             }
             else
             {
-                DateTime originale = (DateTime)listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["dataOra"];
+                DateTime originale = (DateTime)selectedNoteRow()["dataOra"];
                 // The duplicate check only runs when the timestamp changes. Otherwise it would
                 // find the note being edited and reject it.
                 if (originale.CompareTo(corrente) != 0)
@@ -481,7 +486,7 @@ namespace InfoMaterna_Edu
                 // stored note. Rows[0] assumes exactly one match.
                 listaCommand = new MySqlCommand("SELECT * FROM note WHERE bimboID=?bimboID AND dataOra=?dataOra");
                 listaCommand.Parameters.AddWithValue("?bimboID", bimboID);
-                listaCommand.Parameters.AddWithValue("?dataOra", listaResult.dataTable.Rows[noteDGView.SelectedRows[0].Index]["dataOra"]);
+                listaCommand.Parameters.AddWithValue("?dataOra", selectedNoteRow()["dataOra"]);
                 noteResult = database.getResult(listaCommand);
                 noteResult.dataTable.Rows[0]["testo"] = editTBox.Text;
                 noteResult.dataTable.Rows[0]["dataOra"] = data;
