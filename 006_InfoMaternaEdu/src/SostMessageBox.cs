@@ -13,9 +13,10 @@ namespace InfoMaterna_Edu {
         private System.Windows.Forms.Button noButton;
         /// <summary>
         /// "Yes to all" returns DialogResult.Cancel, so callers must read Cancel as yes for every
-        /// remaining entry, and closing the window by its close box can give the same result.
+        /// remaining entry; closing the window by its close box gives DialogResult.No.
         /// </summary>
         private System.Windows.Forms.Button tuttiButton;
+        private bool tuttiScelto;
         private System.Windows.Forms.Label valLabel;
 
         /// <summary>
@@ -104,7 +105,6 @@ namespace InfoMaterna_Edu {
             // 
             // tuttiButton
             // 
-            this.tuttiButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.tuttiButton.Image = global::InfoMaterna_Edu.Properties.Resources.Conferma_small;
             this.tuttiButton.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.tuttiButton.Location = new System.Drawing.Point(205, 171);
@@ -151,6 +151,20 @@ namespace InfoMaterna_Edu {
 
         public SostMessageBox() {
             InitializeComponent();
+            this.tuttiButton.Click += new EventHandler(tuttiButton_Click);
+            this.FormClosing += new FormClosingEventHandler(SostMessageBox_FormClosing);
+        }
+
+        private void tuttiButton_Click(object sender, EventArgs e) {
+            tuttiScelto = true;
+            this.DialogResult = DialogResult.Cancel;
+        }
+
+        private void SostMessageBox_FormClosing(object sender, FormClosingEventArgs e) {
+            if (this.DialogResult != DialogResult.Yes && !tuttiScelto) {
+                this.DialogResult = DialogResult.No;
+            }
+            tuttiScelto = false;
         }
 
         /// <summary>
