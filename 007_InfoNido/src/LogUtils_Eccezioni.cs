@@ -125,6 +125,9 @@ namespace InfoNido
                 }
 
                 MailMessage mail = new MailMessage();
+                SmtpClient client = null;
+                try
+                {
                 mail.From = new MailAddress(MAIL_FROM, SoftwareUtils.getNameVersion() + " - " + codiceBig);
                 mail.To.Add(new MailAddress(MAIL_TO, MAIL_TO_DESC));
                 mail.Subject = "Notifica Log - " + SoftwareUtils.getNameVersion();
@@ -135,7 +138,7 @@ namespace InfoNido
                 Attachment attachment = new Attachment(Assembly.GetEntryAssembly().Location + "_log.txt");
                 mail.Attachments.Add(attachment);
 
-                SmtpClient client = new SmtpClient(SMTP_SERVER);
+                client = new SmtpClient(SMTP_SERVER);
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
 
                 //dati criptati
@@ -153,6 +156,16 @@ namespace InfoNido
                 client.EnableSsl = true;
 
                 client.Send(mail);
+                }
+                finally
+                {
+                    // Disposing the message also disposes its attachments, releasing the log file.
+                    mail.Dispose();
+                    if (client != null)
+                    {
+                        client.Dispose();
+                    }
+                }
 			}
 			catch( Exception )
 			{
