@@ -66,7 +66,7 @@ namespace InfoAsiloStamp
             // The widths list sets the relative share of each column within the full page width.
             // The cell order below must match it, with description first and the amounts on the
             // right.
-            sReturn += "<TABLEVOCI cellpadding=\"1.0\" columns=\"5\" widths=\"54;8;8;15;15\" width=\"100%\" align=\"center\">";
+            sReturn += "<TABLEVOCI cellpadding=\"1.0\" columns=\"6\" widths=\"39;8;8;15;15;15\" width=\"100%\" align=\"center\">";
  
                 // In the full layout, the header row and the item row use bordered CELL elements.
                 // The borderless branch prints the same cells with CELLNOBORDER so the text lands
