@@ -324,8 +324,8 @@ namespace InfoAsiloStamp
 
         /// <summary>
         /// Builds the school's header block: the name in bold, then the address, phone/fax and
-        /// tax-code lines. Each is wrapped at 38 characters, and the block always comes out at
-        /// exactly 11 lines.
+        /// tax-code lines. Each is wrapped at 38 characters, and the block comes out at exactly
+        /// 11 lines unless it cannot be shortened further.
         /// </summary>
         private static string intestazioneAsilo(InfoNidoDB database)
         {
@@ -433,6 +433,10 @@ namespace InfoAsiloStamp
                 else if(provAsilo.Length > 38 && provAsilo.Length >= nomeAsilo.Length && provAsilo.Length >= indirizzoAsilo.Length && provAsilo.Length >= cittaAsilo.Length)
                 {
                     provAsilo = provAsilo.Substring(0, provAsilo.Length - 1);
+                }
+                else
+                {
+                    break;
                 }
 
                 // This is a full rebuild with the same rules as the first pass, so the line count
