@@ -87,30 +87,29 @@ namespace InfoAsiloStamp
                 String nomeAsilo = PreferenzeUtils.getValoreText("nomeAsilo", database);
                 if (nomeAsilo != null && nomeAsilo.Length > 0)
                 {
-                    // Header preference values are inserted without HTML encoding, unlike the
-                    // employee fields below.
-                    result += nomeAsilo + "<NEWLINE />";
+                    // Header preference values are HTML encoded, like the employee fields below.
+                    result += HttpUtility.HtmlEncode(nomeAsilo) + "<NEWLINE />";
                 }
                 result += "</BOLD></TESTOCELLB><TESTOCELLS>";
                 String indirizzoAsilo = PreferenzeUtils.getValoreText("indirizzoAsilo", database);
                 if (indirizzoAsilo != null && indirizzoAsilo.Length > 0)
                 {
-                    result += indirizzoAsilo + "<NEWLINE />";
+                    result += HttpUtility.HtmlEncode(indirizzoAsilo) + "<NEWLINE />";
                 }
                 String capAsilo = PreferenzeUtils.getValoreText("capAsilo", database);
                 if (capAsilo != null && capAsilo.Length > 0)
                 {
-                    result += capAsilo + " ";
+                    result += HttpUtility.HtmlEncode(capAsilo) + " ";
                 }
                 String cittaAsilo = PreferenzeUtils.getValoreText("cittaAsilo", database);
                 if (cittaAsilo != null && cittaAsilo.Length > 0)
                 {
-                    result += cittaAsilo;
+                    result += HttpUtility.HtmlEncode(cittaAsilo);
                 }
                 String provAsilo = PreferenzeUtils.getValoreText("provAsilo", database);
                 if (provAsilo != null && provAsilo.Length > 0)
                 {
-                    result += "<NEWLINE />" + provAsilo;
+                    result += "<NEWLINE />" + HttpUtility.HtmlEncode(provAsilo);
                 }
                 String partitaIvaAsilo = PreferenzeUtils.getValoreText("partitaIvaAsilo", database);
                 String codFiscaleAsilo = PreferenzeUtils.getValoreText("codFiscaleAsilo", database);
@@ -121,7 +120,7 @@ namespace InfoAsiloStamp
                     result += "<NEWLINE />";
                     if (partitaIvaAsilo != null && partitaIvaAsilo.Length > 0)
                     {
-                        result += "P.I. " + partitaIvaAsilo;
+                        result += "P.I. " + HttpUtility.HtmlEncode(partitaIvaAsilo);
                     }
                     if (partitaIvaAsilo != null && codFiscaleAsilo != null && partitaIvaAsilo.Length > 0 && codFiscaleAsilo.Length > 0)
                     {
@@ -129,7 +128,7 @@ namespace InfoAsiloStamp
                     }
                     if (codFiscaleAsilo != null && codFiscaleAsilo.Length > 0)
                     {
-                        result += "C.F. " + codFiscaleAsilo;
+                        result += "C.F. " + HttpUtility.HtmlEncode(codFiscaleAsilo);
                     }
                 }
                 result += "</TESTOCELLS></CELL>";
@@ -204,12 +203,10 @@ namespace InfoAsiloStamp
                 }
                 result += "</TESTOCELL></CELLNOBORDER></ROW></TABLE>";
 
-                // Only the day of the month is taken from each date, so the loop covers days of
-                // dataInizio's month only. If dataFine lies in a later month, its day number still
-                // bounds the loop. Example: 28 Jan to 3 Feb gives giornoInizio 27 and giornoFine
-                // 2, and no rows are printed.
-                int giornoInizio = dataInizio.Day - 1;
-                int giornoFine = dataFine.Day - 1;
+                // The loop counts days from dataInizio to dataFine, so a period may cross month
+                // boundaries. Example: 28 Jan to 3 Feb gives giornoInizio 0 and giornoFine 6.
+                int giornoInizio = 0;
+                int giornoFine = (dataFine.Date - dataInizio.Date).Days;
 
                 DateTime inizio = new DateTime(dataInizio.Year, dataInizio.Month, dataInizio.Day);
                 // The end bound is pushed to 23:59:59 so clock-ins during the last day are
@@ -254,13 +251,11 @@ namespace InfoAsiloStamp
                 //che riguardano il mese in questione
                 for (int i = giornoInizio; i <= giornoFine; i++)
                 {
-                    // Built from dataInizio's year and month, which throws if i + 1 exceeds that
-                    // month's length (e.g. dataFine on the 31st with dataInizio in a 30-day
-                    // month).
-                    DateTime dataInCorso = new DateTime(dataInizio.Year, dataInizio.Month, i + 1);
+                    // Built by adding i days to dataInizio's date.
+                    DateTime dataInCorso = dataInizio.Date.AddDays(i);
 
                     result += "<ROW>";
-                    result += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" + (i + 1).ToString("00") + " ";
+                    result += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" + dataInCorso.Day.ToString("00") + " ";
                     switch (dataInCorso.DayOfWeek)
                     {
                         case DayOfWeek.Monday:
@@ -286,8 +281,8 @@ namespace InfoAsiloStamp
                             break;
                     }
                     result += "</TESTOCELL></CELLNOBORDER>";
-                    String inizioRichiesta = dataInizio.Year.ToString("0000") + "-" + dataInizio.Month.ToString("00") + "-" + (i + 1).ToString("00");
-                    String fineRichiesta = dataInizio.Year.ToString("0000") + "-" + dataInizio.Month.ToString("00") + "-" + (i + 1).ToString("00");
+                    String inizioRichiesta = dataInCorso.Year.ToString("0000") + "-" + dataInCorso.Month.ToString("00") + "-" + dataInCorso.Day.ToString("00");
+                    String fineRichiesta = dataInCorso.Year.ToString("0000") + "-" + dataInCorso.Month.ToString("00") + "-" + dataInCorso.Day.ToString("00");
                     // The in-memory filter compares against "yyyy-MM-dd HH:mm:ss" literals.
                     // inizioRichiesta and fineRichiesta are the same day, so this selects only
                     // that calendar day.
