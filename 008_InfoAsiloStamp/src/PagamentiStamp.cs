@@ -782,7 +782,7 @@ namespace InfoAsiloStamp
                 }
                 else
                 {
-                    retString += StampUtils.formatPictText("non inserito", textFormat, attributi);
+                    retString += "non inserito";
                 }
             }
             //indirizzo:
