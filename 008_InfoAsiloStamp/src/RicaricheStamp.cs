@@ -149,7 +149,7 @@ namespace InfoAsiloStamp
 					{
 						// The table has four visible columns, matching the four cells every row
 						// helper emits and the four widths.
-						htmlTable += "<TABLE cellpadding=\"1.0\" columns=\"7\" widths=\"40;20;20;20\" width=\"100%\" align=\"center\">";
+						htmlTable += "<TABLE cellpadding=\"1.0\" columns=\"4\" widths=\"40;20;20;20\" width=\"100%\" align=\"center\">";
 					}
 					foreach (DataRow row in dt.Rows)
 					{
