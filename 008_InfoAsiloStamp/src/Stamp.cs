@@ -264,10 +264,14 @@ namespace InfoAsiloStamp
                 }
                 else
                 {
-                    // Without a contract, module or service filter, asilo is bound but not used.
-                    // Every child matching condizioni is listed, whatever the asilo.
+                    // Without a contract, module or service filter, a child whose contracts are
+                    // all in another asilo is left out; a child with no contract is listed.
                     sql = "SELECT b.*, s.nome FROM bimbi AS b LEFT JOIN bimbiSezioni AS bs ON b.ID=bs.bimboID" +
-                            " LEFT JOIN sezioni AS s ON bs.sezioneID=s.ID" + condizioni + " ORDER BY b.cognome, b.nome";
+                            " LEFT JOIN sezioni AS s ON bs.sezioneID=s.ID" + condizioni +
+                            (condizioni.Length == 0 ? " WHERE" : " AND") +
+                            " (b.ID IN (SELECT DISTINCT bimboID FROM contratti WHERE asilo=?asilo)" +
+                            " OR NOT EXISTS (SELECT 1 FROM contratti AS c WHERE c.bimboID=b.ID AND c.asilo<>?asilo))" +
+                            " ORDER BY b.cognome, b.nome";
                 }
 
                 //Parametri di testa
