@@ -149,6 +149,7 @@ namespace InfoNido {
                         {
                             // The user declined to reconnect; callers must handle this exception
                             // instead of a failed return value.
+                            checkConnectionActive = false;
                             throw new InfoNidoDBException(this);
                         }
                     }
@@ -162,7 +163,7 @@ namespace InfoNido {
             // Guards against re-entry while a reconnection check is running; the caller gets an
             // empty result with a null command instead of a query run on a half-restored
             // connection.
-            if (this.checkConnectionActive)
+            if (this.checkConnectionActive && checkConnection)
                 return new InfoNidoResult();
             if(checkConnection)
                 checkConnectionState();
@@ -216,9 +217,9 @@ namespace InfoNido {
                 // The builder generates INSERT, UPDATE and DELETE from the original SELECT, so
                 // that command must read from a single table with a key.
                 MySqlCommandBuilder builder = new MySqlCommandBuilder(dataAdapter);
-                pAffectedRow = dataAdapter.Update(changedData);
-                // Accepting changes only after a successful Update keeps the pending edits in
-                // place when a concurrency or MySQL error is returned.
+                pAffectedRow = dataAdapter.Update(result.dataTable);
+                // Update accepts the rows it has written; the failing row and later ones keep
+                // their pending edits when a concurrency or MySQL error is returned.
                 result.dataTable.AcceptChanges();
             }
             catch (DBConcurrencyException exc)
