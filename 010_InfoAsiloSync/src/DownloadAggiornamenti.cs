@@ -111,10 +111,15 @@ namespace InfoAsilo_Sync
                         TimerCallback dbDownloadTimerCallback = new TimerCallback(dbDownloadTimer_Tick);
                         dbDownloadTimer = new System.Threading.Timer(dbDownloadTimerCallback, null, 0, 10000);
                     }
+                    else
+                    {
+                        ExitThread();
+                    }
                 }
                 catch (Exception ex)
                 {
                     LogUtils.WriteLocal("DOWNLOAD AGG: Errore durante l'avvio del download. Exception Message: " + ex.Message);
+                    ExitThread();
                 }
             }
         }
