@@ -220,6 +220,7 @@ namespace InfoAsilo_Sync
                 if (tmpXml == null || tmpXml.Length <= 0)
                 {
                     InfoNido.LogUtils.WriteLocal(malg + "Errore durante l'aggiornamento del listato infoAggXML del database tampone. Listato vuoto o non valido.");
+                    InfoNido.SyncUtils.releaseSyncInfo(dbTampone, SistemaTampone.ID_TIMBRATURE, false);
                     success = false;
                 }
                 else
@@ -230,6 +231,7 @@ namespace InfoAsilo_Sync
                     if (!dbTampone.update(updateInfoAggProp))
                     {
                         InfoNido.LogUtils.WriteLocal(malg + "Errore durante l'aggiornamento del listato infoAggXML del database tampone.");
+                        InfoNido.SyncUtils.releaseSyncInfo(dbTampone, SistemaTampone.ID_TIMBRATURE, false);
                         success = false;
                     }
                     else
