@@ -581,7 +581,7 @@ namespace InfoNido_Admin
                     Version availableProgramVersion = new Version("1.0.0.0");
                     foreach (DataRow row in installFileList[0].Tables["install"].Rows)
                     {
-                        if (row["aggiornamentoID"].ToString().CompareTo(lastUpdateId.ToString()) == 0 && row["nome"].ToString().CompareTo(SoftwareUtils.getNameVersion()) == 0)
+                        if (row.RowState != DataRowState.Deleted && row["aggiornamentoID"].ToString().CompareTo(lastUpdateId.ToString()) == 0 && row["nome"].ToString().CompareTo(SoftwareUtils.getNameVersion()) == 0)
                         {
                             availableProgramVersion = new Version(row["ver"].ToString());
                         }
@@ -594,7 +594,7 @@ namespace InfoNido_Admin
                     Version availableDbVersion = new Version("1.0.0.0");
                     foreach (DataRow row in installFileList[0].Tables["install"].Rows)
                     {
-                        if (row["aggiornamentoID"].ToString().CompareTo(lastUpdateId.ToString()) == 0 && row["nome"].ToString().CompareTo("Database") == 0)
+                        if (row.RowState != DataRowState.Deleted && row["aggiornamentoID"].ToString().CompareTo(lastUpdateId.ToString()) == 0 && row["nome"].ToString().CompareTo("Database") == 0)
                         {
                             availableDbVersion = new Version(row["ver"].ToString());
                         }

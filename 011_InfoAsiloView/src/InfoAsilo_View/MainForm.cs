@@ -495,7 +495,7 @@ namespace InfoAsilo_View {
             bool hAggiornamentoDisponibileDB = false;
             System.Version hDbDatabaseVersion = new System.Version("1.0.0.0"); // Può anche non esserci la versione, quindi si inizializza per default a 1.0.0.0
             foreach (DataRow hDataRow in hAggiornamentoInstallFiles[0].Tables["install"].Rows) {
-                if (hDataRow["aggiornamentoID"].ToString().CompareTo(hDbID.ToString()) == 0 && hDataRow["nome"].ToString().CompareTo("Database") == 0) {
+                if (hDataRow.RowState != DataRowState.Deleted && hDataRow["aggiornamentoID"].ToString().CompareTo(hDbID.ToString()) == 0 && hDataRow["nome"].ToString().CompareTo("Database") == 0) {
                     hDbDatabaseVersion = new System.Version(hDataRow["ver"].ToString());
                 }
             }
@@ -507,7 +507,7 @@ namespace InfoAsilo_View {
             bool hAggiornamentoDisponibilePROGR = false;
             System.Version hPrDatabaseVersion = new System.Version("1.0.0.0"); // Può anche non esserci la versione, quindi si inizializza per default a 1.0.0.0
             foreach (DataRow hDataRow in hAggiornamentoInstallFiles[0].Tables["install"].Rows) {
-                if (hDataRow["aggiornamentoID"].ToString().CompareTo(hDbID.ToString()) == 0 && hDataRow["nome"].ToString().CompareTo(SoftwareUtils.getNameVersion()) == 0) {
+                if (hDataRow.RowState != DataRowState.Deleted && hDataRow["aggiornamentoID"].ToString().CompareTo(hDbID.ToString()) == 0 && hDataRow["nome"].ToString().CompareTo(SoftwareUtils.getNameVersion()) == 0) {
                     hPrDatabaseVersion = new System.Version(hDataRow["ver"].ToString());
                 }
             }
