@@ -104,6 +104,12 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void GestPresenzeBimboForm_saving_a_stay_on_the_contract_s_last_day_records_the_service_delivered_at_entry()
+        {
+            Scenario("erogazione");
+        }
+
+        [Fact]
         public void Login_creates_the_first_administrator_then_checks_the_password()
         {
             Scenario("login");

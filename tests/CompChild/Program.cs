@@ -31,7 +31,7 @@ static class Program
                         return Fail("connessione: " + db.LastConnectResultStatus);
                     int r = args[0] == "selezione" ? Selezione(db) : args[0] == "sedibox" ? SediBoxScen(db)
                           : args[0] == "liste" ? Liste(db) : args[0] == "listemodale" ? ListeModale(db) : args[0] == "login" ? LoginScen(db)
-                          : args[0] == "rfid" ? Rfid(db) : args[0] == "presenze" ? PresenzeScen(db) : Fail("scenario?");
+                          : args[0] == "rfid" ? Rfid(db) : args[0] == "presenze" ? PresenzeScen(db) : args[0] == "erogazione" ? ErogazioneScen(db) : Fail("scenario?");
                     db.Disconnect();
                     return r;
             }
@@ -298,6 +298,39 @@ static class Program
         Bottone(form, "salvaButton").PerformClick();
         string accompagnatore = ScalarText(db, "SELECT CONCAT_WS('|', inAdultoID, IFNULL(outAdultoID, '-')) FROM presenzeBimbi WHERE bimboID=" + bimbo);
         return accompagnatore == adulto + "|-" ? 0 : Fail("accompagnatori salvati [" + accompagnatore + "]");
+    }
+
+    // A stay at 08:30 on the last day of the child's contract: saving the presence dialog records
+    // the service the contract delivers at each entry.
+    static int ErogazioneScen(InfoNidoDB db)
+    {
+        db.insert(new MySqlCommand("INSERT INTO bimbi (cognome, nome) VALUES ('Verdi', 'Ugo')"));
+        string bimbo = ScalarText(db, "SELECT MAX(ID) FROM bimbi");
+        db.insert(new MySqlCommand("INSERT INTO servizi (asilo, nome, prezzoSingolo, um, iva, autoErog, inOutType) VALUES ('Nido', 'Merenda', 1.50, 'nr', 0, 'Pres', 'In')"));
+        string servizio = ScalarText(db, "SELECT MAX(ID) FROM servizi");
+        db.insert(new MySqlCommand("INSERT INTO adulti (cognome, nome) VALUES ('Verdi', 'Rita')"));
+        MySqlCommand cmd = new MySqlCommand("INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataInizio, dataFine, dfAdulto1, perc1, perc2) " +
+            "VALUES ('Nido', 1, ?bimboID, ?adultoID, CURDATE() - INTERVAL 1 MONTH, CURDATE(), ?adultoID, 100, 0)");
+        cmd.Parameters.AddWithValue("?bimboID", bimbo);
+        cmd.Parameters.AddWithValue("?adultoID", ScalarText(db, "SELECT MAX(ID) FROM adulti"));
+        db.insert(cmd);
+        cmd = new MySqlCommand("INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso) VALUES ((SELECT MAX(ID) FROM contratti), ?servizioID, 'PS', 1.50, 0, 0)");
+        cmd.Parameters.AddWithValue("?servizioID", servizio);
+        db.insert(cmd);
+        cmd = new MySqlCommand("INSERT INTO presenzeBimbi (bimboID, inData, inManuale, outManuale) VALUES (?bimboID, ?inData, '1', '1')");
+        cmd.Parameters.AddWithValue("?bimboID", bimbo);
+        cmd.Parameters.AddWithValue("?inData", DateTime.Today.AddHours(8.5));
+        db.insert(cmd);
+        GestPresenzeBimboForm form = new GestPresenzeBimboForm();
+        form.setDatabase(db);
+        form.BimboID = bimbo;
+        form.Data = DateTime.Today;
+        form.SelType = GestPresenzeBimboForm.SelectionType.NEW_OUT;
+        form.Show();
+        Application.DoEvents();
+        Bottone(form, "salvaButton").PerformClick();
+        string erogato = ScalarText(db, "SELECT CONCAT(qta, '|', prezzo) FROM bimbiServizi WHERE data=CURDATE() AND bimboID=" + bimbo + " AND servizioID=" + servizio);
+        return erogato == "1|1.50" ? 0 : Fail("erogazione [" + erogato + "]");
     }
 
     static string ScalarText(InfoNidoDB db, string sql)
