@@ -575,6 +575,45 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_meal_recorded_for_a_past_day_is_charged_to_the_holder_of_that_day_s_contract() { RunAsAdmin(GetType(), nameof(A_meal_recorded_for_a_past_day_is_charged_to_the_holder_of_that_day_s_contract_)); }
+
+        public static void A_meal_recorded_for_a_past_day_is_charged_to_the_holder_of_that_day_s_contract_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "UPDATE servizi SET prezzoSingolo=4.50 WHERE ID=?p0", ids[3]);
+            Exec(db, "INSERT INTO adulti (tipo, dipAsilo, cognome, nome, sesso, cittadinanza, tipoDoc, condizione, bannato) VALUES ('Accompagnatore', 'ND', 'Neri', 'Ugo', 'Maschile', 'Italiana', 'Nessuno', 'Altro', '0')");
+            string padre = Scalar(db, "SELECT MAX(ID) FROM adulti").ToString();
+            // The mother held the contract until 20 days ago, the father holds the one after it.
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE() - INTERVAL 60 DAY, CURDATE() - INTERVAL 60 DAY, CURDATE() - INTERVAL 20 DAY, ?p1, 100, 0, 0)", ids[0], ids[1]);
+            string vecchio = Scalar(db, "SELECT MAX(ID) FROM contratti").ToString();
+            Exec(db, "INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso) VALUES (?p0, ?p1, 'PS', 4.50, 0, 0)", vecchio, ids[3]);
+            Exec(db, "INSERT INTO contratti (asilo, ragSocialeID, bimboID, sottoscrittoreID, dataSottoscrizione, dataInizio, dataFine, dfAdulto1, perc1, perc2, cauzione) " +
+                "VALUES ('Nido', 1, ?p0, ?p1, CURDATE() - INTERVAL 19 DAY, CURDATE() - INTERVAL 19 DAY, CURDATE() + INTERVAL 1 YEAR, ?p1, 100, 0, 0)", ids[0], padre);
+            Exec(db, "INSERT INTO contrattiServizi (contrattoID, servizioID, tipo, prezzo, scontoPerc, scontoFisso) VALUES ((SELECT MAX(ID) FROM contratti), ?p0, 'PS', 4.50, 0, 0)", ids[3]);
+
+            // One meal recorded for a day 30 days ago.
+            var form = new serviziAutoInsert();
+            form.setDatabase(db);
+            form.Show();
+            Application.DoEvents();
+            Get<DateTimePicker>(form, "dataTBox").Value = DateTime.Today.AddDays(-30);
+            Get<ComboBox>(form, "servizio").SelectedIndex = 1;
+            Answering(DialogResult.OK, () => Call(form, "updateListaButton_Click", null, EventArgs.Empty));
+            Assert.Single(Get<DataGridView>(form, "bimbiDGView").Rows);
+            Get<RadioButton>(form, "impostaNumRButton").Checked = true;
+            foreach (Control c in Get<NumericUpDown>(form, "impInt").Controls)
+                if (c is TextBox) c.Text = "1";
+            List<string> shown = Answering(DialogResult.OK, () => Call(form, "executeButton_Click", null, EventArgs.Empty));
+            // The charge of that day goes to the mother, who held the contract then.
+            object pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND tipo='PS' AND dataInizio=CURDATE() - INTERVAL 30 DAY", ids[0]);
+            Assert.True(pagamento != null, string.Join(" | ", shown));
+            Assert.Equal(ids[1], Scalar(db, "SELECT adulto1ID FROM intestatari WHERE pagamentoID=?p0", pagamento).ToString());
+            Answering(DialogResult.Yes, () => form.Close());
+        }
+
+        [Fact]
         public void The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period() { RunAsAdmin(GetType(), nameof(The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period_)); }
 
         public static void The_automatic_generation_invoices_the_fees_of_a_contract_for_the_period_()
@@ -794,6 +833,51 @@ namespace InfoAsilo.Tests
             // Documenti fiscali shows it paid: its intestatari carry the payment.
             Assert.Equal(1L, Convert.ToInt64(Scalar(db, "SELECT COUNT(DISTINCT docID) FROM intestatari WHERE pagato='1' AND dataPagamento=CURDATE()")));
             Answering(DialogResult.Yes, () => reader.Close());
+        }
+
+        [Fact]
+        public void A_MAv_return_file_with_an_accounting_note_between_its_orders_is_read_whole() { RunAsAdmin(GetType(), nameof(A_MAv_return_file_with_an_accounting_note_between_its_orders_is_read_whole_)); }
+
+        public static void A_MAv_return_file_with_an_accounting_note_between_its_orders_is_read_whole_()
+        {
+            InfoNidoDB db = Database();
+            string[] ids = Seed(db);
+            Exec(db, "INSERT INTO preferenze (chiave, valoreText, asilo) VALUES ('codiceSiaAsilo', 'A1B2C', 'Nido'), ('ibanAsilo', 'IT60X0542811101000000123456', 'Nido'), ('nomeAsilo', 'Nido Arcobaleno', 'Nido')");
+            Exec(db, "UPDATE adulti SET indirizzo='Via Po 1', cap='10123', citta='Torino', prov='TO' WHERE ID=?p0", ids[1]);
+            Invoice(db, ids[0], ids[1], "MAV", ids[3]);
+            Invoice(db, ids[0], ids[1], "MAV", ids[3]);
+            var gen = new DocFiscaliFlussiGenerator();
+            gen.setDatabase(db);
+            gen.Show();
+            Application.DoEvents();
+            Get<ComboBox>(gen, "tipologiaFlussoCBox").SelectedIndex = 1;
+            Text(gen, "causaleMAvTBox", "Rette");
+            Get<ComboBox>(gen, "tipoBollettinoMAvCBox").SelectedIndex = 0;
+            Answering(DialogResult.OK, () => Call(gen, "avantiButton_Click", null, EventArgs.Empty));
+            Text(gen, "dataInizioTBox", DateTime.Today.ToString("dd/MM/yyyy"));
+            Answering(DialogResult.OK, () => Call(gen, "aggiungiDocFiscaliButton_Click", null, EventArgs.Empty));
+            string richiesta = Get<string>(gen, "flussoGenerato");
+            Assert.True(richiesta.Length > 0, Get<TextBox>(gen, "erroriTBox").Text);
+            Answering(DialogResult.Yes, () => gen.Close());
+
+            // The bank's return: sender and receiver swapped in head and tail, the collecting bank
+            // in the orders, and the bank's accounting note (records 10 and 70) between them.
+            string[] righe = richiesta.Split('\n');
+            for (int i = 0; i < righe.Length; i++)
+            {
+                if (righe[i].StartsWith(" IM") || righe[i].StartsWith(" EF"))
+                    righe[i] = righe[i].Substring(0, 3) + righe[i].Substring(8, 5) + righe[i].Substring(3, 5) + righe[i].Substring(13);
+                if (righe[i].StartsWith(" 14"))
+                    righe[i] = righe[i].Substring(0, 69) + righe[i].Substring(47, 10) + righe[i].Substring(79);
+            }
+            string ritorno = string.Join("\n", righe);
+            var nota = new MAv_R_10 { numeroProgressivo_o_V = 3, dataCreazione_o_F = DateTime.Today, dataValuta_o_F = DateTime.Today, causale_o_V = 7000,
+                importo_o_F = 16640, segno_o_V = "+", codiceDivisa_o_V = "E", riferimento_o_N = "", contoCreditore_o_F = "123456" };
+            ritorno = ritorno.Insert(ritorno.IndexOf("\r\n 14", ritorno.IndexOf("\r\n 14") + 1), nota.toStringLine() + new MAv_R_70 { numeroProgressivo_o_V = 3 }.toStringLine());
+            FlussoDiRitornoMAv flusso = MAvUtils.parseFlussoDiRitorno(ritorno, db);
+            Assert.True(string.IsNullOrEmpty(flusso.error), flusso.error);
+            Assert.Equal(2, flusso.disposizioni.Length);
+            Assert.Single(flusso.promemoriaContabile);
         }
     }
 }
