@@ -183,6 +183,49 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_note_edited_in_the_grid_sorted_by_its_header_changes_that_note_only() { RunAsEdu(nameof(NoteOrdinate)); }
+
+        public static void NoteOrdinate()
+        {
+            Exec("INSERT INTO note (bimboID, dataOra, testo) VALUES (3, CONCAT(CURRENT_DATE, ' 08:00:00'), 'Prima'), (3, CONCAT(CURRENT_DATE, ' 09:00:00'), 'Seconda')");
+            InfoNidoDB db = Open();
+            var note = new NoteEdit();
+            note.Show();
+            Answering(DialogResult.OK, () =>
+            {
+                note.setDatabase(db);
+                note.setForm("3");
+                var grid = Get<DataGridView>(note, "noteDGView");
+                grid.Sort(grid.Columns["dataOra"], System.ComponentModel.ListSortDirection.Ascending);   // header clicked: 08:00 first
+                grid.Rows[0].Selected = true;
+                Assert.Equal("Prima", Get<TextBox>(note, "editTBox").Text);
+                Get<TextBox>(note, "editTBox").Text = "Prima, corretta";
+                Call(note, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("Prima, corretta", Scalar("SELECT testo FROM note WHERE bimboID=3 AND TIME(dataOra)='08:00:00'"));
+            Assert.Equal("Seconda", Scalar("SELECT testo FROM note WHERE bimboID=3 AND TIME(dataOra)='09:00:00'"));
+        }
+
+        [Fact]
+        public void The_replace_dialog_closed_by_its_close_box_answers_no_and_yes_to_all_stays_cancel() { RunAsEdu(nameof(SostChiusa)); }
+
+        public static void SostChiusa()
+        {
+            // ListaBimbi reads Cancel as "Sì, a tutti": every remaining entry is replaced.
+            Assert.Equal(DialogResult.No, ChiudiSost(s => s.Close()));
+            Assert.Equal(DialogResult.Cancel, ChiudiSost(s => Get<Button>(s, "tuttiButton").PerformClick()));
+        }
+
+        static DialogResult ChiudiSost(Action<SostMessageBox> chiusura)
+        {
+            var smb = new SostMessageBox();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate { timer.Stop(); chiusura(smb); };
+            timer.Start();
+            return smb.ShowDialog();
+        }
+
+        [Fact]
         public void A_selected_note_prints_to_a_pdf_through_the_shipped_diary_template() { RunAsEdu(nameof(StampaNote)); }
 
         public static void StampaNote()
