@@ -307,6 +307,19 @@ namespace InfoAsilo.Tests
                 });
                 Assert.Equal(new[] { TestoEmail("errDestSenzaEmail").Replace("***", "\n- Neri Paolo") }, testi);
                 Assert.Equal(2, sink.Messaggi.Count);
+
+                // An address stored with capital letters is a valid one: it is added and reached.
+                Exec("UPDATE adulti SET email='Paolo.Neri@Example.org' WHERE ID=22");
+                testi = Answering(DialogResult.OK, () =>
+                {
+                    form.formControl(Email_form.Form_State.STATE_NEW, null);
+                    Assert.True(form.addDestListaAdulti(new[] { "22" }));
+                    Get<TextBox>(uc, "oggettoTBox").Text = "Chiusure";
+                    Get<TextBox>(uc, "messaggioTBox").Text = "In allegato il calendario.";
+                    form.inviaEmail();
+                });
+                Assert.Empty(testi);
+                Assert.Equal(new[] { "Paolo.Neri@Example.org" }, sink.Messaggi[2].destinatari);
             }
             finally { sink.Stop(); }
         }
@@ -392,6 +405,31 @@ namespace InfoAsilo.Tests
                         if (c.Visible) visibili.Add(c.HeaderText);
             });
             Assert.Equal(new[] { "nome", "Destinatario", "Bambino", "Email", "", "Tipologia", "Descrizione", "" }, visibili.ToArray());
+        }
+
+        [Fact]
+        public void A_food_renamed_in_the_list_sorted_by_name_is_the_one_selected() { RunAsAdmin(nameof(RinominaAlimento)); }
+
+        public static void RinominaAlimento()
+        {
+            MainForm main = Avvio();
+            Exec("DELETE FROM tipi WHERE tipo='Alimento'");
+            Exec("INSERT INTO tipi (tipo, nome) VALUES ('Alimento', 'Minestrone'), ('Alimento', 'Pasta')");
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Call(main, "cucinaButton_Click", null, EventArgs.Empty);
+                var tipi = Get<TipiUC>(Aperta(main, typeof(Cucina)), "tipiUC");
+                var griglia = Get<DataGridView>(tipi, "tipiDGView");
+                griglia.Sort(griglia.Columns["nome"], System.ComponentModel.ListSortDirection.Descending);
+                griglia.ClearSelection();
+                griglia.Rows[0].Selected = true;                                        // Pasta, shown first
+                Get<RadioButton>(tipi, "modificaRButton").Checked = true;
+                Assert.Equal("Pasta", Get<TextBox>(tipi, "editTBox").Text);
+                Get<TextBox>(tipi, "editTBox").Text = "Pasta al pomodoro";
+                Call(tipi, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Empty(testi);
+            Assert.Equal("Minestrone,Pasta al pomodoro", Scalar("SELECT GROUP_CONCAT(nome ORDER BY nome) FROM tipi WHERE tipo='Alimento'"));
         }
 
         [Fact]
