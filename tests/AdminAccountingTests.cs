@@ -707,6 +707,8 @@ namespace InfoAsilo.Tests
             object pagamento = Scalar(db, "SELECT ID FROM pagamenti WHERE bimboID=?p0 AND servizioID=?p1 AND tipo='PR'", ids[0], ids[3]);
             Assert.True(pagamento != null, string.Join(" | ", shown));
             Assert.Equal(50.00m, Convert.ToDecimal(Scalar(db, "SELECT prezzoTotale FROM intestatari WHERE pagamentoID=?p0", pagamento)));
+            // The expiry box is left unticked, as a new top-up opens: no expiry is stored.
+            Assert.Equal(DBNull.Value, Scalar(db, "SELECT dataScadenza FROM pagamenti WHERE ID=?p0", pagamento));
 
             // Invoiced: the document column of the top-up row, "Fattura" in the choice dialog.
             var righe = Get<DataGridView>(search, "ricaricheDGView");

@@ -418,6 +418,33 @@ namespace InfoAsilo.Tests
             Assert.Contains("Girasole", offerte);
         }
 
+        [Fact]
+        public void A_stored_company_is_deleted_once_confirmed() { RunAsAdmin(nameof(RagioneSocialeCancellata)); }
+
+        public static void RagioneSocialeCancellata()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
+            Exec("INSERT INTO ragSociali (nome, nomeBreve) VALUES ('Cooperativa Girasole', 'Girasole')");
+            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
+            MainForm.moduliAttivi.gestEconomica = true;
+            var gest = new GestioneRagioniSociali();
+            gest.setDatabase(db);
+            List<string> testi = Answering(DialogResult.Yes, () =>
+            {
+                gest.Show();
+                Application.DoEvents();
+                Get<CheckBox>(gest, "abilitaPiuRagioneSociali").Checked = true;
+                var grid = Get<DataGridView>(gest, "rsDGView");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (r.Cells["nomeBreve"].Value.ToString() == "Girasole") grid.CurrentCell = r.Cells["nomeBreve"];
+                Call(gest, "delButton_Click", null, EventArgs.Empty);
+                Call(gest, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { Testo("ragSocialiDeleteConferma") }, testi);
+            Assert.Null(Scalar("SELECT ragSocialeID FROM ragSociali WHERE nomeBreve='Girasole'"));
+        }
+
         // ---------------------------------------------------------------- users and login (job 29)
 
         [Fact]
