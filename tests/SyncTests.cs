@@ -102,6 +102,26 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void Update_list_skips_an_update_stored_without_its_xml()
+        {
+            // The oldest id, so that the newest update stays whatever another run stored.
+            int id = Convert.ToInt32(Query("infoasilo_update", "SELECT IFNULL(MIN(id), 1) - 1 FROM aggiornamenti"));
+            Query("infoasilo_update", "INSERT INTO aggiornamenti VALUES (" + id + ", '')");
+            try
+            {
+                var databases = new DataTable("database");
+                foreach (string c in new[] { "host", "user", "pass", "schema" })
+                    databases.Columns.Add(c);
+                databases.Rows.Add("127.0.0.1", "infoasilo", "infoasilo", Schema);
+                Assert.Single(AggiornamentiUtils.getInstallFileList(databases, null));
+            }
+            finally
+            {
+                Query("infoasilo_update", "DELETE FROM aggiornamenti WHERE id=" + id);
+            }
+        }
+
+        [Fact]
         public void Buffer_sync_copies_the_main_database_into_the_buffer()
         {
             Query(Schema, "INSERT INTO sedi (sedeID, nome, nomeBreve) VALUES (2, 'Sede di prova', 'Prova')");
