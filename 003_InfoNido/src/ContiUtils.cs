@@ -79,7 +79,7 @@ namespace InfoNido
             string asiloString;
             // A checkVersion result of 0 selects the nursery; any other value is treated as
             // kindergarten.
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 asiloString = "Nido";
             else
                 asiloString = "Materna";

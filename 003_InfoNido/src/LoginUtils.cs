@@ -80,9 +80,9 @@ namespace InfoNido
 
         public static string getAsiloVersionString()
         {
-            if (SoftwareUtils.checkVersion() == 0
-                || SoftwareUtils.checkVersion() == 1
-                || SoftwareUtils.checkVersion() == 2)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 return "Nido";
             }
@@ -150,8 +150,8 @@ namespace InfoNido
 
         public static bool executeLogin(InfoNidoDB database, string username, string password)
         {
-            if (SoftwareUtils.checkVersion() == 1
-                || SoftwareUtils.checkVersion() == 4)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_EDU)
             {
                 MySqlCommand selectCmd = new MySqlCommand("SELECT u.id, u.tipo, u.priv, u.adultoID " +
                     "FROM programUsers u LEFT OUTER JOIN adulti a " +
@@ -222,13 +222,13 @@ namespace InfoNido
 
         public static bool getLoginEnable(InfoNidoDB database)
         {
-            if (SoftwareUtils.checkVersion() == 0
-                || SoftwareUtils.checkVersion() == 3)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
             {
                 return getLoginEnableAdmin(database);
             }
-            else if(SoftwareUtils.checkVersion() == 1
-                || SoftwareUtils.checkVersion() == 4)
+            else if(SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_EDU)
             {
                 return getLoginEnableEdu(database);
             }
@@ -272,8 +272,8 @@ namespace InfoNido
 
         public static InfoNidoResult loadUsers(InfoNidoDB database)
         {
-            if (SoftwareUtils.checkVersion() == 1
-                || SoftwareUtils.checkVersion() == 4)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_EDU)
             {
                 MySqlCommand selectCmd = new MySqlCommand("SELECT u.* " +
                     "FROM programUsers u LEFT OUTER JOIN adulti a " +
@@ -339,18 +339,18 @@ namespace InfoNido
         {
             tree.Clear();
 
-            HiddenCheckBoxTreeNode adminNode = new HiddenCheckBoxTreeNode((SoftwareUtils.checkVersion() == 0 ? "InfoNido Admin" : "InfoMaterna Admin"));
+            HiddenCheckBoxTreeNode adminNode = new HiddenCheckBoxTreeNode((SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "InfoNido Admin" : "InfoMaterna Admin"));
             adminNode.Name = "Admin";
             tree.Add(adminNode);
             TreeNodeCollection nodesAdmin = adminNode.Nodes;
 
             foreach (PermessiAdmin p in Enum.GetValues(typeof(PermessiAdmin)))
             {
-                if(SoftwareUtils.checkVersion() == 0)
+                if(SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 {
                     nodesAdmin.Add(p.ToString(), permessiNAText[(int)p]);
                 }
-                else if(SoftwareUtils.checkVersion() == 3)
+                else if(SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
                 {
                     nodesAdmin.Add(p.ToString(), permessiMAText[(int)p]);
                 }
@@ -375,18 +375,18 @@ namespace InfoNido
             nodesAdmin[PermessiAdmin.PresBimbi.ToString()].Nodes.Add(PermessiAdminSec.PresBimbiS.ToString(), "Salvataggio modifiche");
 
 
-            HiddenCheckBoxTreeNode eduNode = new HiddenCheckBoxTreeNode((SoftwareUtils.checkVersion() == 0 ? "InfoNido Edu" : "InfoMaterna Edu"));
+            HiddenCheckBoxTreeNode eduNode = new HiddenCheckBoxTreeNode((SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "InfoNido Edu" : "InfoMaterna Edu"));
             eduNode.Name = "Edu";
             tree.Add(eduNode);
             TreeNodeCollection nodesEdu = eduNode.Nodes;
 
             foreach (PermessiEdu p in Enum.GetValues(typeof(PermessiEdu)))
             {
-                if (SoftwareUtils.checkVersion() == 0)
+                if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 {
                     nodesEdu.Add(p.ToString(), permessiNEText[(int)p]);
                 }
-                else if (SoftwareUtils.checkVersion() == 3)
+                else if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
                 {
                     nodesEdu.Add(p.ToString(), permessiMEText[(int)p]);
                 }
@@ -536,14 +536,14 @@ namespace InfoNido
 
             string[] parts = currentPriv.Split(new string[] { "%%%" }, StringSplitOptions.None);
             string parts1 = "";
-            if((SoftwareUtils.checkVersion() == 0
-                || SoftwareUtils.checkVersion() == 3)
+            if((SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
                 && parts.Length > 0)
             {
                 parts1 = parts[0];
             }
-            else if((SoftwareUtils.checkVersion() == 1
-                || SoftwareUtils.checkVersion() == 4)
+            else if((SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU
+                || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_EDU)
                 && parts.Length > 1)
             {
                 parts1 = parts[1];

@@ -28,7 +28,7 @@ namespace InfoNido
             string asilo = "Nido";
             // Version 3 switches every query in this method to the "Materna" school type. Every
             // other version uses "Nido".
-            if (SoftwareUtils.checkVersion() == 3) asilo = "Materna";
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) asilo = "Materna";
 
             // Only attendances with no out time are returned. GROUP BY b.ID, p.inData leaves one
             // row per child per open day, so a child with three unclosed days gets three rows. The
@@ -74,7 +74,7 @@ namespace InfoNido
             DateTime dataInizio = DateTime.Parse(OpzioniUtils.getValue("notifiche", "dataInizio") ?? "01/01/2000");
 
             string asilo = "Nido";
-            if (SoftwareUtils.checkVersion() == 3) asilo = "Materna";
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) asilo = "Materna";
 
             // A staff member whose dipAsilo is 'NidoMaterna' matches in both versions. Otherwise
             // dipAsilo must equal the current school type. Rows are grouped per person per open
@@ -120,7 +120,7 @@ namespace InfoNido
             decimal pagPostGiorni = decimal.Parse(OpzioniUtils.getValue("notifiche", "pagPostGiorni") ?? "0");
 
             string asilo = "Nido";
-            if (SoftwareUtils.checkVersion() == 3) asilo = "Materna";
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) asilo = "Materna";
 
             // An "Anticipato" payment counts once its start date is within pagAntGiorni days from
             // today. A "Posticipato" payment counts once its end date is within pagPostGiorni
@@ -165,7 +165,7 @@ namespace InfoNido
             DateTime dataInizio = DateTime.Parse(OpzioniUtils.getValue("notifiche", "dataInizio") ?? "01/01/2000");
 
             string asilo = "Nido";
-            if (SoftwareUtils.checkVersion() == 3) asilo = "Materna";
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) asilo = "Materna";
 
             // Documents with asilo 'ND' appear in both versions. A document is listed when any one
             // of its holders still has pagato='0'. Rows are ordered from the newest date and
@@ -288,7 +288,7 @@ namespace InfoNido
             DateTime oggi = database.getCurrentForcedTime();
 
             string asilo = "Nido";
-            if (SoftwareUtils.checkVersion() == 3) asilo = "Materna";
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) asilo = "Materna";
 
             // The SQL keeps only contracts ending between today and 5 days from now, both
             // inclusive, based on the database clock. diff below uses getCurrentForcedTime, so the

@@ -662,22 +662,22 @@ namespace InfoNido
 
             switch (SoftwareUtils.checkVersion())
             {
-                case 0: // InfoNido Admin
+                case SoftwareUtils.VER_INFONIDO_ADMIN: // InfoNido Admin
                     filename = FILE_INFONIDO_ADMIN;
                     break;
-                case 1: // InfoNido Edu
+                case SoftwareUtils.VER_INFONIDO_EDU: // InfoNido Edu
                     filename = FILE_INFONIDO_EDU;
                     break;
-                case 2: // InfoNido View
+                case SoftwareUtils.VER_INFONIDO_VIEW: // InfoNido View
                     filename = FILE_INFONIDO_VIEW;
                     break;
-                case 3: // InfoMaterna Admin
+                case SoftwareUtils.VER_INFOMATERNA_ADMIN: // InfoMaterna Admin
                     filename = FILE_INFOMATERNA_ADMIN;
                     break;
-                case 4: // InfoMaterna Edu
+                case SoftwareUtils.VER_INFOMATERNA_EDU: // InfoMaterna Edu
                     filename = FILE_INFOMATERNA_EDU;
                     break;
-                case 6: // InfoAsilo Sync
+                case SoftwareUtils.VER_INFOASILO_SYNC: // InfoAsilo Sync
                     filename = FILE_INFOASILO_SYNC;
                     break;
             }
@@ -788,22 +788,22 @@ namespace InfoNido
 
             switch (SoftwareUtils.checkVersion())
             {
-                case 0: // InfoNido Admin
+                case SoftwareUtils.VER_INFONIDO_ADMIN: // InfoNido Admin
                     filename = FILE_INFONIDO_ADMIN;
                     break;
-                case 1: // InfoNido Edu
+                case SoftwareUtils.VER_INFONIDO_EDU: // InfoNido Edu
                     filename = FILE_INFONIDO_EDU;
                     break;
-                case 2: // InfoNido View
+                case SoftwareUtils.VER_INFONIDO_VIEW: // InfoNido View
                     filename = FILE_INFONIDO_VIEW;
                     break;
-                case 3: // InfoMaterna Admin
+                case SoftwareUtils.VER_INFOMATERNA_ADMIN: // InfoMaterna Admin
                     filename = FILE_INFOMATERNA_ADMIN;
                     break;
-                case 4: // InfoMaterna Edu
+                case SoftwareUtils.VER_INFOMATERNA_EDU: // InfoMaterna Edu
                     filename = FILE_INFOMATERNA_EDU;
                     break;
-                case 6: // InfoAsilo Sync
+                case SoftwareUtils.VER_INFOASILO_SYNC: // InfoAsilo Sync
                     filename = FILE_INFOASILO_SYNC;
                     break;
             }
@@ -930,7 +930,7 @@ namespace InfoNido
 
             switch (SoftwareUtils.checkVersion())
             {
-                case 0: // InfoNido Admin
+                case SoftwareUtils.VER_INFONIDO_ADMIN: // InfoNido Admin
                     switch (tableName)
                     {
                         case "database":
@@ -1085,7 +1085,7 @@ namespace InfoNido
                             return dt;
                     }
                     break;
-                case 3: // InfoMaterna Admin
+                case SoftwareUtils.VER_INFOMATERNA_ADMIN: // InfoMaterna Admin
                     switch (tableName)
                     {
                         case "database":
@@ -1240,7 +1240,7 @@ namespace InfoNido
                             return dt;
                     }
                     break;
-                case 1: // InfoNido Edu
+                case SoftwareUtils.VER_INFONIDO_EDU: // InfoNido Edu
                     switch (tableName)
                     {
                         case "database":
@@ -1304,7 +1304,7 @@ namespace InfoNido
                             return dt;
                     }
                     break;
-                case 4: // InfoMaterna Edu
+                case SoftwareUtils.VER_INFOMATERNA_EDU: // InfoMaterna Edu
                     switch (tableName)
                     {
                         case "database":
@@ -1368,7 +1368,7 @@ namespace InfoNido
                             return dt;
                     }
                     break;
-                case 2: // InfoNido View
+                case SoftwareUtils.VER_INFONIDO_VIEW: // InfoNido View
                     switch (tableName)
                     {
                         case "database":
@@ -1452,7 +1452,7 @@ namespace InfoNido
                             return dt;
                     }
                     break;
-                case 6: // InfoAsilo Sync
+                case SoftwareUtils.VER_INFOASILO_SYNC: // InfoAsilo Sync
                     switch (tableName)
                     {
                         case "database":
@@ -1530,7 +1530,7 @@ namespace InfoNido
 
             switch (SoftwareUtils.checkVersion())
             {
-                case 0: // InfoNido Admin
+                case SoftwareUtils.VER_INFONIDO_ADMIN: // InfoNido Admin
                     switch (table)
                     {
                         case "database":
@@ -1709,7 +1709,7 @@ namespace InfoNido
                             break;
                     }
                     break;
-                case 3: // InfoMaterna Admin
+                case SoftwareUtils.VER_INFOMATERNA_ADMIN: // InfoMaterna Admin
                     switch (table)
                     {
                         case "database":
@@ -1888,7 +1888,7 @@ namespace InfoNido
                             break;
                     }
                     break;
-                case 1: // InfoNido Edu
+                case SoftwareUtils.VER_INFONIDO_EDU: // InfoNido Edu
                     switch (table)
                     {
                         case "database":
@@ -1966,7 +1966,7 @@ namespace InfoNido
                             break;
                     }
                     break;
-                case 4: // InfoMaterna Edu
+                case SoftwareUtils.VER_INFOMATERNA_EDU: // InfoMaterna Edu
                     switch (table)
                     {
                         case "database":
@@ -2044,7 +2044,7 @@ namespace InfoNido
                             break;
                     }
                     break;
-                case 2: // InfoNido View
+                case SoftwareUtils.VER_INFONIDO_VIEW: // InfoNido View
                     switch (table)
                     {
                         case "database":
@@ -2135,7 +2135,7 @@ namespace InfoNido
                             break;
                     }
                     break;
-                case 6: // InfoAsilo Sync
+                case SoftwareUtils.VER_INFOASILO_SYNC: // InfoAsilo Sync
                     switch (table)
                     {
                         case "database":

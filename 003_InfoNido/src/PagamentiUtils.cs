@@ -1084,7 +1084,7 @@ namespace InfoNido
             if (result.dataTable.Rows.Count == 0)
             {
                 // With no contract, only versions 0 and 3 may go on.
-                if (SoftwareUtils.checkVersion() != 0 && SoftwareUtils.checkVersion() != 3)
+                if (SoftwareUtils.checkVersion() != SoftwareUtils.VER_INFONIDO_ADMIN && SoftwareUtils.checkVersion() != SoftwareUtils.VER_INFOMATERNA_ADMIN)
                 {
                     pag = new rowPagContent();
                     return "Attenzione: non è possibile inserire il pagamento per mancanza di dati nel periodo.";

@@ -366,11 +366,11 @@ namespace InfoNido
             string tipoAsilo;
 
             int checkVersion = SoftwareUtils.checkVersion();
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }
@@ -466,11 +466,11 @@ namespace InfoNido
             string tipoAsilo;
 
             int checkVersion = SoftwareUtils.checkVersion();
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }
@@ -543,11 +543,11 @@ namespace InfoNido
             string tipoAsilo;
 
             int checkVersion = SoftwareUtils.checkVersion();
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }
@@ -620,11 +620,11 @@ namespace InfoNido
             string tipoAsilo;
 
             int checkVersion = SoftwareUtils.checkVersion();
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }
@@ -683,11 +683,11 @@ namespace InfoNido
             string tipoAsilo;
 
             int checkVersion = SoftwareUtils.checkVersion();
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }
@@ -769,11 +769,11 @@ namespace InfoNido
             string tipoAsilo;
 
             int checkVersion = SoftwareUtils.checkVersion();
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }
@@ -817,11 +817,11 @@ namespace InfoNido
 
             int checkVersion = SoftwareUtils.checkVersion();
             
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }
@@ -986,11 +986,11 @@ namespace InfoNido
             string tipoAsilo;
 
             int checkVersion = SoftwareUtils.checkVersion();
-            if (checkVersion == 0 || checkVersion == 1 || checkVersion == 2)
+            if (checkVersion == SoftwareUtils.VER_INFONIDO_ADMIN || checkVersion == SoftwareUtils.VER_INFONIDO_EDU || checkVersion == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 tipoAsilo = "Nido";
             }
-            else if (checkVersion == 3 || checkVersion == 4 || checkVersion == 5)
+            else if (checkVersion == SoftwareUtils.VER_INFOMATERNA_ADMIN || checkVersion == SoftwareUtils.VER_INFOMATERNA_EDU || checkVersion == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 tipoAsilo = "Materna";
             }

@@ -61,7 +61,7 @@ namespace InfoNido
       string supporto;
       // A result of 0 selects the "Nido" flow. Any other value selects "Materna". The choice
       // drives both the flow version code and the second digit of the causale.
-      if (SoftwareUtils.checkVersion() == 0) supporto = "Nido";
+      if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN) supporto = "Nido";
       else supporto = "Materna";
       // The media name is "IA" plus the creation time. For example, IA14:05:09 is 10 characters,
       // and toStringLine pads it to 20.

@@ -264,7 +264,7 @@ namespace InfoNido {
 			cmd.Parameters.AddWithValue("?bimboID", bimboID);
 			// Restricts the service contracts to the nursery or preschool side according to the
 			// result of checkVersion.
-			if (SoftwareUtils.checkVersion() == 0) {
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN) {
 				cmd.Parameters.AddWithValue("?asilo", "Nido");
 			} else {
 				cmd.Parameters.AddWithValue("?asilo", "Materna");

@@ -17,9 +17,9 @@ namespace InfoNido
             // checkVersion 0-2 selects "Nido" and 3-5 selects "Materna". Any other value makes
             // this method return 0 without querying.
             int checkV = InfoNido.SoftwareUtils.checkVersion();
-            if (checkV == 0 || checkV == 1 || checkV == 2)
+            if (checkV == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
                 asilo = "Nido";
-            else if (checkV == 3 || checkV == 4 || checkV == 5)
+            else if (checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
                 asilo = "Materna";
             else
                 return 0;
@@ -53,9 +53,9 @@ namespace InfoNido
         {
             string asilo;
             int checkV = InfoNido.SoftwareUtils.checkVersion();
-            if (checkV == 0 || checkV == 1 || checkV == 2)
+            if (checkV == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
                 asilo = "Nido";
-            else if (checkV == 3 || checkV == 4 || checkV == 5)
+            else if (checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
                 asilo = "Materna";
             else
                 return false;
@@ -104,9 +104,9 @@ namespace InfoNido
         {
             string asilo;
             int checkV = InfoNido.SoftwareUtils.checkVersion();
-            if (checkV == 0 || checkV == 1 || checkV == 2)
+            if (checkV == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
                 asilo = "Nido";
-            else if (checkV == 3 || checkV == 4 || checkV == 5)
+            else if (checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
                 asilo = "Materna";
             else
                 return false;
@@ -135,9 +135,9 @@ namespace InfoNido
         {
             string asilo;
             int checkV = InfoNido.SoftwareUtils.checkVersion();
-            if (checkV == 0 || checkV == 1 || checkV == 2)
+            if (checkV == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
                 asilo = "Nido";
-            else if (checkV == 3 || checkV == 4 || checkV == 5)
+            else if (checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
                 asilo = "Materna";
             else
                 return false;
@@ -166,9 +166,9 @@ namespace InfoNido
         {
             string asilo;
             int checkV = InfoNido.SoftwareUtils.checkVersion();
-            if (checkV == 0 || checkV == 1 || checkV == 2)
+            if (checkV == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
                 asilo = "Nido";
-            else if (checkV == 3 || checkV == 4 || checkV == 5)
+            else if (checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
                 asilo = "Materna";
             else
                 return false;
@@ -192,9 +192,9 @@ namespace InfoNido
         {
             string asilo;
             int checkV = InfoNido.SoftwareUtils.checkVersion();
-            if (checkV == 0 || checkV == 1 || checkV == 2)
+            if (checkV == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || checkV == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
                 asilo = "Nido";
-            else if (checkV == 3 || checkV == 4 || checkV == 5)
+            else if (checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || checkV == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
                 asilo = "Materna";
             else
                 return false;
