@@ -18,7 +18,7 @@ namespace InfoAsiloComponents
         public CentriCosto()
         {
             InitializeComponent();
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 asiloString = "Nido";
             else
                 asiloString = "Materna";

@@ -148,7 +148,7 @@ namespace InfoAsiloComponents
         {
             InitializeComponent();
             // A checkVersion result of 0 selects Nido; any other value selects Materna.
-            if(InfoNido.SoftwareUtils.checkVersion() == 0)
+            if(InfoNido.SoftwareUtils.checkVersion() == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN)
                 asiloString= "Nido";
             else
                 asiloString= "Materna";

@@ -84,7 +84,7 @@ namespace InfoAsiloComponents
         /// <param name="e"></param>
         private void RFIDForm_Shown(object sender, EventArgs e)
         {
-            if (SoftwareUtils.checkVersion() == 2 || SoftwareUtils.checkVersion() == 5)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 // Versions 2 and 5 read Owner, so the form must be shown with an owner there.
                 TopMost = Owner.TopMost;
@@ -94,7 +94,7 @@ namespace InfoAsiloComponents
 
             //----------------------------------------------------------------------------
             // InizioNido
-            if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 3)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
             {
                 // Only versions 0 and 3 check the TAG_RFID_APZ_LIBERE permission.
                 if (! LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.TagRFID))
@@ -147,7 +147,7 @@ namespace InfoAsiloComponents
 
             //----------------------------------------------------------------------------
             // InizioNido
-            if (SoftwareUtils.checkVersion() == 3 || SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 // Versions 3 and 0 pass true to disconnetti, all others pass false.
                 RFIDControlComp.RFIDConn.disconnetti(true);

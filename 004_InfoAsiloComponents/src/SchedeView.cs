@@ -276,7 +276,7 @@ namespace InfoAsiloComponents
       cmd.Parameters.AddWithValue("?tipo", "Stampa singola");
       cmd.Parameters.AddWithValue("?nome", "Scheda giornaliera");
       // checkVersion 0 or 1 selects the "Nido" template. Any other value selects "Materna".
-      if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 1)
+      if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU)
         cmd.Parameters.AddWithValue("?asilo", "Nido");
       else
         cmd.Parameters.AddWithValue("?asilo", "Materna");

@@ -228,7 +228,7 @@ namespace InfoAsiloComponents
 
             // Versions 0, 1 and 2 read "Nido" rows; every other version reads "Materna" rows. The
             // same rule recurs in the other loaders.
-            if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 1 || SoftwareUtils.checkVersion() == 2)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW)
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             else
                 cmd.Parameters.AddWithValue("?asilo", "Materna");
@@ -254,7 +254,7 @@ namespace InfoAsiloComponents
                                                     SediUtils.queryJoin(SediBoxUtils.TipoTabella.Moduli, "m.ID") +
                                                     "WHERE m.obsoleto='0' AND m.asilo=?asilo" + SediUtils.queryCondition(true, false) + "ORDER BY m.nome ASC");
 
-            if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 1 || SoftwareUtils.checkVersion() == 2)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW)
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             else
                 cmd.Parameters.AddWithValue("?asilo", "Materna");
@@ -273,7 +273,7 @@ namespace InfoAsiloComponents
             this.Items.Clear();
 
             // Only the label changes by version; the entry's meaning is the same.
-            if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 1 || SoftwareUtils.checkVersion() == 2)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW)
                 this.Items.Add(new SelectBoxItem("Non specificato", false));
             else
                 this.Items.Add(new SelectBoxItem("Non specificata", false));
@@ -284,7 +284,7 @@ namespace InfoAsiloComponents
                                                     SediUtils.queryCondition(true, false) +
                                                     "ORDER BY s.nome ASC");
 
-            if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 1 || SoftwareUtils.checkVersion() == 2)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW)
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             else
                 cmd.Parameters.AddWithValue("?asilo", "Materna");
@@ -395,9 +395,9 @@ namespace InfoAsiloComponents
             // One entry can stand for several IDs; "Personale" includes the same 'Educatore' value
             // as the next entry.
             this.Items.Add(new SelectBoxItem("Personale", new string[] { "'Personale'", "'Educatore'" }));
-            if (SoftwareUtils.checkVersion() == 0 ||
-                SoftwareUtils.checkVersion() == 1 ||
-                SoftwareUtils.checkVersion() == 2)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ||
+                SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU ||
+                SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW)
                 this.Items.Add(new SelectBoxItem("Educatore", "'Educatore'"));
             else
                 this.Items.Add(new SelectBoxItem("Insegnante", "'Educatore'"));

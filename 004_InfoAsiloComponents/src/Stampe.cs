@@ -234,7 +234,7 @@ namespace InfoAsiloComponents
                 // Only versions 0 and 3 resize. The height fills the MDI client below the form,
                 // less 90, capped at 1250. A client of 1000 with Y 50 gives 860; a client of 1500
                 // with Y 20 gives 1250. The MinimumSize height of 600 still applies.
-                if (SoftwareUtils.checkVersion() == 0 || SoftwareUtils.checkVersion() == 3)
+                if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
                 {
                     int height;
 
