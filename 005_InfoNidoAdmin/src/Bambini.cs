@@ -232,7 +232,7 @@ namespace InfoNido_Admin
 			bambiniInsert.setDatabase(database);
 
 			// A checkVersion result of 0 selects Nido. Any other value selects Materna.
-			if(SoftwareUtils.checkVersion() == 0)
+			if(SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
 			{
 				bambiniSearch.setTipoAsilo(Bambini.tipoScheda.Nido);
 			}

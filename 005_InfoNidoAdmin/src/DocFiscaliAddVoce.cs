@@ -103,7 +103,7 @@ namespace InfoNido_Admin
             string asilo = "Materna";
             // The same rule is applied at the grid query: version 0 means "Nido", anything else
             // "Materna".
-            if (SoftwareUtils.checkVersion() == 0) asilo = "Nido";
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN) asilo = "Nido";
 
             // controlla se il bambino è stato impostato
             if (bambino.Tag == null)
@@ -297,7 +297,7 @@ namespace InfoNido_Admin
                 aggiungiParametriFiltri(command);
 
                 // tipo di asilo
-                if (SoftwareUtils.checkVersion() == 0)
+                if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                     command.Parameters.AddWithValue("?asilo", "Nido");
                 else
                     command.Parameters.AddWithValue("?asilo", "Materna");

@@ -1081,7 +1081,7 @@ namespace InfoNido_Admin
 
 			// asiloString is passed as the asilo query parameter and chooses the causale prefix
 			// digit, so it must be exactly "Nido" or "Materna".
-			if (SoftwareUtils.checkVersion() == 0)
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
 			{
 				this.asiloString = "Nido";
 			}

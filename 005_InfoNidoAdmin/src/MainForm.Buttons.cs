@@ -516,7 +516,7 @@ namespace InfoNido_Admin
 
         private void sitoWebButton_Click(object sender, EventArgs e)
         {
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 System.Diagnostics.Process.Start("http://www.nursery-software.example");
             else
                 System.Diagnostics.Process.Start("http://www.preschool-software.example");

@@ -485,7 +485,7 @@ namespace InfoNido_Admin
                 if (cntrl is MdiClient)
                 {
                     // The application version picks the background image of the MDI client area.
-                    if (SoftwareUtils.checkVersion() == 0)//ND
+                    if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)//ND
                     {
                         cntrl.BackgroundImage = Resources.MainFormBackground_InfoNidoAdmin;
                     }

@@ -244,7 +244,7 @@ namespace InfoNido_Admin
 			Text = SoftwareUtils.getNameVersion();
 			// A checkVersion result of 0 picks the "Gruppi" labels and the InfoNidoAdmin icon;
 			// every other value falls to the "Sezioni" labels and the InfoMaternaAdmin icon.
-			if (SoftwareUtils.checkVersion() == 0) {
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN) {
 				// The tooltip, the menu item and the side bar button are renamed together so the
 				// three entry points to the same screen always show the same word; a new entry
 				// point for groups must be added to both branches.

@@ -30,7 +30,7 @@ namespace InfoNido_Admin
 			// checkVersion() returning 0 selects "Nido"; any other value queries "Materna"
 			// entries.
 			String askAsilo = "Materna";
-			if( SoftwareUtils.checkVersion() == 0 )
+			if( SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN )
 			{
 				askAsilo = "Nido";
 			}

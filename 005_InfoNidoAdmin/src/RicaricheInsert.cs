@@ -390,7 +390,7 @@ namespace InfoNido_Admin
 
             // OGGETTO IMMUTABILE
 
-            cp.asilo = SoftwareUtils.checkVersion() == 0 ? "Nido" : "Materna";
+            cp.asilo = SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "Nido" : "Materna";
 
             // DATI PAGAMENTO IMMUTABILI
 

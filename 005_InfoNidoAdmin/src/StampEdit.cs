@@ -46,7 +46,7 @@ namespace InfoNido_Admin {
 			description.SetToolTip(stampButton,"Stampa documento selezionato");
 			#endregion
 			// test se wersione 1 o 2
-			if(SoftwareUtils.checkVersion()==0) {
+			if(SoftwareUtils.checkVersion()==SoftwareUtils.VER_INFONIDO_ADMIN) {
 				// Passed to both child controls in the Load handler, so a caller changing this
 				// public field must do so before the form loads.
 				asiloString="Nido";

@@ -66,11 +66,11 @@ namespace InfoNido_Admin
             int version = InfoNido.SoftwareUtils.checkVersion();
             // Versions 0–2 load "Nido" templates and 3–5 load "Materna". Any other value returns
             // before a group is created, so the category is simply absent.
-            if (version == 0 || version == 1 || version == 2)
+            if (version == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || version == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || version == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 asilo = "Nido";
             }
-            else if (version == 3 || version == 4 || version == 5)
+            else if (version == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 asilo = "Materna";
             }
@@ -139,11 +139,11 @@ namespace InfoNido_Admin
 
             /* Definisco l'asilo */
             int version = InfoNido.SoftwareUtils.checkVersion();
-            if (version == 0 || version == 1 || version == 2)
+            if (version == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || version == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || version == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 asilo = "Nido";
             }
-            else if (version == 3 || version == 4 || version == 5)
+            else if (version == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 asilo = "Materna";
             }
@@ -221,11 +221,11 @@ namespace InfoNido_Admin
 
             /* Definisco l'asilo */
             int version = InfoNido.SoftwareUtils.checkVersion();
-            if (version == 0 || version == 1 || version == 2)
+            if (version == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || version == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || version == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 asilo = "Nido";
             }
-            else if (version == 3 || version == 4 || version == 5)
+            else if (version == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 asilo = "Materna";
             }
@@ -289,11 +289,11 @@ namespace InfoNido_Admin
 
             /* Definisco l'asilo */
             int version = InfoNido.SoftwareUtils.checkVersion();
-            if (version == 0 || version == 1 || version == 2)
+            if (version == InfoNido.SoftwareUtils.VER_INFONIDO_ADMIN || version == InfoNido.SoftwareUtils.VER_INFONIDO_EDU || version == InfoNido.SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 asilo = "Nido";
             }
-            else if (version == 3 || version == 4 || version == 5)
+            else if (version == InfoNido.SoftwareUtils.VER_INFOMATERNA_ADMIN || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_EDU || version == InfoNido.SoftwareUtils.VER_INFOMATERNA_VIEW)
             {
                 asilo = "Materna";
             }

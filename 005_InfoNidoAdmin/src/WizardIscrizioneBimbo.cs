@@ -430,10 +430,10 @@ namespace InfoNido_Admin
             // queries asilo 'ND'.
             switch (SoftwareUtils.checkVersion())
             {
-                case 0:
+                case SoftwareUtils.VER_INFONIDO_ADMIN:
                     asilo = "Nido";
                     break;
-                case 3:
+                case SoftwareUtils.VER_INFOMATERNA_ADMIN:
                     asilo = "Materna";
                     break;
                 default:
@@ -894,7 +894,7 @@ namespace InfoNido_Admin
             // checkVersion, where 0 is the value autoStampe maps to "Nido".
             if (!uc.contrattoSezione.saveDataSezione(bimboID))
             {
-                if (SoftwareUtils.checkVersion() == 0)
+                if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 {
                     MessageBox.Show(WizardIscrizioneBimboResource.sezioneGruppoNotSave, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }

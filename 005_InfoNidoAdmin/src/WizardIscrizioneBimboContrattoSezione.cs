@@ -40,7 +40,7 @@ namespace InfoNido_Admin
             tt.IsBalloon = false;
             tt.ToolTipIcon = ToolTipIcon.None;
             // A checkVersion result of 0 uses "gruppo" wording. Any other value uses "sezione".
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 tt.SetToolTip(this.selezionaSezioneButton, "Seleziona un gruppo");
                 tt.SetToolTip(this.gestioneSezioneButton, "Apri la scheda Gruppi");
@@ -59,7 +59,7 @@ namespace InfoNido_Admin
             // Defaults the signer to the first item, "Padre".
             this.sottoscrittore.SelectedIndex = 0;
 
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 this.sezioneGB.Text = " Gruppo ";
             }
@@ -88,7 +88,7 @@ namespace InfoNido_Admin
                 // name. A null or empty Tag means no group has been picked.
                 if (this.nomeSezione.Tag == null || this.nomeSezione.Tag.ToString().Length == 0)
                 {
-                    if (SoftwareUtils.checkVersion() == 0)
+                    if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                     {
                         this.error.SetError(this.nomeSezione, "Non è stato selezionato alcun gruppo");
 

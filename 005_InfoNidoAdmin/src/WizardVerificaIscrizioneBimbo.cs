@@ -64,7 +64,7 @@ namespace InfoNido_Admin
             // tipoAsilo filters contracts and sections by their asilo column, and chooses the
             // group or section wording and the web licence type. Every version other than 3 is
             // checked as "Nido".
-            if (SoftwareUtils.checkVersion() == 3)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
             {
                 tipoAsilo = "Materna";
             }

@@ -312,7 +312,7 @@ namespace InfoNido_Admin
             //inserimento
             MySqlCommand query = new MySqlCommand("INSERT INTO contratti VALUES(null, ?asilo, ?ragSocialeID, ?moduloID, ?bimboID, ?sottoscrittoreID, ?dataSottoscrizione, ?dataInizio, ?dataFine, ?dfAdulto1, ?perc1, ?metodoPag1, ?contoID1, ?dfAdulto2, ?perc2, ?metodoPag2, ?contoID2, ?cauzione)");
             // Every version other than 0 is stored as Materna.
-            query.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == 0 ? "Nido" : "Materna");
+            query.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "Nido" : "Materna");
             query.Parameters.AddWithValue("?ragSocialeID", ragSocialiBox.getSelectedID());
             query.Parameters.AddWithValue("?moduloID", form_rel.id_modulo.Length == 0 ? null : form_rel.id_modulo);
             query.Parameters.AddWithValue("?bimboID", form_rel.id_bimbo);
@@ -394,10 +394,10 @@ namespace InfoNido_Admin
             // "ND".
             switch (SoftwareUtils.checkVersion())
             {
-                case 0:
+                case SoftwareUtils.VER_INFONIDO_ADMIN:
                     asilo = "Nido";
                     break;
-                case 3:
+                case SoftwareUtils.VER_INFOMATERNA_ADMIN:
                     asilo = "Materna";
                     break;
                 default:
@@ -536,7 +536,7 @@ namespace InfoNido_Admin
                 DateTime bimboNato = new DateTime();
                 if (result2.dataTable.Rows.Count == 1)
                     bimboNato = (DateTime)result2.dataTable.Rows[0]["dataNascita"];
-                if (SoftwareUtils.checkVersion() == 0)
+                if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 {
                     // Nido: the end date may be at most the fourth birthday, inclusive.
                     if (dataFine.Value.CompareTo(bimboNato.AddYears(4)) > 0)
@@ -620,7 +620,7 @@ namespace InfoNido_Admin
             res.contrattoID = contrattoID;
             res.ragSocialeID = this.ragSocialiBox.getSelectedID();
             res.bimboID = form_rel.id_bimbo;
-            res.asilo = SoftwareUtils.checkVersion() == 0 ? "Nido" : "Materna";
+            res.asilo = SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "Nido" : "Materna";
             res.dataInizioContratto = dataInizio.Value;
             res.dataFineContratto = dataFine.Value;
             res.dataScadenza = null;

@@ -31,7 +31,7 @@ namespace InfoNido_Admin
                 "WHERE c.asilo=?asilo AND (b.cognome LIKE ?search OR b.nome LIKE ?search OR CONCAT(b.cognome,' ',b.nome) LIKE ?search " +
                 "OR a.cognome LIKE ?search OR CONCAT(a.cognome,' ',a.nome) LIKE ?search)" + filtro + SediUtils.queryCondition(true, false) +
                 " ORDER BY b.cognome, b.nome, c.dataInizio DESC");
-            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == 0 ? "Nido" : "Materna");
+            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "Nido" : "Materna");
             return cmd;
         }
 

@@ -51,7 +51,7 @@ namespace InfoNido_Admin
             tip.SetToolTip(backButton, "Torna indietro");
             // A checkVersion result of 0 selects "Nido" and any other value selects "Materna".
             // Both child controls receive it on Load.
-            if (SoftwareUtils.checkVersion() == 0 /* NIDO */)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN /* NIDO */)
                 asiloString = "Nido";
             else
                 asiloString = "Materna";

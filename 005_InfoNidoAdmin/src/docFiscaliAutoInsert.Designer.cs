@@ -53,7 +53,7 @@ namespace InfoNido_Admin
 
             flowLayoutPanel.AutoScroll = false;
 
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 asiloString = "Nido";
             else
                 asiloString = "Materna";

@@ -159,7 +159,7 @@ namespace InfoNido_Admin
                 new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO moduli VALUES(null, " +
                                                         "?asilo, ?nome, ?descrizione, ?obsoleto, ?ricarica, ?tipo, ?periodicita, ?modalita, ?iva, ?descDF, ?descDFCliente, ?fasceXML)");
             // The asilo column is "Nido" when checkVersion returns 0, otherwise "Materna".
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 command.Parameters.AddWithValue("?asilo", "Nido");
             else
                 command.Parameters.AddWithValue("?asilo", "Materna");

@@ -27,7 +27,7 @@ namespace InfoNido_Admin
                 "WHERE m.asilo=?asilo AND (m.nome LIKE ?search OR m.descrizione LIKE ?search)" + filtro +
                 (visiID != null ? " AND m.ID=?visiID" : "") + SediUtils.queryCondition(true, false) +
                 " ORDER BY m.nome");
-            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == 0 ? "Nido" : "Materna");
+            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "Nido" : "Materna");
             return cmd;
         }
     }

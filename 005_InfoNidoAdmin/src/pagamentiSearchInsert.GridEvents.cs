@@ -259,7 +259,7 @@ namespace InfoNido_Admin
 
             // Version 0 selects the "Nido" records and any other version selects "Materna". Both
             // queries must use the same value.
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 mySqlCommand.Parameters.AddWithValue("?asilo", "Nido");
             else
                 mySqlCommand.Parameters.AddWithValue("?asilo", "Materna");
@@ -287,7 +287,7 @@ namespace InfoNido_Admin
                 stringFilterPeriodo + RagSocialiUtils.queryCondition_inTable(true, "p.ragSocialeID", true, false));
             mySqlCommand.Parameters.AddWithValue("?bimboID", bimbiDataGrid.Rows[paramRicerca.bimbiRow].Cells["ID"].Value.ToString());
 
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 mySqlCommand.Parameters.AddWithValue("?asilo", "Nido");
             else
                 mySqlCommand.Parameters.AddWithValue("?asilo", "Materna");

@@ -841,7 +841,7 @@ namespace InfoNido_Admin
 			
 			// The kind of school is chosen by checkVersion: 0 gives "Nido", anything else
 			// "Materna".
-			if (SoftwareUtils.checkVersion() == 0)
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
 			{
 				queryLoadNoSave.Parameters.AddWithValue("?asilo", "Nido");
 			} else {
@@ -1521,7 +1521,7 @@ namespace InfoNido_Admin
 				"WHERE "+SediUtils.queryCondition(false, true)+" (cs.tipo='PS' || cs.tipo='PR') AND c.bimboID=?bimboID AND c.asilo=?asilo AND ((c.dataInizio>=?dataStart " +
 				"AND c.dataInizio<=?dataStop) OR (c.dataFine>=?dataStart AND c.dataFine<=?dataStop) " +
 				"OR (c.dataInizio<=?dataStart AND c.dataFine>=?dataStop))");
-			if (SoftwareUtils.checkVersion() == 0)
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
 			{
 				queryDayCount.Parameters.AddWithValue("?asilo", "Nido");
 			} else {
@@ -1575,7 +1575,7 @@ namespace InfoNido_Admin
 			
 			//cerco i servizi standard per tutti (prezzo != 0)
 			queryDayCount = new MySqlCommand("SELECT DISTINCT id, nome, um, prezzoSingolo, iva, ricarica FROM servizi "+SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "ID")+"WHERE "+SediUtils.queryCondition(false, true)+" asilo=?asilo AND prezzoSingolo!=0 AND ricarica='0' AND obsoleto='0' ORDER BY nome ASC");
-			if (SoftwareUtils.checkVersion() == 0)
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
 			{
 				queryDayCount.Parameters.AddWithValue("?asilo", "Nido");
 			} else {

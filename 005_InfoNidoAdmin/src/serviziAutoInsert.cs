@@ -659,7 +659,7 @@ namespace InfoNido_Admin
 
             // asiloString is the ?asilo value used in searchBimbi. It must agree with the choice
             // made in setDatabase.
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 asiloString = "Nido";
             else asiloString = "Materna";
         }
@@ -675,7 +675,7 @@ namespace InfoNido_Admin
             // Only services with a non-zero price, not marked obsolete, and belonging to the
             // current asilo are offered.
             MySqlCommand cmd = new MySqlCommand("SELECT DISTINCT id, nome, um, prezzoSingolo FROM servizi " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Servizi, "ID") + "WHERE " + SediUtils.queryCondition(false, true) + " asilo=?asilo AND prezzoSingolo!=0 AND obsoleto='0' ORDER BY nome ASC");
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 cmd.Parameters.AddWithValue("?asilo", "Nido");
             else cmd.Parameters.AddWithValue("?asilo", "Materna");
             InfoNidoResult result = database.getResult(cmd);
@@ -810,7 +810,7 @@ namespace InfoNido_Admin
             // This makes the enabled inputs match the default choice.
             incDecImp_CheckedChanged(null, null);
 
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
             {
                 this.sezioneLabel.Text = "Gruppo:";
             }

@@ -310,7 +310,7 @@ namespace InfoNido_Admin
 
             // The facility kind comes from the software version: 0 means "Nido", any other value
             // "Materna".
-            if (SoftwareUtils.checkVersion() == 0)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
                 comm.Parameters.AddWithValue("?asilo", "Nido");
             else
                 comm.Parameters.AddWithValue("?asilo", "Materna");

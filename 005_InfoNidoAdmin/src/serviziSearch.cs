@@ -27,7 +27,7 @@ namespace InfoNido_Admin
                 "WHERE s.asilo=?asilo AND (s.nome LIKE ?search OR s.descrizione LIKE ?search)" + filtro +
                 (visiID != null ? " AND s.ID=?visiID" : "") + SediUtils.queryCondition(true, false) +
                 " ORDER BY s.nome");
-            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == 0 ? "Nido" : "Materna");
+            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "Nido" : "Materna");
             return cmd;
         }
     }
@@ -44,7 +44,7 @@ namespace InfoNido_Admin
                 "FROM sezioni z " + SediUtils.queryJoin(SediBoxUtils.TipoTabella.Sezioni, "z.ID") +
                 "WHERE z.asilo=?asilo AND z.nome LIKE ?search" + SediUtils.queryCondition(true, false) +
                 " ORDER BY z.dataInizio DESC, z.nome");
-            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == 0 ? "Nido" : "Materna");
+            cmd.Parameters.AddWithValue("?asilo", SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN ? "Nido" : "Materna");
             return cmd;
         }
     }

@@ -172,7 +172,7 @@ namespace InfoNido_Admin
 			database = db; // Imposta il database in locale
 			sediBox.setDatabase(database);
 			string preferenza = null;
-			if (SoftwareUtils.checkVersion() == 0) preferenza = PreferenzeUtils.getValoreText("gruppi_lastSearch", database);
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN) preferenza = PreferenzeUtils.getValoreText("gruppi_lastSearch", database);
 			else preferenza = PreferenzeUtils.getValoreText("sezioni_lastSearch", database);
 			if (preferenza != null && preferenza.Length > 0)
 				switch (int.Parse(preferenza))
@@ -376,7 +376,7 @@ namespace InfoNido_Admin
 			error.Clear();
 			if (sezioniRow < 0 || sezioniRow >= sezioniDataGrid.Rows.Count)
 			{
-				if (SoftwareUtils.checkVersion() == 0)
+				if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN)
 					MessageBox.Show(Resources.gruppiSaveSelectionError, tipoString, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				else
 					MessageBox.Show(Resources.sezioniSaveSelectionError, tipoString, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -783,7 +783,7 @@ namespace InfoNido_Admin
 		private void sezAttiveRButton_CheckedChanged(object sender, EventArgs e)
 		{
 			string preferenza = null;
-			if (SoftwareUtils.checkVersion() == 0) preferenza = "gruppi_lastSearch";
+			if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN) preferenza = "gruppi_lastSearch";
 			else preferenza = "sezioni_lastSearch";
 			// Both radio buttons share this handler, and it runs for the button losing its check
 			// as well as the one gaining it. The preference is written before the skip check, so

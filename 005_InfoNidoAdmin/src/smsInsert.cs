@@ -104,7 +104,7 @@ namespace InfoNido_Admin
             // asiloString also fills the asilo column on insert and filters every recipient query,
             // so it must be set before any of them runs.
             asiloString = "Nido";
-            if (SoftwareUtils.checkVersion() == 3)
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN)
                 asiloString = "Materna";
 
             setAsilo();
