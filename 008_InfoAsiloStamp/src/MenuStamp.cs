@@ -203,7 +203,7 @@ namespace InfoAsiloStamp
                 // asilo value.
                 if (fascie != null && Convert.ToInt32(fascie) == 1)
                     where = "";
-                else if (tipoAsilo == 0 || tipoAsilo == 1 || tipoAsilo == 2)
+                else if (tipoAsilo == SoftwareUtils.VER_INFONIDO_ADMIN || tipoAsilo == SoftwareUtils.VER_INFONIDO_EDU || tipoAsilo == SoftwareUtils.VER_INFONIDO_VIEW)
                     where = "AND asilo='Nido' ";
                 else
                     where = "AND asilo='Materna' ";
@@ -358,7 +358,7 @@ namespace InfoAsiloStamp
             {
                 asilo = "NidoMaterna";
             }
-            else if (tipoAsilo == 0 || tipoAsilo == 1 || tipoAsilo == 2)
+            else if (tipoAsilo == SoftwareUtils.VER_INFONIDO_ADMIN || tipoAsilo == SoftwareUtils.VER_INFONIDO_EDU || tipoAsilo == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 asilo = "Nido";
             }
@@ -436,7 +436,7 @@ namespace InfoAsiloStamp
             {
                 asilo = "NidoMaterna";
             }
-            else if (tipoAsilo == 0 || tipoAsilo == 1 || tipoAsilo == 2)
+            else if (tipoAsilo == SoftwareUtils.VER_INFONIDO_ADMIN || tipoAsilo == SoftwareUtils.VER_INFONIDO_EDU || tipoAsilo == SoftwareUtils.VER_INFONIDO_VIEW)
             {
                 asilo = "Nido";
             }
