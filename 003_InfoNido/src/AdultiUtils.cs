@@ -246,7 +246,7 @@ namespace InfoNido
           rs.dataTable.Rows[0]["outData"] = nowTime;
           rs.dataTable.Rows[0]["outManuale"] = "0";
           // Only a zero result from saveResult counts as success here.
-          if ((int) database.saveResult(rs) == 0)
+          if (database.saveResult(rs) == InfoNidoDB.SaveResultStatus.OK)
           {
             returnVal = true;
           }

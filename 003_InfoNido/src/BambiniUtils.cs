@@ -134,7 +134,7 @@ namespace InfoNido {
                 result.dataTable.Rows[0]["prezzo"] = totPres.prezzoTotale;
                 result.dataTable.Rows[0]["report"] = totPres.reportString == null ? DBNull.Value : (object)totPres.reportString;
                 result.dataTable.Rows[0]["webSync"] = "1";
-                if (database.saveResult(result) == 0) {
+                if (database.saveResult(result) == InfoNidoDB.SaveResultStatus.OK) {
                     if (resultCompressione && totPres.prezzo > 0)
                         warning = "1";
 

@@ -534,7 +534,7 @@ namespace InfoNido
                 {
                     imponibile += ivaAndTotali[i, 0];
                     totaleIva += ivaAndTotali[i, 2];
-                    ivaDataTable = addIvaToDataTable(ivaDataTable, ivaAndTotali[i, 0], (decimal)i, ivaAndTotali[i, 2]);
+                    ivaDataTable = addIvaToDataTable(ivaDataTable, ivaAndTotali[i, 0], i, ivaAndTotali[i, 2]);
                 }
 
             return new vociDocumetoStruct() { vociDS = vociDocumentoDS.Copy(), ivaDT = ivaDataTable, metodoPagDBVlaue = metodoPagDBVlaue, metodoPagTesto = metodoPagTesto, metodoPagSpese = metodoPagSpese, metodoPagIva = metodoPagIva, imponibile = imponibile, totaleIva = totaleIva };

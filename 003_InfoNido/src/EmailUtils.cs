@@ -31,7 +31,7 @@ namespace InfoNido
                 System.IO.StringReader sr = new System.IO.StringReader(datiXML);
                 // InferSchema builds tables and columns from the stored XML itself; the checks
                 // below only add what that XML did not contain.
-                dataset.ReadXml((System.IO.TextReader)sr, XmlReadMode.InferSchema);
+                dataset.ReadXml(sr, XmlReadMode.InferSchema);
                 sr.Close();
             }
 
@@ -83,7 +83,7 @@ namespace InfoNido
             if ((!(datiXML is System.DBNull)) && datiXML.Length > 0)
             {
                 System.IO.StringReader sr = new System.IO.StringReader(datiXML);
-                dataset.ReadXml((System.IO.TextReader)sr, XmlReadMode.InferSchema);
+                dataset.ReadXml(sr, XmlReadMode.InferSchema);
                 sr.Close();
             }
 

@@ -35,7 +35,7 @@ namespace InfoNido
                 System.IO.StringReader sr = new System.IO.StringReader(presenze);
                 // The tables and columns are inferred from the stored XML; the checks below add
                 // only what is absent.
-                dataset.ReadXml((System.IO.TextReader)sr, XmlReadMode.InferSchema);
+                dataset.ReadXml(sr, XmlReadMode.InferSchema);
             }
 
             dataset.DataSetName = "fogliPresenzeDipendenti";
@@ -95,7 +95,7 @@ namespace InfoNido
             System.IO.StringWriter sw = new System.IO.StringWriter();
             // WriteXml without a schema; the result is read back by fogliPresenzeToDataSet through
             // inference.
-            foglio.WriteXml((System.IO.TextWriter)sw);
+            foglio.WriteXml(sw);
 
             return sw.ToString();
         }

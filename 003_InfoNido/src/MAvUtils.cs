@@ -113,7 +113,7 @@ namespace InfoNido {
 					return "Error 002: Nessuna corrispondenza per il documento fiscale con ID " + id.ToString() + " nel database.";
 				}
 				else {
-					row = (DataRow)result.dataTable.Rows[0];
+					row = result.dataTable.Rows[0];
 				}
 				
 				// Verifico se il debitore è un adulto o un cliente.

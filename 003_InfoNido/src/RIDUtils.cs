@@ -34,7 +34,7 @@ namespace InfoNido
       string ibanAsilo = PreferenzeUtils.getValoreText("ibanAsilo", database);
       // The IBAN is parsed only when validateIBAN returns 0. Any other result stops the file with
       // Error 011.
-      if ((int)ControlUtils.validateIBAN(ibanAsilo) == 0)
+      if (ControlUtils.validateIBAN(ibanAsilo) == resultIBAN.Corretto)
       {
         // The school IBAN is split by its fixed Italian layout: country (2), check digits (2), CIN
         // (1), ABI (5), CAB (5), account (12). This reads 27 characters, so the validation above
@@ -295,7 +295,7 @@ namespace InfoNido
         }
 
         //AGGIORNAMENTO 2.0 del flusso
-        if ((int)ControlUtils.validateIBAN(R_40_60_codiceIbanBancaDebitore) == 0)
+        if (ControlUtils.validateIBAN(R_40_60_codiceIbanBancaDebitore) == resultIBAN.Corretto)
         {
           // The debtor's ABI is taken from IBAN characters 5-9, in the same layout used for the
           // school IBAN.
