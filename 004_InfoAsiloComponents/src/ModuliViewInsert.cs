@@ -1339,7 +1339,7 @@ namespace InfoAsiloComponents
 			// its table.
 			DataTable dt = getNewBlocco(getFasciaFromIndex(fasciaAggiungiBloccoBox.SelectedIndex));
 			fasceDraw();
-			Button btn = (Button)getBlockFromDataRow(dt.Rows[dt.Rows.Count-1]);
+			Button btn = getBlockFromDataRow(dt.Rows[dt.Rows.Count-1]);
 			bloccoButton_Click(btn, null);
 		}
 

@@ -71,7 +71,7 @@ namespace InfoAsiloComponents
                     string[] ids=new string[RagSocialiUtils.getRagSocialiInUso().Rows.Count];
                     string[] noms=new string[RagSocialiUtils.getRagSocialiInUso().Rows.Count];
                     string[] nomBrs=new string[RagSocialiUtils.getRagSocialiInUso().Rows.Count];
-                    DataTable tab = (DataTable)RagSocialiUtils.getRagSocialiInUso();
+                    DataTable tab = RagSocialiUtils.getRagSocialiInUso();
                     for (int i = 0; i < tab.Rows.Count; i++)
                     {
                         ids[i] = tab.Rows[i]["ragSocialeID"].ToString();
