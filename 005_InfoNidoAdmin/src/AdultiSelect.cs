@@ -84,7 +84,7 @@ namespace InfoNido_Admin
         {
             // Leaving needs the module enabled and the view permission; failing either hides the
             // dialog and closes it after one message.
-            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(database, (Enum)LoginUtils.PermessiAdmin.Adulti))
+            if (!MainForm.moduliAttivi.anagrafiche || !LoginUtils.checkPermessoCurr(database, LoginUtils.PermessiAdmin.Adulti))
             {
                 // Hiding and repainting first keeps the empty dialog from showing behind the
                 // message box.

@@ -1295,7 +1295,7 @@ namespace InfoNido_Admin
                 {
                     // A fractional rate is rounded half to even, so 22.5 becomes 22 and 23.5
                     // becomes 24.
-                    int iva = (int)int.Parse(Decimal.Round(valueDecimal, 0).ToString());
+                    int iva = int.Parse(Decimal.Round(valueDecimal, 0).ToString());
                     r.Cells["ivaMetodo"].Value = iva.ToString();
                 }
                 else
@@ -1478,7 +1478,7 @@ namespace InfoNido_Admin
                 }
                 else if (r.Cells["iva"].Value != null && decimal.TryParse(r.Cells["iva"].Value.ToString(), out valueDecimal))
                 {
-                    int iva = (int)int.Parse(Decimal.Round(valueDecimal, 0).ToString());
+                    int iva = int.Parse(Decimal.Round(valueDecimal, 0).ToString());
                     r.Cells["iva"].Value = iva.ToString();
                 }
                 else

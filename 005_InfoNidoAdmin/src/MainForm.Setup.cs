@@ -365,7 +365,7 @@ namespace InfoNido_Admin
                 );
                 graphics.DrawString(
                     num.ToString(),
-                    new Font("Tahoma", (float)8, FontStyle.Bold),
+                    new Font("Tahoma", 8, FontStyle.Bold),
                     new SolidBrush(Color.White),
                     TSButton.Width - 30 + 1,
                     3

@@ -1345,7 +1345,7 @@ namespace InfoNido_Admin
                             servizi[descrizione.Index, e.RowIndex].ErrorText = "Addebito ad un cliente con quota a 0";
                         }
                         else
-                            if (servizi[tipo.Index, e.RowIndex].Tag.ToString() == "PB" && decimal.TryParse(servizi[prezzo.Index, e.RowIndex].Value.ToString(), out prezzoSconto) && quotaCBox.Text == "€" && prezzoSconto > (decimal)0 && quotaVal > prezzoSconto)
+                            if (servizi[tipo.Index, e.RowIndex].Tag.ToString() == "PB" && decimal.TryParse(servizi[prezzo.Index, e.RowIndex].Value.ToString(), out prezzoSconto) && quotaCBox.Text == "€" && prezzoSconto > 0 && quotaVal > prezzoSconto)
                             {
                                 servizi[descrizione.Index, e.RowIndex].ErrorText = "Addebito ad un cliente una quota superiore al prezzo";
                             }

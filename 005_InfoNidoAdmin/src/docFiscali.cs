@@ -135,7 +135,7 @@ namespace InfoNido_Admin
                 this.ActiveControl = saveButton;
                 // The print parameter is built from the open document's ID with no table, so a
                 // document still being edited prints from its stored ID.
-                stampOption.singleParam = new DocFiscaleParam(docFiscaliInsert.DocumentoID, (DataTable)null);
+                stampOption.singleParam = new DocFiscaleParam(docFiscaliInsert.DocumentoID, null);
 
                 if ((stampOption.singleParam != null) || (stampOption.multipleParam != null))
                 {

@@ -1366,7 +1366,7 @@ namespace InfoNido_Admin
                 
                 if (stamp.parserCreated)
                 {
-                    InfoAsiloStamp.DocFiscaleParam param = new InfoAsiloStamp.DocFiscaleParam(docID, (DataTable)null);
+                    InfoAsiloStamp.DocFiscaleParam param = new InfoAsiloStamp.DocFiscaleParam(docID, null);
                     string stampa = stamp.getPdf(param);
 
                     viewStampa(row["nome"].ToString() + " (Stampa automatica)", stampa);

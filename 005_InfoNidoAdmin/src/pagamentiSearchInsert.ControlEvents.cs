@@ -216,8 +216,8 @@ namespace InfoNido_Admin {
                 vociDataInizioNascondiLabel.Visible = true;
                 vociDataFineDTPicker.Value = DateTime.Now;
                 vociDataFineNascondiLabel.Visible = true;
-                ((NumericUpDown)vociQuantitaUDown).Value = 0;
-                ((NumericUpDown)vociPrezzoUDown).Value = 0;
+                vociQuantitaUDown.Value = 0;
+                vociPrezzoUDown.Value = 0;
                 vociIvaUDown.Value = 0;
                 vociTipoScontoCBox.SelectedItem = "%";
                 vociScontoUDown.Value = 0;
@@ -254,11 +254,11 @@ namespace InfoNido_Admin {
                     vociDataFineDTPicker.Value = (DateTime)row["dataFine"];
                     vociDataFineLabel.Visible = true;
                     vociQuantitaUMLabel.Text = !row.IsNull("servizioUM") && row["servizioUM"].ToString().Length > 0 ? "(" + row["servizioUM"].ToString() + ")" : "(nr)";
-                    ((NumericUpDown)vociQuantitaUDown).Value = decimal.Parse(row["qta"].ToString());
+                    vociQuantitaUDown.Value = decimal.Parse(row["qta"].ToString());
                     // The "modificato" flag is applied before the price is loaded. The price event
                     // is suppressed anyway, so this order has no side effect.
                     if (row["modificato"].ToString() == "1") setModificato();
-                    ((NumericUpDown)vociPrezzoUDown).Value = decimal.Parse(row["prezzo"].ToString());
+                    vociPrezzoUDown.Value = decimal.Parse(row["prezzo"].ToString());
                     vociIvaUDown.Value = decimal.Parse(row["iva"].ToString());
                     // A fixed discount above zero wins; otherwise the percentage is shown.
                     // Example: scontoFisso 10 shows "€" 10, and scontoFisso 0 with scontoPerc 5
@@ -280,7 +280,7 @@ namespace InfoNido_Admin {
         /// </summary>
         private void vociPrezzoUDown_ValueChanged(object sender, EventArgs e) {
             if (changingSelectedRow) return;
-            ((rowPagContent)pagamentiDataGrid.SelectedRows[0].Tag).impostaPrezzo(((NumericUpDown)vociPrezzoUDown).Value);
+            ((rowPagContent)pagamentiDataGrid.SelectedRows[0].Tag).impostaPrezzo(vociPrezzoUDown.Value);
             reDrawPagamento();
             pagamentiDataGrid.SelectedRows[0].Cells["modify"].Value = true;
             //se è un pagamento servizio: setta com emodificato
@@ -295,7 +295,7 @@ namespace InfoNido_Admin {
         }
         private void vociQuantitaUDown_ValueChanged(object sender, EventArgs e) {
             if (changingSelectedRow) return;
-            ((rowPagContent)pagamentiDataGrid.SelectedRows[0].Tag).impostaQta(((NumericUpDown)vociQuantitaUDown).Value);
+            ((rowPagContent)pagamentiDataGrid.SelectedRows[0].Tag).impostaQta(vociQuantitaUDown.Value);
             reDrawPagamento();
             pagamentiDataGrid.SelectedRows[0].Cells["modify"].Value = true;
             //se è un pagamento servizio: setta com emodificato
@@ -520,7 +520,7 @@ namespace InfoNido_Admin {
             f.setParam((CentriCostoParam)((ToolStripMenuItem)sender).Tag);
             f.setDatabase(database);
             // The payment is marked as changed only when the cost centre dialog is confirmed.
-            if (((Form)f).ShowDialog() == DialogResult.OK) {
+            if (f.ShowDialog() == DialogResult.OK) {
                 pagamentiDataGrid.SelectedRows[0].Cells["modify"].Value = true;
             }
         }

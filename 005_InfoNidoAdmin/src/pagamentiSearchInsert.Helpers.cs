@@ -48,7 +48,7 @@ namespace InfoNido_Admin
                         if (((DateTime)rowPagamento["dataInizio"]).CompareTo((DateTime)rowPagamento["dataFine"]) != 0)
                             periodo += "\n" + ((DateTime)rowPagamento["dataFine"]).ToString("dd/MM/yy");
 
-                        nomeModServ = !rowPagamento.IsNull("servizioID") ? (string)rowPagamento["servizioNome"].ToString() : (string)rowPagamento["moduloNome"].ToString() + (rowPagamento["tipo"].ToString() == "PB" ? "" : " (" + rowPagamento["moduloTipo"].ToString() + ")");
+                        nomeModServ = !rowPagamento.IsNull("servizioID") ? rowPagamento["servizioNome"].ToString() : rowPagamento["moduloNome"].ToString() + (rowPagamento["tipo"].ToString() == "PB" ? "" : " (" + rowPagamento["moduloTipo"].ToString() + ")");
                         nomeModServ += !rowPagamento.IsNull("servizioID") && rowPagamento["tipo"].ToString() == "PS" ? " (Erogazioni)" : "";
 
                         // A payer filter with a null ID means all payers are shown; the payer name

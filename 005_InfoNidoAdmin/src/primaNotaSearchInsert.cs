@@ -173,7 +173,7 @@ namespace InfoNido_Admin
             // These assignments fire setSearchMonth_Event and search_ValueChanged. They run no
             // search because softwareState is still true.
             meseCoBox.SelectedItem = getNameOfMonth(oggi.Month);
-            annoNUpDown.Value = (decimal)oggi.Year;
+            annoNUpDown.Value = oggi.Year;
             daDTPicker.Value = new DateTime(oggi.Year, oggi.Month, 1);
             // Last day of the current month. Example: February 2024 gives DaysInMonth = 29, so the
             // range is 01/02 to 29/02.

@@ -552,7 +552,7 @@ namespace InfoMaterna_Edu
             parser = new ParserRtf(Stamp.SchedaDiario, rtf, attributi, database);
             if (parser.parserCreated)
             {
-                String pdfFile = (String)parser.getPdf(new SchedaDiarioParam(bimboID, DateTime.MinValue, ist));
+                String pdfFile = parser.getPdf(new SchedaDiarioParam(bimboID, DateTime.MinValue, ist));
                 if (pdfFile != null)
                 {
                     Boolean exist = false;

@@ -1102,7 +1102,7 @@ namespace InfoAsilo_View {
                 ParserRtf hPR = new ParserRtf(Stamp.SchedaDiario, hRTF, hAttributi, this.database);
                 if (hPR.parserCreated) {
                     try {
-                        string hPDFPathComplete = hPR.getPdf((object)(new SchedaDiarioParam(((string[])sender)[0], DateTime.Parse(((string[])sender)[2]), null)));
+                        string hPDFPathComplete = hPR.getPdf(new SchedaDiarioParam(((string[])sender)[0], DateTime.Parse(((string[])sender)[2]), null));
                         if (hPDFPathComplete != null) {
                             ProcessStartInfo hPsiSta = new ProcessStartInfo(hPDFPathComplete);
                             hPsiSta.Verb = "printto";
