@@ -28,7 +28,7 @@ public static partial class DocFiscaleStamp
         // below, so they print after all the real items.
         if (docFiscaleRow["metodoPag"].ToString().CompareTo(MetodiPagUtils.defaultDBValue()) != 0)
         {
-            if (vociDocumento.metodoPagSpese != (decimal)0)
+            if (vociDocumento.metodoPagSpese != 0)
             {
                 // Separator row placed before the fee. scontoEuro "0,00" parses to zero, so its
                 // discount column prints blank. Its other fields are empty, so only the "---"
@@ -113,11 +113,11 @@ public static partial class DocFiscaleStamp
             // Discount column. A zero amount prints blank. A negative percentage means the
             // discount was given as an amount only. Otherwise both are shown, as in "5,00 (10%)".
             // Both fields must be parseable as decimals, or decimal.Parse throws.
-            if (decimal.Parse(row["scontoEuro"].ToString()) == ((decimal)0))
+            if (decimal.Parse(row["scontoEuro"].ToString()) == 0)
             {
                 text5 = printText(" ", "\r\n", " ", 11);
             }
-            else if (decimal.Parse(row["scontoPerc"].ToString()) < (decimal)0)
+            else if (decimal.Parse(row["scontoPerc"].ToString()) < 0)
             {
                 text5 = printText(" " + row["scontoEuro"].ToString(), "\r\n", " ", 11);
             }
@@ -254,7 +254,7 @@ public static partial class DocFiscaleStamp
         // non-zero. It is appended after the items, so it prints last.
         if (docFiscaleRow["metodoPag"].ToString().CompareTo(MetodiPagUtils.defaultDBValue()) != 0)
         {
-            if (vociDocumento.metodoPagSpese != (decimal)0)
+            if (vociDocumento.metodoPagSpese != 0)
             {
                 // Separator row. The zero discount leaves its discount column blank.
                 spesaRow = vociDocumento.vociDS.Tables["voce"].NewRow();
@@ -329,11 +329,11 @@ public static partial class DocFiscaleStamp
             // A zero discount prints blank, a negative percentage prints the amount only, and
             // otherwise the amount and percentage are both printed. A value that cannot be parsed
             // as a decimal throws.
-            if (decimal.Parse(row["scontoEuro"].ToString()) == ((decimal)0))
+            if (decimal.Parse(row["scontoEuro"].ToString()) == 0)
             {
                 text5 = printText(" ", "\r\n", " ", 11);
             }
-            else if (decimal.Parse(row["scontoPerc"].ToString()) < (decimal)0)
+            else if (decimal.Parse(row["scontoPerc"].ToString()) < 0)
             {
                 text5 = printText(" " + row["scontoEuro"].ToString(), "\r\n", " ", 11);
             }

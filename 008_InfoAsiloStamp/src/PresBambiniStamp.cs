@@ -180,7 +180,7 @@ namespace InfoAsiloStamp
           DateTime dd = new DateTime(dataInizio.Year, dataInizio.Month, i + 1);
           tagInterpretation += "<ROW>";
           tagInterpretation += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" +
-                               (i + (Int32)1).ToString("00") + " ";
+                               (i + 1).ToString("00") + " ";
           // Italian three-letter weekday abbreviations next to the zero-padded day number, e.g.
           // "07 MAR".
           switch (dd.DayOfWeek)
@@ -252,7 +252,7 @@ namespace InfoAsiloStamp
           DateTime dd = new DateTime(dataInizio.Year, dataInizio.Month, i + 1);
           tagInterpretation += "<ROW>";
           tagInterpretation += "<CELLNOBORDER colspan=\"1\" horizontalalign=\"left\"><TESTOCELL>" +
-                               (i + (Int32)1).ToString("00") + " ";
+                               (i + 1).ToString("00") + " ";
           switch (dd.DayOfWeek)
           {
             case System.DayOfWeek.Monday: tagInterpretation += "LUN"; break;
