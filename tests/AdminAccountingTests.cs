@@ -11,7 +11,7 @@ using static InfoAsilo.Tests.AdminScreens;
 namespace InfoAsilo.Tests
 {
     /// <summary>
-    /// Admin contracts, modules, fees and accounting (jobs 7-15): each screen works through its
+    /// Admin contracts, modules, fees and accounting: each screen works through its
     /// own code on the seeded schema.
     /// </summary>
     [Collection("Admin screens")]

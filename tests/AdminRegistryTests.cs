@@ -11,7 +11,7 @@ using static InfoAsilo.Tests.AdminScreens;
 namespace InfoAsilo.Tests
 {
     /// <summary>
-    /// Admin registries and enrolment (jobs 2-6): each screen saves through its own code on the
+    /// Admin registries and enrolment: each screen saves through its own code on the
     /// seeded schema and finds the record again through its own search.
     /// </summary>
     [Collection("Admin screens")]

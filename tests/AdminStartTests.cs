@@ -35,7 +35,7 @@ namespace InfoAsilo.Tests
             return true;
         }
 
-        // ---------------------------------------------------------------- start (issue 8)
+        // ---------------------------------------------------------------- start
 
         [Fact]
         public void The_first_start_registers_the_trial_with_all_modules_and_its_renewal_is_refused()
@@ -226,7 +226,7 @@ namespace InfoAsilo.Tests
             Assert.Equal(avvii, CodLicenzeUtils.getDatabaseSerialInfo(Get<InfoNidoDB>(main, "database"), seriale, "contatori", "startParz"));
         }
 
-        // ---------------------------------------------------------------- backup, restore, empty (job 25)
+        // ---------------------------------------------------------------- backup, restore, empty
 
         [Fact]
         public void A_backup_restores_the_child_an_emptying_removed() { RunAsAdmin(nameof(BackupRestore)); }
@@ -291,7 +291,7 @@ namespace InfoAsilo.Tests
             Assert.Equal("Verdi", Scalar("SELECT cognome FROM bimbi WHERE ID=8"));
         }
 
-        // ---------------------------------------------------------------- sites (job 27)
+        // ---------------------------------------------------------------- sites
 
         [Fact]
         public void A_site_saved_is_offered_by_the_picker_and_filters_the_children() { RunAsAdmin(nameof(Sedi)); }
@@ -355,7 +355,7 @@ namespace InfoAsilo.Tests
             Assert.Equal("Verdi", res.dataTable.Rows[0]["cognome"]);
         }
 
-        // ---------------------------------------------------------------- companies (job 28)
+        // ---------------------------------------------------------------- companies
 
         [Fact]
         public void A_company_checks_its_IBAN_and_is_offered_by_the_picker_once_saved() { RunAsAdmin(nameof(RagioniSociali)); }
@@ -445,7 +445,7 @@ namespace InfoAsilo.Tests
             Assert.Null(Scalar("SELECT ragSocialeID FROM ragSociali WHERE nomeBreve='Girasole'"));
         }
 
-        // ---------------------------------------------------------------- users and login (job 29)
+        // ---------------------------------------------------------------- users and login
 
         [Fact]
         public void A_user_with_limited_permissions_logs_in_and_is_refused_the_rest() { RunAsAdmin(nameof(Utenti)); }

@@ -18,7 +18,7 @@ namespace InfoAsilo.Tests
 {
     /// <summary>
     /// The admin program's (005) attendance, sections, kitchen, notifications, e-mail, SMS, web,
-    /// print templates, printing, export and import screens (issues 12 and 13) on the schema
+    /// print templates, printing, export and import screens on the schema
     /// infoasilo_admin3 (of this checkout) loaded by .ci/db-load. Each body runs behind the program's own trial (the
     /// licence's modules read by MainForm), in an AppDomain whose entry assembly carries the
     /// program's title and product; message boxes are answered as they open and their texts kept.
@@ -34,7 +34,7 @@ namespace InfoAsilo.Tests
             return true;
         }
 
-        // ---------------------------------------------------------------- child attendance (job 17)
+        // ---------------------------------------------------------------- child attendance
 
         [Fact]
         public void A_child_s_attendance_shows_by_day_and_its_services_are_saved_with_their_price() { RunAsAdmin(nameof(PresenzeBambini)); }
@@ -83,7 +83,7 @@ namespace InfoAsilo.Tests
             Assert.Equal(13.50m, Convert.ToDecimal(Scalar("SELECT SUM(prezzo) FROM bimbiServizi WHERE bimboID=9")));
         }
 
-        // ---------------------------------------------------------------- sections (job 18)
+        // ---------------------------------------------------------------- sections
 
         [Fact]
         public void A_group_keeps_its_children_and_its_educator() { RunAsAdmin(nameof(Gruppi)); }
@@ -222,7 +222,7 @@ namespace InfoAsilo.Tests
             Assert.Equal("IT60X0542811101000000123456", PreferenzeUtils.getValoreText("ibanAsilo", db));
         }
 
-        // ---------------------------------------------------------------- notifications (job 31)
+        // ---------------------------------------------------------------- notifications
 
         [Fact]
         public void An_overdue_payment_shows_in_the_notifications() { RunAsAdmin(nameof(NotificaPagamento)); }
@@ -250,7 +250,7 @@ namespace InfoAsilo.Tests
             Assert.Empty(((DataTable)((DataGridView)pagamenti.Controls[0]).DataSource).Rows);
         }
 
-        // ---------------------------------------------------------------- e-mail (job 20)
+        // ---------------------------------------------------------------- e-mail
 
         [Fact]
         public void An_email_to_two_adults_reaches_the_smtp_server_with_its_attachment() { RunAsAdmin(nameof(Email)); }
@@ -324,7 +324,7 @@ namespace InfoAsilo.Tests
             finally { sink.Stop(); }
         }
 
-        // ---------------------------------------------------------------- SMS (job 21)
+        // ---------------------------------------------------------------- SMS
 
         [Fact]
         public void An_sms_sent_takes_its_cost_from_the_gateway_credits() { RunAsAdmin(nameof(Sms)); }
@@ -382,7 +382,7 @@ namespace InfoAsilo.Tests
             finally { gateway.Stop(); }
         }
 
-        // ---------------------------------------------------------------- kitchen (job 19)
+        // ---------------------------------------------------------------- kitchen
 
         [Fact]
         public void The_foods_list_and_the_e_mail_grids_show_only_their_visible_columns_from_the_first_display() { RunAsAdmin(nameof(ColonneNascoste)); }
@@ -500,7 +500,7 @@ namespace InfoAsilo.Tests
             Assert.Contains("Piatti caldi", pagina);
         }
 
-        // ---------------------------------------------------------------- window menu (job 33)
+        // ---------------------------------------------------------------- window menu
 
         [Fact]
         public void Windows_reduced_to_icons_are_restored_to_their_size() { RunAsAdmin(nameof(Finestre)); }
@@ -526,7 +526,7 @@ namespace InfoAsilo.Tests
             Assert.Equal(dimensioni, ripristinate);
         }
 
-        // ---------------------------------------------------------------- staff attendance (job 16)
+        // ---------------------------------------------------------------- staff attendance
 
         [Fact]
         public void A_staff_member_s_clockings_are_exported_to_payroll_with_their_hours() { RunAsAdmin(nameof(PresenzeDipendenti)); }
@@ -579,7 +579,7 @@ namespace InfoAsilo.Tests
             Assert.Equal("01     01" + primo.AddDays(2).ToString("yyyyMMdd") + "000000  0", testo.Substring(300, 26));
         }
 
-        // ---------------------------------------------------------------- export (job 24)
+        // ---------------------------------------------------------------- export
 
         [Fact]
         public void The_children_exported_to_xml_are_read_back() { RunAsAdmin(nameof(EsportaBambini)); }
@@ -720,7 +720,7 @@ namespace InfoAsilo.Tests
             finally { sink.Stop(); }
         }
 
-        // ---------------------------------------------------------------- template export and import (job 24)
+        // ---------------------------------------------------------------- template export and import
 
         [Fact]
         public void A_template_exported_to_a_file_is_imported_under_a_new_name() { RunAsAdmin(nameof(EsportaImportaModello)); }
@@ -750,7 +750,7 @@ namespace InfoAsilo.Tests
             Assert.Equal("{\\rtf1 Scheda}", Scalar("SELECT rtf FROM stampe WHERE nome='Scheda bambino 01'"));
         }
 
-        // ---------------------------------------------------------------- web area (job 22)
+        // ---------------------------------------------------------------- web area
 
         [Fact]
         public void The_web_area_does_not_open_without_a_web_licence() { RunAsAdmin(nameof(WebSenzaLicenza)); }
@@ -768,7 +768,7 @@ namespace InfoAsilo.Tests
                 Assert.False(f is Web && f.Visible);
         }
 
-        // ---------------------------------------------------------------- print templates and printing (job 23)
+        // ---------------------------------------------------------------- print templates and printing
 
         [Fact]
         public void A_template_is_saved_by_the_editor_and_a_child_printed_to_pdf() { RunAsAdmin(nameof(Modelli)); }
@@ -890,7 +890,7 @@ namespace InfoAsilo.Tests
             main.setDatabase(db);
             Call(main, "attivazioneModuli");
             Assert.True(MainForm.moduliAttivi.presenze && MainForm.moduliAttivi.gestEconomica && MainForm.moduliAttivi.contrattualistica);
-            // Shown without its start routine (issue 8: sync service, splash, login, updates).
+            // Shown without its start routine (sync service, splash, login, updates).
             main.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainForm_Shown");
             main.Show();
             Call(main, "impostaSediERagioniSociali");
