@@ -19,7 +19,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public static class AdminScreens
     {
-        public static readonly string Schema = Suite.Schema("infoasilo_admin2");
+        public static readonly string Schema = Suite.Schema("infoasilo_adminscreens");
         static bool loaded;
 
         public static InfoNidoDB Database()

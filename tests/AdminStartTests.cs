@@ -18,7 +18,7 @@ using Xunit;
 namespace InfoAsilo.Tests
 {
     /// <summary>
-    /// The admin program (005) on the schema infoasilo_admin1 loaded by .ci/db-load: the trial
+    /// The admin program (005) on the schema infoasilo_adminstart loaded by .ci/db-load: the trial
     /// registration of the first start, backup/restore/empty, sites, users and login. Each body
     /// runs in an AppDomain whose entry assembly carries the program's title and product ("InfoNido
     /// Admin", "NA1"), as the program's own screens see it; its message boxes are answered as they
@@ -26,7 +26,7 @@ namespace InfoAsilo.Tests
     /// </summary>
     public class AdminStartTests
     {
-        static readonly string Schema = Suite.Schema("infoasilo_admin1");
+        static readonly string Schema = Suite.Schema("infoasilo_adminstart");
         static readonly bool Loaded = AppDomain.CurrentDomain.GetData("figlio") != null || Load();
 
         static bool Load()

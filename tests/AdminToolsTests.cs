@@ -19,13 +19,13 @@ namespace InfoAsilo.Tests
     /// <summary>
     /// The admin program's (005) attendance, sections, kitchen, notifications, e-mail, SMS, web,
     /// print templates, printing, export and import screens on the schema
-    /// infoasilo_admin3 (of this checkout) loaded by .ci/db-load. Each body runs behind the program's own trial (the
+    /// infoasilo_admintools (of this checkout) loaded by .ci/db-load. Each body runs behind the program's own trial (the
     /// licence's modules read by MainForm), in an AppDomain whose entry assembly carries the
     /// program's title and product; message boxes are answered as they open and their texts kept.
     /// </summary>
     public class AdminToolsTests
     {
-        static readonly string Schema = Suite.Schema("infoasilo_admin3");
+        static readonly string Schema = Suite.Schema("infoasilo_admintools");
         static readonly bool Loaded = AppDomain.CurrentDomain.GetData("figlio") != null || Load();
 
         static bool Load()
