@@ -814,8 +814,7 @@ namespace InfoNido
                 return null;
             try
             {
-                DateTime currentDateall = System.Convert.ToDateTime(result.dataTable.Rows[0][0].ToString());
-                return currentDateall;
+                return System.Convert.ToDateTime(result.dataTable.Rows[0][0].ToString());
             }
             catch (Exception e)
             {

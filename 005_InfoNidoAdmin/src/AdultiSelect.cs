@@ -117,8 +117,7 @@ namespace InfoNido_Admin
 
             // Subscribers get the SelectEventArgs as plain EventArgs and must cast it back to read
             // id or ids.
-            EventArgs eva = ev;
-            selezionaId(sender, eva);
+            selezionaId(sender, ev);
         }
 
         protected override void Dispose(bool disposing)
