@@ -168,13 +168,13 @@ namespace InfoNido
                 // Controllo la compatibilita' della versione del programma
                 if (result.dataTable.Columns.Contains("infoAggXML"))
                 {
-                    if (SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.PRINCIPALE
-                        || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.PRINCIPALE_DEMO
-                        || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.RSA
-                        || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.RSA_DEMO
-                        || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.GENERICO
-                        || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.GENERICO_DEMO
-                        || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.TIMBRATURE)
+                    if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN
+                        || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN
+                        || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU
+                        || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_EDU
+                        || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW
+                        || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_VIEW
+                        || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOASILO_SYNC)
                     {
                         // getCompatibility returns the minimum in element 0 and the maximum in
                         // element 1. Null disconnects with GENERAL_ERROR.
@@ -316,12 +316,12 @@ namespace InfoNido
             // show a reconnection dialog. Other editions return without a usable connection.
             if (!this.isConnect() && !this.Connect(connectionParams.host, connectionParams.username, connectionParams.password, connectionParams.schema, this.databaseType))
             {
-                if (SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.PRINCIPALE
-                    || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.PRINCIPALE_DEMO
-                    || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.RSA
-                    || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.RSA_DEMO
-                    || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.GENERICO
-                    || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.GENERICO_DEMO)
+                if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_ADMIN
+                    || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN
+                    || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_EDU
+                    || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_EDU
+                    || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW
+                    || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_VIEW)
                 {
                     DatabaseDisconnection dbD = new DatabaseDisconnection();
                     dbD.setConnectionParams(connectionParams.host, connectionParams.schema, connectionParams.username, connectionParams.password);
@@ -516,7 +516,7 @@ namespace InfoNido
                     {
                         if (e.Message.ToLower().Contains("timeout expired") || e.Message.ToLower().Contains("fatal error encountered"))
                         {
-                            if (SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.GENERICO || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.GENERICO_DEMO || SoftwareUtils.checkVersion() == SoftwareUtils.software_Version.TIMBRATURE)
+                            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_VIEW || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOASILO_SYNC)
                             {
                                 tryConnectionCount = tryConnectionCount - 1;
                                 System.Threading.Thread.Sleep(1000);

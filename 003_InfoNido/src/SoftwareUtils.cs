@@ -18,20 +18,6 @@ namespace InfoNido {
         public const int VER_ND              = 0x07;
 
         /// <summary>
-        /// The same edition codes by kind of program: PRINCIPALE the Admin, RSA the Edu, GENERICO
-        /// the View (the _DEMO names are the Materna editions), TIMBRATURE the Sync.
-        /// </summary>
-        public static class software_Version {
-            public const int PRINCIPALE      = VER_INFONIDO_ADMIN;
-            public const int PRINCIPALE_DEMO = VER_INFOMATERNA_ADMIN;
-            public const int RSA             = VER_INFONIDO_EDU;
-            public const int RSA_DEMO        = VER_INFOMATERNA_EDU;
-            public const int GENERICO        = VER_INFONIDO_VIEW;
-            public const int GENERICO_DEMO   = VER_INFOMATERNA_VIEW;
-            public const int TIMBRATURE      = VER_INFOASILO_SYNC;
-        }
-
-        /// <summary>
         /// Android is the code of no program of this suite: checkVersion never returns it.
         /// </summary>
         public enum Versione { Android = 0x08 }
