@@ -349,7 +349,7 @@ namespace InfoNido
             MySql.Data.MySqlClient.MySqlCommand sqlCommand = new MySql.Data.MySqlClient.MySqlCommand("SELECT DISTINCT c.bimboID, b.nome, b.cognome, m.ID, m.tipo, m.iva, m.nome AS moduloNome " + SediUtils.queryAttributo_sediNomeAbbreviato(true, false) + SediUtils.queryAttributo_sediNomi(true, false) + "FROM contratti AS c JOIN moduli AS m ON c.moduloID=m.ID JOIN bimbi AS b ON c.bimboID=b.ID " + SediUtils.queryJoinDoppio(SediBoxUtils.TipoTabella.Bimbi, "b.ID") + "WHERE " + SediUtils.queryCondition_SediInUso(false, true) + " c.asilo=?asilo AND m.ricarica='1' AND c.dataFine>=?dataInizio AND c.dataInizio<=CURRENT_DATE GROUP BY c.bimboID, m.ID ORDER BY b.cognome ASC, b.nome ASC");
             // As in the other lists, version 3 gives "Materna" and every other version gives
             // "Nido".
-            if (SoftwareUtils.checkVersion() == 3) sqlCommand.Parameters.AddWithValue("?asilo", "Materna");
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) sqlCommand.Parameters.AddWithValue("?asilo", "Materna");
             else sqlCommand.Parameters.AddWithValue("?asilo", "Nido");
             sqlCommand.Parameters.AddWithValue("?dataInizio", dataInizio);
             InfoNidoResult dbResult = database.getResult(sqlCommand);
@@ -380,7 +380,7 @@ namespace InfoNido
 
             // prelevo i servizi da controllare
             sqlCommand = new MySql.Data.MySqlClient.MySqlCommand("SELECT DISTINCT c.bimboID, b.nome, b.cognome, s.ID, s.iva, s.nome AS servizioNome " + SediUtils.queryAttributo_sediNomeAbbreviato(true, false) + SediUtils.queryAttributo_sediNomi(true, false) + "FROM contratti AS c JOIN contrattiServizi AS cs ON c.ID=cs.contrattoID JOIN servizi AS s ON cs.servizioID=s.ID JOIN bimbi AS b ON c.bimboID=b.ID " + SediUtils.queryJoinDoppio(SediBoxUtils.TipoTabella.Bimbi, "b.ID") + "WHERE " + SediUtils.queryCondition_SediInUso(false, true) + " c.asilo=?asilo AND cs.tipo='PR' AND c.dataFine>=?dataInizio AND c.dataInizio<=CURRENT_DATE GROUP BY c.bimboID, s.ID ORDER BY b.cognome ASC, b.nome ASC");
-            if (SoftwareUtils.checkVersion() == 3) sqlCommand.Parameters.AddWithValue("?asilo", "Materna");
+            if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_ADMIN) sqlCommand.Parameters.AddWithValue("?asilo", "Materna");
             else sqlCommand.Parameters.AddWithValue("?asilo", "Nido");
             sqlCommand.Parameters.AddWithValue("?dataInizio", dataInizio);
             dbResult = database.getResult(sqlCommand);
