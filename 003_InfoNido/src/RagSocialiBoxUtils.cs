@@ -77,7 +77,7 @@ namespace InfoNido {
 			}
 		}
 		public void setNewFromRagSocialiSelezionate(InfoNidoDB database) {
-			queryDelete = rifID != null ? "DELETE FROM " + nomeTabella + " WHERE rifID='" + MySqlHelper.EscapeString(rifID) + "'" : null;
+			queryDelete = rifID != null ? "DELETE FROM " + nomeTabella + " WHERE rifID=?rifID" : null;
 			queryInsert = null;
 			selected.Clear();
 			// An empty selection, or a first ID that is null, leaves queryInsert null, so saving
@@ -105,7 +105,9 @@ namespace InfoNido {
 		public bool saveToDB(InfoNidoDB database) {
 			// The insert runs only when the delete succeeded or there is no delete; a failed
 			// insert after a delete is not undone.
-			if (queryDelete == null  ||  database.delete(new MySqlCommand(queryDelete))) {
+			MySqlCommand delete = new MySqlCommand(queryDelete);
+			delete.Parameters.AddWithValue("?rifID", rifID);
+			if (queryDelete == null  ||  database.delete(delete)) {
 				if (queryInsert == null  ||  database.insert(new MySqlCommand(queryInsert))) {
 					return true;
 				}

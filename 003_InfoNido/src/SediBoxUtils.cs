@@ -110,7 +110,7 @@ namespace InfoNido
         /// </summary>
         public void setNewFromSediSelezionate(InfoNidoDB database)
         {
-            queryDelete = rifID != null ? "DELETE FROM " + nomeTabella + " WHERE rifID='" + MySqlHelper.EscapeString(rifID) + "'" : null;
+            queryDelete = rifID != null ? "DELETE FROM " + nomeTabella + " WHERE rifID=?rifID" : null;
             queryInsert = null;
             selected.Clear();
 
@@ -157,7 +157,9 @@ namespace InfoNido
         /// </summary>
         public bool saveToDB(InfoNidoDB database)
         {
-            if ((queryDelete == null || database.delete(new MySqlCommand(queryDelete)))
+            MySqlCommand delete = new MySqlCommand(queryDelete);
+            delete.Parameters.AddWithValue("?rifID", rifID);
+            if ((queryDelete == null || database.delete(delete))
                     && (queryInsert == null || database.insert(new MySqlCommand(queryInsert))))
             {
                 return true;
