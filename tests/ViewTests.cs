@@ -162,8 +162,9 @@ namespace InfoAsilo.Tests
             string login = Get("/virtual-view/loginAndRegAdulti.xml?method=code&code1=mario&code2=segreta").Body;
             string query = "/virtual-view/regBimbi.xml?adultoId=1&token=" + Tag(login, "token") + "&bimboId=1&password=";
 
-            // A wrong password hash is refused and writes nothing.
+            // A wrong password hash is refused and writes nothing; so is a request without its token.
             Assert.Contains("<esito>0</esito>", Get(query + "x").Body);
+            Assert.Contains("<esito>0</esito>", Get("/virtual-view/regBimbi.xml?adultoId=1&bimboId=1&password=" + Tag(login, "password")).Body);
             Assert.Equal(0L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM presenzeBimbi WHERE bimboID=1")));
 
             string reg = Get(query + Tag(login, "password")).Body;
@@ -285,7 +286,7 @@ namespace InfoAsilo.Tests
 
         static Response Request(string request, int port = 0)
         {
-            using (var client = new TcpClient("127.0.0.1", port == 0 ? Port : port))
+            using (var client = new TcpClient("127.0.0.1", port == 0 ? Port : port) { ReceiveTimeout = 30000 })
             {
                 NetworkStream stream = client.GetStream();
                 byte[] req = Encoding.ASCII.GetBytes(request);

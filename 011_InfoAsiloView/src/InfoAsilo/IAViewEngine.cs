@@ -646,11 +646,11 @@ namespace InfoAsilo
 
         private static bool CheckToken(String token)
         {
-            long val1 = long.Parse(token);
+            long val1;
+            if (!long.TryParse(token, out val1)) return false; // missing or not a number
             String loc = (val1 + 20037654232).ToString("00000000000000");
-            DateTime dat = new DateTime(
-                int.Parse(loc.Substring(2, 4)), int.Parse(loc.Substring(6, 2)), int.Parse(loc.Substring(10, 2)),
-                int.Parse(loc.Substring(8, 2)), int.Parse(loc.Substring(12, 2)), int.Parse(loc.Substring(0, 2)));
+            DateTime dat;
+            if (!DateTime.TryParseExact(loc, "ssyyyyMMHHddmm", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dat)) return false; // not a time
 
             return (DateTime.Now.Subtract(dat)).TotalMinutes < 6; 
         }
