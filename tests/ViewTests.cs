@@ -181,14 +181,17 @@ namespace InfoAsilo.Tests
         {
             Exec("DELETE FROM presenzeBimbi WHERE bimboID=2; INSERT INTO presenzeBimbi (bimboID, inAdultoID, inData, sezioneID, gruppo) VALUES (2, 1, CONCAT(CURRENT_DATE, ' 08:15:00'), 1, '')");
             DateTime oggi = Convert.ToDateTime(Exec("SELECT CURRENT_DATE"));
-            string scheda = Get("/virtual-view/schedaBimbo.xml?bimboId=2&adultoId=1&date=" + oggi.ToString("dd-MM-yyyy")).Body;
+            string query = "/virtual-view/schedaBimbo.xml?bimboId=2&adultoId=1&date=" + oggi.ToString("dd-MM-yyyy");
+            // Without the password and token of the father's login the sheet tells nothing.
+            Assert.Contains("<testo></testo><esito>0</esito>", Get(query).Body);
+            string scheda = Get(query + Credenziali("mario", "segreta")).Body;
             Assert.Contains("<day>" + oggi.Day + "</day><month>" + oggi.Month + "</month><year>" + oggi.Year + "</year>", scheda);
             Assert.Contains("Ciao papà", scheda);
             Assert.Contains("%%%ds08:15%%%dt", scheda);
             Assert.Contains("<esito>1</esito>", scheda);
 
             // The day before has no presence.
-            Assert.DoesNotContain("08:15", Get("/virtual-view/schedaBimbo.xml?bimboId=2&adultoId=1&date=" + oggi.AddDays(-1).ToString("dd-MM-yyyy")).Body);
+            Assert.DoesNotContain("08:15", Get("/virtual-view/schedaBimbo.xml?bimboId=2&adultoId=1&date=" + oggi.AddDays(-1).ToString("dd-MM-yyyy") + Credenziali("mario", "segreta")).Body);
         }
 
         [Fact]
@@ -229,11 +232,13 @@ namespace InfoAsilo.Tests
 
         public static void ElencoBimbi()
         {
-            string elenco = Get("/virtual-view/elencoBimbi.xml?id=1").Body;
+            // Without the password and token of the father's login the list tells nothing.
+            Assert.StartsWith("HTTP/1.1 403", Get("/virtual-view/elencoBimbi.xml?id=1").Status);
+            string elenco = Get("/virtual-view/elencoBimbi.xml?id=1" + Credenziali("mario", "segreta")).Body;
             Assert.Contains("<bimbo><id>1</id><nome>Luca Rossi</nome><presente>", elenco);
             Assert.Contains("<bimbo><id>2</id><nome>Anna Rossi</nome><presente>", elenco);
             Assert.DoesNotContain("Marco", elenco);
-            Assert.EndsWith("<response></response>", Get("/virtual-view/elencoBimbi.xml?id=2").Body);
+            Assert.EndsWith("<response></response>", Get("/virtual-view/elencoBimbi.xml?id=2" + Credenziali("sara", "pw2")).Body);
 
             // The page shows each child's photo: the stored picture, or 500 when there is none.
             Exec("UPDATE bimbi SET foto=0xFFD8FFE0 WHERE ID=1");
@@ -242,6 +247,10 @@ namespace InfoAsilo.Tests
             Assert.Contains("Content-Type: image/jpeg\r\n", foto.Headers);
             Assert.Contains("Content-Length: 4\r\n", foto.Headers);
             Assert.StartsWith("HTTP/1.1 500", Get("/virtual-view/fotoBimbo.jpg?id=2").Status);
+            // A page elsewhere on the network gets it with the login of an adult of the child only.
+            Assert.StartsWith("HTTP/1.1 403", Get("/virtual-view/fotoBimbo.jpg?id=1", "127.0.0.2").Status);
+            Assert.StartsWith("HTTP/1.1 403", Get("/virtual-view/fotoBimbo.jpg?id=1&adultoId=2" + Credenziali("sara", "pw2"), "127.0.0.2").Status);
+            Assert.StartsWith("HTTP/1.1 200", Get("/virtual-view/fotoBimbo.jpg?id=1&adultoId=1" + Credenziali("mario", "segreta"), "127.0.0.2").Status);
         }
 
         // ---------------------------------------------------------------- error paths
@@ -284,10 +293,14 @@ namespace InfoAsilo.Tests
 
         static Response Get(string path, int port = 0) { return Request("GET " + path + " HTTP/1.1\r\nHost: localhost\r\n\r\n", port); }
 
-        static Response Request(string request, int port = 0)
+        /// <summary>A GET from another address of the machine (as from elsewhere on the network).</summary>
+        static Response Get(string path, string from) { return Request("GET " + path + " HTTP/1.1\r\nHost: localhost\r\n\r\n", 0, from); }
+
+        static Response Request(string request, int port = 0, string from = null)
         {
-            using (var client = new TcpClient("127.0.0.1", port == 0 ? Port : port) { ReceiveTimeout = 30000 })
+            using (var client = new TcpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(from ?? "127.0.0.1"), 0)) { ReceiveTimeout = 30000 })
             {
+                client.Connect("127.0.0.1", port == 0 ? Port : port);
                 NetworkStream stream = client.GetStream();
                 byte[] req = Encoding.ASCII.GetBytes(request);
                 stream.Write(req, 0, req.Length);
@@ -298,6 +311,13 @@ namespace InfoAsilo.Tests
                 int line = text.IndexOf("\r\n");
                 return new Response { Status = text.Substring(0, line), Headers = text.Substring(line + 2, head - line), Body = text.Substring(head + 4).TrimStart('\uFEFF') };
             }
+        }
+
+        /// <summary>The password and token that the login of the user gives, as the page sends them.</summary>
+        static string Credenziali(string utente, string password)
+        {
+            string login = Get("/virtual-view/loginAndRegAdulti.xml?method=code&code1=" + utente + "&code2=" + password).Body;
+            return "&password=" + Tag(login, "password") + "&token=" + Tag(login, "token");
         }
 
         static string Tag(string xml, string tag)

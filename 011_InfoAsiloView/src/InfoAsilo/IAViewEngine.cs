@@ -443,6 +443,12 @@ namespace InfoAsilo
             ret.status = IAServerHTTPStatus.CODE_500;
             ret.mime = IAServerMimeType.JPG;
 
+            if (!IAWebServer.Localhost(reqEndPoint) && !CheckAdulto(id, null)) // the kiosk window (its quick registration messages), or the adult himself
+            {
+                ret.status = IAServerHTTPStatus.CODE_403;
+                return;
+            }
+
             MySqlCommand cmd = new MySqlCommand("SELECT foto FROM adulti WHERE ID=?ID");
             cmd.Parameters.AddWithValue("?ID", id);
             InfoNidoResult esitoQuery = database.getResult(cmd);
@@ -464,6 +470,12 @@ namespace InfoAsilo
             ret.content = new byte[0];
             ret.status = IAServerHTTPStatus.CODE_500;
             ret.mime = IAServerMimeType.JPG;
+
+            if (!IAWebServer.Localhost(reqEndPoint) && !CheckAdulto(IAWebServer.ParamGet(reqArgs, "adultoId"), id)) // the kiosk window (its quick registration messages), or an adult of the child
+            {
+                ret.status = IAServerHTTPStatus.CODE_403;
+                return;
+            }
 
             MySqlCommand cmd = new MySqlCommand("SELECT foto FROM bimbi WHERE ID=?ID");
             cmd.Parameters.AddWithValue("?ID", id);
@@ -487,6 +499,12 @@ namespace InfoAsilo
             ret.content = Encoding.UTF8.GetBytes(xml);
             ret.status = IAServerHTTPStatus.CODE_500;
             ret.mime = IAServerMimeType.XML;
+
+            if (!CheckAdulto(adultoId, null))
+            {
+                ret.status = IAServerHTTPStatus.CODE_403;
+                return;
+            }
 
             DataTable table = DBUtils.BimbiOfAdulto(adultoId, database);
 
@@ -538,7 +556,7 @@ namespace InfoAsilo
             retStr += "<month>" + ciaoDate.Month.ToString() + "</month>";
             retStr += "<year>" + ciaoDate.Year.ToString() + "</year>";
 
-            String schedaBimboView = SchedeUtils.schedaBimboView(database, bimboId, loggedAdulto, ciaoDate, false);
+            String schedaBimboView = CheckAdulto(loggedAdulto, bimboId) ? SchedeUtils.schedaBimboView(database, bimboId, loggedAdulto, ciaoDate, false) : null;
             retStr += "<testo>" + (schedaBimboView == null ? "" : schedaBimboView) + "</testo>";
             retStr += "<esito>" + ((schedaBimboView == null) ? "0" : "1") + "</esito>";
 
@@ -636,6 +654,23 @@ namespace InfoAsilo
             ret.content = Encoding.UTF8.GetBytes("OK");
             ret.status = IAServerHTTPStatus.CODE_200;
             ret.mime = IAServerMimeType.TXT;
+        }
+
+        /// <summary>
+        /// Checks the request's password and token as RegBimbi does, for the given adult; given a child, also that he is one of the adult's children
+        /// </summary>
+        private bool CheckAdulto(String adultoId, String bimboId)
+        {
+            MySqlCommand cmd = new MySqlCommand("SELECT a.ID, a.password FROM adulti a WHERE a.ID=?adultoId");
+            cmd.Parameters.AddWithValue("?adultoId", adultoId);
+            InfoNidoResult esitoQuery = database.getResult(cmd);
+            if (esitoQuery.dataTable.Rows.Count != 1) return false;
+            if (CodLicenzeUtils.getMD5(esitoQuery.dataTable.Rows[0]["password"].ToString(), ASCIIEncoding.ASCII).CompareTo(IAWebServer.ParamGet(reqArgs, "password")) != 0) return false;
+            if (!CheckToken(IAWebServer.ParamGet(reqArgs, "token"))) return false;
+            if (bimboId == null) return true;
+            foreach (DataRow row in DBUtils.BimbiOfAdulto(adultoId, database).Rows)
+                if (row["ID"].ToString().CompareTo(bimboId) == 0) return true;
+            return false;
         }
 
         private static String GetToken()

@@ -199,13 +199,13 @@ function RegPersonale() {
 /* ---- bambini ---- */
 
 function CaricaBimbi() {
-    Richiesta("elencoBimbi.xml" + Parametri({ id: sessione.id }), function (doc) {
+    Richiesta("elencoBimbi.xml" + Parametri({ id: sessione.id, password: sessione.password, token: sessione.token }), function (doc) {
         var html = "";
         var bimbi = doc ? doc.getElementsByTagName("bimbo") : [];
         for (var i = 0; i < bimbi.length; i++) {
             var id = Testo(bimbi[i], "id"), nome = Testo(bimbi[i], "nome"), presente = Testo(bimbi[i], "presente") == "1";
             html += '<div class="bimbo">'
-                + '<img src="' + VIRTUAL + 'fotoBimbo.jpg?id=' + id + '" alt="" onerror="this.src=\'icons/bimbo.png\'">'
+                + '<img src="' + VIRTUAL + 'fotoBimbo.jpg' + Html(Parametri({ id: id, adultoId: sessione.id, password: sessione.password, token: sessione.token })) + '" alt="" onerror="this.src=\'icons/bimbo.png\'">'
                 + '<p><b>' + Html(nome) + '</b></p>'
                 + '<p class="' + (presente ? 'presente">Presente' : 'assente">Non presente') + '</p>'
                 + '<button onclick="RegBimbo(\'' + id + '\')">' + (presente ? "Registra uscita" : "Registra entrata") + '</button>'
@@ -244,7 +244,7 @@ function RegBimbo(bimboId) {
 /* ---- scheda giornaliera ---- */
 
 function Scheda(bimboId, nome, data) {
-    var p = { bimboId: bimboId, adultoId: sessione.id };
+    var p = { bimboId: bimboId, adultoId: sessione.id, password: sessione.password, token: sessione.token };
     if (data) p.date = Due(data.getDate()) + "-" + Due(data.getMonth() + 1) + "-" + data.getFullYear();
     Richiesta("schedaBimbo.xml" + Parametri(p), function (doc) {
         if (!doc) return;
