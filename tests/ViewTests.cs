@@ -144,7 +144,8 @@ namespace InfoAsilo.Tests
             Assert.Contains("<tipo>personale</tipo>", login);
             Assert.Contains("<presente>0</presente>", login);
             Assert.Contains("<esito>1</esito>", login);
-            Assert.Equal(CodLicenzeUtils.getMD5("pw2", Encoding.ASCII), Tag(login, "password"));
+            // The password the page gets is no bare hash of the stored one.
+            Assert.NotEqual(CodLicenzeUtils.getMD5("pw2", Encoding.ASCII), Tag(login, "password"));
 
             string reg = Get("/virtual-view/loginAndRegAdulti.xml?method=regPersonale&code1=2&code2=" + Tag(login, "password") + "&code3=" + Tag(login, "token")).Body;
             Assert.Matches("<regDipendente>\\d\\d:\\d\\d</regDipendente>", reg);
@@ -162,8 +163,9 @@ namespace InfoAsilo.Tests
             string login = Get("/virtual-view/loginAndRegAdulti.xml?method=code&code1=mario&code2=segreta").Body;
             string query = "/virtual-view/regBimbi.xml?adultoId=1&token=" + Tag(login, "token") + "&bimboId=1&password=";
 
-            // A wrong password hash is refused and writes nothing; so is a request without its token.
+            // A wrong password, the bare hash of the stored one, or no token is refused and writes nothing.
             Assert.Contains("<esito>0</esito>", Get(query + "x").Body);
+            Assert.Contains("<esito>0</esito>", Get(query + CodLicenzeUtils.getMD5("segreta", Encoding.ASCII)).Body);
             Assert.Contains("<esito>0</esito>", Get("/virtual-view/regBimbi.xml?adultoId=1&bimboId=1&password=" + Tag(login, "password")).Body);
             Assert.Equal(0L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM presenzeBimbi WHERE bimboID=1")));
 

@@ -7,6 +7,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.Net;
+using System.Security.Cryptography;
 using InfoNido;
 using static InfoAsilo.IAWebServer;
 
@@ -26,6 +27,7 @@ namespace InfoAsilo
         public static Opzioni opzioni;
 
         private static String xmlHeader = "<?xml version='1.0' encoding='UTF-8'?>\n";
+        private static byte[] chiavePassword = new HMACSHA256().Key;     // random key of this run for the logins' passwords (GetPassword)
 
         public struct Opzioni 
         {
@@ -272,7 +274,7 @@ namespace InfoAsilo
                     cmd.Parameters.AddWithValue("?adultoId", arg1);
                     esitoQuery = database.getResult(cmd);
                     if ((esitoQuery.dataTable.Rows.Count > 0) && 
-                        (CodLicenzeUtils.getMD5(esitoQuery.dataTable.Rows[0]["password"].ToString(), ASCIIEncoding.ASCII).CompareTo(arg2) != 0)) // md5 check
+                        (GetPassword(arg1, esitoQuery.dataTable.Rows[0]["password"].ToString(), arg3).CompareTo(arg2) != 0)) // password check
                         esitoQuery = new InfoNidoResult();
                     if (!CheckToken(arg3)) // token check
                         esitoQuery = new InfoNidoResult();
@@ -306,8 +308,9 @@ namespace InfoAsilo
             if (tessToRequest.CompareTo("Adulto") == 0)
             {
                 retStr += "<id>" + esito + "</id>";
-                retStr += "<password>" + CodLicenzeUtils.getMD5(esitoHash, ASCIIEncoding.ASCII) + "</password>";
-                retStr += "<token>" + GetToken() + "</token>";
+                String token = GetToken();
+                retStr += "<password>" + GetPassword(esito, esitoHash, token) + "</password>";
+                retStr += "<token>" + token + "</token>";
                 String tipoAdulto = AdultiUtils.getTipoAdulto(esito, database);
                 retStr += "<tipo>" + tipoAdulto + "</tipo>";
                 retStr += "<nome>" + nome + "</nome>";
@@ -384,7 +387,7 @@ namespace InfoAsilo
             InfoNidoResult esitoQuery = database.getResult(cmd);
             if (esitoQuery.dataTable.Rows.Count == 1)
             {
-                if (CodLicenzeUtils.getMD5(esitoQuery.dataTable.Rows[0]["password"].ToString(), ASCIIEncoding.ASCII).CompareTo(pass) != 0) permitted = false;
+                if (GetPassword(adultoId, esitoQuery.dataTable.Rows[0]["password"].ToString(), token).CompareTo(pass) != 0) permitted = false;
                 if (!CheckToken(token)) permitted = false;
 
                 saldoModulo[0] = RicaricheUtils.getSaldoModulo(bimboId, false, Convert.ToDateTime(esitoQuery.dataTable.Rows[0]["dataAtt"].ToString()), database);
@@ -661,16 +664,25 @@ namespace InfoAsilo
         /// </summary>
         private bool CheckAdulto(String adultoId, String bimboId)
         {
+            String token = IAWebServer.ParamGet(reqArgs, "token");
             MySqlCommand cmd = new MySqlCommand("SELECT a.ID, a.password FROM adulti a WHERE a.ID=?adultoId");
             cmd.Parameters.AddWithValue("?adultoId", adultoId);
             InfoNidoResult esitoQuery = database.getResult(cmd);
             if (esitoQuery.dataTable.Rows.Count != 1) return false;
-            if (CodLicenzeUtils.getMD5(esitoQuery.dataTable.Rows[0]["password"].ToString(), ASCIIEncoding.ASCII).CompareTo(IAWebServer.ParamGet(reqArgs, "password")) != 0) return false;
-            if (!CheckToken(IAWebServer.ParamGet(reqArgs, "token"))) return false;
+            if (GetPassword(adultoId, esitoQuery.dataTable.Rows[0]["password"].ToString(), token).CompareTo(IAWebServer.ParamGet(reqArgs, "password")) != 0) return false;
+            if (!CheckToken(token)) return false;
             if (bimboId == null) return true;
             foreach (DataRow row in DBUtils.BimbiOfAdulto(adultoId, database).Rows)
                 if (row["ID"].ToString().CompareTo(bimboId) == 0) return true;
             return false;
+        }
+
+        /// <summary>
+        /// The password a login gives to the page: a hash of the adult's id, stored password and token, keyed by this run's own key
+        /// </summary>
+        private static String GetPassword(String adultoId, String password, String token)
+        {
+            return BitConverter.ToString(new HMACSHA256(chiavePassword).ComputeHash(Encoding.UTF8.GetBytes(adultoId + "\n" + password + "\n" + token))).Replace("-", "").ToLowerInvariant();
         }
 
         private static String GetToken()

@@ -4,7 +4,7 @@
  * JavaScript semplice (ES3) per il controllo WebBrowser del programma.
  */
 var VIRTUAL = "/virtual-view/";
-var sessione = null;        // adulto riconosciuto: id, password (md5), token, tipo, nome
+var sessione = null;        // adulto riconosciuto: id, password e token (dati dall'accesso), tipo, nome
 var schedaBimbo = null;     // scheda aperta: id, nome, data
 var banner = [];
 var bannerIndice = 0;
@@ -191,6 +191,7 @@ function RegPersonale() {
             Logout();
             return;
         }
+        sessione.password = Testo(doc, "password");
         sessione.token = Testo(doc, "token");
         EsitoPersonale(Testo(doc, "presente") == "1", Testo(doc, "regDipendente") || "err");
     });
