@@ -153,6 +153,12 @@ namespace InfoAsilo.Tests
 
             // The tag of the card finds the same person.
             Assert.Contains("<nomeCognome>Sara Bianchi</nomeCognome><saluto>", Get("/virtual-view/loginAndRegAdulti.xml?method=rfid&code1=TAG-SARA").Body);
+
+            // So do the same fields sent as a form by POST, plain or multipart.
+            string form = "method=code&code1=sara&code2=pw2";
+            Assert.Contains("<nomeCognome>Sara Bianchi</nomeCognome>", Request("POST /virtual-view/loginAndRegAdulti.xml HTTP/1.1\r\nHost: localhost\r\nContent-Type: application/x-www-form-urlencoded\r\nContent-Length: " + form.Length + "\r\n\r\n" + form).Body);
+            form = "--b\r\nContent-Disposition: form-data; name=\"method\"\r\n\r\nrfid\r\n--b\r\nContent-Disposition: form-data; name=\"code1\"\r\n\r\nTAG-SARA\r\n--b--\r\n";
+            Assert.Contains("<nomeCognome>Sara Bianchi</nomeCognome>", Request("POST /virtual-view/loginAndRegAdulti.xml HTTP/1.1\r\nHost: localhost\r\nContent-Type: multipart/form-data; boundary=b\r\nContent-Length: " + form.Length + "\r\n\r\n" + form).Body);
         }
 
         [Fact]

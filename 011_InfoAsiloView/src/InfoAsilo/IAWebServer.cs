@@ -407,6 +407,12 @@ namespace InfoAsilo
             {
                 int isRequestQuery = urlRequestNoParams.Substring(method.ToString().Length + 1).IndexOf("?");
                 NameValueCollection paramsQuery = HttpUtility.ParseQueryString((isRequestQuery < 0) ? "" : urlRequestNoParams.Substring(method.ToString().Length + 1).Substring(isRequestQuery));
+                paramsQuery.Add(requestParams);     // the form data of the request too
+                foreach (IAServerHTTPMultipartFormData part in multipartData)      // and the multipart form data, by their names
+                {
+                    System.Text.RegularExpressions.Match name = System.Text.RegularExpressions.Regex.Match(part.header["Content-Disposition"] ?? "", "; name=\"([^\"]*)\"");
+                    if (name.Success) paramsQuery.Add(name.Groups[1].Value, Encoding.UTF8.GetString(part.content));
+                }
                 string pageRequest = filePathNoParams.Replace("/" + virtualPath + "/", "");
                 if (virtualPath.CompareTo(virtualView) == 0)
                 {
