@@ -51,6 +51,15 @@ namespace InfoAsilo.Tests
             Assert.Contains("Retta di marzo", pagina);
             Assert.Contains("Mensa di marzo", pagina);
             Assert.Contains("150.00", pagina);
+            Assert.Contains("Acqua & sapone <bio>", pagina);
+        }
+
+        [Fact]
+        public void Il_modulo_1_2_stampa_le_annotazioni_come_scritte()
+        {
+            string pagina = string.Join("\n", Esegui(nameof(StampaDocFiscaleV1_2)));
+            Assert.Contains("Retta di marzo", pagina);
+            Assert.Contains("Pannolini & salviette", pagina);
         }
 
         [Fact]
@@ -88,13 +97,27 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Connetti(args[0]);
             string adulto = Inserisci(db, "INSERT INTO adulti (tipo, cognome, nome, indirizzo, cap, citta, prov) VALUES ('Accompagnatore', 'Verdi', 'Anna', 'Via Roma 1', '10100', 'Torino', 'TO')");
-            string doc = Inserisci(db, "INSERT INTO docFiscali (tipo, data, numero, asilo, annotazioni, testoLibero) VALUES ('R', '2024-03-31', 7, 'Nido', '', '')");
+            string doc = Inserisci(db, "INSERT INTO docFiscali (tipo, data, numero, asilo, annotazioni, testoLibero) VALUES ('R', '2024-03-31', 7, 'Nido', 'Acqua & sapone <bio>', '')");
             foreach (string[] riga in new[] { new[] { "Retta di marzo", "100.00" }, new[] { "Mensa di marzo", "50.00" } })
             {
                 string pag = Inserisci(db, "INSERT INTO pagamenti (asilo, tipo, qta, prezzo, scontoPerc, scontoFisso, iva, dataInizio, dataFine) VALUES ('Nido', 'PB', 1, " + riga[1] + ", 0, 0, 0, '2024-03-01', '2024-03-31')");
                 Inserisci(db, "INSERT INTO intestatari (pagamentoID, docID, adulto1ID, perc, fisso, prezzoTotale, metodoPag, descrizione) VALUES (" + pag + ", " + doc + ", " + adulto + ", 100, 0, " + riga[1] + ", '" + MetodiPagUtils.defaultDBValue() + "', '" + riga[0] + "')");
             }
             ParserRtf parser = new ParserRtf(Stamp.DocFiscale, Modello("", Pict("DocFiscaleIcon", "0001")), "", db);
+            Esito(parser.getPdf(new DocFiscaleParam(doc, null)), args[1]);
+            db.Disconnect();
+            return 0;
+        }
+
+        /// <summary>A receipt printed on the v1.2 form (placeholder 0002).</summary>
+        public static int StampaDocFiscaleV1_2(string[] args)
+        {
+            InfoNidoDB db = Connetti(args[0]);
+            string adulto = Inserisci(db, "INSERT INTO adulti (tipo, cognome, nome) VALUES ('Accompagnatore', 'Verdi', 'Anna')");
+            string doc = Inserisci(db, "INSERT INTO docFiscali (tipo, data, numero, asilo, annotazioni, testoLibero) VALUES ('R', '2024-03-31', 8, 'Nido', 'Pannolini & salviette', '')");
+            string pag = Inserisci(db, "INSERT INTO pagamenti (asilo, tipo, qta, prezzo, scontoPerc, scontoFisso, iva, dataInizio, dataFine) VALUES ('Nido', 'PB', 1, 100, 0, 0, 0, '2024-03-01', '2024-03-31')");
+            Inserisci(db, "INSERT INTO intestatari (pagamentoID, docID, adulto1ID, perc, fisso, prezzoTotale, metodoPag, descrizione) VALUES (" + pag + ", " + doc + ", " + adulto + ", 100, 0, 100, '" + MetodiPagUtils.defaultDBValue() + "', 'Retta di marzo')");
+            ParserRtf parser = new ParserRtf(Stamp.DocFiscale, Modello("", Pict("DocFiscaleIcon", "0002")), "", db);
             Esito(parser.getPdf(new DocFiscaleParam(doc, null)), args[1]);
             db.Disconnect();
             return 0;

@@ -474,7 +474,7 @@ namespace InfoAsiloStamp
             // full height.
             if (contenutoDS.Tables["coordinateBancarie"].Rows.Count > 0)
             {
-                testo = HttpUtility.HtmlEncode(contenutoDS.Tables["coordinateBancarie"].Rows[0]["testo"].ToString());
+                testo = contenutoDS.Tables["coordinateBancarie"].Rows[0]["testo"].ToString();
             }
 
             // Wrapped at 96 characters per line because this table has one full-width column,
@@ -535,7 +535,7 @@ namespace InfoAsiloStamp
 
             if (contenutoDS.Tables["annotazioni"].Rows.Count > 0)
             {
-                testo = HttpUtility.HtmlEncode(contenutoDS.Tables["annotazioni"].Rows[0]["testo"].ToString());
+                testo = contenutoDS.Tables["annotazioni"].Rows[0]["testo"].ToString();
             }
 
             // The annotations column is 81% wide, so the text wraps at 77 characters. Truncation
@@ -645,7 +645,7 @@ namespace InfoAsiloStamp
 
             if (contenutoDS.Tables["annotazioni"].Rows.Count > 0)
             {
-                testo = HttpUtility.HtmlEncode(contenutoDS.Tables["annotazioni"].Rows[0]["testo"].ToString());
+                testo = contenutoDS.Tables["annotazioni"].Rows[0]["testo"].ToString();
             }
 
             string testoStr = printText(" " + testo, "\r\n", " ", 77);
@@ -712,7 +712,7 @@ namespace InfoAsiloStamp
 
             if (contenutoDS.Tables["annotazioni"].Rows.Count > 0)
             {
-                testo = HttpUtility.HtmlEncode(contenutoDS.Tables["annotazioni"].Rows[0]["testo"].ToString());
+                testo = contenutoDS.Tables["annotazioni"].Rows[0]["testo"].ToString();
             }
 
             string testoStr = printText(" " + testo, "\r\n", " ", 96);
