@@ -696,6 +696,9 @@ namespace InfoAsiloComponents
 
         private void presenze_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            // The grid reuses its editing control for each edit: a handler is removed before it is
+            // added, so each is attached once.
+            e.Control.KeyUp -= new System.Windows.Forms.KeyEventHandler(this.presenze_KeyUp);
             e.Control.KeyUp += new System.Windows.Forms.KeyEventHandler(this.presenze_KeyUp);
             if (e.Control is DataGridViewComboBoxEditingControl)
             {
@@ -703,7 +706,9 @@ namespace InfoAsiloComponents
                 // none: it is drawn empty and ending the edit stores the empty text in the cell.
                 if (Type.GetType("Mono.Runtime") != null)
                     ((ComboBox)e.Control).SelectedItem = adultiComboBoxSelectionCell(presenze.CurrentCell);
+                ((DataGridViewComboBoxEditingControl)e.Control).SelectionChangeCommitted -= new System.EventHandler(presenze_SelectionChangeCommitted);
                 ((DataGridViewComboBoxEditingControl)e.Control).SelectionChangeCommitted += new System.EventHandler(presenze_SelectionChangeCommitted);
+                ((DataGridViewComboBoxEditingControl)e.Control).DropDown -= new System.EventHandler(presenze_DropDown);
                 ((DataGridViewComboBoxEditingControl)e.Control).DropDown += new System.EventHandler(presenze_DropDown);
             }
         }
