@@ -169,6 +169,41 @@ namespace InfoAsilo.Tests
         }
 
         [Fact]
+        public void A_site_change_declined_over_an_unsaved_group_keeps_the_stored_and_the_active_site() { RunAsAdmin(nameof(CambioSedeAnnullato)); }
+
+        public static void CambioSedeAnnullato()
+        {
+            Exec("INSERT INTO sedi (sedeID, nome, nomeBreve) VALUES (2, 'Sede Nord', 'Nord')");
+            try
+            {
+                MainForm main = Avvio();
+                var box = Get<SediSelectionBox>(main, "sediSelectionBox");
+                string attiva = SediSelectionBox.getListaSediSelezionate();
+                object salvata = Scalar("SELECT valoreText FROM preferenze WHERE chiave='Sede_listaID'");
+                List<string> testi = Answering(DialogResult.No, () =>
+                {
+                    Call(main, "sezioniButton_Click", null, EventArgs.Empty);
+                    var sezioni = (Sezioni)Aperta(main, typeof(Sezioni));
+                    sezioni.nuovaSezione();
+                    Get<TextBox>(Get<sezioniSearchInsert>(sezioni, "sezioniSearchInsert"), "nomeBox").Text = "Coccinelle";
+                    Assert.True(sezioni.Edit_State);
+                    // Sede Nord picked, the warning of unsaved data answered No.
+                    for (int i = 0; i < box.Items.Count; i++)
+                        if (box.Items[i].ToString() == "Nord") box.SelectedIndex = i;
+                    Call(box, "OnSelectionChangeCommitted", EventArgs.Empty);
+                });
+                Assert.Single(testi);
+                Assert.Equal(attiva, SediSelectionBox.getListaSediSelezionate());
+                Assert.Equal(salvata, Scalar("SELECT valoreText FROM preferenze WHERE chiave='Sede_listaID'"));
+            }
+            finally
+            {
+                Exec("DELETE FROM sedi WHERE sedeID<>1");
+                Exec("UPDATE preferenze SET valoreText=NULL WHERE chiave LIKE 'Sede_lista%'");
+            }
+        }
+
+        [Fact]
         public void The_reader_option_of_Options_names_the_virtual_COM_mode_it_turns_on() { RunAsAdmin(nameof(OpzioniRfid)); }
 
         public static void OpzioniRfid()

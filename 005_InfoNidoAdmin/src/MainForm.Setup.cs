@@ -446,6 +446,8 @@ namespace InfoNido_Admin
                 sedeLabel.Visible = false;
                 this.sediSelectionBox.Visible = false;
             }
+            // The site now shown is the current one, which a declined site change goes back to.
+            sedeAttuale = sediSelectionBox.getSelectedItem();
             // The company flag is set before impostaRagioniSociali, which reads it to decide
             // visibility.
             RagSocialiUtils.rsEnable = PreferenzeUtils.getValoreBool("RagSocialiEnable", false, "ND", database);

@@ -20,11 +20,6 @@ namespace InfoNido_Admin
             attesa.Show();
             attesa.Refresh();
             
-            // The selection is stored as three comma-joined lists under separate preference keys.
-            PreferenzeUtils.setValoreText(string.Join(",", sediSelectionBox.getSelectedItem().ID), "Sede_listaID", database);
-            PreferenzeUtils.setValoreText(string.Join(",", sediSelectionBox.getSelectedItem().nomi), "Sede_listaNomi", database);
-            PreferenzeUtils.setValoreText(string.Join(",", sediSelectionBox.getSelectedItem().nomiBrevi), "Sede_listaNomiBrevi", database);
-            
             //controllo se ci sono dati non salvati
             bool editState = false;
             // One snapshot of the MDI children serves both the unsaved-data check and the refresh
@@ -87,6 +82,12 @@ namespace InfoNido_Admin
                       attesa.Refresh();
                 }
             }
+            
+            // The change goes ahead, so the selection is stored as three comma-joined lists under
+            // separate preference keys.
+            PreferenzeUtils.setValoreText(string.Join(",", sediSelectionBox.getSelectedItem().ID), "Sede_listaID", database);
+            PreferenzeUtils.setValoreText(string.Join(",", sediSelectionBox.getSelectedItem().nomi), "Sede_listaNomi", database);
+            PreferenzeUtils.setValoreText(string.Join(",", sediSelectionBox.getSelectedItem().nomiBrevi), "Sede_listaNomiBrevi", database);
             
             //cambio sede attuale
             sedeAttuale = sediSelectionBox.getSelectedItem();
