@@ -285,6 +285,19 @@ namespace InfoAsilo.Tests
             Assert.Empty(((DataTable)((DataGridView)pagamenti.Controls[0]).DataSource).Rows);
         }
 
+        [Fact]
+        public void Counting_the_notifications_leaves_no_connection_open() { RunAsAdmin(nameof(ContaNotifiche)); }
+
+        public static void ContaNotifiche()
+        {
+            MainForm main = Avvio();
+            Func<long> connessioni = () => Convert.ToInt64(Scalar("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE DB='" + Schema + "'"));
+            long prima = connessioni();
+            main.refreshNotificheCount();
+            main.refreshNotificheCount();
+            Attendi(() => connessioni() == prima);
+        }
+
         // ---------------------------------------------------------------- e-mail
 
         [Fact]

@@ -292,6 +292,9 @@ namespace InfoNido_Admin
                     // thread. Invoke blocks until the UI thread has run the delegate.
                     this.Invoke(mInvoke);
                 }
+                // The separate connection is closed on every refresh, also when Connect refused it
+                // after opening it.
+                localDB.Disconnect();
             }
         }
 
