@@ -473,9 +473,8 @@ namespace InfoNido
 
         /// <summary>
         /// Retry loop. A timeout or fatal MySql error goes round again, after a reconnect check.
-        /// For GENERICO, GENERICO_DEMO and TIMBRATURE, the counter allows one retry after 1 s, then
-        /// throws InfoNidoDBMySqlConnectionException. Other editions never decrement it and keep
-        /// retrying. Any other error throws InfoNidoDBMySqlException.
+        /// The counter allows one retry (for the View and Sync programs after 1 s), then
+        /// throws InfoNidoDBMySqlConnectionException. Any other error throws InfoNidoDBMySqlException.
         /// </summary>
         private InfoNidoResult getResult_execute(MySqlCommand command, Boolean checkConnection)
         {
@@ -516,9 +515,9 @@ namespace InfoNido
                     {
                         if (e.Message.ToLower().Contains("timeout expired") || e.Message.ToLower().Contains("fatal error encountered"))
                         {
+                            tryConnectionCount = tryConnectionCount - 1;
                             if (SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFONIDO_VIEW || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOMATERNA_VIEW || SoftwareUtils.checkVersion() == SoftwareUtils.VER_INFOASILO_SYNC)
                             {
-                                tryConnectionCount = tryConnectionCount - 1;
                                 System.Threading.Thread.Sleep(1000);
                             }
                             continue;
