@@ -778,11 +778,12 @@ namespace InfoAsilo.Tests
             MainForm main = Avvio();
             Modello("Bambini", "Stampa singola", "Scheda bambino", "{\\rtf1 Scheda}");
             string file = Path.Combine(Suite.TempDir(), "Scheda bambino.ias");
+            stampList lista = null;
             List<string> testi = Answering(DialogResult.OK, () =>
             {
                 Call(main, "persStampeButton_Click", null, EventArgs.Empty);
                 var edit = (StampEdit)Aperta(main, typeof(StampEdit));
-                var lista = Get<stampList>(edit, "stampList");
+                lista = Get<stampList>(edit, "stampList");
                 Call(lista, "selectCategoriaTipo", "Bambini", "Stampa singola");
                 // Nothing chosen: the export is refused.
                 Call(main, "esportaToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -796,6 +797,10 @@ namespace InfoAsilo.Tests
             Assert.Equal(Testo("stampeEspSelecterError"), testi[0]);
             Assert.Equal(Testo("stampeImpOk").Replace("***1", "Bambini - Stampa singola").Replace("***2", "Scheda bambino 01"), testi[1]);
             Assert.Equal("{\\rtf1 Scheda}", Scalar("SELECT rtf FROM stampe WHERE nome='Scheda bambino 01'"));
+            // Imported into the category already shown, it is listed and selected.
+            var scelti = Get<ListView>(lista, "stampListView").SelectedItems;
+            Assert.Equal(1, scelti.Count);
+            Assert.Equal("Scheda bambino 01", scelti[0].Text);
         }
 
         // ---------------------------------------------------------------- web area
