@@ -445,6 +445,35 @@ namespace InfoAsilo.Tests
             Assert.Null(Scalar("SELECT ragSocialeID FROM ragSociali WHERE nomeBreve='Girasole'"));
         }
 
+        [Fact]
+        public void A_new_company_saved_before_the_accounts_editor_is_stored_once() { RunAsAdmin(nameof(RagioneSocialeSalvataPrimaDeiConti)); }
+
+        public static void RagioneSocialeSalvataPrimaDeiConti()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
+            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
+            MainForm.moduliAttivi.gestEconomica = true;
+            var gest = new GestioneRagioniSociali();
+            gest.setDatabase(db);
+            gest.Show();
+            Application.DoEvents();
+            Get<CheckBox>(gest, "abilitaPiuRagioneSociali").Checked = true;
+            Call(gest, "addButton_Click", null, EventArgs.Empty);
+            var grid = Get<DataGridView>(gest, "rsDGView");
+            grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["nomeBreve"];
+            Get<TextBox>(gest, "nome").Text = "Cooperativa Girasole";
+            Get<TextBox>(gest, "nomeBreve").Text = "Girasole";
+            // "Conti..." answered Yes saves first (saveModify) and keeps the dialog open; then Salva.
+            List<string> testi = Answering(DialogResult.OK, () =>
+            {
+                Assert.True((bool)Call(gest, "saveModify"));
+                Call(gest, "salvaButton_Click", null, EventArgs.Empty);
+            });
+            Assert.Empty(testi);
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM ragSociali WHERE nomeBreve='Girasole'"));
+        }
+
         // ---------------------------------------------------------------- users and login
 
         [Fact]

@@ -133,7 +133,8 @@ namespace InfoNido_Admin
 
                 // This is an upsert. A row loaded from the table updates itself by key through ON
                 // DUPLICATE KEY UPDATE. A row added in this dialog has no ID and is sent with a
-                // null ragSocialeID.
+                // null ragSocialeID; once inserted it keeps the ID the server gave it, so a later
+                // save in the same dialog (DfContiButton_Click, then Salva) updates it.
                 cmd = new MySqlCommand("INSERT INTO ragSociali" +
                     " (ragSocialeID, nome, nomeBreve, obsoleto, partitaIva, codFiscale, banca, IBAN, codiceSIA, indirizzo, cap, citta, prov," +
                     "   telefono, fax, email, sitoWeb, logo, dfIntestAuto, dfIntestImmagine, dfCodFattureAbilitato, dfCodFatture," +
@@ -198,7 +199,10 @@ namespace InfoNido_Admin
                 cmd.Parameters.AddWithValue("?dfAnnotazioni", (row.Cells["dfAnnotazioni"].Value == null || row.Cells["dfAnnotazioni"].Value.ToString().Length == 0) ? null : row.Cells["dfAnnotazioni"].Value.ToString());
                 cmd.Parameters.AddWithValue("?dfTestoLibero", (row.Cells["dfTestoLibero"].Value == null || row.Cells["dfTestoLibero"].Value.ToString().Length == 0) ? null : row.Cells["dfTestoLibero"].Value.ToString());
 
-                errore |= !database.insert(cmd);
+                if (!database.insert(cmd))
+                    errore = true;
+                else if (row.Cells["ragSocialeID"].Value == null || row.Cells["ragSocialeID"].Value.ToString().Length == 0)
+                    row.Cells["ragSocialeID"].Value = (int)cmd.LastInsertedId;
             }
 
             // Delete failures are reported before insert failures. In either case the dialog stays
