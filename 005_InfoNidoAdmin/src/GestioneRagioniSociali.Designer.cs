@@ -1529,7 +1529,7 @@ namespace InfoNido_Admin
             this.MetodoPag.HeaderText = "Metodo pagamento";
             this.MetodoPag.MaxDropDownItems = 15;
             this.MetodoPag.MinimumWidth = 145;
-            this.MetodoPag.Name = "MetodoPag";
+            this.MetodoPag.Name = "metodoPag";
             this.MetodoPag.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.MetodoPag.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.MetodoPag.ToolTipText = "Metodo di pagamento";

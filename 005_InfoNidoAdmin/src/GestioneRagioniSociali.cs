@@ -39,7 +39,7 @@ namespace InfoNido_Admin
                 tabDfAltre.Enabled = false;
             }
 
-            ((DataGridViewComboBoxColumn)DfMetodiPagDGView.Columns["MetodoPag"]).DataSource = MetodiPagUtils.getListaArray();
+            ((DataGridViewComboBoxColumn)DfMetodiPagDGView.Columns["metodoPag"]).DataSource = MetodiPagUtils.getListaArray();
 
             error = new ErrorProvider();
             error.BlinkStyle = ErrorBlinkStyle.NeverBlink;
