@@ -474,6 +474,34 @@ namespace InfoAsilo.Tests
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM ragSociali WHERE nomeBreve='Girasole'"));
         }
 
+        [Fact]
+        public void A_payment_method_added_with_its_commission_is_stored_with_the_company() { RunAsAdmin(nameof(RagioneSocialeMetodoPag)); }
+
+        public static void RagioneSocialeMetodoPag()
+        {
+            InfoNidoDB db = Open();
+            Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
+            Exec("UPDATE ragSociali SET dfMetodiPag=NULL WHERE ragSocialeID=1");
+            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
+            MainForm.moduliAttivi.gestEconomica = true;
+            var gest = new GestioneRagioniSociali();
+            gest.setDatabase(db);
+            gest.Show();
+            Application.DoEvents();
+            // "Aggiungi metodo", then the method, the VAT rate and the commission entered in the row.
+            Call(gest, "DfAddMetodoPagButton_Click", null, EventArgs.Empty);
+            var riga = Get<DataGridView>(gest, "DfMetodiPagDGView").Rows[0];
+            riga.Cells[0].Value = "Contanti";
+            riga.Cells["ivaMetodo"].Value = "22";
+            riga.Cells["speseCommissioni"].Value = "2";
+            List<string> testi = Answering(DialogResult.OK, () => Call(gest, "salvaButton_Click", null, EventArgs.Empty));
+            Assert.Empty(testi);
+            DataRow metodo = RagSocialiUtils.getDfMetodiPag("1", db).Rows[0];
+            Assert.Equal("Contanti", metodo["metodoPag"]);
+            Assert.Equal("22", metodo["ivaMetodo"]);
+            Assert.Equal(2m, decimal.Parse(metodo["speseCommissioni"].ToString()));
+        }
+
         // ---------------------------------------------------------------- users and login
 
         [Fact]

@@ -1255,6 +1255,17 @@ namespace InfoNido_Admin
         }
 
         /// <summary>
+        /// Sets a cell's text only when it changes, as the two CellValueChanged handlers below
+        /// rewrite their own cells. Windows raises no CellValueChanged for an equal value; Mono
+        /// raises it for every new string, and the handler would call itself without end.
+        /// </summary>
+        private static void setValoreCella(DataGridViewCell cell, string valore)
+        {
+            if (!Equals(cell.Value, valore))
+                cell.Value = valore;
+        }
+
+        /// <summary>
         /// Revalidates every row on any change and rewrites the row's XML, including invalid cells.
         /// Errors block saving and switching company only through checkErrorDfMetodiPag.
         /// </summary>
@@ -1276,7 +1287,7 @@ namespace InfoNido_Admin
                 {
                     // Amounts are rounded to two decimals with decimal.Round's default banker's
                     // rounding: 1.245 becomes 1.24 and 1.255 becomes 1.26.
-                    r.Cells["speseCommissioni"].Value = decimal.Round(valueDecimal, 2).ToString("0.00");
+                    setValoreCella(r.Cells["speseCommissioni"], decimal.Round(valueDecimal, 2).ToString("0.00"));
                 }
                 else
                 {
@@ -1293,14 +1304,14 @@ namespace InfoNido_Admin
                     // Whole rates are clamped to 0..100, so 150 becomes 100 and -5 becomes 0.
                     if (valueInt > 100) valueInt = 100;
                     if (valueInt < 0) valueInt = 0;
-                    r.Cells["ivaMetodo"].Value = valueInt.ToString();
+                    setValoreCella(r.Cells["ivaMetodo"], valueInt.ToString());
                 }
                 else if (r.Cells["ivaMetodo"].Value != null && decimal.TryParse(r.Cells["ivaMetodo"].Value.ToString(), out valueDecimal))
                 {
                     // A fractional rate is rounded half to even, so 22.5 becomes 22 and 23.5
                     // becomes 24.
                     int iva = int.Parse(Decimal.Round(valueDecimal, 0).ToString());
-                    r.Cells["ivaMetodo"].Value = iva.ToString();
+                    setValoreCella(r.Cells["ivaMetodo"], iva.ToString());
                 }
                 else
                 {
@@ -1447,7 +1458,7 @@ namespace InfoNido_Admin
                 }
                 else if (int.TryParse(r.Cells["quantita"].Value.ToString(), out valueInt))
                 {
-                    r.Cells["quantita"].Value = valueInt.ToString();
+                    setValoreCella(r.Cells["quantita"], valueInt.ToString());
                 }
                 else
                 {
@@ -1462,7 +1473,7 @@ namespace InfoNido_Admin
                 else if (decimal.TryParse(r.Cells["prezzoUnita"].Value.ToString(), out valueDecimal))
                 {
                     // Same rounding as the commissions: 1.245 becomes 1.24.
-                    r.Cells["prezzoUnita"].Value = decimal.Round(valueDecimal, 2).ToString("0.00");
+                    setValoreCella(r.Cells["prezzoUnita"], decimal.Round(valueDecimal, 2).ToString("0.00"));
                 }
                 else
                 {
@@ -1478,12 +1489,12 @@ namespace InfoNido_Admin
                 {
                     if (valueInt > 100) valueInt = 100;
                     if (valueInt < 0) valueInt = 0;
-                    r.Cells["iva"].Value = valueInt.ToString();
+                    setValoreCella(r.Cells["iva"], valueInt.ToString());
                 }
                 else if (r.Cells["iva"].Value != null && decimal.TryParse(r.Cells["iva"].Value.ToString(), out valueDecimal))
                 {
                     int iva = int.Parse(Decimal.Round(valueDecimal, 0).ToString());
-                    r.Cells["iva"].Value = iva.ToString();
+                    setValoreCella(r.Cells["iva"], iva.ToString());
                 }
                 else
                 {
