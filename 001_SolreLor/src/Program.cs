@@ -44,8 +44,9 @@ namespace SolreLor
                 Environment.Exit(10);
                 return;
             }
-            // success!
-            Environment.Exit(0);
+            // success! Main ends with exit code 0; under Mono an Environment.Exit here, just after the
+            // registry write has started its flush timer, sometimes deadlocks and never ends.
+            return;
         }
     }
 }
