@@ -84,6 +84,7 @@ namespace InfoAsilo_Sync
                                     downloadAggControl.localDownloadInf.ver = rowDownNewList["ver"].ToString();
                                     downloadAggControl.localDownloadInf.url = rowDownNewList["url"].ToString();
                                     downloadAggControl.localDownloadInf.hash = rowDownNewList["hash"].ToString();
+                                    downloadAggControl.localDownloadInf.dbStatusWrite = rowDownNewList["status"].ToString(); // the status the download starts from, for the first tick's stop check
                                 }
                             }
                         }
@@ -105,7 +106,6 @@ namespace InfoAsilo_Sync
                         downloadAggControl.localDownloadInf.client.DownloadDataCompleted += new DownloadDataCompletedEventHandler(client_DownloadDataCompleted);
                         downloadAggControl.localDownloadInf.client.DownloadDataAsync(url);
                         LogUtils.WriteLocal("DOWNLOAD AGG: Start " + downloadAggControl.localDownloadInf.aggID + " " + downloadAggControl.localDownloadInf.nome + " " + downloadAggControl.localDownloadInf.ver);
-                        downloadAggControl.localDownloadInf.dbStatusWrite = "";
 
                         //avvia timer
                         TimerCallback dbDownloadTimerCallback = new TimerCallback(dbDownloadTimer_Tick);
