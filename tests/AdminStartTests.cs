@@ -357,6 +357,16 @@ namespace InfoAsilo.Tests
 
         // ---------------------------------------------------------------- companies
 
+        // The companies dialog of the economic module, with no login asked.
+        static GestioneRagioniSociali ApriRagioniSociali(InfoNidoDB db)
+        {
+            LoginUtils.setLoginEnableAdmin(db, false);
+            MainForm.moduliAttivi.gestEconomica = true;
+            var gest = new GestioneRagioniSociali();
+            gest.setDatabase(db);
+            return gest;
+        }
+
         [Fact]
         public void A_company_checks_its_IBAN_and_is_offered_by_the_picker_once_saved() { RunAsAdmin(nameof(RagioniSociali)); }
 
@@ -364,10 +374,7 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Open();
             Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
-            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
-            MainForm.moduliAttivi.gestEconomica = true;
-            var gest = new GestioneRagioniSociali();
-            gest.setDatabase(db);
+            var gest = ApriRagioniSociali(db);
             List<string> testi = Answering(DialogResult.OK, () =>
             {
                 gest.Show();
@@ -426,10 +433,7 @@ namespace InfoAsilo.Tests
             InfoNidoDB db = Open();
             Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
             Exec("INSERT INTO ragSociali (nome, nomeBreve) VALUES ('Cooperativa Girasole', 'Girasole')");
-            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
-            MainForm.moduliAttivi.gestEconomica = true;
-            var gest = new GestioneRagioniSociali();
-            gest.setDatabase(db);
+            var gest = ApriRagioniSociali(db);
             List<string> testi = Answering(DialogResult.Yes, () =>
             {
                 gest.Show();
@@ -452,10 +456,7 @@ namespace InfoAsilo.Tests
         {
             InfoNidoDB db = Open();
             Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
-            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
-            MainForm.moduliAttivi.gestEconomica = true;
-            var gest = new GestioneRagioniSociali();
-            gest.setDatabase(db);
+            var gest = ApriRagioniSociali(db);
             gest.Show();
             Application.DoEvents();
             Get<CheckBox>(gest, "abilitaPiuRagioneSociali").Checked = true;
@@ -482,10 +483,7 @@ namespace InfoAsilo.Tests
             InfoNidoDB db = Open();
             Exec("DELETE FROM ragSociali WHERE ragSocialeID<>1");
             Exec("UPDATE ragSociali SET dfMetodiPag=NULL WHERE ragSocialeID=1");
-            LoginUtils.setLoginEnableAdmin(db, false);                          // no login asked
-            MainForm.moduliAttivi.gestEconomica = true;
-            var gest = new GestioneRagioniSociali();
-            gest.setDatabase(db);
+            var gest = ApriRagioniSociali(db);
             gest.Show();
             Application.DoEvents();
             // "Aggiungi metodo", then the method, the VAT rate and the commission entered in the row.
